@@ -1,0 +1,62 @@
+public enum ProtoID
+{
+    /// <summary>
+    /// Client requests use 12xxx and server responses 22xxx. Some pairs differ by 10000
+    /// (CS_CTickRequest 12010, SC_CTickResponse 22010), but not all (CS_CServerInfoRequest 12001,
+    /// SC_CServerInfoResponse 22002). C# accepts duplicate enum values, so a repeated id compiles
+    /// silently. Check uniqueness when adding one.
+    /// </summary>
+    SC_CActivityInfoResponse = 24200,
+    CS_CBattleEnterRequest = 12701,
+    CS_CBattleExitRequest = 12702,
+    CS_CBattleClearRequest = 12703,
+    CS_CBattleBoxAwardRequest = 12704,
+    SC_CBattleEnterResponse = 22701,
+    SC_CBattleExitResponse = 22702,
+    SC_CBattleStageInfoResponse = 22703,
+    SC_CBattleStageInfoListResponse = 22704,
+    CS_CAccountLoginRequest = 12002,
+    CS_CTickRequest = 12010,
+    CS_CRoleRenameRequest = 12013,
+    CS_CRoleSelectHeadRequest = 12014,
+    CS_CRoleSignatureRequest = 12015,
+    CS_CRoleCertificationRequest = 12016,
+    SC_CLoginOkResponse = 22004,
+    SC_CRoleDataResponse = 22005,
+    SC_CTickResponse = 22010,
+    CS_CHeroUnlockRequest = 12401,
+    CS_CHeroUpRequest = 12402,
+    CS_CHeroDownRequest = 12403,
+    CS_CHeroUpgradeRequest = 12404,
+    CS_CHeroStarRequest = 12405,
+    CS_CHeroDelRequest = 12406,
+    CS_CHeroTreasureRequest = 12407,
+    CS_CHeroEquipUpRequest = 12408,
+    CS_CHeroEquipDownRequest = 12409,
+    CS_CHeroBreakRequest = 12410,
+    CS_CHeroTreasureTransformRequest = 12411,
+    CS_CHeroTreasureTransformSaveRequest = 12412,
+    SC_CHeroBattleResponse = 22401,
+    SC_CHeroInfoResponse = 22402,
+    SC_CHeroListResponse = 22403,
+    SC_CHeroTreasureTransformResponse = 22404,
+    CS_CItemUseRequest = 12301,
+    CS_CItemSynthesisRequest = 12302,
+    SC_CItemListResponse = 22301,
+    SC_CItemAddResponse = 22302,
+    /// <summary>
+    /// 22303 is unused, between SC_CItemAddResponse and this one.
+    /// </summary>
+    SC_CItemUpdateResponse = 22304,
+    SC_CAwardShowResponse = 22350,
+    CS_CMailAwardRequest = 12101,
+    CS_CMailReadRequest = 12102,
+    CS_CMailDelRequest = 12103,
+    SC_CMailListResponse = 22101,
+    SC_CMailAddResponse = 22102,
+    SC_CMailDelResponse = 22103,
+    SC_CMailUpdateResponse = 22104,
+    CS_CServerInfoRequest = 12001,
+    SC_CHintResponse = 22001,
+    SC_CServerInfoResponse = 22002,
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+using Scene;
+
+namespace Utils
+{
+    /// <summary>
+    /// Points the scene camera at a 1136 by 640 render texture with an 8-bit depth buffer.
+    /// </summary>
+    public class GuassBlurMono : MonoBehaviour
+    {
+
+        private RenderTexture _renderTex;
+        void Start()
+        {
+            GameObject GameSceneCamObj = GameSceneManager.sceneCameraObj;
+            if (GameSceneCamObj == null)
+            {
+                return;
+            }
+            Camera cam = GameSceneCamObj.GetComponent<Camera>();
+            if (cam == null) { return; }
+            _renderTex = new RenderTexture(1136, 640, 8);
+            cam.targetTexture = _renderTex;
+            // The target is cleared right after being set, so the camera keeps rendering to the
+            // screen.
+            cam.targetTexture = null;
+
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace battleAI
+{
+    /// <summary>
+    /// Empty class with no members.
+    /// </summary>
+    public class AIOrderObject
+    {
+    }
+}

@@ -1,0 +1,623 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+namespace battleServer.database
+{
+	/// <summary>
+	/// One row of the magic-effect table. data1 to data6 are raw strings kept in a fixed array of
+	/// six.
+	/// </summary>
+	public class MagicEffectDataItem
+	{
+		public int idMagicEffect;
+		public int idStateType;
+		public SkillAreaRule objRange;
+		public ETargetSelectType eTargetType;
+		public int eAIPriorityTarget;
+		/// <summary>
+		/// Effects default to the end stage when no stage is loaded.
+		/// </summary>
+		public battleBaseDefine.ESkillStage eEffectStage = battleBaseDefine.ESkillStage.eEnd;
+		public EMagicEffectType eMagicType;
+		public int nMaxTargets;
+		public int nHurtCalculateType;
+		public float fHurtCoefficient;
+		public int nHurtCount;
+		public int nProbablity = 100;
+		public float fBaseHurt;
+		public float fHurtAdd;
+		private string[] arrData;
+		public string data1
+		{
+			get
+			{
+				return this.arrData[0];
+			}
+			set
+			{
+				this.arrData[0] = value;
+			}
+		}
+
+		public string data2
+		{
+			get
+			{
+				return this.arrData[1];
+			}
+			set
+			{
+				this.arrData[1] = value;
+			}
+		}
+
+		public string data3
+		{
+			get
+			{
+				return this.arrData[2];
+			}
+			set
+			{
+				this.arrData[2] = value;
+			}
+		}
+
+		public string data4
+		{
+			get
+			{
+				return this.arrData[3];
+			}
+			set
+			{
+				this.arrData[3] = value;
+			}
+		}
+
+		public string data5
+		{
+			get
+			{
+				return this.arrData[4];
+			}
+			set
+			{
+				this.arrData[4] = value;
+			}
+		}
+
+		public string data6
+		{
+			get
+			{
+				return this.arrData[5];
+			}
+			set
+			{
+				this.arrData[5] = value;
+			}
+		}
+
+		public MagicEffectDataItem()
+		{
+			this.arrData = new string[6];
+		}
+	}
+
+	/// <summary>
+	/// 技能基础数据
+	/// </summary>
+	public class SkillBaseData
+	{
+		//字典
+		private Dictionary<int,SkillDataItem> _dictData;
+
+		public SkillBaseData()
+		{
+		}
+
+		/// <summary>
+		/// Builds the skill table from config, keyed by the numeric config key. A key that does not
+		/// parse as an int throws.
+		/// </summary>
+		public void initialize()
+		{
+			this._dictData = new Dictionary<int, SkillDataItem>();
+			SkillBaseConfig skillBaseConfig = Utils.Singleton<ConfigDataMgr>.getInstance().GetData(ConfigDataType.SkillBaseDataConfig) as SkillBaseConfig;
+			if(skillBaseConfig != null)
+			{
+				Dictionary<string,SkillBaseConfigItem>.Enumerator enumerator=skillBaseConfig.ConfigDataDic.GetEnumerator();
+				using(enumerator)
+				{
+					while(enumerator.MoveNext())
+					{
+						KeyValuePair<string,SkillBaseConfigItem> current = enumerator.Current;
+						SkillBaseConfigItem value = current.Value;
+						int num = System.Convert.ToInt32(current.Key);
+						// The first entry wins for duplicate numeric ids, such as "01" and "1".
+						if(this._dictData.ContainsKey(num))
+						{
+							continue;
+						}
+						SkillDataItem skillDataItem = new SkillDataItem();
+						skillDataItem.idSkillType = num;
+						int num2 = value.cast_area_type;
+
+						string text = value.cast_area_param;
+						string[] array = text.Split(new char[]
+						{
+							','
+						});
+						// cast_area_param must be exactly three comma-separated numbers. Otherwise
+						// the range is zeroed and an error is logged, so the skill still loads.
+						if(array != null && array.Length == 3)
+						{
+							skillDataItem.objRange = new SkillAreaRule(num2, System.Convert.ToSingle(array[0]), System.Convert.ToSingle(array[1]), System.Convert.ToSingle(array[2]));
+						}
+						else
+						{
+							skillDataItem.objRange = new SkillAreaRule(num2, 0f, 0f, 0f);
+							Debug.LogError(current.Key + "技能配置错误：cast_area_param=" + text);
+						}
+						skillDataItem.eStartTargetType = (ETargetSelectType)value.goal;
+						skillDataItem.iGoalNeed = value.goal_need;
+						skillDataItem.eTargetScopeType = (ESKillTargetScopeType)System.Convert.ToInt32(value.scope);
+						skillDataItem.eColliderAreaActionType = (EColliderAreaAction)System.Convert.ToInt32(value.area_action_type);
+						// Config times are in milliseconds and are converted to seconds, for
+						// example 1500 becomes 1.5.
+						skillDataItem.fColliderAreaActionTime = (float)System.Convert.ToInt32(value.area_action_time) / 1000f;
+						skillDataItem.eCastType = (ESkillCastType)value.trigger_type;
+						skillDataItem.fCDTime = (float)value.cooling / 1000f;
+						skillDataItem.nHPRequest = value.hp_need;
+						// delay and action are stored as given, without the /1000 used for the
+						// other times.
+						skillDataItem.fSingTime = value.delay;
+						skillDataItem.fSkillAnimTime = value.action;
+						skillDataItem.eIgnoreMagicImmunityType = ESkillIgnoreImmunityType.eNone;
+						skillDataItem.bEffectOrder = false;
+						skillDataItem.arrMagicEffect = new int[]
+						{
+							value.effect_1,
+							value.effect_2,
+							value.effect_3,
+							value.effect_4,
+							value.effect_5,
+							value.effect_6
+						};
+						// move == 0 means moving interrupts the cast.
+						skillDataItem.bMoveInterruptCast = (value.move == 0);
+						skillDataItem.idSkillTypeExtra = value.add_skill;
+						skillDataItem.nSkillExtraProbability = value.skill_pro;
+						// moment is a comma list of stage codes that SkillStageInfo checks.
+						skillDataItem.objStageInfo = new SkillStageInfo(value.moment);
+
+						skillDataItem.fCastTime = (float)System.Convert.ToInt32(value.conjure_time) / 1000f;
+						skillDataItem.eInterruptedType = (ESkillInterruptedType)value.stop;
+						this._dictData[skillDataItem.idSkillType] = skillDataItem;
+					}
+				}
+			}
+		}
+
+		public SkillDataItem geSkillDataByTypeID(int idSkillType)
+		{
+			if(this._dictData.ContainsKey(idSkillType))
+			{
+				return this._dictData[idSkillType];
+			}
+			return null;
+		}
+
+		public void reload()
+		{
+			// initialize already allocates a new dictionary, so the Clear only drops references
+			// early.
+			this._dictData.Clear();
+			this.initialize();
+		}
+	}
+
+	/// <summary>
+	/// 魔法效果基础数据
+	/// </summary>
+	public class MagicEffectData
+	{
+		//魔法效果数据字典
+		private Dictionary<int,MagicEffectDataItem> _dictData;
+
+		public MagicEffectData()
+		{
+		}
+
+		/// <summary>
+		/// Loads the magic-effect table in the same way as the skill table.
+		/// </summary>
+		public void initialize()
+		{
+			this._dictData = new Dictionary<int, MagicEffectDataItem>();
+			MagicConfig magicConfig = Utils.Singleton<ConfigDataMgr>.getInstance().GetData(ConfigDataType.MagicEffectBaseDataConfig) as MagicConfig;
+			if(magicConfig != null)
+			{
+				Dictionary<string,MagicConfigItem>.Enumerator enumerator=magicConfig.ConfigDataDic.GetEnumerator();
+				using(enumerator)
+				{
+					while(enumerator.MoveNext())
+					{
+						KeyValuePair<string,MagicConfigItem> current = enumerator.Current;
+						MagicConfigItem value = current.Value;
+						int num = System.Convert.ToInt32(current.Key);
+						if(this._dictData.ContainsKey(num))
+						{
+							continue;
+						}
+						MagicEffectDataItem magicEffectDataItem = new MagicEffectDataItem();
+						magicEffectDataItem.idMagicEffect = num;
+						magicEffectDataItem.idStateType = value.status_id;
+						int num2 = value.cast_area_type;
+						string text = value.cast_area_param;
+						string[] array = text.Split(new char[]
+						{
+							','
+						});
+						// There is no length check here, so a cast_area_param with fewer than
+						// three parts throws and stops the load.
+						magicEffectDataItem.objRange = new SkillAreaRule(num2, System.Convert.ToSingle(array[0]), System.Convert.ToSingle(array[1]), System.Convert.ToSingle(array[2]));
+						magicEffectDataItem.eTargetType = (ETargetSelectType)value.goal;
+						magicEffectDataItem.eAIPriorityTarget = 0;
+						magicEffectDataItem.eEffectStage = (battleBaseDefine.ESkillStage)value.stage;
+						magicEffectDataItem.eMagicType = (EMagicEffectType)value.hurt_type;
+						magicEffectDataItem.nMaxTargets = value.goal_num;
+						magicEffectDataItem.nHurtCalculateType = value.calculate_type;
+						magicEffectDataItem.fHurtCoefficient = value.hurt_skill;
+						magicEffectDataItem.nHurtCount = value.hurt_num;
+						magicEffectDataItem.fBaseHurt = value.hurt_base;
+						magicEffectDataItem.fHurtAdd = value.hurt_add;
+						magicEffectDataItem.nProbablity = value.status_pro;
+						magicEffectDataItem.data1 = value.data_1;
+						magicEffectDataItem.data2 = value.data_2;
+						magicEffectDataItem.data3 = value.data_3;
+						magicEffectDataItem.data4 = value.data_4;
+						magicEffectDataItem.data5 = value.data_5;
+						magicEffectDataItem.data6 = value.data_6;
+						this._dictData[num] = magicEffectDataItem;
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// 根据效果类型获取数据
+		/// </summary>
+		public MagicEffectDataItem getMagicEffectDataByTypeID(int idEffectType)
+		{
+			if(this._dictData.ContainsKey(idEffectType))
+			{
+				return this._dictData[idEffectType];
+			}
+			return null;
+		}
+
+		public void reload()
+		{
+			this._dictData.Clear();
+			this.initialize();
+		}
+	}
+
+	/// <summary>
+	/// 技能范围
+	/// </summary>
+	public class SkillAreaRule
+	{
+		/// <summary>
+		/// Any area type other than 1 is treated as a rectangle.
+		/// </summary>
+		public enum EAreaType
+		{
+			eNone,
+			eSector,
+			eRectangle
+		}
+
+		/// <summary>
+		/// The meaning of the three values depends on the shape: radius, angle and offset for a
+		/// sector, and length, width and offset for a rectangle.
+		/// </summary>
+		private float _fData1;
+		private float _fData2;
+		private float _fData3;
+		private Transform _tfReference;
+		public SkillAreaRule.EAreaType _eType = SkillAreaRule.EAreaType.eRectangle;
+		public SkillAreaRule(int nRangeType, float fData1, float fData2, float fData3)
+		{
+			this._fData1 = fData1;
+			this._fData2 = fData2;
+			this._fData3 = fData3;
+			if(nRangeType == 1)
+			{
+				this._eType = SkillAreaRule.EAreaType.eSector;
+			}
+			else
+			{
+				this._eType = SkillAreaRule.EAreaType.eRectangle;
+			}
+		}
+
+		public float Radius
+		{
+			get
+			{
+				return this._fData1;
+			}
+		}
+
+		public float SectorAngle
+		{
+			get
+			{
+				return this._fData2;
+			}
+		}
+
+		public float Length
+		{
+			get
+			{
+				return this._fData1;
+			}
+		}
+
+		public float Width
+		{
+			get
+			{
+				return this._fData2;
+			}
+		}
+
+		public float Distance
+		{
+			get
+			{
+				return this._fData3;
+			}
+		}
+
+		public Transform ReferenceTransform
+		{
+			get
+			{
+				return this._tfReference;
+			}
+			set
+			{
+				this._tfReference = value;
+			}
+		}
+
+		/// <summary>
+		/// Tests the target against the area placed at ReferenceTransform. It returns false until a
+		/// reference is set.
+		/// </summary>
+		public bool contain(Transform tfTarget)
+		{
+			if(this._tfReference == null || tfTarget == null)
+			{
+				return false;
+			}
+
+			if(this._eType == SkillAreaRule.EAreaType.eSector)
+			{
+				// The sector apex is pushed Distance ahead of the reference. The range check uses
+				// twice the Radius, and the angle limit is half of SectorAngle on each side of
+				// forward.
+				Vector3 a = this._tfReference.position + this.Distance * this._tfReference.forward;
+				float num = Vector3.Distance(a, tfTarget.position);
+				Vector3 from = Vector3.Normalize(tfTarget.position - a);
+				Vector3 forward = this._tfReference.forward;
+				float num2 = Vector3.Angle(forward, from);
+				if(num <= this.Radius * 2f && num2 < this.SectorAngle / 2f)
+				{
+					return true;
+				}
+			}
+			else if(this._eType == SkillAreaRule.EAreaType.eRectangle)
+			{
+				// A width of zero makes the rectangle a plain circle of radius Length around the
+				// reference.
+				if(Utils.LocalMathf.Approximately(this.Width, 0f))
+				{
+					float num3 = Vector3.Distance(this._tfReference.position, tfTarget.position);
+					if(num3 <= this.Length)
+					{
+						return true;
+					}
+				}
+				else
+				{
+					Vector3 b = this._tfReference.position + this.Distance * this._tfReference.forward;
+					// With no offset, the box is centred half its length ahead, so it starts at
+					// the caster.
+					if(Utils.LocalMathf.Approximately(this.Distance, 0f))
+					{
+						b = this._tfReference.position + this.Length / 2f * this._tfReference.forward;
+					}
+					float x;
+					// The box is axis-aligned in world x/z and does not rotate with the facing
+					// direction. Only its centre follows forward.
+					x = tfTarget.position.x - b.x;
+					float z = tfTarget.position.z - b.z;
+					if(Mathf.Abs(x) <= this.Length / 2f && Mathf.Abs(z) <= this.Width / 2f)
+					{
+						return true;
+					}
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// 闪烁 or BOSS T台无限技能范围
+		/// </summary>
+		public bool isInfinite()
+		{
+			// A value of 999 or more in any slot is treated as unlimited range.
+			if(this._fData1 >= 999f || this._fData2 >= 999f || this._fData3 >= 999f)
+			{
+				return true;
+			}
+			return false;
+		}
+
+		//获取技能释放距离
+		public float getFireDistance()
+		{
+			// Defaults to 3 when a rectangle has zero length.
+			float result = 3f;
+			if(this._eType == SkillAreaRule.EAreaType.eRectangle)
+			{
+				if(!Utils.LocalMathf.Approximately(this.Length, 0f))
+				{
+					result = this.Length;
+				}
+			}
+			else if(this._eType == SkillAreaRule.EAreaType.eSector)
+			{
+				result = this.Radius;
+				if(!Utils.LocalMathf.Approximately(this.Distance, 0f))
+				{
+					result = this.Distance;
+				}
+			}
+			return result;
+		}
+	}
+
+	/// <summary>
+	/// 技能阶段信息
+	/// </summary>
+	public struct SkillStageInfo
+	{
+		public string[] _arrStrSkillStage;
+
+		/// <summary>
+		/// The stage codes are matched as exact strings, so spaces after the commas would stop them
+		/// matching.
+		/// </summary>
+		public SkillStageInfo(string strSkillStageCfg)
+		{
+			this._arrStrSkillStage = strSkillStageCfg.Split(new char[]
+			{
+				','
+			});
+		}
+
+		//是否有起手阶段
+		public bool IsOwnStart()
+		{
+			return Array.IndexOf<string>(this._arrStrSkillStage, "1") != -1;
+		}
+
+		//是否有吟唱阶段
+		public bool isOwnSing()
+		{
+			return Array.IndexOf<string>(this._arrStrSkillStage, "2") != -1;
+		}
+
+		//是否有施法阶段
+		public bool isOwnCast()
+		{
+			return Array.IndexOf<string>(this._arrStrSkillStage, "3") != -1;
+		}
+
+		//是否有轨迹阶段
+		public bool isOwnTrajectory()
+		{
+			return Array.IndexOf<string>(this._arrStrSkillStage, "4") != -1;
+		}
+
+		//是否有结束表现阶段
+		public bool isOwnEnd()
+		{
+			return Array.IndexOf<string>(this._arrStrSkillStage, "5") != -1;
+		}
+	}
+
+	/// <summary>
+	/// 技能数据类
+	/// </summary>
+	public class SkillDataItem
+	{
+		public int idSkillType;
+		public SkillAreaRule objRange;
+		public ETargetSelectType eStartTargetType;
+		public int iGoalNeed;
+		public ESKillTargetScopeType eTargetScopeType;
+		public EColliderAreaAction eColliderAreaActionType;
+		public float fColliderAreaActionTime;
+		public ESkillCastType eCastType;
+		public float fCDTime;
+		public int nHPRequest;
+		public float fSingTime;
+		public float fSkillAnimTime;
+		public ESkillIgnoreImmunityType eIgnoreMagicImmunityType;
+		public bool bEffectOrder;
+		public int[] arrMagicEffect;
+		public bool bMoveInterruptCast;
+		public int idSkillTypeExtra;
+		public int nSkillExtraProbability;
+		public SkillStageInfo objStageInfo;
+		public float fCastTime;
+		public ESkillInterruptedType eInterruptedType;
+	}
+
+	/// <summary>
+	/// 属性ID映射
+	/// </summary>
+	public class AttributeMap
+	{
+		/// <summary>
+		/// Maps table attribute ids to HeroAttrType values.
+		/// </summary>
+		public static Dictionary<int,HeroData.HeroAttrType> _dictAttrs;
+		static AttributeMap()
+		{
+			AttributeMap._dictAttrs = new Dictionary<int, HeroData.HeroAttrType>();
+			AttributeMap._dictAttrs.Add(1, HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+			AttributeMap._dictAttrs.Add(2, HeroData.HeroAttrType.HERO_ATTR_ATK);
+			AttributeMap._dictAttrs.Add(3, HeroData.HeroAttrType.HERO_ATTR_DEF);
+			AttributeMap._dictAttrs.Add(4, HeroData.HeroAttrType.HERO_ATTR_CRIT);
+			AttributeMap._dictAttrs.Add(5, HeroData.HeroAttrType.HERO_ATTR_CRIT_RES);
+			AttributeMap._dictAttrs.Add(6, HeroData.HeroAttrType.HERO_ATTR_RATING);
+			AttributeMap._dictAttrs.Add(7, HeroData.HeroAttrType.HERO_ATTR_DODGE);
+			AttributeMap._dictAttrs.Add(8, HeroData.HeroAttrType.HERO_ATTR_HP_MAX_ADDITION);
+			AttributeMap._dictAttrs.Add(9, HeroData.HeroAttrType.HERO_ATTR_ATK_ADDITION);
+			AttributeMap._dictAttrs.Add(10, HeroData.HeroAttrType.HERO_ATTR_DEF_ADDITION);
+			AttributeMap._dictAttrs.Add(11, HeroData.HeroAttrType.HERO_ATTR_CRIT_ADDITION);
+			AttributeMap._dictAttrs.Add(12, HeroData.HeroAttrType.HERO_ATTR_CRIT_RES_ADDITION);
+			AttributeMap._dictAttrs.Add(13, HeroData.HeroAttrType.HERO_ATTR_RATING_ADDITION);
+			AttributeMap._dictAttrs.Add(20, HeroData.HeroAttrType.HERO_ATTR_DODGE_ADDITION);
+			AttributeMap._dictAttrs.Add(21, HeroData.HeroAttrType.HERO_ATTR_ARMOR_PENETRATION);
+			AttributeMap._dictAttrs.Add(22, HeroData.HeroAttrType.HERO_ATTR_CRIT_HURT_ADDITION);
+			AttributeMap._dictAttrs.Add(23, HeroData.HeroAttrType.HERO_ATTR_HURT_ADDITION);
+			AttributeMap._dictAttrs.Add(24, HeroData.HeroAttrType.HERO_ATTR_HURT_REDUCTION);
+			AttributeMap._dictAttrs.Add(25, HeroData.HeroAttrType.HERO_ATTR_MOVE_SPEED);
+			AttributeMap._dictAttrs.Add(26, HeroData.HeroAttrType.HERO_ATTR_ATTACK_SPEED);
+		}
+
+		/// <summary>
+		/// An id that is not in the map is returned unchanged, so an already converted id passes
+		/// straight through.
+		/// </summary>
+		public static int toAttributeID(int nVal)
+		{
+			HeroData.HeroAttrType result=HeroData.HeroAttrType.HERO_ATTR_BASE;
+			if(AttributeMap._dictAttrs.TryGetValue(nVal,out result))
+			{
+				return (int)result;
+			}
+			return nVal;
+		}
+	}
+}

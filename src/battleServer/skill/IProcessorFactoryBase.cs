@@ -1,0 +1,10 @@
+namespace battleServer.skill
+{
+    public interface IProcessorFactoryBase
+    {
+        /// <summary>
+        /// Single factory method that yields a SkillStageProcessorBase.
+        /// </summary>
+        SkillStageProcessorBase createProcessor();
+    }
+}
