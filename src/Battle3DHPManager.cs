@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Utils;
 using UnityEngine;
-using LogSys;
 using SLua;
 using battleBaseDefine;
 using battleServer.player;

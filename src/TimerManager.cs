@@ -2,7 +2,6 @@ using UnityEngine;
 using LuaInterface;
 using Utils;
 
-public delegate void TimerEvent();
 
 public class Timer : System.IComparable
 {

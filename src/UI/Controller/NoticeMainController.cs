@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using LogSys;
 using Common.ResourcesManager;
 
 

@@ -9,7 +9,6 @@ using Utils;
 using player;
 using asset;
 using effect;
-using LogSys;
 
 namespace battleClient.skillBehaviour
 {
