@@ -1,0 +1,39 @@
+// Stand-in for protobuf-net's insides: the types src/ProtoBuf/ProtoBufDefine.cs names, which that library keeps
+// to itself, and the event-argument types its delegates name. Only enough for the file to compile; nothing in the game serializes through them.
+using System;
+
+namespace ProtoBuf
+{
+    internal interface IProtoSerializer
+    {
+        Type ExpectedType { get; }
+    }
+
+    public sealed class ProtoReader : IDisposable
+    {
+        public void Dispose() { }
+    }
+
+    public sealed class SerializationContext
+    {
+    }
+}
+
+namespace ProtoBuf.Meta
+{
+    public abstract class TypeModel
+    {
+        public enum CallbackType { BeforeSerialize, AfterSerialize, BeforeDeserialize, AfterDeserialize }
+    }
+
+    public sealed class LockContentedEventArgs : EventArgs
+    {
+        public string OwnerStackTrace { get; set; }
+    }
+
+    public sealed class TypeFormatEventArgs : EventArgs
+    {
+        public Type Type { get; set; }
+        public string FormattedName { get; set; }
+    }
+}
