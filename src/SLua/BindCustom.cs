@@ -15,98 +15,98 @@ namespace SLua {
 			// with no reg entry here stays invisible to scripts from this binder, so any newly
 			// generated Lua_ wrapper has to be added to this array.
 			Action<IntPtr>[] list= {
-				Lua_iTween.reg,
-				Lua_iTween_EaseType.reg,
+				// Lua_iTween.reg, // [Tweens] brings this in
+				// Lua_iTween_EaseType.reg, // [Tweens] brings this in
 
-				Lua_DragonBones_Animation.reg,
-				Lua_DragonBones_Tools.reg,
-				Lua_DragonBones_EventObject.reg,
-				Lua_DragonBones_UnityArmatureComponent.reg,
+				// Lua_DragonBones_Animation.reg, // [2D battle] brings this in
+				// Lua_DragonBones_Tools.reg, // [2D battle] brings this in
+				// Lua_DragonBones_EventObject.reg, // [2D battle] brings this in
+				// Lua_DragonBones_UnityArmatureComponent.reg, // [2D battle] brings this in
 
-				Lua_ITweenAlpha.reg,
-				Lua_ITweenPosition.reg,
-				Lua_ITweenScale.reg,
+				// Lua_ITweenAlpha.reg, // [Lua runtime] brings this in
+				// Lua_ITweenPosition.reg, // [Lua runtime] brings this in
+				// Lua_ITweenScale.reg, // [Lua runtime] brings this in
 
-				Lua_PoolManager.reg,
-				Lua_AutoHideOrDestroyEffect.reg,
-				Lua_ButtonEventListener.reg,
-				Lua_ComponentData.reg,
-				Lua_DragEvent.reg,
-				Lua_DragMon.reg,
-				Lua_DragToPoint.reg,
-				Lua_GridCellMgr.reg,
-				Lua_HighLightMono.reg,
-				Lua_MouseEventMono.reg,
-				Lua_RenderItem.reg,
-				Lua_SortingOrderMono.reg,
-				Lua_SpriteAtlasMono.reg,
-				Lua_UIEventListener.reg,
+				// Lua_PoolManager.reg, // left out: no line of the project names this class (README)
+				// Lua_AutoHideOrDestroyEffect.reg, // [Battle client] brings this in
+				// Lua_ButtonEventListener.reg, // [Lua runtime] brings this in
+				// Lua_ComponentData.reg, // [UI widgets] brings this in
+				// Lua_DragEvent.reg, // [UI widgets] brings this in
+				// Lua_DragMon.reg, // [2D battle] brings this in
+				// Lua_DragToPoint.reg, // [UI widgets] brings this in
+				// Lua_GridCellMgr.reg, // [UI widgets] brings this in
+				// Lua_HighLightMono.reg, // [UI widgets] brings this in
+				// Lua_MouseEventMono.reg, // [UI widgets] brings this in
+				// Lua_RenderItem.reg, // [UI widgets] brings this in
+				// Lua_SortingOrderMono.reg, // left out: no line of the project names this class (README)
+				// Lua_SpriteAtlasMono.reg, // left out: no line of the project names this class (README)
+				// Lua_UIEventListener.reg, // [UI widgets] brings this in
 
-				Lua_SpriteAtlasTools.reg,
+				// Lua_SpriteAtlasTools.reg, // left out: no line of the project names this class (README)
 
-				Lua_CooldownUpdate.reg,
-				Lua_GoldFishEffect.reg,
-				Lua_HelperTools.reg,
-				Lua_PListMono.reg,
-				Lua_BarcodeCam.reg,
-				Lua_QuanoRia_MaterialTools.reg,
-				Lua_SkillCooldownUpdate.reg,
-				Lua_UtilTools.reg,
-				Lua_Battle2DManager.reg,
+				// Lua_CooldownUpdate.reg, // [UI widgets] brings this in
+				// Lua_GoldFishEffect.reg, // [Lua runtime] brings this in
+				// Lua_HelperTools.reg, // left out: no line of the project names this class (README)
+				// Lua_PListMono.reg, // [2D battle] brings this in
+				// Lua_BarcodeCam.reg, // left out: no line of the project names this class (README)
+				// Lua_QuanoRia_MaterialTools.reg, // [UI widgets] brings this in
+				// Lua_SkillCooldownUpdate.reg, // [UI widgets] brings this in
+				// Lua_UtilTools.reg, // [UtilTools] brings this in
+				// Lua_Battle2DManager.reg, // [2D battle] brings this in
 
-				Lua_Battle2DMoveMono.reg,
+				// Lua_Battle2DMoveMono.reg, // [2D battle] brings this in
 
-				Lua_HeroComponent.reg,
-				Lua_MonsterComponent.reg,
+				// Lua_HeroComponent.reg, // [2D battle] brings this in
+				// Lua_MonsterComponent.reg, // [2D battle] brings this in
 
-				Lua_Battle3DHPManager_STUB.reg,
-				Lua_Battle3DHurtManager_STUB.reg,
-				Lua_PlayerSpawnInfo.reg,
-				Lua_Battle3DManager_STUB.reg,
-				Lua_BattleEventArgs.reg,
-				Lua_battleBaseDefine_BattleEventsManager.reg,
-				Lua_ClientDefine.reg,
-				Lua_GameText.reg,
-				Lua_effect_EffectManager.reg,
-				Lua_effect_EffectObject.reg,
-				Lua_ConfigDataMgr.reg,
-				Lua_GameDataMgr.reg,
-				Lua_ShopData.reg,
-				Lua_EventManager_DelegateType.reg,
-				Lua_EventManager_EventSystem.reg,
-				Lua_EventManager_EventID.reg,
-				Lua_EventManager_EventMultiArgs.reg,
-				Lua_EventManager_UIEventCachePool.reg,
-				Lua_EventManager_UIEventID.reg,
-				Lua_ITweenDial.reg,
-				Lua_JARUtilTools.reg,
-				Lua_UnityEngine_UI_LoopScrollRect.reg,
-				Lua_UnityEngine_UI_LoopVerticalScrollRect.reg,
-				Lua_FastAction_FastMove.reg,
-				Lua_FastAction_FastMoveManager.reg,
-				Lua_PreloadCacheResources.reg,
-				Lua_UnpackResources.reg,
-				Lua_asset_AssetManager.reg,
-				Lua_player_ModelDelegate.reg,
-				Lua_player_Model.reg,
-				Lua_Scene_GameSceneManager.reg,
-				Lua_Scene_StartUpScene.reg,
-				Lua_sdk_SDKManager.reg,
-				Lua_sound_QuanoRia_SoundEffect.reg,
-				Lua_UI_Controller_ControllerBase.reg,
-				Lua_ItemBehavior.reg,
-				Lua_UI_Controller_UILevel.reg,
-				Lua_UI_Controller_UIDepth.reg,
-				Lua_UI_Controller_UIManager.reg,
-				Lua_sluaAux_luaMonoBehaviour.reg,
-				Lua_sluaAux_luaProtobuf.reg,
+				// Lua_Battle3DHPManager_STUB.reg, // [3D battle] brings this in
+				// Lua_Battle3DHurtManager_STUB.reg, // [3D battle] brings this in
+				// Lua_PlayerSpawnInfo.reg, // [3D battle] brings this in
+				// Lua_Battle3DManager_STUB.reg, // [3D battle] brings this in
+				// Lua_BattleEventArgs.reg, // [Lua runtime] brings this in once [Battle rules] brings the battleServer types its fields use
+				// Lua_battleBaseDefine_BattleEventsManager.reg, // [3D battle] brings this in
+				// Lua_ClientDefine.reg, // [Start-up sequence] brings this in
+				// Lua_GameText.reg, // left out: no line of the project names this class (README)
+				// Lua_effect_EffectManager.reg, // left out: no line of the project names this class (README)
+				// Lua_effect_EffectObject.reg, // [Battle client] brings this in
+				// Lua_ConfigDataMgr.reg, // [Config tables] brings this in
+				// Lua_GameDataMgr.reg, // left out: no line of the project names this class (README)
+				// Lua_ShopData.reg, // left out: no line of the project names this class (README)
+				// Lua_EventManager_DelegateType.reg, // [Start-up sequence] brings this in
+				// Lua_EventManager_EventSystem.reg, // left out: no line of the project names this class (README)
+				// Lua_EventManager_EventID.reg, // left out: no line of the project names this class (README)
+				// Lua_EventManager_EventMultiArgs.reg, // [Start-up sequence] brings this in
+				// Lua_EventManager_UIEventCachePool.reg, // left out: no line of the project names this class (README)
+				// Lua_EventManager_UIEventID.reg, // left out: no line of the project names this class (README)
+				// Lua_ITweenDial.reg, // left out: no line of the project names this class (README)
+				// Lua_JARUtilTools.reg, // [UtilTools] brings this in
+				// Lua_UnityEngine_UI_LoopScrollRect.reg, // left out: no line of the project names this class (README)
+				// Lua_UnityEngine_UI_LoopVerticalScrollRect.reg, // left out: no line of the project names this class (README)
+				// Lua_FastAction_FastMove.reg, // [Lua runtime] brings this in
+				// Lua_FastAction_FastMoveManager.reg, // left out: no line of the project names this class (README)
+				// Lua_PreloadCacheResources.reg, // [Assets and load tasks] brings this in
+				// Lua_UnpackResources.reg, // [Assets and load tasks] brings this in
+				// Lua_asset_AssetManager.reg, // [Assets and load tasks] brings this in
+				// Lua_player_ModelDelegate.reg, // [Battle client] brings this in
+				// Lua_player_Model.reg, // [Battle client] brings this in
+				// Lua_Scene_GameSceneManager.reg, // [Start-up sequence] brings this in
+				// Lua_Scene_StartUpScene.reg, // [Start-up sequence] brings this in
+				// Lua_sdk_SDKManager.reg, // [Start-up sequence] brings this in
+				// Lua_sound_QuanoRia_SoundEffect.reg, // [UtilTools] brings this in
+				// Lua_UI_Controller_ControllerBase.reg, // left out: no line of the project names this class (README)
+				// Lua_ItemBehavior.reg, // left out: no line of the project names this class (README)
+				// Lua_UI_Controller_UILevel.reg, // [Start-up sequence] brings this in
+				// Lua_UI_Controller_UIDepth.reg, // left out: no line of the project names this class (README)
+				// Lua_UI_Controller_UIManager.reg, // [Start-up sequence] brings this in
+				// Lua_sluaAux_luaMonoBehaviour.reg, // left out: no line of the project names this class (README)
+				// Lua_sluaAux_luaProtobuf.reg, // left out: no line of the project names this class (README)
 				Lua_sluaAux_luaSvrManager.reg,
 
-				Lua_System_Collections_Hashtable.reg,
+				// Lua_System_Collections_Hashtable.reg, // [3D battle] brings this in
 
-				Lua_System_Collections_Generic_List_1_int.reg,
-				Lua_System_Collections_Generic_Dictionary_2_int_string.reg,
-				Lua_System_String.reg,
+				// Lua_System_Collections_Generic_List_1_int.reg, // [3D battle] brings this in
+				// Lua_System_Collections_Generic_Dictionary_2_int_string.reg, // [3D battle] brings this in
+				// Lua_System_String.reg, // [3D battle] brings this in
 			};
 
 			// Every call builds and returns a fresh array.

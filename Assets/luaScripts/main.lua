@@ -1,0 +1,2 @@
+-- The entry script (ClientDefine.LUA_ENTRY): luaSvrManager runs it once every binder list is registered.
+print("Lua started: " .. _VERSION)

@@ -1,0 +1,23 @@
+using System;
+namespace SLua {
+	/// <summary>
+	/// The plug-ins' bindings (DOTween and its modules). Registered after the engine's (order 2) and
+	/// before the game's.
+	/// </summary>
+	[LuaBinderAttribute(2)]
+	public class BindDll {
+		public static Action<IntPtr>[] GetBindList() {
+			Action<IntPtr>[] list= {
+				// Lua_DG_Tweening_DOTweenAnimation.reg, // [Tweens] brings this in
+				// Lua_DG_Tweening_DOTweenModulePhysics2D.reg, // [Tweens] brings this in
+				// Lua_DG_Tweening_DOTweenModuleSprite.reg, // [Tweens] brings this in
+				// Lua_DG_Tweening_DOTweenModuleUI.reg, // [Tweens] brings this in
+				// Lua_DG_Tweening_DOTweenModuleUnityVersion.reg, // [Tweens] brings this in
+				// Lua_DG_Tweening_DOTweenModuleUtils.reg, // [Tweens] brings this in
+				// Lua_DG_Tweening_DOTweenProShortcuts.reg, // [Tweens] brings this in
+				// Lua_DG_Tweening_DOTweenTools.reg, // [Tweens] brings this in
+			};
+			return list;
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using SLua;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class LuaRuntimeTests
+{
+    /// <summary>Starts the program as the host does, then Lua as StartUpScene.StartUp does.</summary>
+    static LuaState StartLua()
+    {
+        Boot.Start();
+        Engine.RunFrames(1);
+        sluaAux.luaSvrManager.getInstance().startLua();
+        return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+    }
+
+    [Fact]
+    public void StartRunsTheEntryScriptAndScriptsReachTheBindings()
+    {
+        LuaState lua = StartLua();
+        Assert.Equal(true, lua["package.loaded." + ClientDefine.LUA_ENTRY]);
+        Assert.Equal(8.0, lua.doString("return UnityEngine.Rendering.UVChannelFlags.UV3"));
+        Assert.Equal(Application.dataPath + "/luaScripts", lua.doString("return sluaAux.luaSvrManager.luaScriptsPath"));
+        Exception e = Assert.Throws<Exception>(() => lua.doString("sluaAux.luaSvrManager:loadSkillLuaFile({}, '')"));
+        Assert.Contains(":1: arg 2 expect String, got table", e.Message);
+    }
+
+    [Fact]
+    public void SkillFileLoadsAsAModuleTableAndAMissingOneIsFalse()
+    {
+        StartLua();
+        string data = Path.Combine(Boot.Persistent, "data");
+        Directory.CreateDirectory(Path.Combine(data, "luaScripts/mono/Battle3DSkill"));
+        File.WriteAllText(Path.Combine(data, "luaScripts/mono/Battle3DSkill/hero3d_1.lua"),
+            "return { [3101001] = { TemplateClass = 'MeleeSkillBehaviour', PreloadEffectList = { 'e1' } } }");
+        Engine.Configure(data, Boot.Persistent);
+        var manager = sluaAux.luaSvrManager.getInstance();
+
+        Assert.True(manager.loadSkillLuaFile("mono/Battle3DSkill/hero3d_1.lua", string.Empty));
+        Assert.False(manager.loadSkillLuaFile("mono/Battle3DSkill/hero3d_2.lua", string.Empty));
+        LuaTable hero = manager.getLuaModuleData("hero3d_1");
+        var pair = (LuaTable.TablePair)Assert.Single(hero);
+        Assert.Equal("3101001", pair.key.ToString());
+        Assert.Equal("MeleeSkillBehaviour", ((LuaTable)pair.value)["TemplateClass"]);
+    }
+}
