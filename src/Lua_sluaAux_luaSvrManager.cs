@@ -79,24 +79,12 @@ public class Lua_sluaAux_luaSvrManager : LuaObject
             return error(l, e);
         }
     }
-    [MonoPInvokeCallback(typeof(LuaCSFunction))]
-    public static int get_luaScriptsPath(IntPtr l) {
-        try {
-            pushValue(l, true);
-            pushValue(l, sluaAux.luaSvrManager.luaScriptsPath);
-            return 2;
-        }
-        catch (Exception e) {
-            return error(l, e);
-        }
-    }
     public static void reg(IntPtr l) {
         getTypeTable(l, "sluaAux.luaSvrManager");
         addMember(l, startLua_s);
         addMember(l, loadSkillLuaFile_s);
         addMember(l, getLuaModuleData_s);
         addMember(l, "luaSvr", get_luaSvr, set_luaSvr, false);
-        addMember(l, "luaScriptsPath", get_luaScriptsPath, null, false);
         createTypeMetatable(l, null, typeof(sluaAux.luaSvrManager), typeof(Utils.Singleton<sluaAux.luaSvrManager>));
     }
 }

@@ -15,7 +15,7 @@ namespace sluaAux
     {
         public LuaSvr luaSvr;
 
-        public static string luaScriptsPath
+        static string luaScriptsPath
         {
             get { return Application.dataPath + "/luaScripts"; }
         }

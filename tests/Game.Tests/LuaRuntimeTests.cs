@@ -22,7 +22,7 @@ public class LuaRuntimeTests
         LuaState lua = StartLua();
         Assert.Equal(true, lua["package.loaded." + ClientDefine.LUA_ENTRY]);
         Assert.Equal(8.0, lua.doString("return UnityEngine.Rendering.UVChannelFlags.UV3"));
-        Assert.Equal(Application.dataPath + "/luaScripts", lua.doString("return sluaAux.luaSvrManager.luaScriptsPath"));
+        Assert.Same(sluaAux.luaSvrManager.getInstance().luaSvr, lua.doString("return sluaAux.luaSvrManager.luaSvr"));
         Exception e = Assert.Throws<Exception>(() => lua.doString("sluaAux.luaSvrManager:loadSkillLuaFile({}, '')"));
         Assert.Contains(":1: arg 2 expect String, got table", e.Message);
     }
