@@ -65,7 +65,7 @@ namespace SLua {
 				// Lua_Battle3DManager_STUB.reg, // [3D battle] brings this in
 				// Lua_BattleEventArgs.reg, // [Lua runtime] brings this in once [Battle rules] brings the battleServer types its fields use
 				// Lua_battleBaseDefine_BattleEventsManager.reg, // [3D battle] brings this in
-				// Lua_ClientDefine.reg, // [Start-up sequence] brings this in
+				Lua_ClientDefine.reg,
 				// Lua_GameText.reg, // left out: no line of the project names this class (README)
 				// Lua_effect_EffectManager.reg, // left out: no line of the project names this class (README)
 				// Lua_effect_EffectObject.reg, // [Battle client] brings this in
