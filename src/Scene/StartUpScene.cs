@@ -20,6 +20,7 @@ namespace Scene
         public void StartUp()
         {
             ClientDefine.InitFromIni();
+            Singleton<ConfigDataMgr>.getInstance().initialize();
             LogSys.Log("StartUp: version " + ClientDefine.LOCAL_PROGRAM_VERSION);
         }
     }
