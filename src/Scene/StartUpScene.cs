@@ -21,6 +21,7 @@ namespace Scene
         {
             ClientDefine.InitFromIni();
             Singleton<sluaAux.luaSvrManager>.getInstance().startLua();
+            Singleton<ConfigDataMgr>.getInstance().initialize();
             LogSys.Log("StartUp: version " + ClientDefine.LOCAL_PROGRAM_VERSION);
         }
     }
