@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Scene;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The start-up sequence from the host's start, against a version server of the test's own on 127.0.0.1.</summary>
+[Collection("Engine")]
+public class StartUpSequenceTests : IDisposable
+{
+    readonly HttpListener _server = new HttpListener();
+    readonly Dictionary<string, string> _files = new Dictionary<string, string>();
+    readonly List<string> _log = new List<string>();
+    readonly string _url = "http://127.0.0.1:" + FreePort() + "/";
+
+    public StartUpSequenceTests()
+    {
+        _server.Prefixes.Add(_url);
+        _server.Start();
+        Task.Run(Serve);
+        Application.logMessageReceived += OnLog;
+    }
+
+    public void Dispose()
+    {
+        Application.logMessageReceived -= OnLog;
+        _server.Close();
+    }
+
+    void OnLog(string text, string stack, LogType type) { lock (_log) _log.Add(text); }
+    bool Logged(string text) { lock (_log) return _log.Any(l => l.Contains(text)); }
+
+    /// <summary>Answers each path from _files, 404 otherwise.</summary>
+    async Task Serve()
+    {
+        while (_server.IsListening)
+        {
+            HttpListenerContext context;
+            try { context = await _server.GetContextAsync(); } catch (Exception) { return; }
+            string body;
+            context.Response.StatusCode = _files.TryGetValue(context.Request.Url.AbsolutePath.TrimStart('/'), out body) ? 200 : 404;
+            byte[] bytes = Encoding.UTF8.GetBytes(body ?? "");
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+    }
+
+    static int FreePort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    /// <summary>Starts the program as the host does, on the repository's Assets with the settings pointing at versionServer.</summary>
+    static void StartAgainst(string versionServer)
+    {
+        string repo = Program.FindAssets(), assets = Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName());
+        Directory.CreateDirectory(Path.Combine(assets, "StreamingAssets"));
+        foreach (string entry in Directory.GetFileSystemEntries(repo).Concat(Directory.GetFileSystemEntries(Path.Combine(repo, "StreamingAssets"))))
+        {
+            string target = Path.Combine(assets, Path.GetRelativePath(repo, entry));
+            if (entry.EndsWith("StreamingAssets")) continue;
+            if (entry.EndsWith("ClientDefine.ini"))
+                File.WriteAllText(target, File.ReadAllText(entry).Replace("VERSION_SERVER_IP=http://127.0.0.1:8080/", "VERSION_SERVER_IP=" + versionServer));
+            else if (Directory.Exists(entry)) Directory.CreateSymbolicLink(target, entry);
+            else File.CreateSymbolicLink(target, entry);
+        }
+        Program.Start(assets, Path.Combine(assets, "persistent"));
+    }
+
+    [Fact]
+    public void UpToDateVersionRunsTheSequenceToTheEnd()
+    {
+        _files["version.xml"] = "<version program=\"1.0.0\" source=\"0\"/>";
+        StartAgainst(_url);
+        Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
+        Assert.False(sdk.SDKManager.bUpdateServreTimedOut);
+        Assert.False(UnityEngine.Object.FindObjectOfType<StartUpScene>().VersionCheckIsShow());
+    }
+
+    [Fact]
+    public void NewerProgramOnTheServerTakesThePackageUpdateAndStops()
+    {
+        _files["version.xml"] = "<version program=\"1.1.0\" source=\"0\"/>";
+        StartAgainst(_url);
+        Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<StartUpScene>().VersionCheckIsShow()));
+        Assert.True(Logged("OpenURL " + _url + "package/1.1.0"));
+        Engine.RunFrames(5);
+        Assert.False(Logged("StartUp: done"));
+    }
+
+    [Fact]
+    public void UnreachableVersionServerIsNotedAndTheStartGoesOn()
+    {
+        StartAgainst("http://127.0.0.1:" + FreePort() + "/");
+        Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
+        Assert.True(sdk.SDKManager.bUpdateServreTimedOut);
+    }
+
+    [Fact]
+    public void ScenesSwitchByConfigAndReturnThroughTheBackStack()
+    {
+        StartAgainst(_url);
+        Engine.Step();
+        GameSceneManager scenes = Utils.Singleton<GameSceneManager>.getInstance();
+        Assert.Equal(1, scenes.GetSceneConfig("Battle3DScene").battleScene);
+        scenes.ChangeToScene("NoSuchScene");
+        Assert.False(scenes.HasSceneConfig("NoSuchScene"));
+        Assert.Equal("StartUpScene", GameSceneManager.sCurSenceName);
+
+        scenes.ChangeToScene("MainScene");
+        Assert.True(Engine.RunUntil(() => GameSceneManager.sCurSenceName == "MainScene"));
+        GameObject main = GameObject.Find("Scene/World").transform.parent.gameObject;
+        Assert.NotNull(GameObject.Find("UIRoot/SceneCameraScale"));
+        Assert.Same(GameSceneManager.sceneCameraObj, StartUpScene._sceneCamera.gameObject);
+
+        scenes.LoadSceneInBack("Battle3DScene");
+        Assert.True(Engine.RunUntil(() => GameSceneManager.sCurSenceName == "Battle3DScene"));
+        Assert.True(scenes.IsInBackScene("MainScene"));
+        Assert.False(main.activeSelf);
+        GameObject battle = scenes.CurSceneObject;
+
+        scenes.ChageToBackScene("MainScene");
+        Engine.Step();
+        Assert.Same(main, scenes.CurSceneObject);
+        Assert.True(main.activeSelf);
+        Assert.True(battle == null);
+        Assert.False(scenes.IsInBackScene("MainScene"));
+        Assert.NotNull(GameObject.Find("StartUpScene"));
+    }
+
+    [Fact]
+    public void PurchaseThroughTheSDKStaysUnpaid()
+    {
+        StartAgainst(_url);
+        Engine.Step();
+        Utils.Singleton<sdk.SDKManager>.getInstance().Pay("gem_60", new System.Collections.Hashtable { { "price", 6 } });
+        Assert.Equal(PlatformSDK.PayResult.Unpaid, PlatformSDK.Instance.Orders.Last().result);
+        Assert.Equal("gem_60", PlatformSDK.Instance.Orders.Last().productId);
+    }
+}
