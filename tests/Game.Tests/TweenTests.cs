@@ -1,0 +1,87 @@
+using DG.Tweening;
+using UnityEngine;
+using Xunit;
+
+/// <summary>DOTween and iTween as the game calls them, over the engine's frames (30 a second).</summary>
+[Collection("Engine")]
+public class TweenTests
+{
+    [Fact]
+    public void DOMoveReachesItsEndValueAtItsDurationAndCallsOnComplete()
+    {
+        Engine.Reset();
+        Transform fighter = new GameObject("fighter").transform;
+        bool completed = false;
+        fighter.DOMove(new Vector3(3f, 0f, 0f), 0.3f).OnComplete(() => completed = true);
+        Engine.RunFrames(8);
+        Assert.False(completed);
+        Assert.InRange(fighter.position.x, 1f, 2.99f);
+        Engine.RunFrames(1);
+        Assert.True(completed);
+        Assert.Equal(new Vector3(3f, 0f, 0f), fighter.position);
+    }
+
+    [Fact]
+    public void SequencePlaysItsTweensInOrderWithTheIntervalBetween()
+    {
+        Engine.Reset();
+        Transform hurt = new GameObject("hurt").transform;
+        bool completed = false;
+        Sequence seq = DOTween.Sequence();
+        seq.Append(hurt.DOScale(2f, 0.2f));
+        seq.AppendInterval(0.1f);
+        seq.Append(hurt.DOScale(1.5f, 0.2f).OnComplete(() => completed = true));
+        Engine.RunFrames(6);
+        Assert.Equal(Vector3.one * 2f, hurt.localScale);
+        Engine.RunFrames(3);
+        Assert.Equal(2f, hurt.localScale.x, 3);
+        Assert.False(completed);
+        Engine.RunFrames(6);
+        Assert.Equal(Vector3.one * 1.5f, hurt.localScale);
+        Assert.True(completed);
+    }
+
+    [Fact]
+    public void DOKillStopsTheTweensOnTheTransformMidway()
+    {
+        Engine.Reset();
+        GameObject hurt = new GameObject("hurt");
+        bool completed = false;
+        hurt.transform.DOLocalMoveY(60f, 0.8f).SetEase(Ease.OutQuad).OnComplete(() => completed = true);
+        Engine.RunFrames(12);
+        float y = hurt.transform.localPosition.y;
+        Assert.InRange(y, 1f, 59f);
+        hurt.transform.DOKill();
+        Engine.RunFrames(30);
+        Assert.Equal(y, hurt.transform.localPosition.y);
+        Assert.False(completed);
+    }
+
+    [Fact]
+    public void BindDOTweenEventCallsTheCallbackWithTheBoundValues()
+    {
+        Engine.Reset();
+        GameObject panel = new GameObject("panel");
+        CanvasGroup group = panel.AddComponent<CanvasGroup>();
+        object[] heard = null;
+        DOTweenTools.BindDOTweenEvent(3, group.DOFade(0f, 0.5f), (go, idType, id) => heard = new object[] { go, idType, id }, panel, 0, "fade");
+        Engine.RunFrames(15);
+        Assert.Equal(new object[] { panel, 3, "fade" }, heard);
+        Assert.Equal(0f, group.alpha);
+    }
+
+    [Fact]
+    public void ITweenMoveToMovesTheFighterToItsTargetAtTheSpeedGiven()
+    {
+        Engine.Reset();
+        GameObject fighter = new GameObject("fighter");
+        Vector3 target = new Vector3(0f, 0f, 5f);
+        iTween.MoveTo(fighter, iTween.Hash("speed", 10f, "position", target, "easetype", iTween.EaseType.linear, "ignoretimescale", false));
+        Engine.RunFrames(6);
+        Assert.Equal(2f, fighter.transform.position.z, 3);
+        Engine.RunFrames(9);
+        Assert.Equal(target, fighter.transform.position);
+        Engine.RunFrames(1);
+        Assert.Null(fighter.GetComponent<iTween>());
+    }
+}
