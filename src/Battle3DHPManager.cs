@@ -5,8 +5,6 @@ using UnityEngine;
 using SLua;
 using battleBaseDefine;
 using battleServer.player;
-using game.proto;
-using player.proto;
 using UnityEngine.UI;
 
 /// <summary>
@@ -213,8 +211,8 @@ public class Battle3DHPManager : Singleton<Battle3DHPManager>
         hpdata.hpprogress.gameObject.SetActive(true);
 
         PlayerDataBase battlePlayerData = Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(_roleid);
-        float maxHP = battlePlayerData.getAttribute<float>((int)PlayerAttrType.PLAYER_ATTR_MAX_HP);     
-        float HP = battlePlayerData.getAttribute<float>((int)PlayerAttrType.PLAYER_ATTR_CURHP);
+        float maxHP = battlePlayerData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);     
+        float HP = battlePlayerData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
         hpdata.hpprogress.value = HP / maxHP;
         hpdata.roleid = _roleid;
         battleClient.playerControl.BattlePlayerController tmpCtrl = Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerCtrl(hpdata.roleid);

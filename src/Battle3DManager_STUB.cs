@@ -1,5 +1,4 @@
 using UnityEngine;
-using ColorStyle;
 
 /// <summary>
 /// Returns the Battle3DManager singleton. There is no Lua binding for this one here.

@@ -339,8 +339,8 @@ public class SectorAreaBehaviour : MonoBehaviour {
         }
 
         // 实际为id所在阵营
-        int iTargetCamp = csPlayerDataTarget.UserCamp;
-        int iMyCamp = csPlayerData.UserCamp;
+        int iTargetCamp = (int)csPlayerDataTarget.UserCamp;
+        int iMyCamp = (int)csPlayerData.UserCamp;
 
         if (eTargetSelectType == ETargetSelectType.eEnemy)
         {

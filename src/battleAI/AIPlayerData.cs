@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using battleBaseDefine;
-using battleServer.status;
 using battleServer.player;
 using battleClient.playerControl;
 using battleServer.skill;
@@ -104,7 +103,7 @@ namespace battleAI
             {
                 if (cont.ActionState != EBattlePlayerActionState.eRequestSkill)
                 {
-                    if (cont.ActionState == EBattlePlayerActionState.eNone ||
+                    if (cont.ActionState == EBattlePlayerActionState.eIdle ||
                         cont.ActionState == EBattlePlayerActionState.eRunning)
                     {
                         return true;

@@ -1,6 +1,5 @@
 using battleBaseDefine;
 using battleClient.playerControl;
-using battleServer.status;
 using battleServer.player;
 
 namespace battleAI

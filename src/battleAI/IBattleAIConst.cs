@@ -39,6 +39,7 @@ namespace battleAI{
 	public enum EAINodeStatus{
 		eRunning,
 		eEnd,
+		eFailed,
 	};
 
 	/// <summary>

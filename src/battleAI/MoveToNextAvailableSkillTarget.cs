@@ -141,7 +141,7 @@ namespace battleAI
             {
                 // Searches for a new target only while the controller is idle, so an ongoing run
                 // or cast is not cut off.
-                if (_contSelf.ActionState == EBattlePlayerActionState.eNone)
+                if (_contSelf.ActionState == EBattlePlayerActionState.eIdle)
                 {
                     selectTargetAndRunTo();
                 }

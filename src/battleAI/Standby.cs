@@ -1,5 +1,3 @@
-using zalsanix;
-using ixrinia.sgsj.mainframe.logic.battle;
 
 namespace battleAI
 {

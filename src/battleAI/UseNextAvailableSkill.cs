@@ -48,7 +48,7 @@ namespace battleAI
 
             if (actionState != EBattlePlayerActionState.eRequestSkill)
             {
-                if (actionState == EBattlePlayerActionState.eNone ||
+                if (actionState == EBattlePlayerActionState.eIdle ||
                     actionState == EBattlePlayerActionState.eRunning)
                 {
                     return true;
@@ -73,7 +73,7 @@ namespace battleAI
             SkillDynamicDataManager dynDataMgr = Battle3DManager.getInstance().SkillDynDataMgr;
             // The cast is sent only from eNone or eRunning. Otherwise the action waits until the
             // state returns to one of those.
-            if (_battlerPlayerController.ActionState == EBattlePlayerActionState.eNone ||
+            if (_battlerPlayerController.ActionState == EBattlePlayerActionState.eIdle ||
                 _battlerPlayerController.ActionState == EBattlePlayerActionState.eRunning)
             {
                 //idControlID作用就是获取当前正在攻击的controller

@@ -34,6 +34,8 @@ namespace battleBaseDefine
         eSkilling = 3,
         eSkillMoving = 4,
         eHitting = 5,
+        eAttack = 6,
+        eDead = 7,
     }
 
     public enum EBattlePlayerOrder

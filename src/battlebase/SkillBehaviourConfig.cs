@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using civ;
 
 namespace battlebase{
     /// <summary>
@@ -21,7 +20,7 @@ namespace battlebase{
         /// </summary>
         public string strStartEffectBp = string.Empty;
 
-        public EBattleEffectType eStartEffectType = EBattleEffectType.Self;
+        public EBattleEffectType eStartEffectType = EBattleEffectType.ePlayer;
 
         /// <summary>
         /// 咏唱动作

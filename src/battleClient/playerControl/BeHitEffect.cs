@@ -4,7 +4,6 @@ using asset;
 using Utils;
 using System.Collections.Generic;
 using battleServer.skill;
-using Pathfinding;
 using battleBaseDefine;
 
 namespace battleClient.playerControl

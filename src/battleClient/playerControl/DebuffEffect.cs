@@ -30,7 +30,7 @@ namespace battleClient.playerControl
         private Vector3 _v3Color = new Vector3(0.5f, 0.5f, 0.5f);
         private string _strShaderName = string.Empty;
         private float _fDurationTime = 0.0f;
-        private EDebuffType _eDebuffType = EDebuffType.eNull;
+        private EDebuffType _eDebuffType = EDebuffType.eNone;
 
         private Shader _objDebuffShader = null;
         private Shader _objNormalShader = null;

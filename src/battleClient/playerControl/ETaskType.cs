@@ -1,6 +1,4 @@
 using UnityEngine;
-using battleClient.modelControl;
-using Common.ResourcesManager;
 
 namespace battleClient.playerControl {
     public enum ETaskType

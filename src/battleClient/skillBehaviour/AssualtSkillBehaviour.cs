@@ -62,7 +62,7 @@ namespace battleClient.skillBehaviour
 
             _objSkillDyna = skillInfo;
             SkillDataItem skillData = skillInfo.CfgData;
-            SkillRange rangeData = skillData.objRange;
+            SkillAreaRule rangeData = skillData.objRange;
             if(skillData.iGoalNeed == (int)EGoalNeedType.eYes)
             {
                 _bNeedTarget = true;

@@ -80,7 +80,7 @@ namespace battleClient.skillBehaviour
         {
             _objSkillDyna = skillInfo;
             SkillDataItem skillData = skillInfo.CfgData;
-            SkillRange rangeData = skillData.objRange;
+            SkillAreaRule rangeData = skillData.objRange;
 
             float fDistance = rangeData.getFireDistance();
             ETargetSelectType eTargetType = skillData.eStartTargetType;

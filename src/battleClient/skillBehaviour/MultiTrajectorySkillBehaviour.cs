@@ -7,8 +7,6 @@ using Utils;
 using System.Collections.Generic;
 using System;
 using battleServer.player;
-using PelriZo;
-using battleClient.vfx;
 using player;
 
 namespace battleClient.skillBehaviour

@@ -4,7 +4,6 @@ namespace battleClient.skillBehaviour
     using battleServer.database;
     using battleServer.player;
     using battleServer.skill;
-    using battleServer.skill.targetChoose;
     using UnityEngine;
     using Utils;
 

@@ -8,10 +8,7 @@ using UnityEngine;
 using Utils;
 using asset;
 using battleClient.playerControl;
-using battleClient.effect;
-using battleClient.cameraControl;
 using battlebase;
-using battleBaseConfig;
 
 /*
  技能逻辑相关处理

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using Utils;
 using battleBaseDefine;
-using battleClient.baseClass;
+using battleClient.playerControl;
 using battleClient.skillBehaviour;
 using battleServer.skill;
 using SLua;
@@ -55,7 +55,7 @@ namespace battleClient.skillBehaviour
             }
 
             SkillBehaviourBase skillBehaviour = _dictSkillBehaviours[uuidSkill];
-            HeroController playerCtrl = skillBehaviour.PlayerCtrl;
+            BattlePlayerController playerCtrl = skillBehaviour.PlayerCtrl;
             if (null != playerCtrl
                 && !playerCtrl.Dead
                 && playerCtrl.ActionState != EBattlePlayerActionState.eSkilling
@@ -111,7 +111,7 @@ namespace battleClient.skillBehaviour
             }
 
             SkillBehaviourBase skillBehaviour = _dictSkillBehaviours[uuidSkill];
-            HeroController playerCtrl = skillBehaviour.PlayerCtrl;
+            BattlePlayerController playerCtrl = skillBehaviour.PlayerCtrl;
             if (null != playerCtrl
                 && !playerCtrl.Dead)
             {
@@ -163,7 +163,7 @@ namespace battleClient.skillBehaviour
             }
 
             SkillBehaviourBase skillBehaviour = _dictSkillBehaviours[uuidSkill];
-            HeroController playerCtrl = skillBehaviour.PlayerCtrl;
+            BattlePlayerController playerCtrl = skillBehaviour.PlayerCtrl;
             if (null != playerCtrl
                 && !playerCtrl.Dead)
             {
@@ -215,7 +215,7 @@ namespace battleClient.skillBehaviour
             }
 
             SkillBehaviourBase skillBehaviour = _dictSkillBehaviours[uuidSkill];
-            HeroController playerCtrl = skillBehaviour.PlayerCtrl;
+            BattlePlayerController playerCtrl = skillBehaviour.PlayerCtrl;
             if (null != playerCtrl
                 && !playerCtrl.Dead)
             {

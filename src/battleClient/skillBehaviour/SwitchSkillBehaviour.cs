@@ -7,7 +7,6 @@ using Utils;
 
 using player;
 using asset;
-using skillBullet;
 
 namespace battleClient.skillBehaviour
 {

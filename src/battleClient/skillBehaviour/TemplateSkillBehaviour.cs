@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using battleBaseDefine;
 using battleClient.playerControl;
-using battleConfig;
 using battleServer.database;
 using battleServer.skill;
 using UnityEngine;

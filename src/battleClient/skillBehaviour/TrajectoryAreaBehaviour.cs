@@ -5,7 +5,7 @@ using battleServer.skill;
 using UnityEngine;
 using UnityEngine.UI;
 using Utils;
-using static battleBaseDefine;
+using battleBaseDefine;
 using static EventManager.DelegateType;
 
 namespace battleClient.skillBehaviour {
@@ -99,7 +99,7 @@ namespace battleClient.skillBehaviour {
 			_bFixedTargetDead = false;
 			// A fixed target that is already dead or unknown at launch is handled at once instead
 			// of waiting for a death event.
-			if (eTargetType == ETrajTargetType.eFix) {
+			if (eTargetType == ETrajTargetType.eFixed) {
 				checkTargetDead(idTarget);
 			}
 		}
@@ -148,7 +148,7 @@ namespace battleClient.skillBehaviour {
 				return;
 			}
 
-			if (eTargetType == ETrajTargetType.eFix) {
+			if (eTargetType == ETrajTargetType.eFixed) {
 				if (other.transform.parent == null) {
 					return;
 				}
@@ -337,7 +337,7 @@ namespace battleClient.skillBehaviour {
 			int idDeadPlayer = args.iData1;
 			// Only the chased player's death matters; its position is frozen so the projectile
 			// finishes at the spot where it died.
-			if (idTarget == idDeadPlayer && eTargetType == ETrajTargetType.eFix) {
+			if (idTarget == idDeadPlayer && eTargetType == ETrajTargetType.eFixed) {
 				if (Battle3DManager.getInstance().BattlePlayerMgr != null) {
 					TfTarget = Battle3DManager.getInstance().BattlePlayerMgr.getPlayerTrfm(idTarget);
 					_v3FixedTargetDeadPosition = TfTarget.position;

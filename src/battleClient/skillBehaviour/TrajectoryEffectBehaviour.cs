@@ -1,9 +1,6 @@
 using UnityEngine;
 using player;
 using battleServer.skill;
-using Skill.Effect.Play;
-using battleClient.battleController;
-using battle.common;
 using battleServer.database;
 using battlebase;
 
@@ -30,6 +27,7 @@ namespace battleClient.skillBehaviour
 	{
 		eReapt,
 		eNotReapt,
+		eToOther,
 	}
 
 }

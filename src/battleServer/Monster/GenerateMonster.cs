@@ -4,7 +4,6 @@ using battleBaseDefine;
 using battleServer.player;
 using battleServer.database;
 using battleServer.skill;
-using battleServer.config;
 
 namespace battleServer.Monster
 {

@@ -143,5 +143,6 @@ namespace battleServer.database
         eEnemyFire = 10,
         eEnemyWind = 11,
         eFriendHPLowest = 12,
+        ePoint = 13,
     }
 }

@@ -63,7 +63,7 @@ namespace battleServer.database
                     return nHurtValue;
                 }
 
-                float hp    = playerData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP);
+                float hp    = playerData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
                 float hpMax = playerData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                 // A zero max HP divides to infinity or NaN and never passes the check.
                 float hpPercentage = hp / hpMax;

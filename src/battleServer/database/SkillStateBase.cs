@@ -815,17 +815,17 @@ namespace battleServer.database
                         EDOTValueDependOf eValDependOf = getValueDependOf();
                         if (eValDependOf == EDOTValueDependOf.eSkillerBlood)
                         {
-                            float fMaxHp = player.getAttribute<float>((int)EPlayerAttribute.PA_health_point);
+                            float fMaxHp = player.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                             fDotValue *= fMaxHp;
                         }
                         else if (eValDependOf == EDOTValueDependOf.eTargetBlood)
                         {
-                            float fTargetMaxHp = target.getAttribute<float>((int)EPlayerAttribute.PA_health_point);
+                            float fTargetMaxHp = target.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                             fDotValue *= fTargetMaxHp;
                         }
                         else if (eValDependOf == EDOTValueDependOf.eSkillerAttack)
                         {
-                            float fAttack = player.getAttribute<float>((int)EPlayerAttribute.PA_physical_attack);
+                            float fAttack = player.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_ATK);
                             fDotValue *= fAttack;
                         }
                     }
@@ -1025,7 +1025,7 @@ namespace battleServer.database
             float fDelta = (fCurAttributeVal + _fChangeValue) / fCurAttributeVal;
             onAtkOrMoveSpeedChange(targetID, _idAttribute, fDelta);
 
-            if (_idAttribute == (int)EPlayerAttribute.PA_critical_hit_ratio || _idAttribute == (int)EPlayerAttribute.PA_dodge_ratio)
+            if (_idAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_CRIT || _idAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_DODGE)
             {
                 // Crit and dodge go through a pseudo-random state, which must be rebuilt after the
                 // ratio changes.
@@ -1044,7 +1044,7 @@ namespace battleServer.database
                 fDelta = (fCurRelevantAttrVal + _fRelevantChangeValue) / fCurRelevantAttrVal;
                 onAtkOrMoveSpeedChange(targetID, _idRelevantAttribute, fDelta);
 
-                if (_idRelevantAttribute == (int)EPlayerAttribute.PA_critical_hit_ratio || _idRelevantAttribute == (int)EPlayerAttribute.PA_dodge_ratio)
+                if (_idRelevantAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_CRIT || _idRelevantAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_DODGE)
                 {
                     target.setPseudoRandom();
                 }
@@ -1072,7 +1072,7 @@ namespace battleServer.database
                 float fDelta = (fCurAttributeVal - _fChangeValue) / fCurAttributeVal;
                 onAtkOrMoveSpeedChange(targetID, _idAttribute, fDelta);
 
-                if (_idAttribute == (int)EPlayerAttribute.PA_critical_hit_ratio || _idAttribute == (int)EPlayerAttribute.PA_dodge_ratio)
+                if (_idAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_CRIT || _idAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_DODGE)
                 {
                     target.setPseudoRandom();
                 }
@@ -1086,7 +1086,7 @@ namespace battleServer.database
                 float fDelta = (fCurRelevantAttrVal - _fRelevantChangeValue) / fCurRelevantAttrVal;
                 onAtkOrMoveSpeedChange(targetID, _idRelevantAttribute, fDelta);
 
-                if (_idRelevantAttribute == (int)EPlayerAttribute.PA_critical_hit_ratio || _idRelevantAttribute == (int)EPlayerAttribute.PA_dodge_ratio)
+                if (_idRelevantAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_CRIT || _idRelevantAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_DODGE)
                 {
                     target.setPseudoRandom();
                 }
@@ -1095,7 +1095,7 @@ namespace battleServer.database
 
         private void onAtkOrMoveSpeedChange(int idTarget, int idAttribute, float fDelta)
         {
-            if (idAttribute == (int)EPlayerAttribute.PA_physical_attack_speed)
+            if (idAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_ATTACK_SPEED)
             {
                 BattleEventArgs skillargs= BattleEventArgs.GetOne();
                 skillargs.iData1            = idTarget;
@@ -1103,7 +1103,7 @@ namespace battleServer.database
                 battleBaseDefine.BattleEventsManager.CallEvent(BattleEventID.ATTACK_SPEED_UPDATE, skillargs, false);
             }
 
-            if (idAttribute == (int)EPlayerAttribute.PA_speed_move)
+            if (idAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_MOVE_SPEED)
             {
                 BattleEventArgs skillargs= BattleEventArgs.GetOne();
                 skillargs.iData1            = idTarget;

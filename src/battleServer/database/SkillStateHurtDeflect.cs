@@ -81,8 +81,8 @@ namespace battleServer.database
             {
                 // The attacker's own absorb, then immunity, can lower the reflected damage before
                 // it is sent.
-                hurtValue = (int)playerData1.hurtSuck(battleBaseDefine.ESkillDamageType.eState, hurtValue);
-                hurtValue = (int)playerData1.hurtImmunity(battleBaseDefine.ESkillDamageType.eState, hurtValue);
+                hurtValue = (int)playerData1.hurtSuck(battleServer.database.ESkillDamageType.eState, hurtValue);
+                hurtValue = (int)playerData1.hurtImmunity(battleServer.database.ESkillDamageType.eState, hurtValue);
             }
 
             if (hurtValue > 0)

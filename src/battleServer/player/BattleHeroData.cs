@@ -3,7 +3,6 @@ using battleServer;
 using battleServer.player;
 using battleServer.database;
 using battleServer.skill;
-using headlands;
 
 namespace battleServer.player
 {

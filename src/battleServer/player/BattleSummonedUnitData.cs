@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using battleServer.player;
-using headlands;
 using battleServer;
 
 namespace battleServer.player

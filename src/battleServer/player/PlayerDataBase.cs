@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using battleServer.database;
 using battleServer.skill;
-using headlands;
 using battlebase;
 using battleBaseDefine;
 
@@ -629,7 +628,7 @@ namespace battleServer.player
         {
             // Dodge chance is 100 minus (hit rate minus the defender's resistance), floored at 0.
             // Example: hit 90, res 10 gives 20.
-            float fDemageResRate = this.getAttribute<float>(EAttribute.HERO_ATTR_DEMAGERESRATE);
+            float fDemageResRate = this.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_DODGE);
             fAttackerHitRate = 100 - (fAttackerHitRate - fDemageResRate);
             fAttackerHitRate = Math.Max(0, fAttackerHitRate);
             // A new generator is made on every call, so no pseudo-random state carries over
@@ -663,7 +662,7 @@ namespace battleServer.player
 
         public bool checkSlashKill()
         {
-            float fSlashProb = this.getAttribute<float>(EAttribute.HERO_ATTR_SLASH_PROBABILITY);
+            float fSlashProb = this.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_SLASH_KILL_PROBABILITY);
             if (fSlashProb > 0.0f)
             {
                 // Example: probability 15 kills on a roll below 15 out of 100.
@@ -766,11 +765,11 @@ namespace battleServer.player
 
             if (nTotalHpRecovery > 0)
             {
-                float fCurHP = this.getAttribute<float>(EAttribute.HERO_ATTR_HP);
-                float fMaxHP = this.getAttribute<float>(EAttribute.HERO_ATTR_MAXHP);
+                float fCurHP = this.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
+                float fMaxHP = this.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                 // Healing is capped at max HP.
                 fCurHP = Mathf.Min(fCurHP + nTotalHpRecovery, fMaxHP);
-                this.setAttribute(EAttribute.HERO_ATTR_HP, fCurHP);
+                this.setAttribute(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, fCurHP);
                 BattleEventArgs posterArgs0 = BattleEventArgs.GetOne();
                 posterArgs0.iData1 = _idPlayer;
                 posterArgs0.fData1 = fCurHP;
@@ -832,7 +831,7 @@ namespace battleServer.player
         public void hpReset()
         {
             // Only broadcasts max HP as current; the HP attribute itself is not written here.
-            float fMaxHP = this.getAttribute<float>(EAttribute.HERO_ATTR_MAXHP);
+            float fMaxHP = this.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
             BattleEventArgs posterArgs0 = BattleEventArgs.GetOne();
             posterArgs0.iData1 = _idPlayer;
             posterArgs0.fData1 = fMaxHP;

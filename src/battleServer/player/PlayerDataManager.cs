@@ -2,7 +2,6 @@ namespace battleServer.player
 {
     using battleBaseDefine;
     using battleServer.database;
-    using battleServer.magicEffect;
     using battleServer.skill;
     using System;
     using System.Collections;

@@ -2,7 +2,6 @@ using battleBaseDefine;
 using Utils;
 using battleServer.player;
 using battleClient.skillBehaviour;
-using battleClient.stage;
 
 namespace battleServer.skill
 {

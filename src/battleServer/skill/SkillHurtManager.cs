@@ -231,7 +231,7 @@ public  class SkillHurtManager
 		if( castPlayer == null || castPlayer.isDead() == true)
 			return;
 
-        ILuaAdapter skillFormula = battle3DMgr.SkillFormula;
+        SkillFormula.Formula skillFormula = battle3DMgr.SkillFormula;
 		for( int i = 0; i < hurt.arrTargets.Length; i ++)
 		{
 			int idTarget = hurt.arrTargets[i];

@@ -170,9 +170,9 @@ namespace battleServer.skill
                 if (bValid)
                 {
                     // Unity's int Random.Range excludes the maximum, so the roll is 1..100. For
-                    // example, with nProbablity 30 the effect applies on rolls 1..29.
+                    // example, with nProbablity 30 the effect applies on rolls 1..30.
                     int nRandom = Random.Range(1, 101);
-                    if (nRandom < dynMagicEffectObj.CfgData.nProbablity)
+                    if (nRandom <= dynMagicEffectObj.CfgData.nProbablity)
                     {
                         dynMagicEffectObj.idPlayer = idPlayer;
                         dynMagicEffectObj.setTarget(idTargetsArray);

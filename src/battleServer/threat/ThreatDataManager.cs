@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using battleBaseDefine;
-using civ;
-using Engine;
 
 namespace battleServer.threat
 {

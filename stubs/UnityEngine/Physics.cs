@@ -1,0 +1,137 @@
+// Stand-in for the Unity engine: physics. Trigger colliders raise OnTriggerEnter/Stay/Exit from
+// box overlaps checked once a frame; raycasts hit box colliders; materials keep the properties
+// set on them; animation wrap modes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public partial class Collider
+    {
+        /// <summary>The world-space box around the collider.</summary>
+        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+        public Rigidbody attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody>(); } }
+    }
+
+    public partial class BoxCollider
+    {
+        static BoxCollider() { Physics.Hook(); }
+
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 half = size * 0.5f;
+                Bounds b = new Bounds(transform.TransformPoint(center), Vector3.zero);
+                for (int i = 0; i < 8; i++)
+                    b.Encapsulate(transform.TransformPoint(center + new Vector3((i & 1) == 0 ? -half.x : half.x, (i & 2) == 0 ? -half.y : half.y, (i & 4) == 0 ? -half.z : half.z)));
+                return b;
+            }
+        }
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point { get; set; }
+        public float distance { get; set; }
+        public Collider collider { get; set; }
+        public Transform transform { get { return collider != null ? collider.transform : null; } }
+    }
+
+    public static class Physics
+    {
+        static bool s_hooked;
+        static HashSet<(Collider, Collider)> s_contacts = new HashSet<(Collider, Collider)>();
+
+        internal static void Hook()
+        {
+            if (s_hooked) return;
+            s_hooked = true;
+            Engine.OnUpdate += TriggerPass;
+            Engine.OnReset += () => s_contacts.Clear();
+        }
+
+        static bool Live(Collider c) { return c != null && c.enabled && c.gameObject != null && c.gameObject.activeInHierarchy; }
+
+        /// <summary>Pairs of live colliders whose boxes overlap, one of them a trigger and one with a rigidbody.</summary>
+        static void TriggerPass()
+        {
+            Collider[] all = Object.FindObjectsOfType(typeof(BoxCollider)).Cast<Collider>().Where(Live).ToArray();
+            var now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < all.Length; i++)
+                for (int j = i + 1; j < all.Length; j++)
+                {
+                    Collider a = all[i], b = all[j];
+                    if (!(a.isTrigger || b.isTrigger) || (a.attachedRigidbody == null && b.attachedRigidbody == null)) continue;
+                    if (a.attachedRigidbody != null && a.attachedRigidbody == b.attachedRigidbody) continue;
+                    if (a.bounds.Intersects(b.bounds)) now.Add(a.GetInstanceID() < b.GetInstanceID() ? (a, b) : (b, a));
+                }
+            foreach (var p in s_contacts.ToArray())
+                if (!now.Contains(p)) Send(p, Live(p.Item1) && Live(p.Item2) ? "OnTriggerExit" : null);
+            foreach (var p in now) Send(p, s_contacts.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
+            s_contacts = now;
+        }
+
+        static void Send((Collider a, Collider b) p, string message)
+        {
+            if (message == null) return;
+            Notify(p.a, p.b, message);
+            Notify(p.b, p.a, message);
+        }
+
+        static void Notify(Collider self, Collider other, string message)
+        {
+            if (self == null || self.gameObject == null) return;
+            self.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
+            Rigidbody rb = self.attachedRigidbody;
+            if (rb != null && rb.gameObject != self.gameObject) rb.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
+        }
+
+        /// <summary>The nearest box collider along the ray.</summary>
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
+        {
+            hitInfo = new RaycastHit();
+            float best = float.MaxValue;
+            foreach (Collider c in Object.FindObjectsOfType(typeof(BoxCollider)).Cast<Collider>().Where(Live))
+                if (c.bounds.IntersectRay(new Ray(origin, direction), out float d) && d < best)
+                {
+                    best = d;
+                    hitInfo = new RaycastHit { point = origin + direction.normalized * d, distance = d, collider = c };
+                }
+            return hitInfo.collider != null;
+        }
+    }
+
+    public partial class Material
+    {
+        readonly Dictionary<string, object> m_props = new Dictionary<string, object>();
+        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+        public bool HasProperty(string name) { return m_props.ContainsKey(name); }
+        public void SetFloat(string name, float value) { m_props[name] = value; }
+        public float GetFloat(string name) { return m_props.TryGetValue(name, out object v) ? (float)v : 0f; }
+        public void SetVector(string name, Vector4 value) { m_props[name] = value; }
+        public Vector4 GetVector(string name) { return m_props.TryGetValue(name, out object v) ? (Vector4)v : Vector4.zero; }
+        public void SetTexture(string name, Texture value) { m_props[name] = value; }
+        public Texture GetTexture(string name) { return m_props.TryGetValue(name, out object v) ? (Texture)v : null; }
+    }
+
+    public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+}
+
+namespace UnityEngine
+{
+    public partial class Camera
+    {
+        /// <summary>The ray from the camera through a screen point (pixels from the bottom left of its target, 640 x 1136 without one).</summary>
+        public Ray ScreenPointToRay(Vector3 pos)
+        {
+            float w = targetTexture != null ? targetTexture.width : 640f, h = targetTexture != null ? targetTexture.height : 1136f;
+            Vector3 ndc = new Vector3(pos.x / w * 2f - 1f, pos.y / h * 2f - 1f, 0f);
+            if (orthographic)
+                return new Ray(transform.TransformPoint(new Vector3(ndc.x * orthographicSize * w / h, ndc.y * orthographicSize, 0f)), transform.forward);
+            float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            return new Ray(transform.position, transform.TransformDirection(new Vector3(ndc.x * t * w / h, ndc.y * t, 1f)));
+        }
+    }
+}
