@@ -137,10 +137,7 @@ public class Battle3DManager : Singleton< Battle3DManager >
 		_startCreateModel = true;
 	}
 
-	/// <summary>
-	/// Nothing in this class calls this method.
-	/// </summary>
-	private void Step3_StartBattleAI()
+	public void Step3_StartBattleAI()
 	{
 		// Sets the fixed step to 0.05s while fighting. clear sets it to 0.1s, so the physics rate
 		// is tied to the battle lifecycle.

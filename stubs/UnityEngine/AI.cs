@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: navigation. A NavMeshAgent walks in a straight line to its
-// destination at its speed, once a frame; the whole ground counts as the nav mesh.
+// destination at its speed, once a frame; the whole ground counts as the nav mesh, so a path is
+// the straight line.
 using System.Linq;
 
 namespace UnityEngine.AI
@@ -39,9 +40,12 @@ namespace UnityEngine.AI
             return true;
         }
 
+        /// <summary>The straight path to the target, with a corner every half unit along it.</summary>
         public bool CalculatePath(Vector3 target, NavMeshPath path)
         {
-            path.corners = new[] { transform.position, target };
+            Vector3 from = transform.position;
+            int n = Mathf.Max(1, Mathf.CeilToInt(Vector3.Distance(from, target) / 0.5f));
+            path.corners = Enumerable.Range(0, n + 1).Select(i => Vector3.Lerp(from, target, i / (float)n)).ToArray();
             return true;
         }
 
