@@ -167,10 +167,19 @@ namespace UnityEngine
             foreach (RequireComponent rc in componentType.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
                     if (req != null && GetComponent(req) == null) AddComponent(req);
-            Component c = (Component)Activator.CreateInstance(componentType, true);
+            Component c = (Component)CreateComponent(componentType);
             Attach(c);
             (c as MonoBehaviour)?.OnAdded();
             return c;
+        }
+
+        /// <summary>A component class with no parameterless constructor is made through the one it has, with default arguments.</summary>
+        static object CreateComponent(Type t)
+        {
+            BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            if (t.GetConstructor(any, null, Type.EmptyTypes, null) != null) return Activator.CreateInstance(t, true);
+            ConstructorInfo ctor = t.GetConstructors(any)[0];
+            return ctor.Invoke(ctor.GetParameters().Select(p => p.HasDefaultValue ? p.DefaultValue : p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null).ToArray());
         }
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
