@@ -42,8 +42,10 @@ public class PreloadCacheResources : Singleton<PreloadCacheResources> {
     }
 
     public void StartPreload() {
-        if(IsPreloaded())
+        if(IsPreloaded()) {
+            _bCompelete = true;
             return;
+        }
         
         // Counters are never reset, so a second call in the same session does nothing once tasks
         // were queued.

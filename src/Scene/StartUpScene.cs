@@ -1,5 +1,7 @@
+using System.Collections;
 using UnityEngine;
 using Utils;
+using asset;
 
 namespace Scene
 {
@@ -21,6 +23,22 @@ namespace Scene
         {
             ClientDefine.InitFromIni();
             LogSys.Log("StartUp: version " + ClientDefine.LOCAL_PROGRAM_VERSION);
+            StartCoroutine(InitAssets());
+        }
+
+        // First start: copy the StreamingAssets bundles into the cache; then set up the asset manager.
+        IEnumerator InitAssets()
+        {
+            AssetManager assets = Singleton<AssetManager>.getInstance();
+            assets.initPathData();
+            UnpackResources unpack = Singleton<UnpackResources>.getInstance();
+            if (!unpack.IsUnpacked())
+            {
+                unpack.StartUnpack();
+                while (unpack.getProgress() < 1f)
+                    yield return null;
+            }
+            assets.intialize();
         }
     }
 }

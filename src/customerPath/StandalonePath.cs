@@ -1,5 +1,4 @@
 using System;
-using LName;
 using sdk;
 using System.IO;
 
@@ -108,13 +107,8 @@ namespace customerPath
 				
 				strDir = BetterString.Builder(_strCacheDownloadUrl, sourceVersion, "/");
             }
-            else if (eType == EAssetPathType.ePersistent)
-            {
-                string sourceVersion = getAssetBundleConfig(strFilePath).sourceVersion;
-                strDir = BetterString.Builder(_strVersionDownloadUrl, sourceVersion, "/");
-            }
-            // For types other than cache and persistent, strDir stays empty and the local path is
-            // returned alone.
+            // For types other than cache, strDir stays empty and the path is returned alone (for
+            // persistent it is already a full URL).
             string httpPath = getLatestVersionPath(strFilePath);
             return strDir + httpPath;
         }

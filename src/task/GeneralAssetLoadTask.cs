@@ -1,6 +1,3 @@
-using DG.Tweening;
-using UI;
-using UI.United;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;

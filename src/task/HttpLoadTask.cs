@@ -42,6 +42,7 @@ namespace task
 					yield return _downloadTask;
 				}
 			}
+			_downloadTask = null;
 		}
 
 		public override AssetBundle getTargetAssetbundle()

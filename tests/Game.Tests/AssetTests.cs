@@ -1,0 +1,161 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using asset;
+using task;
+using UnityEngine;
+using Utils;
+using Xunit;
+
+[Collection("Engine")]
+public class AssetTests
+{
+    static readonly CachedAssetBundle Model = new CachedAssetBundle("models2d/35025/35025.prefab", Hash128.Parse("4cbece8c5f0ecd6baade7c90af40101d"));
+    static readonly CachedAssetBundle Bullet = new CachedAssetBundle("effects/2d_effects/bullet/202.prefab", Hash128.Parse("5f0c3a1e9b7d4c2a8e6f1b3d5a7c9e0b"));
+
+    static void StartAndInit(string persistent = null)
+    {
+        if (persistent == null) Boot.Start(); else Program.Start(Program.FindAssets(), persistent);
+        Assert.True(Engine.RunUntil(() => Singleton<AssetManager>.getInstance().IsInitComplete(), 100));
+    }
+
+    [Fact]
+    public void FirstStartUnpacksTheStreamingAssetsBundlesAndASecondStartSkipsIt()
+    {
+        StartAndInit();
+        Assert.Equal(1, PlayerPrefs.GetInt("UnpackResources"));
+        Assert.True(Caching.IsVersionCached(Model));
+        Assert.Equal(1, Singleton<UnpackResources>.getInstance().getLoadingCount());
+
+        StartAndInit(Boot.Persistent);
+        Assert.Equal(0f, Singleton<UnpackResources>.getInstance().getProgress());
+    }
+
+    static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    /// <summary>Starts, preloads from a download server on 127.0.0.1 that answers with status (none if 0); returns the errors raised.</summary>
+    static int Preload(int status)
+    {
+        int port = FreePort();
+        var server = new HttpListener();
+        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        if (status != 0)
+        {
+            server.Start();
+            new Thread(() =>
+            {
+                HttpListenerContext ctx = server.GetContext();
+                bool found = status == 200 && ctx.Request.Url.AbsolutePath == "/1.0.0/cacheresources/" + Bullet.name;
+                ctx.Response.StatusCode = found ? 200 : status;
+                byte[] body = Encoding.UTF8.GetBytes("--- 202.prefab\n202: RectTransform\n");
+                if (found) ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            }) { IsBackground = true }.Start();
+        }
+        sdk.SDKManager.CacheDownloadUrl = "http://127.0.0.1:" + port + "/";
+        StartAndInit();
+        PreloadCacheResources preload = Singleton<PreloadCacheResources>.getInstance();
+        int errors = 0;
+        preload.EventError += code => errors++;
+        preload.StartPreload();
+        Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return preload.getProgress() >= 1f; }, 5000));
+        server.Close();
+        return errors;
+    }
+
+    [Fact]
+    public void PreloadDownloadsIntoTheCache()
+    {
+        Assert.Equal(0, Preload(200));
+        Assert.True(Caching.IsVersionCached(Bullet));
+        Assert.Equal(1, PlayerPrefs.GetInt("PreloadResources"));
+    }
+
+    [Theory]
+    [InlineData(404)]
+    [InlineData(0)]
+    public void PreloadFailureRaisesAnErrorAndLeavesThePreloadUnrecorded(int status)
+    {
+        Assert.Equal(1, Preload(status));
+        Assert.False(Caching.IsVersionCached(Bullet));
+        Assert.Equal(0, PlayerPrefs.GetInt("PreloadResources"));
+    }
+
+    class Job : TaskBase
+    {
+        public static List<string> Log = new List<string>();
+        public bool Release;
+        readonly string _name;
+        public Job(string name, bool autoStart, bool cache) : base(autoStart, cache) { _name = name; }
+        public override IEnumerator taskExec()
+        {
+            Log.Add("start " + _name);
+            while (!Release) yield return null;
+            Log.Add("end " + _name);
+        }
+    }
+
+    [Fact]
+    public void TaskQueueRunsItsTasksInOrder()
+    {
+        Engine.Reset();
+        new GameObject("Singleton");
+        Job.Log.Clear();
+        var jobs = new[] { new Job("a", false, false) { Release = true }, new Job("b", false, false) { Release = true } };
+        bool done = false;
+        new TaskQueue(jobs).EventFinished += (manual, t) => done = !manual;
+        Assert.True(Engine.RunUntil(() => done, 20));
+        Assert.Equal(new[] { "start a", "end a", "start b", "end b" }, Job.Log);
+    }
+
+    [Fact]
+    public void TaskCacheManagerRunsThreeAtOnceAndPauses()
+    {
+        Engine.Reset();
+        new GameObject("Singleton");
+        Job.Log.Clear();
+        var jobs = new List<Job>();
+        for (int i = 0; i < 5; i++) jobs.Add(new Job(i.ToString(), true, true));
+        Engine.RunFrames(3);
+        Assert.Equal(3, Job.Log.Count);
+
+        Singleton<TaskCacheManager>.getInstance().Pause();
+        jobs[0].Release = true;
+        Engine.RunFrames(3);
+        Assert.Equal(new[] { "start 0", "start 1", "start 2", "end 0" }, Job.Log);
+
+        Singleton<TaskCacheManager>.getInstance().Continue();
+        Engine.RunFrames(3);
+        Assert.Equal("start 3", Job.Log[4]);
+    }
+
+    [Fact]
+    public void APrefabAndAnXmlLoadThroughTheAssetManager()
+    {
+        Boot.Start();
+        Directory.CreateDirectory(Path.Combine(Boot.Persistent, "xml"));
+        File.WriteAllText(Path.Combine(Boot.Persistent, "assetslist.txt"), "xml/notice.xml eSDCard 0 0\n");
+        File.WriteAllText(Path.Combine(Boot.Persistent, "xml/notice.xml"), "--- notice.xml\n<notice title=\"hi\"/>\n");
+        Assert.True(Engine.RunUntil(() => Singleton<AssetManager>.getInstance().IsInitComplete(), 100));
+        AssetManager assets = Singleton<AssetManager>.getInstance();
+
+        GameObject loaded = null;
+        assets.Instantiate("Models2D/35025/35025.prefab", go => loaded = go, new string[0]);
+        Assert.True(Engine.RunUntil(() => loaded != null, 20));
+        Assert.Equal("35025(Clone)", loaded.name);
+        Assert.NotNull(loaded.GetComponent<RectTransform>());
+
+        Assert.Equal("<notice title=\"hi\"/>\n", ((TextAsset)assets.loadXML("xml/notice.xml")).text);
+    }
+}
