@@ -84,8 +84,8 @@ namespace SLua {
 				// Lua_UnityEngine_UI_LoopVerticalScrollRect.reg, // left out: no line of the project names this class (README)
 				// Lua_FastAction_FastMove.reg, // [Lua runtime] brings this in
 				// Lua_FastAction_FastMoveManager.reg, // left out: no line of the project names this class (README)
-				// Lua_PreloadCacheResources.reg, // [Assets and load tasks] brings this in
-				// Lua_UnpackResources.reg, // [Assets and load tasks] brings this in
+				Lua_PreloadCacheResources.reg,
+				Lua_UnpackResources.reg,
 				// Lua_asset_AssetManager.reg, // [Assets and load tasks] brings this in
 				// Lua_player_ModelDelegate.reg, // [Battle client] brings this in
 				// Lua_player_Model.reg, // [Battle client] brings this in

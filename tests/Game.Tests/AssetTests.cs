@@ -30,6 +30,7 @@ public class AssetTests
         Assert.Equal(1, PlayerPrefs.GetInt("UnpackResources"));
         Assert.True(Caching.IsVersionCached(Model));
         Assert.Equal(1, Singleton<UnpackResources>.getInstance().getLoadingCount());
+        Assert.Equal(true, sluaAux.luaSvrManager.getInstance().luaSvr.luaState.doString("return UnpackResources:IsUnpacked()"));
 
         StartAndInit(Boot.Persistent);
         Assert.Equal(0f, Singleton<UnpackResources>.getInstance().getProgress());
