@@ -69,7 +69,7 @@ namespace SLua {
 				// Lua_GameText.reg, // left out: no line of the project names this class (README)
 				// Lua_effect_EffectManager.reg, // left out: no line of the project names this class (README)
 				// Lua_effect_EffectObject.reg, // [Battle client] brings this in
-				// Lua_ConfigDataMgr.reg, // [Config tables] brings this in
+				Lua_ConfigDataMgr.reg,
 				// Lua_GameDataMgr.reg, // left out: no line of the project names this class (README)
 				// Lua_ShopData.reg, // left out: no line of the project names this class (README)
 				// Lua_EventManager_DelegateType.reg, // [Start-up sequence] brings this in

@@ -77,4 +77,13 @@ public class ConfigTests
         Assert.Equal(0f, hero.scale);
         Assert.Null(hero.desc);
     }
+
+    [Fact]
+    public void LuaGetsTheTablesFromConfigDataMgr()
+    {
+        ConfigDataMgr mgr = StartWith(Program.FindAssets());
+        SLua.LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+        Assert.Same(mgr.SkillCfg, lua.doString("return ConfigDataMgr:GetData(2)"));
+        Assert.Equal(true, lua.doString("return ConfigDataMgr:IsAllConfigLoaded()"));
+    }
 }
