@@ -12,6 +12,7 @@ using network.protobuf;
 using sdk;
 using UI.Controller;
 using Utils;
+using asset;
 
 namespace Scene
 {
@@ -55,9 +56,10 @@ namespace Scene
             if (singleton != null)
                 DontDestroyOnLoad(singleton);
             ClientDefine.InitFromIni();
-            Singleton<sluaAux.luaSvrManager>.getInstance().startLua();
             Singleton<ConfigDataMgr>.getInstance().initialize();
+            Singleton<sluaAux.luaSvrManager>.getInstance().startLua();
             LogSys.Log("StartUp: version " + ClientDefine.LOCAL_PROGRAM_VERSION);
+            StartCoroutine(InitAssets());
             if (GetComponent<HomeKey>() == null)
                 gameObject.AddComponent<HomeKey>();
             InitCameras();
@@ -309,6 +311,21 @@ namespace Scene
             foreach (KeyValuePair<string, string> order in _dicIOSPayOrderNum)
                 PostHttpMessage(SDKManager.PayCallbackUrl, "transaction=" + Uri.EscapeDataString(order.Key) + "&order=" + Uri.EscapeDataString(order.Value)
                     + "&product=" + Uri.EscapeDataString(_dicIOSPayProductID[order.Key]));
+        }
+    
+        // First start: copy the StreamingAssets bundles into the cache; then set up the asset manager.
+        IEnumerator InitAssets()
+        {
+            AssetManager assets = Singleton<AssetManager>.getInstance();
+            assets.initPathData();
+            UnpackResources unpack = Singleton<UnpackResources>.getInstance();
+            if (!unpack.IsUnpacked())
+            {
+                unpack.StartUnpack();
+                while (unpack.getProgress() < 1f)
+                    yield return null;
+            }
+            assets.intialize();
         }
     }
 }
