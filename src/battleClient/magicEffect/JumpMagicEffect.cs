@@ -66,16 +66,7 @@ namespace battleClient.magicEffect
                     tfTarget.position = posReal;
                     //--设置 死亡宠物的位置
                 }
-            }
-            // Only the last target in the loop is tweened back; fields hold that last id and
-            // transform.
-            if (CurPositon.TryGetValue(idTarget, out Value))
-            {
-                if(tfTarget.gameObject != null)
-                {
-                    tfTarget.transform.DOMove(Value, 0.3f);
-                }
-                
+                tfTarget.transform.DOMove(CurPositon[idTarget], 0.3f);
             }
 
             base.onAddCallback(data);

@@ -347,11 +347,8 @@ namespace battleClient.skillBehaviour
                 BattlePlayerController ctrlPlayer = objPlayer.GetComponent<BattlePlayerController>();
                 if (ctrlPlayer != null && ctrlPlayer.idPlayer == _idTarget)
                 {
-                    _bCollideTarget = true;
-                    Destroy(_boxCollider);
-                    // Touching the locked target ends the charge early, but the hit request is
-                    // left to the arrival callback.
-                    ResetPlayerData();
+                    // Touching the locked target ends the charge early as an arrival, with its hit.
+                    AssaultToTargetCallback();
                 }
             }
             else

@@ -467,12 +467,13 @@ namespace battleClient.skillBehaviour
             }
             else
             {
-                // In other modes eType stays eNull. The history check only filters earlier
-                // targets, and the null type then rejects every candidate.
+                // In other modes targets already hit are left out, and the others are chosen by
+                // the skill's start type.
                 if (_historyTargetList.Contains(idTarget))
                 {
                     return false;
                 }
+                eType = _objSkillDyna.CfgData.eStartTargetType;
             }
 
             if (eType == ETargetSelectType.eNull)

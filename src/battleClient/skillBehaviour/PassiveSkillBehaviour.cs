@@ -167,8 +167,8 @@ namespace battleClient.skillBehaviour
             int iHurtValue = args.iData4;
             bool bCritical = args.bData1;
             bool bMiss = args.bData2;
-            // A miss or negative HP does not trigger; zero HP still does.
-            if (bMiss || iCurHP < 0)
+            // Only the owner's own damage triggers; a miss or negative HP does not, zero HP still does.
+            if (idPlayer != _csPlayerCtrl.idPlayer || bMiss || iCurHP < 0)
             {
                 return;
             }

@@ -187,9 +187,8 @@ namespace battleServer.dataCalculate
 
             finalFactor *= 100;
             int randNum = UnityEngine.Random.Range(0, 100);
-            // Range(0, 100) returns 0 to 99, and <= means a 2 percent chance misses on rolls 0 to
-            // 2, three out of 100.
-            if(randNum <= finalFactor)
+            // Range(0, 100) returns 0 to 99, so a 2 percent chance misses on rolls 0 and 1.
+            if(randNum < finalFactor)
             {
                 return 0;
             }
@@ -292,7 +291,7 @@ namespace battleServer.dataCalculate
 
             finalFactor *= 100;
             int randNum = UnityEngine.Random.Range(0, 100);
-            if(randNum <= finalFactor)
+            if(randNum < finalFactor)
             {
                 return 1.5f + this.AttackerCritHurtAddition;
             }

@@ -62,8 +62,7 @@ namespace battleServer.database
                         BattleEventArgs bea              = BattleEventArgs.GetOne();
                         bea.playerData              = playerData;
                         bea.iData1               = _idSkill;
-                        // Fires the hurt event so listeners update the shown HP after the revive.
-                        battleBaseDefine.BattleEventsManager.CallEvent(battleBaseDefine.BattleEventID.PLAYER_HURT, bea, true);
+                        battleBaseDefine.BattleEventsManager.CallEvent(battleBaseDefine.BattleEventID.PLAYER_RESURRECTION, bea, true);
                     }
                 }
             }

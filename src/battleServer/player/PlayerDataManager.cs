@@ -656,7 +656,7 @@ namespace battleServer.player
                 {
                     int key = this._listQuickTraversalAux[i];
                     base2 = this._dictPlayersData[key];
-                    if (!base2.isDead() && (base2.PlayerType != EBattlePlayerType.eSummoned))
+                    if (!base2.isDead() && (base2.PlayerType == EBattlePlayerType.eSummoned))
                     {
                         BattleSummonedUnitData data = base2 as BattleSummonedUnitData;
                         if (((data != null) && !data.isDead()) && data.isSurvivalTimeRunOut())

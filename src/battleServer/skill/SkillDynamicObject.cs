@@ -32,6 +32,7 @@ public  class SkillDynamicObject
         {
             // One processor per stage in _listSkillStages, so the stage list must be filled first.
             _dictStageProcessor[eStag] = skillDynMgr.StageFactoryMgr.getStageProcessor( idSkillType,eStag);
+            _listStageProcessors.Add(_dictStageProcessor[eStag]);
         }
 	}
 

@@ -423,7 +423,7 @@ public  class SkillHurtManager
 	/// <summary>
 	/// Attribute id passed to getAttribute for the max HP used by instant kills.
 	/// </summary>
-	private const int EATT_HP_Max = 1001;
+	private const int EATT_HP_Max = 101;
 
 	private Action<HurtData> _formula;
 	private Dictionary<int,DataCalculateBase> _dictCalculator = new Dictionary<int, DataCalculateBase>();

@@ -297,7 +297,8 @@ namespace battleServer.threat
                     this._bPulled = true;
                     BattleEventArgs battleThreatFiristPulled = BattleEventArgs.GetOne();
                     battleThreatFiristPulled.iData1 = this._idPlayer;
-                    battleThreatFiristPulled.iData1 = idPlayer;
+                    battleThreatFiristPulled.iData2 = idPlayer;
+                    BattleEventsManager.CallEvent(BattleEventID.THREAT_LINK, battleThreatFiristPulled);
                 }
 
             }
