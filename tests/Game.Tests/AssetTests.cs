@@ -64,8 +64,8 @@ public class AssetTests
                 ctx.Response.Close();
             }) { IsBackground = true }.Start();
         }
-        sdk.SDKManager.CacheDownloadUrl = "http://127.0.0.1:" + port + "/";
         StartAndInit();
+        sdk.SDKManager.CacheDownloadUrl = "http://127.0.0.1:" + port + "/";
         PreloadCacheResources preload = Singleton<PreloadCacheResources>.getInstance();
         int errors = 0;
         preload.EventError += code => errors++;
