@@ -323,7 +323,9 @@ namespace UnityEngine
         }
         static bool Serialized(FieldInfo f)
         {
-            return (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsNotSerialized && !f.IsInitOnly
+            // The engine's own components keep their settings in properties: those are copied too.
+            bool engineProperty = !typeof(MonoBehaviour).IsAssignableFrom(f.DeclaringType) && f.Name.EndsWith("k__BackingField");
+            return (f.IsPublic || f.IsDefined(typeof(SerializeField), true) || engineProperty) && !f.IsNotSerialized && !f.IsInitOnly
                 && !typeof(Delegate).IsAssignableFrom(f.FieldType);
         }
         static readonly object Skip = new object();
