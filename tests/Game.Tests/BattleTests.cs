@@ -33,6 +33,30 @@ public static class BattleSetup
         return new PlayerSpawnInfo { idEntity = idEntity, camp = camp, heroType = heroType, idModel = heroType, v3Pos = pos, v3Dir = pos + (camp == 1 ? Vector3.forward : Vector3.back), hashAttr = attr, hashSkills = skills };
     }
 
+    /// <summary>Adds the units, preloads and creates them (one a frame), as Lua does before the fight; with the fight started and the AI off.</summary>
+    public static void Ready(Battle3DManager mgr, params PlayerSpawnInfo[] infos)
+    {
+        Spawn(mgr, infos);
+        mgr.Step3_StartBattleAI();
+        mgr.AICenter.EnableAI = false;
+    }
+
+    /// <summary>The uuid of a fighter's skill in its slot.</summary>
+    public static int Skill(Battle3DManager mgr, int idPlayer, int slot) { return mgr.PlayerDataMgr.getPlayerData(idPlayer).SkillList[slot]; }
+
+    public static float Hp(Battle3DManager mgr, int idPlayer) { return mgr.PlayerDataMgr.getPlayerData(idPlayer).getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP); }
+
+    /// <summary>Asks the rules to apply a skill's effects of a stage to a target, as a hit area or a behaviour does.</summary>
+    public static void Hit(Battle3DManager mgr, int uuidSkill, int idTarget, ESkillStage stage = ESkillStage.eEnd)
+    {
+        BattleEventArgs args = BattleEventArgs.GetOne();
+        args.iData1 = uuidSkill;
+        args.iData2 = idTarget;
+        args.skillStage = stage;
+        BattleEventsManager.CallEvent(BattleEventID.SKILL_ADD_HIT_TARGET_REQUEST, args);
+        Engine.RunFrames(3);
+    }
+
     /// <summary>Adds the units, preloads and creates them (one a frame), as Lua does before the fight.</summary>
     public static void Spawn(Battle3DManager mgr, params PlayerSpawnInfo[] infos)
     {
@@ -54,5 +78,99 @@ public class BattleClientTests
         mgr.Step3_StartBattleAI();
         Assert.True(Engine.RunUntil(() => mgr.PlayerDataMgr.getVictoryCamp() != EUserCamp.eNone, 3000));
         Assert.Equal(EUserCamp.eCamp1, mgr.PlayerDataMgr.getVictoryCamp());
+    }
+
+    [Fact]
+    public void SweepHitsWhatStandsInsideItsSectorOnly()
+    {
+        // The 90 degree sector of radius 4 opens forward from the nearest enemy (2): 3 stands in it, 4 behind it, 5 beyond it.
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)),
+            BattleSetup.Info(3, 2, 32001, new Vector3(0.5f, 0, 4.5f)), BattleSetup.Info(4, 2, 32001, new Vector3(2.5f, 0, 0.5f)), BattleSetup.Info(5, 2, 32001, new Vector3(0, 0, 7)));
+        battleClient.skillBehaviour.SkillBehaviourBase.sendSkillNextStageReqStatic(BattleSetup.Skill(mgr, 1, 1), ESkillStage.eNone);
+        Engine.RunFrames(90);
+        Assert.True(BattleSetup.Hp(mgr, 3) < 1000f);
+        Assert.Equal(1000f, BattleSetup.Hp(mgr, 4));
+        Assert.Equal(1000f, BattleSetup.Hp(mgr, 5));
+    }
+}
+
+[Collection("Engine")]
+public class BattleRulesTests
+{
+    [Fact]
+    public void FighterIsMadeFromItsSpawnInfo()
+    {
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Spawn(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero, hp: 800, atk: 120));
+        PlayerDataBase data = mgr.PlayerDataMgr.getPlayerData(1);
+        Assert.Equal(800f, data.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX));
+        Assert.Equal(120f, data.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ATK));
+        Assert.Equal(EUserCamp.eCamp1, data.UserCamp);
+        Assert.Equal(new[] { 3100100, 3100101, 3100102 }, data.SkillList.ConvertAll(u => mgr.SkillDynDataMgr.getSkillDynObj(u).idSkillType));
+        var ctrl = mgr.BattlePlayerMgr.getPlayerCtrl(1);
+        Assert.Equal(3, ctrl.GetComponents<battleClient.skillBehaviour.SkillBehaviourBase>().Length);
+        Assert.IsType<battleClient.skillBehaviour.MeleeSkillBehaviour>(mgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(data.SkillList[0]));
+        Assert.NotNull(ctrl.GetComponent<UnityEngine.AI.NavMeshAgent>());
+        Assert.NotNull(ctrl.transform.Find("Model/bp_overhead"));
+    }
+
+    [Fact]
+    public void SkillRunsItsStagesInOrderThenCoolsDown()
+    {
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        int uuid = BattleSetup.Skill(mgr, 1, 0);
+        var stages = new List<string>();
+        foreach (string name in new[] { "SKILL_START", "SKILL_SING_START", "SKILL_CAST_START", "SKILL_TRAJ_START", "SKILL_END" })
+            BattleEventsManager.RegisterEvent((uint)typeof(BattleEventID).GetField(name).GetValue(null), a => { if (a.skillDyn != null && a.skillDyn.UUID == uuid) stages.Add(name); });
+        mgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(uuid).setTarget(2);
+        battleClient.skillBehaviour.SkillBehaviourBase.sendSkillNextStageReqStatic(uuid, ESkillStage.eNone);
+        Assert.True(Engine.RunUntil(() => stages.Count == 5, 300));
+        Assert.Equal(new[] { "SKILL_START", "SKILL_SING_START", "SKILL_CAST_START", "SKILL_TRAJ_START", "SKILL_END" }, stages);
+        Assert.True(BattleSetup.Hp(mgr, 2) < 1000f);
+        var skill = mgr.SkillDynDataMgr.getSkillDynObj(uuid);
+        Assert.True(skill.isCoolingDown());
+        Assert.True(Engine.RunUntil(() => !skill.isCoolingDown(), 60));
+    }
+
+    [Fact]
+    public void HitRequestDamagesByTheFormulaTreeOrTheNativeFormula()
+    {
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero, atk: 100), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        int uuid = BattleSetup.Skill(mgr, 1, 0);
+        BattleSetup.Hit(mgr, uuid, 2);
+        Assert.Equal(900f, BattleSetup.Hp(mgr, 2));
+        // Defence factor 100 / (100 + the defender's defence 103): half the damage at defence 100.
+        SkillFormula.Formula f = mgr.SkillFormula;
+        SkillFormula.FormulaNodeBase hundred = f.create("Value"), again = f.create("Value"), def = f.create("GetProperty");
+        hundred.setParams(new object[] { 100 }); again.setParams(new object[] { 100 }); def.setParams(new object[] { 1, 103 });
+        f.setDefenceFactor(f.create("Divide").addNode(hundred).addNode(f.create("Add").addNode(again).addNode(def)));
+        mgr.PlayerDataMgr.getPlayerData(2).setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_DEF, 100f);
+        BattleSetup.Hit(mgr, uuid, 2);
+        Assert.Equal(850f, BattleSetup.Hp(mgr, 2));
+        mgr.switchSkillFormula(0);
+        BattleSetup.Hit(mgr, uuid, 2);
+        Assert.True(BattleSetup.Hp(mgr, 2) < 850f);
+    }
+
+    [Fact]
+    public void StunStopsMovingShowsItsEffectAndWearsOff()
+    {
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310010102).nProbablity = 100;
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 1), 2);
+        PlayerDataBase target = mgr.PlayerDataMgr.getPlayerData(2);
+        var ctrl = mgr.BattlePlayerMgr.getPlayerCtrl(2);
+        Assert.False(target.canMove());
+        ctrl.runToTargetPosition(new Vector3(5, 0, 2));
+        Engine.RunFrames(10);
+        Assert.Equal(new Vector3(0, 0, 2), ctrl.transform.position);
+        Assert.NotNull(ctrl.ModelData.getBp("bp_overhead").Find("bp_overhead_xuanyun(Clone)"));
+        Assert.True(Engine.RunUntil(() => target.canMove(), 60));
+        Engine.RunFrames(1);
+        Assert.Null(ctrl.ModelData.getBp("bp_overhead").Find("bp_overhead_xuanyun(Clone)"));
     }
 }
