@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using battleBaseDefine;
+using battleServer.database;
 using battleServer.player;
 using UnityEngine;
 using Xunit;
@@ -75,9 +76,50 @@ public class BattleClientTests
     {
         Battle3DManager mgr = BattleSetup.Start();
         BattleSetup.Spawn(mgr, BattleSetup.Info(1, 1, 31001, new Vector3(0, 0, 0), hp: 3000, atk: 300), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 8), hp: 500, atk: 50));
+        var dead = new List<int>();
+        BattleEventsManager.RegisterEvent(BattleEventID.PLAYER_DEAD, a => dead.Add(a.iData1));
         mgr.Step3_StartBattleAI();
+        // The AI walks each into its skills' range (8 apart at the start).
         Assert.True(Engine.RunUntil(() => mgr.PlayerDataMgr.getVictoryCamp() != EUserCamp.eNone, 3000));
         Assert.Equal(EUserCamp.eCamp1, mgr.PlayerDataMgr.getVictoryCamp());
+        Engine.RunFrames(5);
+        Assert.Equal(new[] { 2 }, dead);
+        Assert.True(mgr.PlayerDataMgr.getPlayerData(2).isDead());
+        Assert.True(Vector3.Distance(Vector3.zero, mgr.BattlePlayerMgr.getPlayerCtrl(1).transform.position) > 1f);
+    }
+
+    [Fact]
+    public void TargetIsTheNearestEnemyKeptWhileAliveOrTheNearestInASector()
+    {
+        // 1 faces +z; its friend 2 stands nearest (never chosen), enemy 3 behind it, enemy 4 ahead.
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 1, 31010, new Vector3(0, 0, 1)),
+            BattleSetup.Info(3, 2, 32005, new Vector3(-3, 0, -1)), BattleSetup.Info(4, 2, 32001, new Vector3(0, 0, 5)));
+        var players = mgr.BattlePlayerMgr;
+        Assert.Equal(3, players.getNearestTargetPlayer(1, ETargetSelectType.eEnemy));
+        Assert.Equal(4, players.getNearestTargetInSector(1, ETargetSelectType.eEnemy, EBattlePlayerType.eNone, 9999f, 90f));
+        players.getPlayerCtrl(4).transform.position = new Vector3(0, 0, 2);
+        Assert.Equal(3, players.getNearestTargetPlayer(1, ETargetSelectType.eEnemy));
+        mgr.PlayerDataMgr.manualKillPlayer(3);
+        Assert.Equal(4, players.getNearestTargetPlayer(1, ETargetSelectType.eEnemy));
+    }
+
+    [Fact]
+    public void ProjectileFliesToItsTargetAndHitsOnArrival()
+    {
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31010, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 3)));
+        var path = new List<Vector3>();
+        battleClient.skillBehaviour.SkillBehaviourBase.sendSkillNextStageReqStatic(BattleSetup.Skill(mgr, 1, 0), ESkillStage.eNone);
+        Assert.True(Engine.RunUntil(() =>
+        {
+            var bullet = Object.FindObjectOfType<battleClient.skillBehaviour.TrajectoryAreaBehaviour>();
+            if (bullet != null) path.Add(bullet.transform.position);
+            return BattleSetup.Hp(mgr, 2) < 1000f;
+        }, 120));
+        // It leaves the caster and is by the target (3 ahead, its box half a unit wide) when the hit comes.
+        Assert.True(path.Count > 2 && path[0].z < 0.5f);
+        Assert.True(path[path.Count - 1].z > 1.5f);
     }
 
     [Fact]
