@@ -1,2 +1,3 @@
 -- The entry script (ClientDefine.LUA_ENTRY): luaSvrManager runs it once every binder list is registered.
 print("Lua started: " .. _VERSION)
+require("mono.Battle3DFormula")

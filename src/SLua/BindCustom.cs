@@ -59,10 +59,31 @@ namespace SLua {
 				// Lua_HeroComponent.reg, // [2D battle] brings this in
 				// Lua_MonsterComponent.reg, // [2D battle] brings this in
 
-				// Lua_Battle3DHPManager_STUB.reg, // [3D battle] brings this in
-				// Lua_Battle3DHurtManager_STUB.reg, // [3D battle] brings this in
-				// Lua_PlayerSpawnInfo.reg, // [3D battle] brings this in
-				// Lua_Battle3DManager_STUB.reg, // [3D battle] brings this in
+				Lua_Battle3DHPManager_STUB.reg,
+				Lua_Battle3DHurtManager_STUB.reg,
+				Lua_PlayerSpawnInfo.reg,
+				Lua_Battle3DManager_STUB.reg,
+				Lua_Battle3DManager.reg,
+				Lua_SkillFormula_FormulaNodeBase.reg,
+				Lua_SkillFormula_Formula.reg,
+				Lua_SkillFormula_RootNode.reg,
+				Lua_SkillFormula_Sequence.reg,
+				Lua_SkillFormula_Lookup.reg,
+				Lua_SkillFormula_GetProperty.reg,
+				Lua_SkillFormula_AtkCounterDef.reg,
+				Lua_SkillFormula_DefCounterAtk.reg,
+				Lua_SkillFormula_Add.reg,
+				Lua_SkillFormula_Subtract.reg,
+				Lua_SkillFormula_Multiply.reg,
+				Lua_SkillFormula_Divide.reg,
+				Lua_SkillFormula_If.reg,
+				Lua_SkillFormula_Abs.reg,
+				Lua_SkillFormula_Floor.reg,
+				Lua_SkillFormula_Ceil.reg,
+				Lua_SkillFormula_Random01.reg,
+				Lua_SkillFormula_RandomInt.reg,
+				Lua_SkillFormula_Clamp.reg,
+				Lua_SkillFormula_Value.reg,
 				// Lua_BattleEventArgs.reg, // [Lua runtime] brings this in once [Battle rules] brings the battleServer types its fields use
 				// Lua_battleBaseDefine_BattleEventsManager.reg, // [3D battle] brings this in
 				Lua_ClientDefine.reg,
@@ -102,11 +123,11 @@ namespace SLua {
 				// Lua_sluaAux_luaProtobuf.reg, // left out: no line of the project names this class (README)
 				Lua_sluaAux_luaSvrManager.reg,
 
-				// Lua_System_Collections_Hashtable.reg, // [3D battle] brings this in
+				Lua_System_Collections_Hashtable.reg,
 
-				// Lua_System_Collections_Generic_List_1_int.reg, // [3D battle] brings this in
-				// Lua_System_Collections_Generic_Dictionary_2_int_string.reg, // [3D battle] brings this in
-				// Lua_System_String.reg, // [3D battle] brings this in
+				Lua_System_Collections_Generic_List_1_int.reg,
+				Lua_System_Collections_Generic_Dictionary_2_int_string.reg,
+				Lua_System_String.reg,
 			};
 
 			// Every call builds and returns a fresh array.

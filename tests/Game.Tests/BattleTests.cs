@@ -9,7 +9,8 @@ using Xunit;
 /// <summary>A 3D battle as the game sets one up: the program started, the battle scene and its window, the manager.</summary>
 public static class BattleSetup
 {
-    public static Battle3DManager Start()
+    /// <summary>The program started, with the battle scene and its window as the game's UI opens them.</summary>
+    public static void Scene()
     {
         // The battle's event bus is static and outlives the engine's objects: handlers of an earlier test's managers go.
         ((IDictionary)typeof(BattleEventsManager).GetField("idEventCallback", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
@@ -18,7 +19,12 @@ public static class BattleSetup
         GameObject world = new GameObject("World");
         world.transform.SetParent(new GameObject("Scene").transform);
         GameObject win = (GameObject)Object.Instantiate(Resources.Load<GameObject>("UI/Battle3DSceneWin"), world.transform);
-        win.GetComponent<Canvas>().worldCamera = Scene.StartUpScene._sceneCamera;
+        win.GetComponent<Canvas>().worldCamera = global::Scene.StartUpScene._sceneCamera;
+    }
+
+    public static Battle3DManager Start()
+    {
+        Scene();
         Battle3DManager mgr = Battle3DManager.getInstance();
         mgr.Init3DBattle(0, "Prefabs/BattleWalkArea");
         Engine.RunFrames(1);
@@ -214,5 +220,41 @@ public class BattleRulesTests
         Assert.True(Engine.RunUntil(() => target.canMove(), 60));
         Engine.RunFrames(1);
         Assert.Null(ctrl.ModelData.getBp("bp_overhead").Find("bp_overhead_xuanyun(Clone)"));
+    }
+}
+
+[Collection("Engine")]
+public class Battle3DLuaTests
+{
+    // Units as Lua builds them for the battle: id, camp, hero, place ahead, HP, attack.
+    const string Units = @"
+require('mono.Battle3DWin')
+function unit(id, camp, hero, z, hp, atk)
+  local info = PlayerSpawnInfo()
+  info.idEntity = id info.camp = camp info.heroType = hero info.idModel = hero
+  info.v3Pos = {x = 0, y = 0, z = z} info.v3Dir = {x = 0, y = 0, z = camp == 1 and z + 1 or z - 1}
+  local attr = System.Collections.Hashtable()
+  for k, v in pairs({cur_hp = hp, hero_prop = 0, ['1'] = hp, ['2'] = atk, ['6'] = 100}) do attr:Add(k, v) end
+  for _, k in ipairs({'3', '4', '5', '7', '8', '9', '10', '11', '12', '13', '20', '21', '22', '23', '24'}) do attr:Add(k, 0) end
+  local skills = System.Collections.Hashtable()
+  for i = 0, 3 do skills:Add('skill' .. i, i < 3 and hero * 100 + i or 0) skills:Add('skillLv' .. i, 1) end
+  info.hashAttr = attr info.hashSkills = skills
+  return info
+end
+Battle3DManager:Init3DBattle(0, 'Prefabs/BattleWalkArea')
+";
+
+    [Fact]
+    public void LuaStartsTheBattleAndHearsTheWinner()
+    {
+        BattleSetup.Scene();
+        SLua.LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+        lua.doString(Units + @"
+Battle3DManager:addPlayer(unit(1, 1, 31001, 0, 3000, 300))
+Battle3DManager:addPlayer(unit(2, 2, 32005, 8, 500, 50))
+Battle3DManager:Step1_StartPreload()");
+        Assert.True(Engine.RunUntil(() => lua.doString("return Battle3DWin.result") != null, 3000));
+        Assert.Equal(1.0, lua.doString("return Battle3DWin.result"));
+        Assert.Equal(2.0, lua.doString("return Battle3DWin.dead[1]"));
     }
 }

@@ -27,11 +27,24 @@ namespace UI.Controller
             return CallLuaFunc("UIManager:IsWinShow", winName) is bool shown && shown;
         }
 
+        /// <summary>Calls a global Lua function, or "Table:Function" on its table (the table goes first, as Lua's colon does).</summary>
         private static object CallLuaFunc(string funcName, params object[] args)
         {
-            // [Lua runtime] joins here: the call goes to luaSvrManager's Lua state.
-            LogSys.Log("UIManager: no Lua UI for " + funcName);
-            return null;
+            SLua.LuaSvr svr = Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr;
+            string[] names = funcName.Split(':');
+            SLua.LuaTable table = svr != null && names.Length == 2 ? svr.luaState[names[0]] as SLua.LuaTable : null;
+            SLua.LuaFunction func = table != null ? table[names[1]] as SLua.LuaFunction : svr != null && names.Length == 1 ? svr.luaState[funcName] as SLua.LuaFunction : null;
+            if (func == null)
+            {
+                LogSys.Log("UIManager: no Lua UI for " + funcName);
+                return null;
+            }
+            if (table == null)
+                return func.call(args);
+            object[] withSelf = new object[args.Length + 1];
+            withSelf[0] = table;
+            args.CopyTo(withSelf, 1);
+            return func.call(withSelf);
         }
     }
 }
