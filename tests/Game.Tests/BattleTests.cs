@@ -190,11 +190,7 @@ public class BattleRulesTests
         int uuid = BattleSetup.Skill(mgr, 1, 0);
         BattleSetup.Hit(mgr, uuid, 2);
         Assert.Equal(900f, BattleSetup.Hp(mgr, 2));
-        // Defence factor 100 / (100 + the defender's defence 103): half the damage at defence 100.
-        SkillFormula.Formula f = mgr.SkillFormula;
-        SkillFormula.FormulaNodeBase hundred = f.create("Value"), again = f.create("Value"), def = f.create("GetProperty");
-        hundred.setParams(new object[] { 100 }); again.setParams(new object[] { 100 }); def.setParams(new object[] { 1, 103 });
-        f.setDefenceFactor(f.create("Divide").addNode(hundred).addNode(f.create("Add").addNode(again).addNode(def)));
+        // The formula script's defence factor, 100 / (100 + defence): half the damage at defence 100.
         mgr.PlayerDataMgr.getPlayerData(2).setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_DEF, 100f);
         BattleSetup.Hit(mgr, uuid, 2);
         Assert.Equal(850f, BattleSetup.Hp(mgr, 2));
@@ -256,5 +252,35 @@ Battle3DManager:Step1_StartPreload()");
         Assert.True(Engine.RunUntil(() => lua.doString("return Battle3DWin.result") != null, 3000));
         Assert.Equal(1.0, lua.doString("return Battle3DWin.result"));
         Assert.Equal(2.0, lua.doString("return Battle3DWin.dead[1]"));
+    }
+
+    [Fact]
+    public void FireSkillTellsCooldownAndNoTargetAndQuitClears()
+    {
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 20)));
+        SLua.LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+        Assert.Equal(3.0, lua.doString("return Battle3DManager:FireSkill(1)"));
+        Assert.True(Engine.RunUntil(() => !mgr.SkillDynDataMgr.getSkillDynObj(BattleSetup.Skill(mgr, 1, 1)).isCoolingDown(), 300));
+        Assert.Equal(5.0, lua.doString("return Battle3DManager:FireSkill(1)"));
+        lua.doString("Battle3DManager:QuitBattle()");
+        Engine.RunFrames(1);
+        Assert.Null(mgr.PlayerDataMgr.getPlayerData(1));
+        Assert.Null(mgr.BattlePlayerMgr.getPlayerCtrl(1));
+        Assert.Null(GameObject.Find("Scene/World/TeammatesRoot"));
+    }
+
+    [Fact]
+    public void HpBarFollowsTheHpAndNumbersShowDamageAndHealing()
+    {
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31010, Vector3.zero, atk: 100), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 1, 31001, new Vector3(1, 0, 0)));
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 2), 3);
+        Engine.RunFrames(10);
+        Assert.Contains(Object.FindObjectsOfType<UnityEngine.UI.Slider>(), bar => Mathf.Approximately(bar.value, 0.9f));
+        string[] numbers = System.Array.ConvertAll(Object.FindObjectsOfType<UnityEngine.UI.Text>(), t => t.text);
+        Assert.Contains("-100", numbers);
+        Assert.Contains(numbers, n => n.StartsWith("+") && int.Parse(n.Substring(1)) > 0);
     }
 }
