@@ -15,8 +15,8 @@ namespace SLua {
 			// with no reg entry here stays invisible to scripts from this binder, so any newly
 			// generated Lua_ wrapper has to be added to this array.
 			Action<IntPtr>[] list= {
-				// Lua_iTween.reg, // [Tweens] brings this in
-				// Lua_iTween_EaseType.reg, // [Tweens] brings this in
+				Lua_iTween.reg,
+				Lua_iTween_EaseType.reg,
 
 				// Lua_DragonBones_Animation.reg, // [2D battle] brings this in
 				// Lua_DragonBones_Tools.reg, // [2D battle] brings this in

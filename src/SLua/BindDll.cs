@@ -8,13 +8,13 @@ namespace SLua {
 	public class BindDll {
 		public static Action<IntPtr>[] GetBindList() {
 			Action<IntPtr>[] list= {
-				// Lua_DG_Tweening_DOTweenAnimation.reg, // [Tweens] brings this in
-				// Lua_DG_Tweening_DOTweenModulePhysics2D.reg, // [Tweens] brings this in
-				// Lua_DG_Tweening_DOTweenModuleSprite.reg, // [Tweens] brings this in
-				// Lua_DG_Tweening_DOTweenModuleUI.reg, // [Tweens] brings this in
-				// Lua_DG_Tweening_DOTweenModuleUnityVersion.reg, // [Tweens] brings this in
-				// Lua_DG_Tweening_DOTweenModuleUtils.reg, // [Tweens] brings this in
-				// Lua_DG_Tweening_DOTweenProShortcuts.reg, // [Tweens] brings this in
+				Lua_DG_Tweening_DOTweenAnimation.reg,
+				Lua_DG_Tweening_DOTweenModulePhysics2D.reg,
+				Lua_DG_Tweening_DOTweenModuleSprite.reg,
+				Lua_DG_Tweening_DOTweenModuleUI.reg,
+				Lua_DG_Tweening_DOTweenModuleUnityVersion.reg,
+				Lua_DG_Tweening_DOTweenModuleUtils.reg,
+				Lua_DG_Tweening_DOTweenProShortcuts.reg,
 				// Lua_DG_Tweening_DOTweenTools.reg, // [Tweens] brings this in
 			};
 			return list;

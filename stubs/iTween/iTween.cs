@@ -18,9 +18,9 @@ public class iTween : MonoBehaviour
     }
 
     /// <summary>"move", "scale" or "shake".</summary>
-    public string type;
+    string type;
     /// <summary>The "name" argument, for StopByName.</summary>
-    public string tweenName;
+    string tweenName;
     Hashtable m_args;
     Vector3 m_from, m_to;
     float m_time, m_elapsed;
@@ -69,7 +69,8 @@ public class iTween : MonoBehaviour
 
     void Start()
     {
-        EaseType ease = m_args["easetype"] is EaseType e ? e : m_args["easetype"] is string s ? (EaseType)Enum.Parse(typeof(EaseType), s) : EaseType.linear;
+        object et = m_args["easetype"];
+        EaseType ease = et == null ? EaseType.linear : et is string s ? (EaseType)Enum.Parse(typeof(EaseType), s) : (EaseType)Convert.ToInt32(et);
         m_ease = ease == EaseType.linear ? Ease.Linear : (Ease)Enum.Parse(typeof(Ease), ease.ToString().Substring(4));
         m_ignoreTimeScale = m_args["ignoretimescale"] is bool b && b;
         m_from = type == "move" ? transform.position : type == "scale" ? transform.localScale : transform.localPosition;

@@ -84,4 +84,23 @@ public class TweenTests
         Engine.RunFrames(1);
         Assert.Null(fighter.GetComponent<iTween>());
     }
+
+    [Fact]
+    public void LuaFadesAPanelAndMovesAFighterThroughTheBindings()
+    {
+        Boot.Start();
+        Engine.RunFrames(1);
+        sluaAux.luaSvrManager.getInstance().startLua();
+        SLua.LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+        CanvasGroup group = new GameObject("panel").AddComponent<CanvasGroup>();
+        GameObject fighter = new GameObject("fighter");
+        var run = (SLua.LuaFunction)lua.doString(@"return function(group, fighter, target)
+            DG.Tweening.DOTweenModuleUI.DOFade(group, 0, 0.5)
+            iTween.MoveTo(fighter, iTween.Hash('time', 0.5, 'position', target, 'easetype', iTween.EaseType.easeInQuad, 'ignoretimescale', false))
+        end");
+        run.call(group, fighter, new Vector3(0f, 0f, 5f));
+        Engine.RunFrames(16);
+        Assert.Equal(0f, group.alpha);
+        Assert.Equal(new Vector3(0f, 0f, 5f), fighter.transform.position);
+    }
 }
