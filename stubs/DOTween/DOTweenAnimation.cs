@@ -159,7 +159,12 @@ namespace DG.Tweening
         public void DOPause() { Own(t => t.Pause()); }
         public void DOTogglePause() { Own(t => { if (t.isPlaying) t.Pause(); else t.Play(); }); }
         public void DORewind() { Own(t => t.Rewind()); }
-        public void DORestart(bool fromHere = false) { Own(t => t.Restart()); }
+        /// <summary>fromHere: a new tween from the values as they are now.</summary>
+        public void DORestart(bool fromHere = false)
+        {
+            if (fromHere) CreateTween();
+            Own(t => t.Restart());
+        }
         public void DOComplete() { Own(t => t.Complete()); }
         public void DOKill() { Own(t => t.Kill()); tween = null; }
         public void DOPlayById(string id) { Each(id, false, t => t.Play()); }
