@@ -107,8 +107,8 @@ namespace DG.Tweening
 
     public static class DOTween
     {
-        public static Ease defaultEaseType = Ease.OutQuad;
-        public static bool defaultAutoKill = true;
+        internal const Ease defaultEaseType = Ease.OutQuad;
+        internal const bool defaultAutoKill = true;
 
         public static Sequence Sequence() { Sequence s = new Sequence(); TweenManager.Add(s); return s; }
     }
@@ -119,10 +119,9 @@ namespace DG.Tweening
     /// </summary>
     public abstract class Tween : ABSSequentiable
     {
-        public object target;
-        public object id;
-        public float timeScale = 1f;
-        public bool isBackwards;
+        internal object target, id;
+        internal float timeScale = 1f;
+        internal bool isBackwards;
         public TweenCallback onStart, onPlay, onPause, onRewind, onUpdate, onStepComplete, onComplete, onKill;
 
         internal float duration, delay, delayElapsed, position;
