@@ -79,3 +79,52 @@ public class PeriodicTimer : Timer
     public int _topLimit;
     public int _type;
 }
+
+/// <summary>
+/// Holds the scheduled timers and fires the due ones once a frame: type 1 against game time, the others
+/// against the wall clock, both in ms. It lives on the "Singleton" object, so the frame loop ticks it.
+/// </summary>
+public class TimerManager : Singleton<TimerManager>
+{
+    // Each list is kept in Timer's order, so the timer due first is the last one.
+    private System.Collections.Generic.List<Timer> _gameTimers = new System.Collections.Generic.List<Timer>();
+    private System.Collections.Generic.List<Timer> _realTimers = new System.Collections.Generic.List<Timer>();
+
+    public static TimerManager GetInstance()
+    {
+        return getInstance();
+    }
+
+    public void AddTimer(Timer timer, int type)
+    {
+        System.Collections.Generic.List<Timer> timers = type == 1 ? _gameTimers : _realTimers;
+        timers.Add(timer);
+        timers.Sort();
+    }
+
+    public void RemoveTimer(Timer timer)
+    {
+        timer._active = false;
+        _gameTimers.Remove(timer);
+        _realTimers.Remove(timer);
+    }
+
+    void Update()
+    {
+        Trigger(_gameTimers, (long)(UnityEngine.Time.time * 1000));
+        Trigger(_realTimers, System.DateTime.Now.ToFileTime() / 10000);
+    }
+
+    // Takes out every timer due by now, then fires them; a periodic timer that adds itself back waits for the next frame.
+    private void Trigger(System.Collections.Generic.List<Timer> timers, long now)
+    {
+        int first = timers.FindLastIndex(t => t._triggerTime > now) + 1;
+        Timer[] due = timers.GetRange(first, timers.Count - first).ToArray();
+        timers.RemoveRange(first, due.Length);
+        for (int i = due.Length - 1; i >= 0; i--)
+        {
+            if (due[i]._active)
+                due[i].Callback();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Namespaces that src imports with `using` but takes no type from (gaps.md): declared empty so that those usings resolve.
+namespace Assets.MyScript.pdkUI { }
+namespace BestHTTP { }
+namespace Config { }
+namespace DG.Tweening { }
+namespace Framework.GameLog { }
+namespace UI { }
+namespace UnityEngine.SceneManagement { }
