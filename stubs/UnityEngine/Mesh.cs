@@ -51,7 +51,7 @@ namespace UnityEngine
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) { CombineMeshes(combine, mergeSubMeshes, true); }
         /// <summary>
         /// Appends every instance's vertices (moved by its transform when useMatrices) and the triangles of its submesh,
-        /// into one submesh when mergeSubMeshes, else one submesh an instance.
+        /// into one submesh when mergeSubMeshes, else one submesh an instance. A null mesh is reported and skipped.
         /// </summary>
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
         {
@@ -60,7 +60,7 @@ namespace UnityEngine
             foreach (CombineInstance ci in combine)
             {
                 Mesh m = ci.mesh;
-                if (m == null) throw new ArgumentException("Combine mesh instance is null.");
+                if (m == null) { Debug.LogError("Combine mesh instance " + Array.IndexOf(combine, ci) + " is null."); continue; }
                 Matrix4x4 tr = useMatrices ? ci.transform : Matrix4x4.identity;
                 int first = verts.Count, n = m.vertexCount;
                 verts.AddRange(m.vertices.Select(v => tr.MultiplyPoint3x4(v)));
@@ -71,9 +71,10 @@ namespace UnityEngine
             }
             Clear();
             vertices = verts.ToArray();
-            if (combine.Any(c => c.mesh.normals.Length > 0)) normals = norms.ToArray();
-            if (combine.Any(c => c.mesh.uv.Length > 0)) uv = uvs.ToArray();
-            if (combine.Any(c => c.mesh.colors32.Length > 0)) colors32 = cols.ToArray();
+            Mesh[] used = combine.Select(c => c.mesh).Where(m => m != null).ToArray();
+            if (used.Any(m => m.normals.Length > 0)) normals = norms.ToArray();
+            if (used.Any(m => m.uv.Length > 0)) uv = uvs.ToArray();
+            if (used.Any(m => m.colors32.Length > 0)) colors32 = cols.ToArray();
             m_subMeshes = mergeSubMeshes ? new List<int[]> { subs.SelectMany(t => t).ToArray() } : subs;
             if (m_subMeshes.Count == 0) m_subMeshes.Add(new int[0]);
         }

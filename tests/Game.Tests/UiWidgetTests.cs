@@ -1,0 +1,233 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+[Collection("Engine")]
+public class UiWidgetTests
+{
+    /// <summary>An overlay canvas at the screen's origin (screen pixels are world units) with an event system.</summary>
+    static Transform Canvas()
+    {
+        Engine.Reset();
+        new GameObject("EventSystem").AddComponent<EventSystem>();
+        GameObject canvas = Ui("Canvas", null, 0, 0, 1136, 640);
+        canvas.AddComponent<Canvas>();
+        return canvas.transform;
+    }
+
+    static GameObject Ui(string name, Transform parent, float x, float y, float w, float h, params Type[] components)
+    {
+        var go = new GameObject(name);
+        var rt = go.AddComponent<RectTransform>();
+        rt.SetParent(parent, false);
+        rt.localPosition = new Vector3(x, y, 0);
+        rt.sizeDelta = new Vector2(w, h);
+        foreach (Type t in components) go.AddComponent(t);
+        return go;
+    }
+
+    static void Mouse(float x, float y, bool held)
+    {
+        Input.mousePosition = new Vector3(x, y, 0);
+        Input.SetKey(KeyCode.Mouse0, held);
+        Engine.Step();
+    }
+
+    [Fact]
+    public void DragToPointMovesItsTargetWithinTheRegionOnASwipeAndNotOnATap()
+    {
+        Transform canvas = Canvas();
+        GameObject region = Ui("Region", canvas, 200, 200, 400, 300, typeof(Image));
+        GameObject handle = Ui("Handle", canvas, 200, 200, 100, 50, typeof(Image), typeof(DragToPoint));
+        var target = new GameObject("Target");
+        var drag = handle.GetComponent<DragToPoint>();
+        drag.Target = target;
+        drag.RectTransform = region.GetComponent<RectTransform>();
+        int drags = 0, ends = 0;
+        drag.onDrag = go => drags++;
+        drag.onEndDrag = go => ends++;
+        Engine.Step();
+        Assert.Equal(new Vector2(350, 275), drag.RectTransform.sizeDelta);
+
+        Mouse(200, 200, true);
+        Mouse(260, 240, true);
+        Mouse(390, 240, true);   // past the shrunk region's right edge (375): ignored
+        Mouse(390, 240, false);
+        Assert.Equal(new Vector3(260, 240, 0), target.transform.position);
+        Assert.Equal((1, 1), (drags, ends));
+
+        Mouse(200, 200, true);
+        Mouse(200, 200, false);
+        Assert.Equal((1, 1), (drags, ends));
+    }
+
+    [Fact]
+    public void MapDragEventRotatesOnATapAndReportsTheSlotADragEndsOn()
+    {
+        Transform canvas = Canvas();
+        Transform board = Ui("Board", canvas, 300, 300, 600, 600).transform;
+        GameObject slot = Ui("Slot", board, 200, 0, 100, 100);
+        Ui("Mark", slot.transform, 0, 0, 80, 80, typeof(Image));
+        GameObject piece = Ui("Piece", board, -200, 0, 100, 100, typeof(Image), typeof(Button), typeof(MapDragEvent));
+        GameObject shadow = Ui("Shadow", board, -200, 0, 100, 100, typeof(CanvasGroup));
+        shadow.SetActive(false);
+        var map = piece.GetComponent<MapDragEvent>();
+        map.cellShow = shadow;
+        map.setAlpha = 0.5f;
+        GameObject from = null, to = null;
+        map.onEndDrag = (a, b) => { from = a; to = b; };
+        Engine.Step();
+
+        Mouse(100, 300, true);
+        Mouse(100, 300, false);
+        Assert.Equal(90f, piece.transform.localEulerAngles.z, 3);
+
+        Mouse(100, 300, true);
+        Mouse(300, 300, true);
+        Mouse(500, 300, true);
+        Mouse(500, 300, false);
+        Assert.Same(piece, from);
+        Assert.Same(slot, to);
+        Assert.True(shadow.activeSelf);
+        Assert.Equal(0.5f, shadow.GetComponent<CanvasGroup>().alpha);
+        Assert.Equal(new Vector3(300, 300, 0), shadow.transform.position);
+        Assert.Equal(90f, piece.transform.localEulerAngles.z, 3);
+    }
+
+    [Fact]
+    public void SkillCooldownUpdateCountsDownAndCallsBackOnce()
+    {
+        Engine.Reset();
+        var go = new GameObject("Skill");
+        var cd = go.AddComponent<SkillCooldownUpdate>();
+        cd.textLabel = new GameObject("Label").AddComponent<Text>();
+        cd.cdImage = new GameObject("Fill").AddComponent<Image>();
+        var completed = new List<(GameObject, int, string)>();
+        int arrived = 0;
+        cd.OnComplete = (o, i, s) => completed.Add((o, i, s));
+        cd.OnArrive = o => arrived++;
+        cd.SetEndTime(2f, 7, "fire");
+        cd.SetArriveTime(0.5f);
+
+        Engine.RunFrames(36);
+        Assert.Equal("0.8", cd.textLabel.text);
+        Assert.Equal(0.4f, cd.cdImage.fillAmount, 3);
+        Assert.Equal(0, arrived);
+
+        Engine.RunFrames(40);
+        Assert.Equal("0.0", cd.textLabel.text);
+        Assert.Equal(0f, cd.cdImage.fillAmount);
+        Assert.Equal(1, arrived);
+        Assert.Equal(new[] { (go, 7, "fire") }, completed);
+    }
+
+    [Fact]
+    public void HighLightMonoDimsAnImageStepByStepAndRestoresItsMaterial()
+    {
+        Engine.Reset();
+        var go = new GameObject("Icon");
+        Image image = go.AddComponent<Image>();
+        Material original = image.material;
+        HighLightMono.GetComponent(go).fValue = 1f;
+
+        HighLightMono.ToHighLight(go, 0.4f, 0.2f);
+        Engine.RunFrames(2);
+        Assert.Equal(0.8f, image.material.color.r, 3);
+        Engine.RunFrames(8);
+        Assert.Equal(new Color(0.4f, 0.4f, 0.4f, 1f), image.material.color);
+        Assert.NotSame(original, image.material);
+
+        HighLightMono.ToReverse(go, 0.5f);
+        Engine.RunFrames(4);
+        Assert.Same(original, image.material);
+    }
+
+    [Fact]
+    public void GradientTextColoursATextsVerticesByHeight()
+    {
+        Engine.Reset();
+        GameObject go = Ui("Title", null, 0, 0, 100, 40, typeof(Text), typeof(GradientText));
+        var gradient = go.GetComponent<GradientText>();
+        typeof(GradientText).GetField("topColor", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(gradient, (Color32)Color.red);
+        typeof(GradientText).GetField("botColor", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(gradient, (Color32)Color.blue);
+        Engine.Step();
+
+        Mesh mesh = go.GetComponent<CanvasRenderer>().GetMesh();
+        Assert.Equal(6, mesh.vertexCount);
+        for (int i = 0; i < mesh.vertexCount; i++)
+            Assert.Equal(mesh.vertices[i].y > 0 ? (Color32)Color.red : (Color32)Color.blue, mesh.colors32[i]);
+    }
+
+    static GameObject Piece(string name, Transform parent, Vector3 position, float scale, Material material)
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent, false);
+        go.transform.localPosition = position;
+        go.transform.localScale = Vector3.one * scale;
+        var mesh = new Mesh { vertices = new[] { Vector3.zero, Vector3.up, Vector3.right }, triangles = new[] { 0, 1, 2 } };
+        go.AddComponent<MeshFilter>().sharedMesh = mesh;
+        go.AddComponent<MeshRenderer>().sharedMaterial = material;
+        return go;
+    }
+
+    [Fact]
+    public void CombineMeshesMergesTwoChildMeshesIntoOneOnTheParent()
+    {
+        Engine.Reset();
+        var ground = new GameObject("Ground");
+        ground.transform.position = new Vector3(10, 0, 0);
+        var stone = new Material(Shader.Find("Standard"));
+        GameObject a = Piece("A", ground.transform, new Vector3(1, 0, 0), 1, stone);
+        GameObject b = Piece("B", ground.transform, new Vector3(0, 2, 0), 2, stone);
+        ground.AddComponent<optimization.CombineMeshes>();
+        Engine.Step();
+
+        Mesh merged = ground.GetComponent<MeshFilter>().mesh;
+        Assert.Equal(new[] { new Vector3(1, 0, 0), new Vector3(1, 1, 0), new Vector3(2, 0, 0), new Vector3(0, 2, 0), new Vector3(0, 4, 0), new Vector3(2, 2, 0) }, merged.vertices);
+        Assert.Equal(1, merged.subMeshCount);
+        Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, merged.triangles);
+        Assert.Equal(new[] { stone }, ground.GetComponent<MeshRenderer>().sharedMaterials);
+        Assert.False(a.activeSelf || b.activeSelf);
+        Assert.True(ground.activeInHierarchy && ground.isStatic);
+    }
+
+    [Fact]
+    public void TimersFireOnceOrPeriodicallyInGameTimeAndNotOnceRemoved()
+    {
+        Engine.Reset();
+        new GameObject("Singleton");
+        int once = 0, periodic = 0, removed = 0;
+        new Timer(0.5f, () => once++);
+        new PeriodicTimer(0.2f, () => periodic++, 0.3f, 1, 3);
+        TimerManager.GetInstance().RemoveTimer(new Timer(0.1f, () => removed++));
+
+        Engine.RunFrames(10);
+        Assert.Equal((0, 1), (once, periodic));
+        Engine.RunFrames(20);
+        Assert.Equal((1, 3), (once, periodic));
+        Engine.RunFrames(30);
+        Assert.Equal((1, 3, 0), (once, periodic, removed));
+    }
+
+    [Fact]
+    public void TextHelpersInternHashAndStampFileNames()
+    {
+        string s = Guid.NewGuid().ToString(), copy = new string(s.ToCharArray());
+        Assert.Same(s, UniqueString.Intern(s));
+        Assert.Same(s, UniqueString.IsInterned(copy));
+        UniqueString.Clear();
+        Assert.Null(UniqueString.IsInterned(copy));
+
+        Assert.Equal("900150983cd24fb0d6963f7d28e17f72", TextUtils.MD5("ABC"));
+        Assert.Equal("", TextUtils.MD5(new byte[0]));
+        Assert.Equal("汉字", TextUtils.GetString(TextUtils.GetBytes("汉字")));
+
+        Assert.Equal("0005-03-07", SysUtil.FormatDateAsFileNameString(new DateTime(5, 3, 7)));
+        Assert.Equal("09-05-07", SysUtil.FormatTimeAsFileNameString(new DateTime(2020, 1, 1, 9, 5, 7)));
+    }
+}
