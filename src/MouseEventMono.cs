@@ -28,6 +28,7 @@ public class MouseEventMono : MonoBehaviour
         {
             if (onHover != null)
                 onHover(gameObject);
+            RunLuaCallback(1);
         }
     }
 
@@ -49,6 +50,7 @@ public class MouseEventMono : MonoBehaviour
         {
             if (onMouseDown != null)
                 onMouseDown(gameObject);
+            RunLuaCallback(2);
         }
         else
         {
@@ -61,6 +63,7 @@ public class MouseEventMono : MonoBehaviour
     {
         if (onClick != null)
             onClick(gameObject);
+        RunLuaCallback(3);
     }
     
     /// <summary>

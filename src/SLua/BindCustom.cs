@@ -30,14 +30,14 @@ namespace SLua {
 				// Lua_PoolManager.reg, // left out: no line of the project names this class (README)
 				// Lua_AutoHideOrDestroyEffect.reg, // [Battle client] brings this in
 				// Lua_ButtonEventListener.reg, // [Lua runtime] brings this in
-				// Lua_ComponentData.reg, // [UI widgets] brings this in
+				Lua_ComponentData.reg,
 				// Lua_DragEvent.reg, // [UI widgets] brings this in
 				// Lua_DragMon.reg, // [2D battle] brings this in
 				// Lua_DragToPoint.reg, // [UI widgets] brings this in
 				// Lua_GridCellMgr.reg, // [UI widgets] brings this in
-				// Lua_HighLightMono.reg, // [UI widgets] brings this in
+				Lua_HighLightMono.reg,
 				// Lua_MouseEventMono.reg, // [UI widgets] brings this in
-				// Lua_RenderItem.reg, // [UI widgets] brings this in
+				Lua_RenderItem.reg,
 				// Lua_SortingOrderMono.reg, // left out: no line of the project names this class (README)
 				// Lua_SpriteAtlasMono.reg, // left out: no line of the project names this class (README)
 				// Lua_UIEventListener.reg, // [UI widgets] brings this in
@@ -49,7 +49,7 @@ namespace SLua {
 				// Lua_HelperTools.reg, // left out: no line of the project names this class (README)
 				// Lua_PListMono.reg, // [2D battle] brings this in
 				// Lua_BarcodeCam.reg, // left out: no line of the project names this class (README)
-				// Lua_QuanoRia_MaterialTools.reg, // [UI widgets] brings this in
+				Lua_QuanoRia_MaterialTools.reg,
 				// Lua_SkillCooldownUpdate.reg, // [UI widgets] brings this in
 				// Lua_UtilTools.reg, // [UtilTools] brings this in
 				// Lua_Battle2DManager.reg, // [2D battle] brings this in

@@ -215,6 +215,31 @@ public class UiWidgetTests
     }
 
     [Fact]
+    public void LuaReachesTheWidgetsAndAMouseMessageCallsTheLuaHandler()
+    {
+        Boot.Start();
+        Engine.RunFrames(1);
+        sluaAux.luaSvrManager.getInstance().startLua();
+        SLua.LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+        var go = new GameObject("Item");
+        Image image = go.AddComponent<Image>();
+        var mouse = go.AddComponent<MouseEventMono>();
+        ((SLua.LuaFunction)lua.doString(@"return function(item)
+            local data = ComponentData.Get(item)
+            data.Value = 5
+            data.Params = { 'a', 'b' }
+            HighLightMono.ToHighLight(item, 0.5, 0)
+            function onTap(o) tapped = o end
+        end")).call(go);
+        Assert.Equal((5, "b"), (go.GetComponent<ComponentData>().Value, go.GetComponent<ComponentData>().GetParam(1)));
+        Assert.Equal(0.5f, image.material.color.r);
+
+        mouse.RegisterLuaHandler(3, "onTap");
+        go.SendMessage("OnClick");
+        Assert.Same(go, lua["tapped"]);
+    }
+
+    [Fact]
     public void TextHelpersInternHashAndStampFileNames()
     {
         string s = Guid.NewGuid().ToString(), copy = new string(s.ToCharArray());
