@@ -100,6 +100,19 @@ public class UiWidgetTests
     }
 
     [Fact]
+    public void UIEventListenerReportsThePointerEnteringItsObject()
+    {
+        Transform canvas = Canvas();
+        GameObject cell = Ui("Cell", canvas, 100, 100, 50, 50, typeof(Image));
+        GameObject hovered = null;
+        UIEventListener.Get(cell).onHover = go => hovered = go;
+        Mouse(300, 300, false);
+        Assert.Null(hovered);
+        Mouse(110, 90, false);
+        Assert.Same(cell, hovered);
+    }
+
+    [Fact]
     public void SkillCooldownUpdateCountsDownAndCallsBackOnce()
     {
         Engine.Reset();
