@@ -26,12 +26,13 @@ public static class Program
         return 0;
     }
 
-    /// <summary>Loads the first scene: a "Singleton" object for the game's singletons and one carrying StartUpScene.</summary>
+    /// <summary>Loads the first scene: a "Singleton" object for the game's singletons, the UI's event system and one carrying StartUpScene.</summary>
     public static GameObject Start(string assets, string persistent)
     {
         Engine.Reset();
         Engine.Configure(assets, persistent);
         new GameObject("Singleton");
+        new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>();
         GameObject startUp = new GameObject("StartUpScene");
         startUp.AddComponent<Scene.StartUpScene>();
         return startUp;
