@@ -142,12 +142,12 @@ namespace UnityEngine.UI
         [field: SerializeField] public Texture texture { get; set; }
     }
 
-    public abstract class BaseMeshEffect : UIBehaviour, IMeshModifier
+    public abstract partial class BaseMeshEffect : UIBehaviour, IMeshModifier
     {
         protected Graphic graphic { get { return GetComponent<Graphic>(); } }
         protected virtual void OnEnable() { if (graphic != null) graphic.SetVerticesDirty(); }
         protected virtual void OnDisable() { if (graphic != null) graphic.SetVerticesDirty(); }
-        public abstract void ModifyMesh(VertexHelper vh);
+        public virtual void ModifyMesh(VertexHelper vh) { }
     }
 
     /// <summary>The vertices and triangles of a UI mesh while it is built.</summary>
@@ -257,17 +257,24 @@ namespace UnityEngine.UI
         bool m_HasPrev;
 
         RectTransform viewRect { get { return (RectTransform)transform; } }
-        /// <summary>How far the view has moved over the content, 0 to 1 on each axis.</summary>
+        /// <summary>How far the view has moved over the content, 0 to 1 on each axis; setting it moves the content.</summary>
         public Vector2 normalizedPosition
         {
-            get
-            {
-                Rect view = viewRect.rect, c = content.rect;
-                c.position += (Vector2)content.localPosition;
-                return new Vector2(Part(view.xMin - c.xMin, c.width - view.width), Part(view.yMin - c.yMin, c.height - view.height));
-            }
+            get { return new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); }
+            set { horizontalNormalizedPosition = value.x; verticalNormalizedPosition = value.y; }
         }
-        static float Part(float moved, float range) { return range <= 0f ? 0f : moved / range; }
+        public float horizontalNormalizedPosition { get { return GetNormalized(0); } set { SetNormalized(0, value); } }
+        public float verticalNormalizedPosition { get { return GetNormalized(1); } set { SetNormalized(1, value); } }
+        // The view's lower edge less the content's, over how far the content can move (0 when it fits).
+        float Moved(int axis) { return viewRect.rect.min[axis] - content.rect.min[axis] - content.localPosition[axis]; }
+        float Range(int axis) { return content.rect.size[axis] - viewRect.rect.size[axis]; }
+        float GetNormalized(int axis) { return Range(axis) <= 0f ? 0f : Moved(axis) / Range(axis); }
+        void SetNormalized(int axis, float value)
+        {
+            Vector3 pos = content.localPosition;
+            pos[axis] += Moved(axis) - value * Mathf.Max(0f, Range(axis));
+            content.localPosition = pos;
+        }
 
         public virtual void OnBeginDrag(PointerEventData eventData)
         {
