@@ -159,7 +159,7 @@ namespace Scene
             // [Assets and load tasks] joins here: the first-start unpack and the asset manager's init.
             yield return null;
             // [Config tables] joins here: the config tables load.
-            // [Lua runtime] joins here: luaSvrManager starts and runs the entry script.
+            Singleton<sluaAux.luaSvrManager>.getInstance().startLua();
             LogSys.Log("StartUp: done");
         }
 
