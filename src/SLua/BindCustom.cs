@@ -72,10 +72,10 @@ namespace SLua {
 				// Lua_ConfigDataMgr.reg, // [Config tables] brings this in
 				// Lua_GameDataMgr.reg, // left out: no line of the project names this class (README)
 				// Lua_ShopData.reg, // left out: no line of the project names this class (README)
-				// Lua_EventManager_DelegateType.reg, // [Start-up sequence] brings this in
+				Lua_EventManager_DelegateType.reg,
 				// Lua_EventManager_EventSystem.reg, // left out: no line of the project names this class (README)
 				// Lua_EventManager_EventID.reg, // left out: no line of the project names this class (README)
-				// Lua_EventManager_EventMultiArgs.reg, // [Start-up sequence] brings this in
+				Lua_EventManager_EventMultiArgs.reg,
 				// Lua_EventManager_UIEventCachePool.reg, // left out: no line of the project names this class (README)
 				// Lua_EventManager_UIEventID.reg, // left out: no line of the project names this class (README)
 				// Lua_ITweenDial.reg, // left out: no line of the project names this class (README)
@@ -89,15 +89,15 @@ namespace SLua {
 				// Lua_asset_AssetManager.reg, // [Assets and load tasks] brings this in
 				// Lua_player_ModelDelegate.reg, // [Battle client] brings this in
 				// Lua_player_Model.reg, // [Battle client] brings this in
-				// Lua_Scene_GameSceneManager.reg, // [Start-up sequence] brings this in
+				Lua_Scene_GameSceneManager.reg,
 				// Lua_Scene_StartUpScene.reg, // [Start-up sequence] brings this in
 				// Lua_sdk_SDKManager.reg, // [Start-up sequence] brings this in
 				// Lua_sound_QuanoRia_SoundEffect.reg, // [UtilTools] brings this in
 				// Lua_UI_Controller_ControllerBase.reg, // left out: no line of the project names this class (README)
 				// Lua_ItemBehavior.reg, // left out: no line of the project names this class (README)
-				// Lua_UI_Controller_UILevel.reg, // [Start-up sequence] brings this in
+				Lua_UI_Controller_UILevel.reg,
 				// Lua_UI_Controller_UIDepth.reg, // left out: no line of the project names this class (README)
-				// Lua_UI_Controller_UIManager.reg, // [Start-up sequence] brings this in
+				Lua_UI_Controller_UIManager.reg,
 				// Lua_sluaAux_luaMonoBehaviour.reg, // left out: no line of the project names this class (README)
 				// Lua_sluaAux_luaProtobuf.reg, // left out: no line of the project names this class (README)
 				Lua_sluaAux_luaSvrManager.reg,

@@ -83,6 +83,7 @@ public class StartUpSequenceTests : IDisposable
         _files["version.xml"] = "<version program=\"1.0.0\" source=\"0\"/>";
         StartAgainst(_url);
         Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
+        Assert.Equal(true, Lua()["package.loaded." + ClientDefine.LUA_ENTRY]);
         Assert.False(sdk.SDKManager.bUpdateServreTimedOut);
         Assert.False(UnityEngine.Object.FindObjectOfType<StartUpScene>().VersionCheckIsShow());
     }
@@ -96,6 +97,7 @@ public class StartUpSequenceTests : IDisposable
         Assert.True(Logged("OpenURL " + _url + "package/1.1.0"));
         Engine.RunFrames(5);
         Assert.False(Logged("StartUp: done"));
+        Assert.Null(sluaAux.luaSvrManager.getInstance().luaSvr);
     }
 
     [Fact]
@@ -138,13 +140,15 @@ public class StartUpSequenceTests : IDisposable
         Assert.NotNull(GameObject.Find("StartUpScene"));
     }
 
+    static SLua.LuaState Lua() { return sluaAux.luaSvrManager.getInstance().luaSvr.luaState; }
+
     [Fact]
     public void PurchaseThroughTheSDKStaysUnpaid()
     {
         StartAgainst(_url);
-        Engine.Step();
+        Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
+        Lua().doString("SDKManager = { OnPayResult = function(self, product, result) payResult = product .. '=' .. result end }");
         Utils.Singleton<sdk.SDKManager>.getInstance().Pay("gem_60", new System.Collections.Hashtable { { "price", 6 } });
-        Assert.Equal(PlatformSDK.PayResult.Unpaid, PlatformSDK.Instance.Orders.Last().result);
-        Assert.Equal("gem_60", PlatformSDK.Instance.Orders.Last().productId);
+        Assert.Equal("gem_60=0", Lua()["payResult"]);
     }
 }

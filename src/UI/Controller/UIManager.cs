@@ -1,5 +1,7 @@
+using SLua;
 using UnityEngine;
 using Utils;
+using sluaAux;
 
 namespace UI.Controller
 {
@@ -29,9 +31,26 @@ namespace UI.Controller
 
         private static object CallLuaFunc(string funcName, params object[] args)
         {
-            // [Lua runtime] joins here: the call goes to luaSvrManager's Lua state.
-            LogSys.Log("UIManager: no Lua UI for " + funcName);
-            return null;
+            luaSvrManager manager = Singleton<luaSvrManager>.getInstance();
+            if (manager == null || manager.luaSvr == null)
+            {
+                LogSys.LogWarning("UIManager: Lua is not running for " + funcName);
+                return null;
+            }
+            int colon = funcName.IndexOf(':');
+            LuaTable win = colon < 0 ? null : manager.luaSvr.luaState[funcName.Substring(0, colon)] as LuaTable;
+            LuaFunction func = colon < 0 ? manager.luaSvr.luaState.getFunction(funcName) : (win != null ? win[funcName.Substring(colon + 1)] as LuaFunction : null);
+            if (func == null)
+            {
+                LogSys.LogWarning("UIManager: no Lua function " + funcName);
+                return null;
+            }
+            if (win == null)
+                return func.call(args);
+            object[] withSelf = new object[args.Length + 1];
+            withSelf[0] = win;
+            args.CopyTo(withSelf, 1);
+            return func.call(withSelf);
         }
     }
 }
