@@ -151,4 +151,27 @@ public class StartUpSequenceTests : IDisposable
         Utils.Singleton<sdk.SDKManager>.getInstance().Pay("gem_60", new System.Collections.Hashtable { { "price", 6 } });
         Assert.Equal("gem_60=0", Lua()["payResult"]);
     }
+
+    [Fact]
+    public void ResumeWithTheConnectionUpRestartsTheHeartbeat()
+    {
+        TcpListener game = new TcpListener(IPAddress.Loopback, 0);
+        game.Start();
+        StartAgainst(_url);
+        Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
+        Assert.True(network.protobuf.ClientNetwork.Instance.Connect("127.0.0.1", ((IPEndPoint)game.LocalEndpoint).Port));
+        using (TcpClient server = game.AcceptTcpClient())
+        {
+            GameObject startUp = GameObject.Find("StartUpScene");
+            startUp.SendMessage("OnApplicationPause", true);
+            startUp.SendMessage("OnApplicationPause", false);
+            Engine.Step();
+            server.ReceiveTimeout = 2000;
+            byte[] frame = new byte[8];
+            server.GetStream().ReadExactly(frame, 0, 8);
+            Assert.Equal(new byte[] { 0, 0, 0, 4, 0, 0, 0x2E, 0xEA }, frame); // length 4, CS_CTickRequest (12010), no body
+        }
+        network.protobuf.ClientNetwork.Instance.Init();
+        game.Stop();
+    }
 }
