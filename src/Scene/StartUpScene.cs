@@ -114,7 +114,7 @@ namespace Scene
             if (!ClientDefine._DoNotCheckVersion)
             {
                 bool ok = false;
-                yield return HttpRequest(SDKManager.VersionXMLUrl, null, delegate (bool success, string text, int code) { ok = success; _versionXml = text; });
+                yield return HttpRequest(SDKManager.VersionXMLUrl, null, delegate (bool success, string text, int code) { ok = success && text.Length > 0; _versionXml = text; });
                 SDKManager.bUpdateServreTimedOut = !ok;
                 if (ok)
                 {
