@@ -12,6 +12,7 @@ using network.protobuf;
 using sdk;
 using UI.Controller;
 using Utils;
+using asset;
 
 namespace Scene
 {
@@ -156,11 +157,25 @@ namespace Scene
         /// <summary>The rest of the start: the first-start unpack and the assets, the configs, then Lua.</summary>
         private IEnumerator AfterVersionCheck()
         {
-            // [Assets and load tasks] joins here: the first-start unpack and the asset manager's init.
-            yield return null;
+            yield return InitAssets();
             // [Config tables] joins here: the config tables load.
             Singleton<sluaAux.luaSvrManager>.getInstance().startLua();
             LogSys.Log("StartUp: done");
+        }
+
+        // First start: copy the StreamingAssets bundles into the cache; then set up the asset manager.
+        IEnumerator InitAssets()
+        {
+            AssetManager assets = Singleton<AssetManager>.getInstance();
+            assets.initPathData();
+            UnpackResources unpack = Singleton<UnpackResources>.getInstance();
+            if (!unpack.IsUnpacked())
+            {
+                unpack.StartUnpack();
+                while (unpack.getProgress() < 1f)
+                    yield return null;
+            }
+            assets.intialize();
         }
 
         public static void ReturnToLoginAndUpdate()
