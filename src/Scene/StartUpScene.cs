@@ -158,7 +158,7 @@ namespace Scene
         private IEnumerator AfterVersionCheck()
         {
             yield return InitAssets();
-            // [Config tables] joins here: the config tables load.
+            Singleton<ConfigDataMgr>.getInstance().initialize();
             Singleton<sluaAux.luaSvrManager>.getInstance().startLua();
             LogSys.Log("StartUp: done");
         }
