@@ -41,7 +41,7 @@ namespace UnityEngine
         public static bool IsVersionCached(CachedAssetBundle cachedBundle) { return File.Exists(FileOf(cachedBundle)); }
     }
 
-    public class AssetBundle : Object
+    public partial class AssetBundle : Object
     {
         readonly List<KeyValuePair<string, string>> m_assets = new List<KeyValuePair<string, string>>();
 
