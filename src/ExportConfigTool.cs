@@ -136,8 +136,7 @@ public class ExportConfigTool : MonoBehaviour
     }
     /// <summary>
     /// Collects every .json file in the folder whose name is an integer, such as "12.json", keyed
-    /// by that number. Files in subfolders are read from the top folder path. A repeated number
-    /// makes Dictionary.Add throw.
+    /// by that number, subfolders included. A repeated number makes Dictionary.Add throw.
     /// </summary>
     private void OnClickToLuaBtn()
     {
@@ -155,7 +154,7 @@ public class ExportConfigTool : MonoBehaviour
                 var fileName = myFile[i].Name.Replace(".json", string.Empty);
                 if (myFile[i].Extension.Equals(".json") && int.TryParse(fileName, out num))
                 {
-                    var fileContent = File.ReadAllText(filePath + myFile[i].Name, System.Text.Encoding.UTF8);
+                    var fileContent = File.ReadAllText(myFile[i].FullName, System.Text.Encoding.UTF8);
                     fileNameContentDic.Add(num, fileContent);
                 }
             }
@@ -1427,11 +1426,9 @@ public class ExportConfigTool : MonoBehaviour
 
     /// <summary>
     /// Rebuilds every cell of a path from the corner points kept by CompressData. Between two saved
-    /// points it steps one cell at a time along the unit vector of their difference. Idx is
+    /// points it steps one cell at a time, a diagonal step moving one cell on each axis. Idx is
     /// renumbered from 1 in walk order, so any saved Idx is overwritten. Example: (2,3) then (2,7)
-    /// gives length 4, so it inserts (2,4),(2,5),(2,6) and then appends (2,7), with Idx 1..5. Steps
-    /// are exact only for straight or 45-degree moves; any other direction gets truncated
-    /// coordinates.
+    /// gives length 4, so it inserts (2,4),(2,5),(2,6) and then appends (2,7), with Idx 1..5.
     /// </summary>
     private List<PathPoint> DecompressData(List<PathPoint> compressed)
     {
@@ -1450,13 +1447,10 @@ public class ExportConfigTool : MonoBehaviour
                 var preV = new Vector2(compressed[i - 1].X, compressed[i - 1].Y);
                 var curV = new Vector2(compressed[i].X, compressed[i].Y);
                 var sub = curV - preV;
-                var normalizeSub = sub.normalized;
-                // The step count is the difference divided by one unit component. Using y when x
-                // is zero avoids a division by zero on vertical moves.
-                float normalNum = normalizeSub.x != 0
-                    ? sub.x / normalizeSub.x
-                    : sub.y / normalizeSub.y;
-                var normalInt = (int) Math.Abs(normalNum);
+                // The step count is the longer side of the difference, so a diagonal step is one
+                // cell on each axis.
+                var normalInt = (int) Math.Max(Math.Abs(sub.x), Math.Abs(sub.y));
+                var normalizeSub = sub / normalInt;
                 // Only length-1 points are inserted here, because the end point itself is appended
                 // after the loop.
                 for (int j = 0; j < normalInt - 1; j++) //插值
