@@ -1,0 +1,130 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>Objects and UI: children, layers, sorting, alpha, scale, effects.</summary>
+public partial class UtilTools
+{
+    /// <summary>A copy of the prefab under the parent, at the parent's origin and in its layer.</summary>
+    public static GameObject AddChild(GameObject go, GameObject prefabGo)
+    {
+        return AddChild(go, prefabGo, Vector3.zero);
+    }
+
+    /// <summary>A copy of the prefab under the parent at a local position, in the parent's layer.</summary>
+    public static GameObject AddChild(GameObject parent, GameObject prefab, Vector3 position)
+    {
+        GameObject child = Object.Instantiate(prefab, parent.transform, false);
+        child.transform.localPosition = position;
+        child.transform.localRotation = Quaternion.identity;
+        child.transform.localScale = Vector3.one;
+        SetLayerRecursive(child, parent.layer);
+        return child;
+    }
+
+    /// <summary>Puts every node below the node into its layer.</summary>
+    public static void AddChildNodeLayer(Transform node)
+    {
+        SetLayerRecursive(node.gameObject, node.gameObject.layer);
+    }
+
+    public static void SetLayerRecursive(GameObject gObj, int layerIndex)
+    {
+        gObj.layer = layerIndex;
+        foreach (Transform child in gObj.transform)
+            SetLayerRecursive(child.gameObject, layerIndex);
+    }
+
+    public static void SetLayerRecursive(GameObject gObj, string layerName)
+    {
+        SetLayerRecursive(gObj, LayerMask.NameToLayer(layerName));
+    }
+
+    public static void SetActiveRecursive(GameObject rootObject, bool active)
+    {
+        rootObject.SetActive(active);
+        foreach (Transform child in rootObject.transform)
+            SetActiveRecursive(child.gameObject, active);
+    }
+
+    /// <summary>Draws every renderer below the effect in the render queue.</summary>
+    public static void SetEffectRenderQueue(Transform trans, int queue)
+    {
+        foreach (Renderer r in trans.GetComponentsInChildren<Renderer>(true))
+            foreach (Material m in r.sharedMaterials)
+                if (m != null)
+                    m.renderQueue = queue;
+    }
+
+    /// <summary>Sorts the object's renderers and canvases at the order.</summary>
+    public static void SetSortingOrder(GameObject gameobject, int order)
+    {
+        foreach (Renderer r in gameobject.GetComponentsInChildren<Renderer>(true))
+            r.sortingOrder = order;
+        foreach (Canvas c in gameobject.GetComponentsInChildren<Canvas>(true))
+        {
+            c.overrideSorting = true;
+            c.sortingOrder = order;
+        }
+    }
+
+    /// <summary>Plays an effect again from its start, by turning it off and on.</summary>
+    public static void ReplayEffect(Transform transform)
+    {
+        transform.gameObject.SetActive(false);
+        transform.gameObject.SetActive(true);
+    }
+
+    public static void SetScale(GameObject gameobject, float scale)
+    {
+        gameobject.transform.localScale = Vector3.one * scale;
+    }
+
+    public static void SetImageAlpha(Image image, float a)
+    {
+        Color c = image.color;
+        c.a = a;
+        image.color = c;
+    }
+
+    /// <summary>Sets the alpha of the graphics on the object, and on the objects below it when includeChildren is set.</summary>
+    public static void SetTransformAlpha(Transform trans, float a, bool includeChildren)
+    {
+        Graphic[] graphics = includeChildren ? trans.GetComponentsInChildren<Graphic>(true) : trans.gameObject.GetComponents<Graphic>();
+        foreach (Graphic g in graphics)
+        {
+            Color c = g.color;
+            c.a = a;
+            g.color = c;
+        }
+    }
+
+    /// <summary>Draws the canvas in front of the camera.</summary>
+    public static void SetCanvasCamera(Canvas canvas, Camera camera)
+    {
+        canvas.renderMode = RenderMode.ScreenSpaceCamera;
+        canvas.worldCamera = camera;
+    }
+
+    /// <summary>Whether touches stop at the object's UI, through a CanvasGroup on it.</summary>
+    public static void SetBlocksRaycasts(GameObject rootObject, bool blocksRaycasts)
+    {
+        CanvasGroup group = rootObject.GetComponent<CanvasGroup>() ?? rootObject.AddComponent<CanvasGroup>();
+        group.blocksRaycasts = blocksRaycasts;
+    }
+
+    /// <summary>The direction from A to B in the x-y plane, in degrees from the x axis.</summary>
+    public static float GetAngleBetweenAB(Transform A, Transform B)
+    {
+        Vector3 d = B.position - A.position;
+        return Mathf.Atan2(d.y, d.x) * Mathf.Rad2Deg;
+    }
+
+    /// <summary>Sets each material's shader again from the shaders of this player (bundles built elsewhere carry stale ones).</summary>
+    public static void UpdateShaders(GameObject go)
+    {
+        foreach (Renderer r in go.GetComponentsInChildren<Renderer>(true))
+            foreach (Material m in r.sharedMaterials)
+                if (m != null && m.shader != null)
+                    m.shader = Shader.Find(m.shader.name);
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[Collection("Engine")]
+public class UtilToolsTests
+{
+    [Fact]
+    public void TimeStampsAndDatesConvertBothWays()
+    {
+        uint stamp = 1700000000;
+        DateTime date = UtilTools.ConvertIntDateTime(stamp);
+        Assert.Equal(stamp, UtilTools.ConvertDateTimeInt(date, false));
+        Assert.Equal(stamp * 1000L, UtilTools.ConvertDateTimeInt(date, true));
+        Assert.Equal(stamp, UtilTools.GetTimeStampWithHMS(date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second));
+        Assert.Equal(date.ToString("yyyy-MM-dd HH:mm:ss"), UtilTools.TimeStampToString(stamp));
+        Assert.Equal("1:01:01:01", UtilTools.GetTimeSpan(stamp + 90061, (int)stamp));
+        Assert.Equal("00:00:00", UtilTools.GetTimeSpan(stamp, (int)stamp + 5));
+        Assert.InRange(UtilTools.GetTimeStamp() - DateTimeOffset.UtcNow.ToUnixTimeSeconds(), -1, 0);
+    }
+
+    [Fact]
+    public void Md5OfAStringIsThatOfItsBytesWithCaseKept()
+    {
+        Assert.Equal("900150983cd24fb0d6963f7d28e17f72", UtilTools.GetStringMD5("abc"));
+        Assert.Equal("902fbdd2b1df0c4f70b4a5d23525e932", UtilTools.GetStringMD5("ABC"));
+        Assert.Equal(UtilTools.GetStringMD5("abc"), UtilTools.GetFileMD5(Encoding.UTF8.GetBytes("abc")));
+    }
+
+    [Fact]
+    public void MusicAndEffectsStartAndStop()
+    {
+        Boot.Start();
+        Assert.False(UtilTools.SetBgm("Sounds/BGM/none"));
+        Assert.True(UtilTools.SetBgm("Sounds/BGM/login"));
+        AudioSource music = UtilTools.curSoundEffect.BgmSource;
+        Assert.True(music.isPlaying);
+
+        GameObject target = new GameObject("target");
+        AudioSource effect = UtilTools.PlaySoundEffect("Sounds/BGM/login", 0.5f, true, 0f, target, 1, 0f);
+        target.transform.position = new Vector3(1f, 2f, 3f);
+        Engine.RunFrames(2);
+        Assert.True(effect.isPlaying);
+        Assert.Equal(target.transform.position, effect.transform.position);
+
+        UtilTools.CloseAllSoundEffect();
+        UtilTools.StopBGM();
+        Assert.False(effect.isPlaying);
+        Assert.False(music.isPlaying);
+        Engine.RunFrames(1);
+        Assert.True(effect == null);
+    }
+
+    [Fact]
+    public void HeadIsDownloadedOnceThenServedFromTheCache()
+    {
+        Boot.Start();
+        byte[] png = Encoding.ASCII.GetBytes("png bytes");
+        int requests = 0;
+        int port = 20000 + Environment.ProcessId % 20000;
+        using HttpListener server = new HttpListener();
+        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        server.Start();
+        Task.Run(() =>
+        {
+            while (server.IsListening)
+            {
+                HttpListenerContext ctx;
+                try { ctx = server.GetContext(); } catch (Exception) { return; }
+                Interlocked.Increment(ref requests);
+                ctx.Response.OutputStream.Write(png, 0, png.Length);
+                ctx.Response.Close();
+            }
+        });
+
+        GameHeadLoader loader = new GameObject("GameHeadLoader").AddComponent<GameHeadLoader>();
+        string uuid = Guid.NewGuid().ToString("N");
+        string url = "http://127.0.0.1:" + port + "/head.png";
+        RawImage first = new GameObject("head1").AddComponent<RawImage>();
+        loader.LoadHead(url, first, uuid);
+        Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return first.texture != null; }, 5000));
+        Assert.Equal(png, ((Texture2D)first.texture).EncodeToPNG());
+        Assert.Equal(png, File.ReadAllBytes(Path.Combine(Boot.Persistent, "Icon", uuid + ".png")));
+
+        RawImage second = new GameObject("head2").AddComponent<RawImage>();
+        loader.LoadHead(url, second, uuid);
+        Assert.Same(first.texture, second.texture);
+        Assert.Equal(1, requests);
+    }
+}
