@@ -79,7 +79,7 @@ namespace SLua {
 				// Lua_EventManager_UIEventCachePool.reg, // left out: no line of the project names this class (README)
 				// Lua_EventManager_UIEventID.reg, // left out: no line of the project names this class (README)
 				// Lua_ITweenDial.reg, // left out: no line of the project names this class (README)
-				// Lua_JARUtilTools.reg, // [UtilTools] brings this in
+				Lua_JARUtilTools.reg,
 				// Lua_UnityEngine_UI_LoopScrollRect.reg, // left out: no line of the project names this class (README)
 				// Lua_UnityEngine_UI_LoopVerticalScrollRect.reg, // left out: no line of the project names this class (README)
 				// Lua_FastAction_FastMove.reg, // [Lua runtime] brings this in
@@ -92,7 +92,7 @@ namespace SLua {
 				// Lua_Scene_GameSceneManager.reg, // [Start-up sequence] brings this in
 				// Lua_Scene_StartUpScene.reg, // [Start-up sequence] brings this in
 				// Lua_sdk_SDKManager.reg, // [Start-up sequence] brings this in
-				// Lua_sound_QuanoRia_SoundEffect.reg, // [UtilTools] brings this in
+				Lua_sound_QuanoRia_SoundEffect.reg,
 				// Lua_UI_Controller_ControllerBase.reg, // left out: no line of the project names this class (README)
 				// Lua_ItemBehavior.reg, // left out: no line of the project names this class (README)
 				// Lua_UI_Controller_UILevel.reg, // [Start-up sequence] brings this in
