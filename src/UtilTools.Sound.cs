@@ -1,8 +1,9 @@
 using UnityEngine;
 using Utils;
 using sound;
+using asset;
 
-/// <summary>Music and sound effects, played by curSoundEffect. A sound is named by its asset path, e.g. "Sounds/BGM/login".</summary>
+/// <summary>Music and sound effects, played by curSoundEffect. A sound is named by its asset path, e.g. "Sounds/BGM/login", and loaded by the AssetManager.</summary>
 public partial class UtilTools
 {
     /// <summary>Loops the music; false when there is no such sound.</summary>
@@ -60,7 +61,7 @@ public partial class UtilTools
 
     private static AudioClip LoadSound(string assetPath)
     {
-        AudioClip clip = Resources.Load<AudioClip>(assetPath);
+        AudioClip clip = Singleton<AssetManager>.getInstance().loadAsset<AudioClip>(assetPath);
         if (clip == null)
             LogSys.LogWarning("UtilTools: no sound " + assetPath);
         return clip;

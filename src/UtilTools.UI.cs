@@ -1,7 +1,10 @@
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
+using Utils;
+using asset;
 
-/// <summary>Objects and UI: children, layers, sorting, alpha, scale, effects.</summary>
+/// <summary>Objects and UI: children, layers, sorting, alpha, scale, effects, pictures.</summary>
 public partial class UtilTools
 {
     /// <summary>A copy of the prefab under the parent, at the parent's origin and in its layer.</summary>
@@ -126,5 +129,40 @@ public partial class UtilTools
             foreach (Material m in r.sharedMaterials)
                 if (m != null && m.shader != null)
                     m.shader = Shader.Find(m.shader.name);
+    }
+
+    /// <summary>Shows a picture (by its asset path) on the RawImage.</summary>
+    public static void loadTexture(RawImage target, string path)
+    {
+        target.texture = Singleton<AssetManager>.getInstance().loadTexture(path);
+    }
+
+    /// <summary>Loads the picture's bundle, then shows the picture on the RawImage and calls back.</summary>
+    public static void loadTextureWithCallBack(RawImage target, string path, UnityAction call)
+    {
+        Singleton<AssetManager>.getInstance().loadAssetAsync(path, delegate (bool bSuccess, task.TaskBase tb)
+        {
+            if (target != null)
+                loadTexture(target, path);
+            if (call != null)
+                call();
+        });
+    }
+
+    /// <summary>Loads a picture ahead, so that showing it later finds it loaded.</summary>
+    public static void PreloadTexture(string texName)
+    {
+        Singleton<AssetManager>.getInstance().loadTexture(texName);
+    }
+
+    /// <summary>Shows a picture on the object's Image (as a sprite) or RawImage.</summary>
+    public static void SetImage(GameObject gObj, string texName)
+    {
+        Image image = gObj.GetComponent<Image>();
+        if (image != null)
+            image.sprite = Singleton<AssetManager>.getInstance().loadAsset<Sprite>(texName);
+        RawImage rawImage = gObj.GetComponent<RawImage>();
+        if (rawImage != null)
+            loadTexture(rawImage, texName);
     }
 }

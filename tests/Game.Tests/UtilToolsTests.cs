@@ -37,6 +37,7 @@ public class UtilToolsTests
     public void MusicAndEffectsStartAndStop()
     {
         Boot.Start();
+        Engine.RunFrames(1);
         Assert.False(UtilTools.SetBgm("Sounds/BGM/none"));
         Assert.True(UtilTools.SetBgm("Sounds/BGM/login"));
         AudioSource music = UtilTools.curSoundEffect.BgmSource;
