@@ -165,4 +165,36 @@ public partial class UtilTools
         if (rawImage != null)
             loadTexture(rawImage, texName);
     }
+
+    /// <summary>Sets a text whose spaces do not break lines (they become no-break spaces).</summary>
+    public static void ReplaceSpaceText(Text targetText, string text)
+    {
+        targetText.text = text.Replace(" ", "\u00A0");
+    }
+
+    /// <summary>The colours of the item qualities 1 to 6: white, green, blue, purple, orange, red; white for any other.</summary>
+    private static readonly Color[] s_qualityColors =
+    {
+        Color.white, new Color32(0x5c, 0xe6, 0x5c, 0xff), new Color32(0x3d, 0xa8, 0xff, 0xff),
+        new Color32(0xc8, 0x5c, 0xff, 0xff), new Color32(0xff, 0xa2, 0x2e, 0xff), new Color32(0xff, 0x45, 0x45, 0xff),
+    };
+
+    public static Color GetQualityColor(int quality)
+    {
+        return quality >= 1 && quality <= s_qualityColors.Length ? s_qualityColors[quality - 1] : Color.white;
+    }
+
+    /// <summary>The colour of a quality's glow effect: its colour, half transparent.</summary>
+    public static Color GetQualityEffectColor(int quality)
+    {
+        Color c = GetQualityColor(quality);
+        c.a = 0.5f;
+        return c;
+    }
+
+    public static void SetLabelQualityColor(Text lbl, string text, int quality)
+    {
+        lbl.text = text;
+        lbl.color = GetQualityColor(quality);
+    }
 }

@@ -80,17 +80,16 @@ public class UtilToolsTests
             }
         });
 
-        GameHeadLoader loader = new GameObject("GameHeadLoader").AddComponent<GameHeadLoader>();
         string uuid = Guid.NewGuid().ToString("N");
         string url = "http://127.0.0.1:" + port + "/head.png";
         RawImage first = new GameObject("head1").AddComponent<RawImage>();
-        loader.LoadHead(url, first, uuid);
+        UtilTools.LoadHead(url, first, uuid);
         Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return first.texture != null; }, 5000));
         Assert.Equal(png, ((Texture2D)first.texture).EncodeToPNG());
         Assert.Equal(png, File.ReadAllBytes(Path.Combine(Boot.Persistent, "Icon", uuid + ".png")));
 
         RawImage second = new GameObject("head2").AddComponent<RawImage>();
-        loader.LoadHead(url, second, uuid);
+        UtilTools.LoadHead(url, second, uuid);
         Assert.Same(first.texture, second.texture);
         Assert.Equal(1, requests);
     }
