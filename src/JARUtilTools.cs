@@ -2,8 +2,9 @@ using UnityEngine;
 using Utils;
 
 /// <summary>
-/// The bridge to the phone's native side (a jar on Android). There is no phone here: this stand-in keeps the clipboard in
-/// memory and writes what it would show to the log.
+/// The bridge to the phone's native side (a jar on Android): clipboard, message boxes, the photo picker and WeChat sharing.
+/// There is no phone here: this stand-in keeps the clipboard in memory and writes what it would show or send to the log; the
+/// photo picker finds no album or camera.
 /// </summary>
 public class JARUtilTools
 {
@@ -23,5 +24,23 @@ public class JARUtilTools
     public void ShowMessageDialog(string title, string message)
     {
         LogSys.Log("[" + title + "] " + message);
+    }
+
+    /// <summary>Opens the album or the camera; the picked photo would be saved as savePhotoName and sent to callbackGoName.</summary>
+    public void PickPhoto(string callbackGoName, bool fromCamera, bool allowsEditing, int width, int height, string savePhotoName)
+    {
+        LogSys.LogWarning("PickPhoto: no " + (fromCamera ? "camera" : "album") + " on this device");
+    }
+
+    /// <summary>Shares a web page to a WeChat chat, or to Moments.</summary>
+    public void ShareWebPage(string url, string title, string description, bool moments)
+    {
+        LogSys.Log("WeChat share " + (moments ? "to Moments" : "to a chat") + ": " + title + " - " + description + " " + url);
+    }
+
+    /// <summary>Shares a picture file to a WeChat chat, or to Moments.</summary>
+    public void ShareImage(string filePath, bool moments)
+    {
+        LogSys.Log("WeChat share " + (moments ? "to Moments" : "to a chat") + ": " + filePath);
     }
 }
