@@ -14,6 +14,15 @@ using Transform = UnityEngine.Transform;
 [CustomLuaClass]
 public class MonsterComponent
 {
+    /// <summary>
+    /// The bounds of the status codes below in which towers may target a monster.
+    /// </summary>
+    public class MonsterStatus
+    {
+        public const int Start = 1;
+        public const int Idle = 3;
+    }
+
     public int PathId = 1; // 路径点Id
     public Vector3 forward = new Vector3(0, -1, 0); // 朝向
     public float speed = 10f; // 速度

@@ -172,8 +172,7 @@ class HeroSystem : BaseSystem
         }
     }
     /// <summary>
-    /// Destroys the hero's object and all of its pooled bullets, then drops its pool. Bullets that
-    /// are still listed as active in BulletSystem are not removed here.
+    /// Destroys the hero's object and all of its pooled bullets, then drops its pool.
     /// </summary>
     public void DeleteHero(int uId)
     {
@@ -242,12 +241,12 @@ class HeroSystem : BaseSystem
         else
         {
             string heroModel = GetModelPath(modelId.ToString());
-            RenneFen.Utils.Singleton<asset.AssetManager>.getInstance().loadAssetAsync(heroModel, delegate (bool manual, task.TaskBase task)
+            Utils.Singleton<asset.AssetManager>.getInstance().loadAssetAsync(heroModel, delegate (bool manual, task.TaskBase task)
             {
                 if (!manager._bQuitBattle)
                 {
-                    RenneFen.Utils.Singleton<asset.AssetManager>.getInstance().minusAssetbundleRefCount(heroModel);
-                    GameObject objModel = RenneFen.Utils.Singleton<asset.AssetManager>.getInstance().getAsset(heroModel, true) as GameObject;
+                    Utils.Singleton<asset.AssetManager>.getInstance().minusAssetbundleRefCount(heroModel);
+                    GameObject objModel = Utils.Singleton<asset.AssetManager>.getInstance().getAsset(heroModel, true) as GameObject;
                     if (objModel == null)
                     {
                         modelId = 31005;

@@ -191,10 +191,6 @@ public class Battle2DMoveMono : MonoBehaviour {
 		}
 	}
 
-	/// <summary>
-	/// In Straight mode the object heads to destination even when tarGo is set. tarGo only sets the
-	/// distance.
-	/// </summary>
 	void DoUpdate()
 	{
 		// A positive fixTime means a timed move. Otherwise the duration is distance / speed, and
@@ -243,9 +239,9 @@ public class Battle2DMoveMono : MonoBehaviour {
 			}
 		} else {
 			if (fixTime > 0) {
-				tempPos = Vector3.Lerp (startPos, destination, passTime / fixTime);
+				tempPos = Vector3.Lerp (startPos, tarGo != null ? tarGo.transform.position : destination, passTime / fixTime);
 			} else {
-				tempPos = Vector3.Lerp (startPos, destination, passTime / (distance / speed));
+				tempPos = Vector3.Lerp (startPos, tarGo != null ? tarGo.transform.position : destination, passTime / (distance / speed));
 			}
 
 			Vector3 dir = tempPos - this.transform.position;

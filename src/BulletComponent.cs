@@ -10,6 +10,20 @@ using BulletId = System.Int32;
 /// remove this entry from any dictionary.
 /// </summary>
 public class BulletComponent {
+	/// <summary>
+	/// The codes of status. FireBullet takes 1 to fly at once; InAttackAction waits for the hero's
+	/// fire frame.
+	/// </summary>
+	public class BulletStatus
+	{
+		public const int Created = 0;
+		public const int Flying = 1;
+		public const int Dynamic = 2;
+		public const int Finish = 3;
+		public const int InAttackAction = 4;
+		public const int Explosion = 5;
+	}
+
 	public float speed = 30;
 	public float bezierY = 180;
 	public bool bRotate = true;

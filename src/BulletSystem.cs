@@ -180,14 +180,14 @@ class BulletSystem : BaseSystem
         else
         {
             string bulletModel = manager.GetBulletPath(bulletType.ToString());
-            RenneFen.Utils.Singleton<asset.AssetManager>.getInstance().loadAssetAsync(bulletModel, (bool manual, task.TaskBase task) =>
+            Utils.Singleton<asset.AssetManager>.getInstance().loadAssetAsync(bulletModel, (bool manual, task.TaskBase task) =>
             {
                 if (!manager._bQuitBattle)
                 {
                     // After the battle has been quit, the callback skips all of its work,
                     // including this reference-count decrement.
-                    RenneFen.Utils.Singleton<asset.AssetManager>.getInstance().minusAssetbundleRefCount(bulletModel);
-                    GameObject bulletPrefab = RenneFen.Utils.Singleton<asset.AssetManager>.getInstance().getAsset(bulletModel, true) as GameObject;
+                    Utils.Singleton<asset.AssetManager>.getInstance().minusAssetbundleRefCount(bulletModel);
+                    GameObject bulletPrefab = Utils.Singleton<asset.AssetManager>.getInstance().getAsset(bulletModel, true) as GameObject;
                     // Bullets of type 202 are drawn one order below the battle canvas. All other
                     // bullets are drawn two orders above it.
                     if (bulletType == 202)
@@ -233,6 +233,12 @@ class BulletSystem : BaseSystem
     {
         for (int i = 0; i < _activeBullet.Count; i++)
         {
+            // A deleted hero's pool is gone and its bullets destroyed with it.
+            if (!manager._dicBulletObject.ContainsKey(_activeBullet[i].heroId))
+            {
+                _activeBullet.RemoveAt(i); i--;
+                continue;
+            }
             if (_activeBullet[i].status == BulletComponent.BulletStatus.Flying)
             {
                 _activeBullet[i].bulletGo.gameObject.SetActive(true);
