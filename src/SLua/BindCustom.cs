@@ -18,10 +18,10 @@ namespace SLua {
 				// Lua_iTween.reg, // [Tweens] brings this in
 				// Lua_iTween_EaseType.reg, // [Tweens] brings this in
 
-				// Lua_DragonBones_Animation.reg, // [2D battle] brings this in
-				// Lua_DragonBones_Tools.reg, // [2D battle] brings this in
-				// Lua_DragonBones_EventObject.reg, // [2D battle] brings this in
-				// Lua_DragonBones_UnityArmatureComponent.reg, // [2D battle] brings this in
+				Lua_DragonBones_Animation.reg,
+				Lua_DragonBones_Tools.reg,
+				Lua_DragonBones_EventObject.reg,
+				Lua_DragonBones_UnityArmatureComponent.reg,
 
 				// Lua_ITweenAlpha.reg, // [Lua runtime] brings this in
 				// Lua_ITweenPosition.reg, // [Lua runtime] brings this in
@@ -47,17 +47,17 @@ namespace SLua {
 				// Lua_CooldownUpdate.reg, // [UI widgets] brings this in
 				// Lua_GoldFishEffect.reg, // [Lua runtime] brings this in
 				// Lua_HelperTools.reg, // left out: no line of the project names this class (README)
-				// Lua_PListMono.reg, // [2D battle] brings this in
+				Lua_PListMono.reg,
 				// Lua_BarcodeCam.reg, // left out: no line of the project names this class (README)
 				// Lua_QuanoRia_MaterialTools.reg, // [UI widgets] brings this in
 				// Lua_SkillCooldownUpdate.reg, // [UI widgets] brings this in
 				// Lua_UtilTools.reg, // [UtilTools] brings this in
-				// Lua_Battle2DManager.reg, // [2D battle] brings this in
+				Lua_Battle2DManager.reg,
 
-				// Lua_Battle2DMoveMono.reg, // [2D battle] brings this in
+				Lua_Battle2DMoveMono.reg,
 
-				// Lua_HeroComponent.reg, // [2D battle] brings this in
-				// Lua_MonsterComponent.reg, // [2D battle] brings this in
+				Lua_HeroComponent.reg,
+				Lua_MonsterComponent.reg,
 
 				// Lua_Battle3DHPManager_STUB.reg, // [3D battle] brings this in
 				// Lua_Battle3DHurtManager_STUB.reg, // [3D battle] brings this in

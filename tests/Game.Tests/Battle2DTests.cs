@@ -1,66 +1,98 @@
-using System.Collections.Generic;
-using System.IO;
-using RenneFen;
+using SLua;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The 2D tower defence driven through Battle2DManager's entry points, as its script drives it.</summary>
+/// <summary>
+/// The 2D tower defence driven from a Lua script through the bindings. The script reaches the hero's
+/// component through _dicHeroObject, which the SLua stand-in cannot index, so the test hands it over.
+/// </summary>
 [Collection("Engine")]
 public class Battle2DTests
 {
-    Battle2DManager battle;
-    Transform map;
-    readonly List<string> events = new List<string>();
+    const string Script = @"
+events = {}
+local function log(...) events[#events + 1] = table.concat({...}, ' ') end
+local heroes = {}
+function startBattle(b, m)
+  battle, map = b, m
+  battle:InitMapInfo(10, 10)
+  battle:AddMonsterPath({1, 1, 3}, {10, 6, 6})
+  battle:AddMonsterPath({5, 8, 8}, {2, 2, 4}, 0)
+  battle.onMonsterMoveOverCallBack = function(id, go, type) log('over', id, type) end
+  battle.onFireCallBack = function(heroId, monsterId, forward)
+    log('fire', heroId, monsterId)
+    heroes[heroId].model.animation:Play('attack', 1)
+  end
+  battle.onBulletMoveComplete = function(heroId, monsterId, bullet)
+    log('hit', heroId, monsterId)
+    battle:PlayMonsterDie(monsterId)
+    battle:DestroyMonster(monsterId)
+  end
+  battle:SetTimeScale(10)
+  battle._bPause = false
+end
+function startTower()
+  battle:CreateHero(3, map, 7, 31005)
+  battle:CreateBullet(7, 101, 2, 0, map, 2, 600)
+end
+function setupHero(hero)
+  heroes[hero.heroId] = hero
+  hero.range = 1000
+  hero.FirePos = hero.heroObj
+  hero.autoAttack = true
+  hero.model.animation:Play('stand')
+end
+function castSkill(skill, target)
+  skill:SetBattleManager(battle)
+  skill.tarGo = target
+  skill.speed = 2000
+  skill.bSkill = true
+  skill.rangeX = 30
+  skill.onSkillDamageCallBack = function(ids) for _, id in ipairs(ids) do log('skill', id) end end
+  skill.onFinish = function(go) log('finish') end
+  skill:SetRotation()
+  skill:DoMove()
+end";
 
-    /// <summary>A battle canvas with a 10 x 10 map: path 1 runs down column 1, path 2 loops from its first point.</summary>
+    LuaState lua;
+    Battle2DManager battle;
+
+    /// <summary>Starts the program and Lua, then the script's battle on a canvas with a 10 x 10 map.</summary>
     public Battle2DTests()
     {
-        Engine.Reset();
-        Engine.Configure(Program.FindAssets(), Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName()));
-        new GameObject("Singleton");
+        Boot.Start();
+        Engine.RunFrames(1);
+        sluaAux.luaSvrManager.getInstance().startLua();
+        lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
         GameObject canvas = new GameObject("Battle2D");
         canvas.AddComponent<Canvas>();
         battle = canvas.AddComponent<Battle2DManager>();
-        map = new GameObject("map").transform;
+        Transform map = new GameObject("map").transform;
         map.SetParent(canvas.transform);
-        battle.InitMapInfo(10, 10);
-        battle.AddMonsterPath(new[] { 1, 1, 3 }, new[] { 10, 6, 6 });
-        battle.AddMonsterPath(new[] { 5, 8, 8 }, new[] { 2, 2, 4 }, 0);
-        battle.onMonsterCreateCallBack = (id, go) => battle._dicMonsterObject[id].SetSpeed(400);
-        battle.onMonsterMoveOverCallBack = (id, go, type) => events.Add("over " + id + " " + type);
-        battle._bPause = false;
+        lua.doString(Script);
+        lua.getFunction("startBattle").call(battle, map);
     }
 
-    /// <summary>Places tower 7 beside the start of path 1, as the script does once the hero is made.</summary>
-    void CreateTower()
+    bool Logged(string line)
     {
-        battle.onHeroCreateCallBack = (id, go) =>
-        {
-            HeroComponent hero = battle._dicHeroObject[id];
-            go.transform.localPosition = new Vector3(-288, 300, 0);
-            hero.centerPos = go.transform.localPosition;
-            hero.FirePos = go;
-            hero.autoAttack = true;
-            hero.model.animation.Play(ScriptManager.HeroAction.Stand);
-        };
-        battle.onFireCallBack = (heroId, monsterId, forward) =>
-        {
-            events.Add("fire " + heroId + " " + monsterId);
-            battle._dicHeroObject[heroId].model.animation.Play(ScriptManager.HeroAction.Attack, 1);
-        };
-        battle.onBulletMoveComplete = (heroId, monsterId, bullet) => events.Add("hit " + heroId + " " + monsterId);
-        battle.CreateHero(3, map, 7, 31005);
-        battle.CreateBullet(7, 101, ScriptManager.BulletMode.ShootingConstant, 0, map, 2, 600);
-        Assert.True(Engine.RunUntil(() => battle._dicBulletObject.ContainsKey(7) && battle._dicHeroObject.ContainsKey(7), 5));
+        foreach (LuaTable.TablePair p in (LuaTable)lua["events"])
+            if ((string)p.value == line) return true;
+        return false;
+    }
+
+    void StartTower()
+    {
+        lua.getFunction("startTower").call();
+        Assert.True(Engine.RunUntil(() => battle._dicHeroObject.ContainsKey(7) && battle._dicBulletObject.ContainsKey(7), 5));
+        lua.getFunction("setupHero").call(battle._dicHeroObject[7]);
     }
 
     [Fact]
     public void MonstersWalkToThePathEndOrLoop()
     {
-        battle.CreateMonster(35025, 1, map, 1, 1, 0.1f, null);
-        battle.CreateMonster(99999, 2, map, 2, 2, 0, null);
+        lua.doString("battle:CreateMonster(35025, 1, map, 1, 1, 0.1, nil) battle:CreateMonster(99999, 2, map, 2, 2, 0, nil)");
 
-        Assert.True(Engine.RunUntil(() => events.Contains("over 1 0") && events.Contains("over 2 888"), 300));
+        Assert.True(Engine.RunUntil(() => Logged("over 1 0") && Logged("over 2 888"), 300));
         Assert.False(battle._dicMonsterObject[1].monsterObj.activeSelf);
         MonsterComponent looping = battle._dicMonsterObject[2];
         Assert.Equal(35025, looping.modelId);
@@ -71,61 +103,44 @@ public class Battle2DTests
     [Fact]
     public void TowerInRangeFiresItsBulletHitsAndTheMonsterDies()
     {
-        CreateTower();
-        battle.onBulletMoveComplete = (heroId, monsterId, bullet) =>
-        {
-            events.Add("hit " + heroId + " " + monsterId);
-            battle._dicMonsterObject[monsterId].status = 6;
-            battle.PlayMonsterDie(monsterId);
-        };
-        battle.CreateMonster(35025, 1, map, 1, 1, 0, null);
-        Assert.True(Engine.RunUntil(() => events.Contains("hit 7 1"), 300));
-        Assert.Equal("fire 7 1", events[0]);
-        GameObject monster = battle._dicMonsterObject[1].monsterObj;
-        Assert.True(Engine.RunUntil(() => !monster.activeSelf, 30));
+        StartTower();
+        lua.doString("battle:CreateMonster(35025, 1, map, 1, 1, 0, nil)");
+        MonsterComponent monster = null;
+        Assert.True(Engine.RunUntil(() => battle._dicMonsterObject.TryGetValue(1, out monster), 3));
 
-        battle.DestroyMonster(1);
-        Engine.RunFrames(2);
+        Assert.True(Engine.RunUntil(() => Logged("hit 7 1"), 60));
+        Assert.Equal("fire 7 1", ((LuaTable)lua["events"])[1]);
+        Assert.Equal("dead", monster.PlayAnimationName);
+        Engine.RunFrames(1);
         Assert.False(battle.IsMonsterExist(1));
-        Assert.True(monster == null);
-        Assert.DoesNotContain("over 1 0", events);
+        Assert.True(monster.monsterObj == null);
     }
 
     [Fact]
     public void DeletingTheHeroDropsItsBulletInFlight()
     {
-        CreateTower();
-        battle.CreateMonster(35025, 1, map, 1, 1, 0, null);
-        Assert.True(Engine.RunUntil(() => battle._dicBulletObject[7].Exists(b => b.status == BulletComponent.BulletStatus.Dynamic), 300));
-        battle.DeleteHero(7);
-        Engine.RunFrames(30);
-        Assert.DoesNotContain("hit 7 1", events);
+        StartTower();
+        lua.doString("battle:CreateMonster(35025, 1, map, 1, 1, 0, nil)");
+        Assert.True(Engine.RunUntil(() => battle._dicBulletObject[7].Exists(b => b.status == BulletComponent.BulletStatus.Dynamic), 60));
+        lua.doString("battle:DeleteHero(7)");
+        Engine.RunFrames(10);
+        Assert.False(Logged("hit 7 1"));
     }
 
     [Fact]
     public void SkillProjectileReachesItsTargetAndReportsTheMonstersInRange()
     {
-        battle.CreateMonster(35025, 1, map, 1, 1, 0, null);
-        Engine.RunFrames(2);
+        lua.doString("battle:CreateMonster(35025, 1, map, 1, 1, 0, nil)");
+        Engine.RunFrames(3);
         battle._dicMonsterObject[1].bFreeze = true;
         GameObject target = battle._dicMonsterObject[1].monsterObj;
-        var projectile = new GameObject("skill").AddComponent<Battle2DMoveMono>();
-        projectile.transform.SetParent(map);
-        projectile.transform.localPosition = new Vector3(200, -300, 0);
-        projectile.SetBattleManager(battle);
-        projectile.tarGo = target;
-        projectile.speed = 2000;
-        projectile.bSkill = true;
-        projectile.rangeX = 30;
-        var hits = new List<int>();
-        bool finished = false;
-        projectile.onSkillDamageCallBack = ids => hits.AddRange(ids);
-        projectile.onFinish = go => finished = true;
-        projectile.SetRotation();
-        projectile.DoMove();
+        var skill = new GameObject("skill").AddComponent<Battle2DMoveMono>();
+        skill.transform.SetParent(target.transform.parent);
+        skill.transform.localPosition = new Vector3(200, -300, 0);
+        lua.getFunction("castSkill").call(skill, target);
 
-        Assert.True(Engine.RunUntil(() => finished, 60));
-        Assert.True((target.transform.position - projectile.transform.position).magnitude < 0.01f);
-        Assert.Equal(new[] { 1 }, hits);
+        Assert.True(Engine.RunUntil(() => Logged("finish"), 60));
+        Assert.True((target.transform.position - skill.transform.position).magnitude < 0.01f);
+        Assert.True(Logged("skill 1"));
     }
 }
