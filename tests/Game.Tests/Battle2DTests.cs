@@ -57,12 +57,11 @@ end";
     LuaState lua;
     Battle2DManager battle;
 
-    /// <summary>Starts the program and Lua, then the script's battle on a canvas with a 10 x 10 map.</summary>
+    /// <summary>Starts the program (Lua and the asset manager), then the script's battle on a canvas with a 10 x 10 map.</summary>
     public Battle2DTests()
     {
         Boot.Start();
-        Engine.RunFrames(1);
-        sluaAux.luaSvrManager.getInstance().startLua();
+        Assert.True(Engine.RunUntil(() => Utils.Singleton<asset.AssetManager>.getInstance().IsInitComplete(), 100));
         lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
         GameObject canvas = new GameObject("Battle2D");
         canvas.AddComponent<Canvas>();
