@@ -4,7 +4,6 @@ namespace battleClient.skillBehaviour
     using battleServer.database;
     using battleServer.player;
     using battleServer.skill;
-    using battleServer.skill.targetChoose;
     using UnityEngine;
     using Utils;
 
@@ -168,8 +167,8 @@ namespace battleClient.skillBehaviour
             int iHurtValue = args.iData4;
             bool bCritical = args.bData1;
             bool bMiss = args.bData2;
-            // A miss or negative HP does not trigger; zero HP still does.
-            if (bMiss || iCurHP < 0)
+            // Only the owner's own damage triggers; a miss or negative HP does not, zero HP still does.
+            if (idPlayer != _csPlayerCtrl.idPlayer || bMiss || iCurHP < 0)
             {
                 return;
             }
