@@ -32,7 +32,7 @@ namespace SLua {
 				// Lua_ButtonEventListener.reg, // [Lua runtime] brings this in
 				Lua_ComponentData.reg,
 				// Lua_DragEvent.reg, // [UI widgets] brings this in
-				// Lua_DragMon.reg, // [2D battle] brings this in
+				Lua_DragMon.reg,
 				// Lua_DragToPoint.reg, // [UI widgets] brings this in
 				// Lua_GridCellMgr.reg, // [UI widgets] brings this in
 				Lua_HighLightMono.reg,

@@ -87,6 +87,11 @@ namespace SLua
             return checkBattle2D(l, p, out ua, (s, d) => a1 => callBattle2D(s, d, new object[] { a1 }));
         }
 
+        internal static int checkDelegate(IntPtr l, int p, out DragMon.OnDragDelegate ua)
+        {
+            return checkBattle2D(l, p, out ua, (s, d) => a1 => callBattle2D(s, d, a1));
+        }
+
         internal static int checkDelegate(IntPtr l, int p, out PListMono.onFinishDelegate ua)
         {
             return checkBattle2D(l, p, out ua, (s, d) => a1 => callBattle2D(s, d, a1));

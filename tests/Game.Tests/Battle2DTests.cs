@@ -52,6 +52,12 @@ function castSkill(skill, target)
   skill.onFinish = function(go) log('finish') end
   skill:SetRotation()
   skill:DoMove()
+end
+function watchCard(card)
+  card.offSet_Y = 50
+  card.onPress = function(go) log('press') end
+  card.onEndDrag = function(go) log('swipe') end
+  card.onUp = function(go) log('tap') end
 end";
 
     LuaState lua;
@@ -141,5 +147,36 @@ end";
         Assert.True(Engine.RunUntil(() => Logged("finish"), 60));
         Assert.True((target.transform.position - skill.transform.position).magnitude < 0.01f);
         Assert.True(Logged("skill 1"));
+    }
+
+    static void Mouse(float x, float y, bool held)
+    {
+        Input.mousePosition = new Vector3(x, y, 0);
+        Input.SetKey(KeyCode.Mouse0, held);
+        Engine.Step();
+    }
+
+    [Fact]
+    public void CardSwipedUpPastItsOffsetIsDraggedOutAndATapIsReleased()
+    {
+        GameObject canvas = new GameObject("Cards");
+        canvas.AddComponent<RectTransform>();
+        canvas.AddComponent<Canvas>();
+        GameObject card = new GameObject("Card");
+        card.AddComponent<RectTransform>().SetParent(canvas.transform, false);
+        card.transform.localPosition = new Vector3(100, 100, 0);
+        card.AddComponent<UnityEngine.UI.Image>();
+        lua.getFunction("watchCard").call(card.AddComponent<DragMon>());
+
+        Mouse(100, 100, true);
+        Mouse(100, 130, true);
+        Mouse(100, 200, true);
+        Mouse(100, 200, false);
+        Assert.True(Logged("swipe"));
+        Assert.False(Logged("tap"));
+
+        Mouse(100, 100, true);
+        Mouse(100, 100, false);
+        Assert.True(Logged("tap"));
     }
 }
