@@ -1,5 +1,5 @@
 /// <summary>
-/// Lua binding for DragonBones.Animation: Play(name[, playTimes]) and the state of what plays.
+/// Lua binding for DragonBones.Animation: Play(name[, playTimes]) and the last animation played.
 /// </summary>
 public class Lua_DragonBones_Animation : SLua.LuaObject {
 	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
@@ -20,18 +20,6 @@ public class Lua_DragonBones_Animation : SLua.LuaObject {
 		}
 	}
 	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int Stop(System.IntPtr l) {
-		try {
-			DragonBones.Animation self=(DragonBones.Animation)SLua.LuaObject.checkSelf(l);
-			self.Stop();
-			SLua.LuaObject.pushValue(l,true);
-			return 1;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
 	static public int get_lastAnimationName(System.IntPtr l) {
 		try {
 			DragonBones.Animation self=(DragonBones.Animation)SLua.LuaObject.checkSelf(l);
@@ -43,64 +31,10 @@ public class Lua_DragonBones_Animation : SLua.LuaObject {
 			return SLua.LuaObject.error(l,e);
 		}
 	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int get_isPlaying(System.IntPtr l) {
-		try {
-			DragonBones.Animation self=(DragonBones.Animation)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,true);
-			SLua.LuaObject.pushValue(l,self.isPlaying);
-			return 2;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int get_isCompleted(System.IntPtr l) {
-		try {
-			DragonBones.Animation self=(DragonBones.Animation)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,true);
-			SLua.LuaObject.pushValue(l,self.isCompleted);
-			return 2;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int get_timeScale(System.IntPtr l) {
-		try {
-			DragonBones.Animation self=(DragonBones.Animation)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,true);
-			SLua.LuaObject.pushValue(l,self.timeScale);
-			return 2;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int set_timeScale(System.IntPtr l) {
-		try {
-			DragonBones.Animation self=(DragonBones.Animation)SLua.LuaObject.checkSelf(l);
-			System.Single v;
-			SLua.LuaObject.checkType(l,2,out v);
-			self.timeScale=v;
-			SLua.LuaObject.pushValue(l,true);
-			return 1;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
 	static public void reg(System.IntPtr l) {
 		SLua.LuaObject.getTypeTable(l,"DragonBones.Animation");
 		SLua.LuaObject.addMember(l,Play);
-		SLua.LuaObject.addMember(l,Stop);
 		SLua.LuaObject.addMember(l,"lastAnimationName",get_lastAnimationName,null,true);
-		SLua.LuaObject.addMember(l,"isPlaying",get_isPlaying,null,true);
-		SLua.LuaObject.addMember(l,"isCompleted",get_isCompleted,null,true);
-		SLua.LuaObject.addMember(l,"timeScale",get_timeScale,set_timeScale,true);
 		SLua.LuaObject.createTypeMetatable(l,null,typeof(DragonBones.Animation));
 	}
 }

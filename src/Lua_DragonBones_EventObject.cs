@@ -1,5 +1,5 @@
 /// <summary>
-/// Lua binding for DragonBones.EventObject: the event type names and an event's type and name.
+/// Lua binding for DragonBones.EventObject: the event type names and an event's name.
 /// </summary>
 public class Lua_DragonBones_EventObject : SLua.LuaObject {
 	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
@@ -37,32 +37,6 @@ public class Lua_DragonBones_EventObject : SLua.LuaObject {
 		}
 	}
 	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int get_type(System.IntPtr l) {
-		try {
-			DragonBones.EventObject self=(DragonBones.EventObject)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,true);
-			SLua.LuaObject.pushValue(l,self.type);
-			return 2;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int set_type(System.IntPtr l) {
-		try {
-			DragonBones.EventObject self=(DragonBones.EventObject)SLua.LuaObject.checkSelf(l);
-			System.String v;
-			SLua.LuaObject.checkType(l,2,out v);
-			self.type=v;
-			SLua.LuaObject.pushValue(l,true);
-			return 1;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
 	static public int get_name(System.IntPtr l) {
 		try {
 			DragonBones.EventObject self=(DragonBones.EventObject)SLua.LuaObject.checkSelf(l);
@@ -92,7 +66,6 @@ public class Lua_DragonBones_EventObject : SLua.LuaObject {
 		SLua.LuaObject.getTypeTable(l,"DragonBones.EventObject");
 		SLua.LuaObject.addMember(l,"FRAME_EVENT",get_FRAME_EVENT,null,false);
 		SLua.LuaObject.addMember(l,"COMPLETE",get_COMPLETE,null,false);
-		SLua.LuaObject.addMember(l,"type",get_type,set_type,true);
 		SLua.LuaObject.addMember(l,"name",get_name,set_name,true);
 		SLua.LuaObject.createTypeMetatable(l,constructor,typeof(DragonBones.EventObject));
 	}

@@ -58,92 +58,11 @@ public class Lua_PListMono : SLua.LuaObject {
 			return SLua.LuaObject.error(l,e);
 		}
 	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int get_pListName(System.IntPtr l) {
-		try {
-			PListMono self=(PListMono)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,true);
-			SLua.LuaObject.pushValue(l,self.pListName);
-			return 2;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int set_pListName(System.IntPtr l) {
-		try {
-			PListMono self=(PListMono)SLua.LuaObject.checkSelf(l);
-			System.String v;
-			SLua.LuaObject.checkType(l,2,out v);
-			self.pListName=v;
-			SLua.LuaObject.pushValue(l,true);
-			return 1;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int get_frameCount(System.IntPtr l) {
-		try {
-			PListMono self=(PListMono)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,true);
-			SLua.LuaObject.pushValue(l,self.frameCount);
-			return 2;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int set_frameCount(System.IntPtr l) {
-		try {
-			PListMono self=(PListMono)SLua.LuaObject.checkSelf(l);
-			System.Int32 v;
-			SLua.LuaObject.checkType(l,2,out v);
-			self.frameCount=v;
-			SLua.LuaObject.pushValue(l,true);
-			return 1;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int get_frameRate(System.IntPtr l) {
-		try {
-			PListMono self=(PListMono)SLua.LuaObject.checkSelf(l);
-			SLua.LuaObject.pushValue(l,true);
-			SLua.LuaObject.pushValue(l,self.frameRate);
-			return 2;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
-	[LuaInterface.MonoPInvokeCallbackAttribute(typeof(LuaInterface.LuaCSFunction))]
-	static public int set_frameRate(System.IntPtr l) {
-		try {
-			PListMono self=(PListMono)SLua.LuaObject.checkSelf(l);
-			System.Single v;
-			SLua.LuaObject.checkType(l,2,out v);
-			self.frameRate=v;
-			SLua.LuaObject.pushValue(l,true);
-			return 1;
-		}
-		catch(System.Exception e) {
-			return SLua.LuaObject.error(l,e);
-		}
-	}
 	static public void reg(System.IntPtr l) {
 		SLua.LuaObject.getTypeTable(l,"PListMono");
 		SLua.LuaObject.addMember(l,ChangepListName);
 		SLua.LuaObject.addMember(l,"onFinish",null,set_onFinish,true);
 		SLua.LuaObject.addMember(l,"bLoop",get_bLoop,set_bLoop,true);
-		SLua.LuaObject.addMember(l,"pListName",get_pListName,set_pListName,true);
-		SLua.LuaObject.addMember(l,"frameCount",get_frameCount,set_frameCount,true);
-		SLua.LuaObject.addMember(l,"frameRate",get_frameRate,set_frameRate,true);
 		SLua.LuaObject.createTypeMetatable(l,null,typeof(PListMono),typeof(UnityEngine.MonoBehaviour));
 	}
 }

@@ -14,9 +14,7 @@ namespace DragonBones
     {
         public const string FRAME_EVENT = "frameEvent";
         public const string COMPLETE = "complete";
-        public string type;
         public string name;
-        public Armature armature;
     }
 
     public class Tools
@@ -24,10 +22,7 @@ namespace DragonBones
         public delegate void ActionCallbck(string type, EventObject eventObject);
     }
 
-    public class ColorTransform
-    {
-        public float alphaMultiplier = 1f, redMultiplier = 1f, greenMultiplier = 1f, blueMultiplier = 1f;
-    }
+    public class ColorTransform { }
 
     public class Slot : BaseObject { }
     public class UnitySlot : Slot { }
@@ -86,7 +81,6 @@ namespace DragonBones
     public class WorldClock
     {
         public static readonly WorldClock clock = new WorldClock();
-        public float timeScale = 1f;
         readonly List<IAnimatable> _animatables = new List<IAnimatable>();
 
         static WorldClock()
@@ -108,7 +102,7 @@ namespace DragonBones
         public void AdvanceTime(float passedTime)
         {
             foreach (IAnimatable a in _animatables.ToArray())
-                a.AdvanceTime(passedTime * timeScale);
+                a.AdvanceTime(passedTime);
         }
     }
 
@@ -142,7 +136,7 @@ namespace DragonBones
         internal void Dispatch(string type, string name)
         {
             if (proxy != null)
-                proxy.DispatchDBEvent(type, new EventObject { type = type, name = name, armature = this });
+                proxy.DispatchDBEvent(type, new EventObject { name = name });
         }
     }
 
@@ -158,9 +152,6 @@ namespace DragonBones
         public Animation(Armature armature) { _armature = armature; }
 
         public string lastAnimationName { get; private set; } = string.Empty;
-        public bool isPlaying { get { return _current != null && !_completed; } }
-        public bool isCompleted { get { return _completed; } }
-        public List<string> animationNames { get { return new List<string>(_armature.armatureData.animations.Keys); } }
 
         /// <summary>Starts the named animation from its first frame; playTimes below 0 takes the data's count, 0 loops.</summary>
         public void Play(string animationName = null, int playTimes = -1)
@@ -181,8 +172,6 @@ namespace DragonBones
             _playCount++;
             lastAnimationName = animationName;
         }
-
-        public void Stop() { _completed = true; }
 
         internal void AdvanceTime(float passedTime)
         {
