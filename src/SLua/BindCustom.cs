@@ -23,13 +23,13 @@ namespace SLua {
 				Lua_DragonBones_EventObject.reg,
 				Lua_DragonBones_UnityArmatureComponent.reg,
 
-				// Lua_ITweenAlpha.reg, // [Lua runtime] brings this in
-				// Lua_ITweenPosition.reg, // [Lua runtime] brings this in
-				// Lua_ITweenScale.reg, // [Lua runtime] brings this in
+				Lua_ITweenAlpha.reg,
+				Lua_ITweenPosition.reg,
+				Lua_ITweenScale.reg,
 
 				// Lua_PoolManager.reg, // left out: no line of the project names this class (README)
 				// Lua_AutoHideOrDestroyEffect.reg, // [Battle client] brings this in
-				// Lua_ButtonEventListener.reg, // [Lua runtime] brings this in
+				Lua_ButtonEventListener.reg,
 				Lua_ComponentData.reg,
 				// Lua_DragEvent.reg, // [UI widgets] brings this in
 				Lua_DragMon.reg,
@@ -45,7 +45,7 @@ namespace SLua {
 				// Lua_SpriteAtlasTools.reg, // left out: no line of the project names this class (README)
 
 				// Lua_CooldownUpdate.reg, // [UI widgets] brings this in
-				// Lua_GoldFishEffect.reg, // [Lua runtime] brings this in
+				Lua_GoldFishEffect.reg,
 				// Lua_HelperTools.reg, // left out: no line of the project names this class (README)
 				Lua_PListMono.reg,
 				// Lua_BarcodeCam.reg, // left out: no line of the project names this class (README)
@@ -63,7 +63,7 @@ namespace SLua {
 				// Lua_Battle3DHurtManager_STUB.reg, // [3D battle] brings this in
 				// Lua_PlayerSpawnInfo.reg, // [3D battle] brings this in
 				// Lua_Battle3DManager_STUB.reg, // [3D battle] brings this in
-				// Lua_BattleEventArgs.reg, // [Lua runtime] brings this in once [Battle rules] brings the battleServer types its fields use
+				Lua_BattleEventArgs.reg,
 				// Lua_battleBaseDefine_BattleEventsManager.reg, // [3D battle] brings this in
 				Lua_ClientDefine.reg,
 				// Lua_GameText.reg, // left out: no line of the project names this class (README)
@@ -82,11 +82,11 @@ namespace SLua {
 				Lua_JARUtilTools.reg,
 				// Lua_UnityEngine_UI_LoopScrollRect.reg, // left out: no line of the project names this class (README)
 				// Lua_UnityEngine_UI_LoopVerticalScrollRect.reg, // left out: no line of the project names this class (README)
-				// Lua_FastAction_FastMove.reg, // [Lua runtime] brings this in
+				Lua_FastAction_FastMove.reg,
 				// Lua_FastAction_FastMoveManager.reg, // left out: no line of the project names this class (README)
 				Lua_PreloadCacheResources.reg,
 				Lua_UnpackResources.reg,
-				// Lua_asset_AssetManager.reg, // [Assets and load tasks] brings this in
+				Lua_asset_AssetManager.reg,
 				// Lua_player_ModelDelegate.reg, // [Battle client] brings this in
 				// Lua_player_Model.reg, // [Battle client] brings this in
 				Lua_Scene_GameSceneManager.reg,

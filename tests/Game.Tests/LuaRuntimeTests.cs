@@ -45,4 +45,23 @@ public class LuaRuntimeTests
         Assert.Equal("3101001", pair.key.ToString());
         Assert.Equal("MeleeSkillBehaviour", ((LuaTable)pair.value)["TemplateClass"]);
     }
+
+    [Fact]
+    public void ScriptMakesAndUsesABoundObjectAndHandsCSharpAFunction()
+    {
+        LuaState lua = StartLua();
+        var args = (BattleEventArgs)lua.doString(@"
+            local a = BattleEventArgs.GetOne()
+            a.iData1 = 7
+            a.iData2 = a.iData1 + 1
+            a:SetID(42)
+            asset.AssetManager:InstantiateForLua('Prefabs/Shadow', function(go) made = go end)
+            return a");
+        Assert.Equal(8, args.iData2);
+        Assert.Equal(42u, args.GetID());
+        Assert.True(Engine.RunUntil(() => lua["made"] != null, 30));
+        Assert.Equal("Shadow(Clone)", ((GameObject)lua["made"]).name);
+        Exception e = Assert.Throws<Exception>(() => lua.doString("BattleEventArgs.GetOne():SetID('x')"));
+        Assert.Contains("arg 2", e.Message);
+    }
 }
