@@ -56,10 +56,7 @@ namespace Scene
             if (singleton != null)
                 DontDestroyOnLoad(singleton);
             ClientDefine.InitFromIni();
-            Singleton<ConfigDataMgr>.getInstance().initialize();
-            Singleton<sluaAux.luaSvrManager>.getInstance().startLua();
             LogSys.Log("StartUp: version " + ClientDefine.LOCAL_PROGRAM_VERSION);
-            StartCoroutine(InitAssets());
             if (GetComponent<HomeKey>() == null)
                 gameObject.AddComponent<HomeKey>();
             InitCameras();
@@ -118,7 +115,7 @@ namespace Scene
             if (!ClientDefine._DoNotCheckVersion)
             {
                 bool ok = false;
-                yield return HttpRequest(SDKManager.VersionXMLUrl, null, delegate (bool success, string text, int code) { ok = success; _versionXml = text; });
+                yield return HttpRequest(SDKManager.VersionXMLUrl, null, delegate (bool success, string text, int code) { ok = success && text.Length > 0; _versionXml = text; });
                 SDKManager.bUpdateServreTimedOut = !ok;
                 if (ok)
                 {
@@ -160,11 +157,25 @@ namespace Scene
         /// <summary>The rest of the start: the first-start unpack and the assets, the configs, then Lua.</summary>
         private IEnumerator AfterVersionCheck()
         {
-            // [Assets and load tasks] joins here: the first-start unpack and the asset manager's init.
-            yield return null;
-            // [Config tables] joins here: the config tables load.
-            // [Lua runtime] joins here: luaSvrManager starts and runs the entry script.
+            yield return InitAssets();
+            Singleton<ConfigDataMgr>.getInstance().initialize();
+            Singleton<sluaAux.luaSvrManager>.getInstance().startLua();
             LogSys.Log("StartUp: done");
+        }
+
+        // First start: copy the StreamingAssets bundles into the cache; then set up the asset manager.
+        IEnumerator InitAssets()
+        {
+            AssetManager assets = Singleton<AssetManager>.getInstance();
+            assets.initPathData();
+            UnpackResources unpack = Singleton<UnpackResources>.getInstance();
+            if (!unpack.IsUnpacked())
+            {
+                unpack.StartUnpack();
+                while (unpack.getProgress() < 1f)
+                    yield return null;
+            }
+            assets.intialize();
         }
 
         public static void ReturnToLoginAndUpdate()
@@ -311,21 +322,6 @@ namespace Scene
             foreach (KeyValuePair<string, string> order in _dicIOSPayOrderNum)
                 PostHttpMessage(SDKManager.PayCallbackUrl, "transaction=" + Uri.EscapeDataString(order.Key) + "&order=" + Uri.EscapeDataString(order.Value)
                     + "&product=" + Uri.EscapeDataString(_dicIOSPayProductID[order.Key]));
-        }
-    
-        // First start: copy the StreamingAssets bundles into the cache; then set up the asset manager.
-        IEnumerator InitAssets()
-        {
-            AssetManager assets = Singleton<AssetManager>.getInstance();
-            assets.initPathData();
-            UnpackResources unpack = Singleton<UnpackResources>.getInstance();
-            if (!unpack.IsUnpacked())
-            {
-                unpack.StartUnpack();
-                while (unpack.getProgress() < 1f)
-                    yield return null;
-            }
-            assets.intialize();
         }
     }
 }

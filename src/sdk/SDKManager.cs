@@ -28,6 +28,9 @@ namespace sdk
         public static string url_paths = "UrlConfig.xml";
         public static string LuaHotScriptURL = "";
         public static string VersionXMLUrl = "";
+        /// <summary>The download servers' base URLs; the asset paths and the preload read them.</summary>
+        public static string VersionDownloadUrl = "";
+        public static string CacheDownloadUrl = "";
         public static string PackageDownloadUrl = "";
         public static string PackageDownloadWeb = "";
         public static int LoginPort = 0;

@@ -103,35 +103,5 @@ namespace UnityEngine
         }
     }
 
-    public partial class Material
-    {
-        readonly Dictionary<string, object> m_props = new Dictionary<string, object>();
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public bool HasProperty(string name) { return m_props.ContainsKey(name); }
-        public void SetFloat(string name, float value) { m_props[name] = value; }
-        public float GetFloat(string name) { return m_props.TryGetValue(name, out object v) ? (float)v : 0f; }
-        public void SetVector(string name, Vector4 value) { m_props[name] = value; }
-        public Vector4 GetVector(string name) { return m_props.TryGetValue(name, out object v) ? (Vector4)v : Vector4.zero; }
-        public void SetTexture(string name, Texture value) { m_props[name] = value; }
-        public Texture GetTexture(string name) { return m_props.TryGetValue(name, out object v) ? (Texture)v : null; }
-    }
-
     public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-}
-
-namespace UnityEngine
-{
-    public partial class Camera
-    {
-        /// <summary>The ray from the camera through a screen point (pixels from the bottom left of its target, 640 x 1136 without one).</summary>
-        public Ray ScreenPointToRay(Vector3 pos)
-        {
-            float w = targetTexture != null ? targetTexture.width : 640f, h = targetTexture != null ? targetTexture.height : 1136f;
-            Vector3 ndc = new Vector3(pos.x / w * 2f - 1f, pos.y / h * 2f - 1f, 0f);
-            if (orthographic)
-                return new Ray(transform.TransformPoint(new Vector3(ndc.x * orthographicSize * w / h, ndc.y * orthographicSize, 0f)), transform.forward);
-            float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-            return new Ray(transform.position, transform.TransformDirection(new Vector3(ndc.x * t * w / h, ndc.y * t, 1f)));
-        }
-    }
 }

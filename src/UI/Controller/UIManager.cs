@@ -1,5 +1,7 @@
+using SLua;
 using UnityEngine;
 using Utils;
+using sluaAux;
 
 namespace UI.Controller
 {
@@ -27,22 +29,26 @@ namespace UI.Controller
             return CallLuaFunc("UIManager:IsWinShow", winName) is bool shown && shown;
         }
 
-        /// <summary>Calls a global Lua function, or "Table:Function" on its table (the table goes first, as Lua's colon does).</summary>
         private static object CallLuaFunc(string funcName, params object[] args)
         {
-            SLua.LuaSvr svr = Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr;
-            string[] names = funcName.Split(':');
-            SLua.LuaTable table = svr != null && names.Length == 2 ? svr.luaState[names[0]] as SLua.LuaTable : null;
-            SLua.LuaFunction func = table != null ? table[names[1]] as SLua.LuaFunction : svr != null && names.Length == 1 ? svr.luaState[funcName] as SLua.LuaFunction : null;
-            if (func == null)
+            luaSvrManager manager = Singleton<luaSvrManager>.getInstance();
+            if (manager == null || manager.luaSvr == null)
             {
-                LogSys.Log("UIManager: no Lua UI for " + funcName);
+                LogSys.LogWarning("UIManager: Lua is not running for " + funcName);
                 return null;
             }
-            if (table == null)
+            int colon = funcName.IndexOf(':');
+            LuaTable win = colon < 0 ? null : manager.luaSvr.luaState[funcName.Substring(0, colon)] as LuaTable;
+            LuaFunction func = colon < 0 ? manager.luaSvr.luaState.getFunction(funcName) : (win != null ? win[funcName.Substring(colon + 1)] as LuaFunction : null);
+            if (func == null)
+            {
+                LogSys.LogWarning("UIManager: no Lua function " + funcName);
+                return null;
+            }
+            if (win == null)
                 return func.call(args);
             object[] withSelf = new object[args.Length + 1];
-            withSelf[0] = table;
+            withSelf[0] = win;
             args.CopyTo(withSelf, 1);
             return func.call(withSelf);
         }
