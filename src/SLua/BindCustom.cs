@@ -28,7 +28,7 @@ namespace SLua {
 				Lua_ITweenScale.reg,
 
 				// Lua_PoolManager.reg, // left out: no line of the project names this class (README)
-				// Lua_AutoHideOrDestroyEffect.reg, // [Battle client] brings this in
+				Lua_AutoHideOrDestroyEffect.reg,
 				Lua_ButtonEventListener.reg,
 				Lua_ComponentData.reg,
 				// Lua_DragEvent.reg, // [UI widgets] brings this in
@@ -85,11 +85,11 @@ namespace SLua {
 				Lua_SkillFormula_Clamp.reg,
 				Lua_SkillFormula_Value.reg,
 				Lua_BattleEventArgs.reg,
-				// Lua_battleBaseDefine_BattleEventsManager.reg, // [3D battle] brings this in
+				Lua_battleBaseDefine_BattleEventsManager.reg,
 				Lua_ClientDefine.reg,
 				// Lua_GameText.reg, // left out: no line of the project names this class (README)
 				// Lua_effect_EffectManager.reg, // left out: no line of the project names this class (README)
-				// Lua_effect_EffectObject.reg, // [Battle client] brings this in
+				Lua_effect_EffectObject.reg,
 				Lua_ConfigDataMgr.reg,
 				// Lua_GameDataMgr.reg, // left out: no line of the project names this class (README)
 				// Lua_ShopData.reg, // left out: no line of the project names this class (README)
@@ -108,8 +108,8 @@ namespace SLua {
 				Lua_PreloadCacheResources.reg,
 				Lua_UnpackResources.reg,
 				Lua_asset_AssetManager.reg,
-				// Lua_player_ModelDelegate.reg, // [Battle client] brings this in
-				// Lua_player_Model.reg, // [Battle client] brings this in
+				Lua_player_ModelDelegate.reg,
+				Lua_player_Model.reg,
 				Lua_Scene_GameSceneManager.reg,
 				// Lua_Scene_StartUpScene.reg, // [Start-up sequence] brings this in
 				// Lua_sdk_SDKManager.reg, // [Start-up sequence] brings this in
