@@ -53,7 +53,7 @@ public static class BattleSetup
 
     public static float Hp(Battle3DManager mgr, int idPlayer) { return mgr.PlayerDataMgr.getPlayerData(idPlayer).getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP); }
 
-    /// <summary>Asks the rules to apply a skill's effects of a stage to a target, as a hit area or a behaviour does.</summary>
+    /// <summary>Asks the rules to apply a skill's effects of a stage to a target (0: the caster's own), as a hit area or a behaviour does.</summary>
     public static void Hit(Battle3DManager mgr, int uuidSkill, int idTarget, ESkillStage stage = ESkillStage.eEnd)
     {
         BattleEventArgs args = BattleEventArgs.GetOne();
@@ -216,6 +216,65 @@ public class BattleRulesTests
         Assert.True(Engine.RunUntil(() => target.canMove(), 60));
         Engine.RunFrames(1);
         Assert.Null(ctrl.ModelData.getBp("bp_overhead").Find("bp_overhead_xuanyun(Clone)"));
+    }
+}
+
+[Collection("Engine")]
+public class BattleStatusTests
+{
+    // 1 (camp 1, attack 100) and 2 (camp 2) face each other, 2 apart, the fight on and the AI off.
+    static Battle3DManager Duel(int dodge = 0)
+    {
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2), dodge: dodge));
+        return mgr;
+    }
+
+    [Fact]
+    public void ShieldAbsorbsDamageUntilItBreaks()
+    {
+        Battle3DManager mgr = Duel();
+        // 2's war cry (self) made a 150-point shield against plain damage for 5 s (state 107).
+        var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
+        cfg.idStateType = 107; cfg.data1 = "150"; cfg.data2 = "0"; cfg.data3 = "0"; cfg.data4 = "0"; cfg.data6 = "5000";
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
+        Assert.Equal(1000f, BattleSetup.Hp(mgr, 2));
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
+        Assert.Equal(950f, BattleSetup.Hp(mgr, 2));
+    }
+
+    [Fact]
+    public void DodgeAtFullRatingMissesAndFullCritHitsHalfAgainHarder()
+    {
+        Battle3DManager mgr = Duel(dodge: 100);
+        var dodged = new List<int>();
+        BattleEventsManager.RegisterEvent(BattleEventID.PLAYER_DODGE_ATTACK, a => dodged.Add(a.iData1));
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
+        Assert.Equal(1000f, BattleSetup.Hp(mgr, 2));
+        Assert.Equal(new[] { 2 }, dodged);
+        mgr.PlayerDataMgr.getPlayerData(2).setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_DODGE, 0f);
+        mgr.PlayerDataMgr.getPlayerData(1).setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CRIT, 100f);
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
+        Assert.Equal(850f, BattleSetup.Hp(mgr, 2));
+    }
+
+    [Fact]
+    public void ThreatTurnsTheHurtOneOnItsAttacker()
+    {
+        Battle3DManager mgr = Duel();
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
+        Assert.Equal(1, mgr.ThreatDataMgr.getFirstTarget(2));
+    }
+
+    [Fact]
+    public void ControlImmunityKeepsTheStunOff()
+    {
+        Battle3DManager mgr = Duel();
+        mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310010102).nProbablity = 100;
+        mgr.PlayerDataMgr.getPlayerData(2).ImmuneCtrl = true;
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 1), 2);
+        Assert.True(mgr.PlayerDataMgr.getPlayerData(2).canMove());
     }
 }
 
