@@ -245,6 +245,39 @@ public class BattleStatusTests
     }
 
     [Fact]
+    public void DamageOverTimeTicksAfterTheHit()
+    {
+        Battle3DManager mgr = Duel();
+        // 1's sweep left 20 damage every 0.5 s, three times (state 111), where it stunned.
+        var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310010102);
+        cfg.idStateType = 111; cfg.nProbablity = 100; cfg.data1 = "1"; cfg.data2 = "3"; cfg.data3 = "20"; cfg.data4 = "0"; cfg.data5 = "3"; cfg.data6 = "500";
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 1), 2);
+        float afterHit = BattleSetup.Hp(mgr, 2);
+        Engine.RunFrames(90);
+        float ticked = afterHit - BattleSetup.Hp(mgr, 2);
+        Assert.True(ticked >= 40f && ticked % 20f == 0f, "ticked " + ticked);
+    }
+
+    [Fact]
+    public void SummonJoinsItsMastersCampAndExpires()
+    {
+        Battle3DManager mgr = Duel();
+        // 2's war cry summoned one unit of shape 320050 (hero 32005) for 1 s (state 114).
+        var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
+        cfg.idStateType = 114; cfg.data1 = "320050"; cfg.data2 = "50"; cfg.data3 = "1000"; cfg.data4 = "100"; cfg.data5 = "1"; cfg.data6 = "0";
+        var summons = new List<PlayerDataBase>();
+        BattleEventsDefine.createPlayerGameObjectDelegate onSummon = (data, i, n) => summons.Add(data);
+        BattleEventsDefine.onCreateSummonedUnitEvent += onSummon;
+        try { BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0); }
+        finally { BattleEventsDefine.onCreateSummonedUnitEvent -= onSummon; }
+        PlayerDataBase summon = Assert.Single(summons);
+        Assert.Equal(EUserCamp.eCamp2, summon.UserCamp);
+        Assert.Equal(3200500, mgr.SkillDynDataMgr.getSkillDynObj(summon.SkillList[0]).idSkillType);
+        Assert.False(summon.isDead());
+        Assert.True(Engine.RunUntil(() => summon.isDead(), 90));
+    }
+
+    [Fact]
     public void DodgeAtFullRatingMissesAndFullCritHitsHalfAgainHarder()
     {
         Battle3DManager mgr = Duel(dodge: 100);
@@ -260,11 +293,17 @@ public class BattleStatusTests
     }
 
     [Fact]
-    public void ThreatTurnsTheHurtOneOnItsAttacker()
+    public void ThreatTurnsTheHurtOneOnItsAttackerAndATauntForcesTheTaunter()
     {
-        Battle3DManager mgr = Duel();
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 1, 31010, new Vector3(1, 0, 0)));
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
         Assert.Equal(1, mgr.ThreatDataMgr.getFirstTarget(2));
+        // 3's sweep taunts for 1 s (state 116) where it stunned.
+        var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310100102);
+        cfg.idStateType = 116; cfg.nProbablity = 100; cfg.data1 = "5"; cfg.data2 = "1000";
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 3, 1), 2);
+        Assert.Equal(3, mgr.ThreatDataMgr.getFirstTarget(2));
     }
 
     [Fact]
