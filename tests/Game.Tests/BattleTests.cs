@@ -245,6 +245,24 @@ public class BattleStatusTests
     }
 
     [Fact]
+    public void FrozenFighterShowsTheDebuffAndStandsStillUntilItThaws()
+    {
+        Battle3DManager mgr = Duel();
+        // 1's sweep froze (state 1011) where it stunned, shown by the frozen status view.
+        var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310010102);
+        cfg.idStateType = 1011; cfg.nProbablity = 100;
+        mgr.MagicEffectMgr.registerMagicEffectBehaviourInterface(310010102, typeof(battleClient.magicEffect.MagicEffect_Frozen));
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 1), 2);
+        var ctrl = mgr.BattlePlayerMgr.getPlayerCtrl(2);
+        Assert.NotNull(ctrl.objPlayerModel.GetComponent<battleClient.playerControl.DebuffEffect>());
+        Assert.True(ctrl.objPlayerModel.GetComponent<player.ModelObjectBehaviour>().paused);
+        Assert.False(mgr.PlayerDataMgr.getPlayerData(2).canMove());
+        Assert.True(Engine.RunUntil(() => ctrl.objPlayerModel.GetComponent<battleClient.playerControl.DebuffEffect>() == null, 90));
+        Assert.False(ctrl.objPlayerModel.GetComponent<player.ModelObjectBehaviour>().paused);
+        Assert.True(mgr.PlayerDataMgr.getPlayerData(2).canMove());
+    }
+
+    [Fact]
     public void DamageOverTimeTicksAfterTheHit()
     {
         Battle3DManager mgr = Duel();
