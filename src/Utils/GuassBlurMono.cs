@@ -21,9 +21,6 @@ namespace Utils
             if (cam == null) { return; }
             _renderTex = new RenderTexture(1136, 640, 8);
             cam.targetTexture = _renderTex;
-            // The target is cleared right after being set, so the camera keeps rendering to the
-            // screen.
-            cam.targetTexture = null;
 
         }
     }

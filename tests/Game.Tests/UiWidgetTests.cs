@@ -113,6 +113,43 @@ public class UiWidgetTests
     }
 
     [Fact]
+    public void GridCellMgrShowsTheVisibleItemsAndRecyclesItsCellsAsItScrolls()
+    {
+        Transform canvas = Canvas();
+        GameObject view = Ui("View", canvas, 400, 300, 300, 500, typeof(Image), typeof(ScrollRect));
+        GameObject content = Ui("Content", view.transform, 0, 0, 300, 500);
+        GameObject template = Ui("Cell", content.transform, 0, 0, 100, 120);
+        var scroll = view.GetComponent<ScrollRect>();
+        scroll.content = content.GetComponent<RectTransform>();
+        scroll.horizontal = false;
+        content.SetActive(false);
+        content.AddComponent<GridCellMgr>().cellTemplate = template.transform;
+        content.SetActive(true);
+        var items = new Dictionary<GameObject, int>();
+        content.GetComponent<GridCellMgr>().Init(30, (cell, item, slot) => items[cell] = item);
+        Func<IEnumerable<int>> shown = () => content.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => items[t.gameObject]).OrderBy(i => i);
+        Assert.Equal(Enumerable.Range(0, 15), shown());
+
+        Mouse(400, 300, true);
+        Mouse(400, 320, true);   // the drag starts here
+        Mouse(400, 680, true);   // three rows of 120 up
+        Mouse(400, 680, false);
+        Assert.Superset(Enumerable.Range(9, 15).ToHashSet(), shown().ToHashSet());   // rows 3 to 7 now in view
+        Assert.Equal(1 + 18, content.transform.childCount);   // the same 18 cells, reused
+    }
+
+    [Fact]
+    public void GuassBlurMonoPointsTheSceneCameraAtARenderTexture()
+    {
+        Engine.Reset();
+        Scene.GameSceneManager.sceneCameraObj = new GameObject("SceneCamera", typeof(Camera));
+        new GameObject("Blur").AddComponent<Utils.GuassBlurMono>();
+        Engine.Step();
+        RenderTexture target = Scene.GameSceneManager.sceneCameraObj.GetComponent<Camera>().targetTexture;
+        Assert.Equal((1136, 640), (target.width, target.height));
+    }
+
+    [Fact]
     public void SkillCooldownUpdateCountsDownAndCallsBackOnce()
     {
         Engine.Reset();
