@@ -31,26 +31,26 @@ namespace SLua {
 				// Lua_AutoHideOrDestroyEffect.reg, // [Battle client] brings this in
 				// Lua_ButtonEventListener.reg, // [Lua runtime] brings this in
 				Lua_ComponentData.reg,
-				// Lua_DragEvent.reg, // [UI widgets] brings this in
+				Lua_DragEvent.reg,
 				// Lua_DragMon.reg, // [2D battle] brings this in
-				// Lua_DragToPoint.reg, // [UI widgets] brings this in
-				// Lua_GridCellMgr.reg, // [UI widgets] brings this in
+				Lua_DragToPoint.reg,
+				Lua_GridCellMgr.reg,
 				Lua_HighLightMono.reg,
-				// Lua_MouseEventMono.reg, // [UI widgets] brings this in
+				Lua_MouseEventMono.reg,
 				Lua_RenderItem.reg,
 				// Lua_SortingOrderMono.reg, // left out: no line of the project names this class (README)
 				// Lua_SpriteAtlasMono.reg, // left out: no line of the project names this class (README)
-				// Lua_UIEventListener.reg, // [UI widgets] brings this in
+				Lua_UIEventListener.reg,
 
 				// Lua_SpriteAtlasTools.reg, // left out: no line of the project names this class (README)
 
-				// Lua_CooldownUpdate.reg, // [UI widgets] brings this in
+				Lua_CooldownUpdate.reg,
 				// Lua_GoldFishEffect.reg, // [Lua runtime] brings this in
 				// Lua_HelperTools.reg, // left out: no line of the project names this class (README)
 				Lua_PListMono.reg,
 				// Lua_BarcodeCam.reg, // left out: no line of the project names this class (README)
 				Lua_QuanoRia_MaterialTools.reg,
-				// Lua_SkillCooldownUpdate.reg, // [UI widgets] brings this in
+				Lua_SkillCooldownUpdate.reg,
 				// Lua_UtilTools.reg, // [UtilTools] brings this in
 				Lua_Battle2DManager.reg,
 

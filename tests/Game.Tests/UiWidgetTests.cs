@@ -274,15 +274,21 @@ public class UiWidgetTests
         var go = new GameObject("Item");
         Image image = go.AddComponent<Image>();
         var mouse = go.AddComponent<MouseEventMono>();
-        ((SLua.LuaFunction)lua.doString(@"return function(item)
+        var cd = go.AddComponent<SkillCooldownUpdate>();
+        cd.textLabel = new GameObject("Label").AddComponent<Text>();
+        ((SLua.LuaFunction)lua.doString(@"return function(item, cd)
             local data = ComponentData.Get(item)
             data.Value = 5
             data.Params = { 'a', 'b' }
             HighLightMono.ToHighLight(item, 0.5, 0)
             function onTap(o) tapped = o end
-        end")).call(go);
+            cd.OnComplete = function(o, i, s) done = s .. i end
+            cd:SetEndTime(0.1, 3, 'x')
+        end")).call(go, cd);
         Assert.Equal((5, "b"), (go.GetComponent<ComponentData>().Value, go.GetComponent<ComponentData>().GetParam(1)));
         Assert.Equal(0.5f, image.material.color.r);
+        Engine.RunFrames(5);
+        Assert.Equal("x3", lua["done"]);
 
         mouse.RegisterLuaHandler(3, "onTap");
         go.SendMessage("OnClick");
