@@ -124,7 +124,7 @@ namespace UnityEngine.EventSystems
         protected virtual void OnDisable() { if (current == this) current = null; }
 
         /// <summary>The topmost raycast-target graphic under a screen point (later in the hierarchy draws on top).</summary>
-        public RaycastResult Raycast(Vector2 screenPosition)
+        internal RaycastResult Raycast(Vector2 screenPosition)
         {
             var hit = new RaycastResult();
             foreach (GameObject root in Engine.SceneObjects().Where(g => g.transform.parent == null && g.activeInHierarchy))

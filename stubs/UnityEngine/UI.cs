@@ -215,6 +215,7 @@ namespace UnityEngine.UI
     }
     public partial class Dropdown : Selectable
     {
+        [Serializable]
         public class OptionData
         {
             public OptionData() { }
