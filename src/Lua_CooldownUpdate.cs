@@ -27,7 +27,6 @@ public class Lua_CooldownUpdate : LuaObject
 		addMember(l,Lua_SkillCooldownUpdate.Pause);
 		addMember(l,Lua_SkillCooldownUpdate.Play);
 		addMember(l,"OnComplete",null,Lua_SkillCooldownUpdate.set_OnComplete,true);
-		addMember(l,"OnArrive",null,Lua_SkillCooldownUpdate.set_OnArrive,true);
 		addMember(l,"OnUpdate",null,Lua_SkillCooldownUpdate.set_OnUpdate,true);
 		addMember(l,"textLabel",Lua_SkillCooldownUpdate.get_textLabel,Lua_SkillCooldownUpdate.set_textLabel,true);
 		addMember(l,"cdImage",Lua_SkillCooldownUpdate.get_cdImage,Lua_SkillCooldownUpdate.set_cdImage,true);

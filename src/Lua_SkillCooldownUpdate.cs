@@ -5,7 +5,8 @@ using SLua;
 using Object = UnityEngine.Object;
 /// <summary>
 /// Lua binding for SkillCooldownUpdate: a script starts, pauses and resumes a countdown and hands its callbacks.
-/// The functions are public so that Lua_CooldownUpdate registers the same ones for CooldownUpdate.
+/// The functions are public so that Lua_CooldownUpdate registers the same ones for CooldownUpdate. OnArrive is not
+/// bound: LuaDelegation.cs has no overload for its delegate type.
 /// </summary>
 public class Lua_SkillCooldownUpdate : LuaObject
 {
@@ -94,28 +95,6 @@ public class Lua_SkillCooldownUpdate : LuaObject
 			}
 			else if(op==2) {
 				self.OnComplete-=v;
-			}
-			pushValue(l,true);
-			return 1;
-		}
-		catch(Exception e) {
-			return error(l,e);
-		}
-	}
-	[MonoPInvokeCallback(typeof(LuaCSFunction))]
-	static public int set_OnArrive(IntPtr l) {
-		try {
-			SkillCooldownUpdate self=(SkillCooldownUpdate)checkSelf(l);
-			SkillCooldownUpdate.TimeArriveCallback v;
-			int op=LuaDelegation.checkDelegate(l,2,out v);
-			if(op==0) {
-				self.OnArrive=v;
-			}
-			else if(op==1) {
-				self.OnArrive+=v;
-			}
-			else if(op==2) {
-				self.OnArrive-=v;
 			}
 			pushValue(l,true);
 			return 1;
@@ -231,7 +210,6 @@ public class Lua_SkillCooldownUpdate : LuaObject
 		addMember(l,Pause);
 		addMember(l,Play);
 		addMember(l,"OnComplete",null,set_OnComplete,true);
-		addMember(l,"OnArrive",null,set_OnArrive,true);
 		addMember(l,"OnUpdate",null,set_OnUpdate,true);
 		addMember(l,"textLabel",get_textLabel,set_textLabel,true);
 		addMember(l,"cdImage",get_cdImage,set_cdImage,true);
