@@ -15,7 +15,7 @@ namespace SLua {
 				Lua_DG_Tweening_DOTweenModuleUnityVersion.reg,
 				Lua_DG_Tweening_DOTweenModuleUtils.reg,
 				Lua_DG_Tweening_DOTweenProShortcuts.reg,
-				// Lua_DG_Tweening_DOTweenTools.reg, // [Tweens] brings this in
+				Lua_DG_Tweening_DOTweenTools.reg,
 			};
 			return list;
 		}

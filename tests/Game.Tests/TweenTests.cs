@@ -86,21 +86,29 @@ public class TweenTests
     }
 
     [Fact]
-    public void LuaFadesAPanelAndMovesAFighterThroughTheBindings()
+    public void LuaHearsItsFadeCompleteThroughBindDOTweenEventAndMovesAFighterWithITween()
     {
         Boot.Start();
         Engine.RunFrames(1);
         sluaAux.luaSvrManager.getInstance().startLua();
         SLua.LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
-        CanvasGroup group = new GameObject("panel").AddComponent<CanvasGroup>();
+        GameObject panel = new GameObject("panel");
+        CanvasGroup group = panel.AddComponent<CanvasGroup>();
         GameObject fighter = new GameObject("fighter");
-        var run = (SLua.LuaFunction)lua.doString(@"return function(group, fighter, target)
-            DG.Tweening.DOTweenModuleUI.DOFade(group, 0, 0.5)
+        var run = (SLua.LuaFunction)lua.doString(@"return function(panel, group, fighter, target)
+            local fade = DG.Tweening.DOTweenModuleUI.DOFade(group, 0, 0.5)
+            DG.Tweening.DOTweenTools.BindDOTweenEvent(3, fade, function(go, idType, id) heard = {go, idType, id} end, panel, 0, 'fade')
             iTween.MoveTo(fighter, iTween.Hash('time', 0.5, 'position', target, 'easetype', iTween.EaseType.easeInQuad, 'ignoretimescale', false))
         end");
-        run.call(group, fighter, new Vector3(0f, 0f, 5f));
-        Engine.RunFrames(16);
+        run.call(panel, group, fighter, new Vector3(0f, 0f, 5f));
+        Engine.RunFrames(14);
+        Assert.Null(lua["heard"]);
+        Engine.RunFrames(2);
         Assert.Equal(0f, group.alpha);
+        var heard = (SLua.LuaTable)lua["heard"];
+        Assert.Same(panel, heard[1]);
+        Assert.Equal(3, System.Convert.ToInt32(heard[2]));
+        Assert.Equal("fade", heard[3]);
         Assert.Equal(new Vector3(0f, 0f, 5f), fighter.transform.position);
     }
 }
