@@ -90,8 +90,8 @@ namespace SLua {
 				// Lua_player_ModelDelegate.reg, // [Battle client] brings this in
 				// Lua_player_Model.reg, // [Battle client] brings this in
 				Lua_Scene_GameSceneManager.reg,
-				// Lua_Scene_StartUpScene.reg, // [Start-up sequence] brings this in
-				// Lua_sdk_SDKManager.reg, // [Start-up sequence] brings this in
+				Lua_Scene_StartUpScene.reg,
+				Lua_sdk_SDKManager.reg,
 				Lua_sound_QuanoRia_SoundEffect.reg,
 				// Lua_UI_Controller_ControllerBase.reg, // left out: no line of the project names this class (README)
 				// Lua_ItemBehavior.reg, // left out: no line of the project names this class (README)

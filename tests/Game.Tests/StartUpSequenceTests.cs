@@ -105,21 +105,21 @@ public class StartUpSequenceTests : IDisposable
     {
         StartAgainst("http://127.0.0.1:" + FreePort() + "/");
         Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
-        Assert.True(sdk.SDKManager.bUpdateServreTimedOut);
+        Assert.Equal(true, Lua().doString("return sdk.SDKManager.bUpdateServreTimedOut"));
     }
 
     [Fact]
     public void ScenesSwitchByConfigAndReturnThroughTheBackStack()
     {
         StartAgainst(_url);
-        Engine.Step();
+        Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
         GameSceneManager scenes = Utils.Singleton<GameSceneManager>.getInstance();
         Assert.Equal(1, scenes.GetSceneConfig("Battle3DScene").battleScene);
         scenes.ChangeToScene("NoSuchScene");
         Assert.False(scenes.HasSceneConfig("NoSuchScene"));
         Assert.Equal("StartUpScene", GameSceneManager.sCurSenceName);
 
-        scenes.ChangeToScene("MainScene");
+        Lua().doString("Scene.GameSceneManager:ChangeToScene('MainScene')");
         Assert.True(Engine.RunUntil(() => GameSceneManager.sCurSenceName == "MainScene"));
         GameObject main = GameObject.Find("Scene/World").transform.parent.gameObject;
         Assert.NotNull(GameObject.Find("UIRoot/SceneCameraScale"));
