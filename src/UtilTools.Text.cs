@@ -1,23 +1,19 @@
 using System.Collections;
-using System.Security.Cryptography;
 using System.Text;
 
 /// <summary>Text, hashes and paths.</summary>
 public partial class UtilTools
 {
-    /// <summary>The MD5 of a file's bytes as 32 lowercase hex digits.</summary>
+    /// <summary>The MD5 of a file's bytes as 32 lowercase hex digits ("" for no bytes).</summary>
     public static string GetFileMD5(byte[] buffer)
     {
-        StringBuilder sb = new StringBuilder(32);
-        foreach (byte b in MD5.HashData(buffer))
-            sb.Append(b.ToString("x2"));
-        return sb.ToString();
+        return TextUtils.MD5(buffer);
     }
 
-    /// <summary>The MD5 of a string's UTF-8 bytes, the string taken as it is (TextUtils.MD5 lowercases it first).</summary>
+    /// <summary>The MD5 of a string's UTF-8 bytes, the string taken as it is (TextUtils.MD5(string) lowercases it first).</summary>
     public static string GetStringMD5(string sDataIn)
     {
-        return GetFileMD5(Encoding.UTF8.GetBytes(sDataIn));
+        return TextUtils.MD5(TextUtils.GetBytes(sDataIn));
     }
 
     /// <summary>Whether the bytes start with the "ZenvaLor" mark.</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -31,6 +32,28 @@ public class UtilToolsTests
         Assert.Equal("900150983cd24fb0d6963f7d28e17f72", UtilTools.GetStringMD5("abc"));
         Assert.Equal("902fbdd2b1df0c4f70b4a5d23525e932", UtilTools.GetStringMD5("ABC"));
         Assert.Equal(UtilTools.GetStringMD5("abc"), UtilTools.GetFileMD5(Encoding.UTF8.GetBytes("abc")));
+    }
+
+    [Fact]
+    public void MessageSentReachesTheServerAsOneFrame()
+    {
+        TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+        server.Start();
+        UtilTools.ConnectSocket("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
+        using TcpClient client = server.AcceptTcpClient();
+        UtilTools.SendMsg(ProtoID.CS_CRoleRenameRequest, Encoding.UTF8.GetBytes("name"));
+
+        byte[] frame = new byte[12];
+        NetworkStream stream = client.GetStream();
+        for (int read = 0; read < frame.Length; )
+            read += stream.Read(frame, read, frame.Length - read);
+        Assert.Equal(new byte[] { 0, 0, 0, 8, 0, 0, 0x2e, 0xed }, frame[..8]);
+        Assert.Equal("name", Encoding.UTF8.GetString(frame, 8, 4));
+
+        UtilTools.Logout();
+        UtilTools.SendMsg(ProtoID.CS_CTickRequest, null);
+        Assert.Equal(0, stream.Read(frame, 0, frame.Length));
+        server.Stop();
     }
 
     [Fact]
