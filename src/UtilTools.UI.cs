@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Utils;
 using asset;
@@ -196,5 +197,81 @@ public partial class UtilTools
     {
         lbl.text = text;
         lbl.color = GetQualityColor(quality);
+    }
+
+    /// <summary>Greys the UI graphics of the object (and of the objects below it when includeChildren is set) with grayMat.</summary>
+    public static void SetGray(GameObject rootObject, bool includeChildren)
+    {
+        if (grayMat == null)
+            grayMat = new Material(Shader.Find("UI/Gray"));
+        foreach (Graphic g in Graphics(rootObject, includeChildren))
+            g.material = grayMat;
+    }
+
+    /// <summary>Gives the graphics SetGray greyed their own material back.</summary>
+    public static void RevertGray(GameObject rootObject, bool includeChildren)
+    {
+        foreach (Graphic g in Graphics(rootObject, includeChildren))
+            g.material = null;
+    }
+
+    private static Graphic[] Graphics(GameObject rootObject, bool includeChildren)
+    {
+        return includeChildren ? rootObject.GetComponentsInChildren<Graphic>(true) : rootObject.GetComponents<Graphic>();
+    }
+
+    public static void OnClickListener(GameObject target, UnityAction call)
+    {
+        target.GetComponent<Button>().onClick.AddListener(call);
+    }
+
+    public static void RemoveOnClickListener(GameObject target, UnityAction call)
+    {
+        target.GetComponent<Button>().onClick.RemoveListener(call);
+    }
+
+    /// <summary>Whether the pointer is on the UI.</summary>
+    public static bool ClickUI()
+    {
+        return EventSystem.current != null && EventSystem.current.Raycast(Input.mousePosition).gameObject != null;
+    }
+
+    /// <summary>Whether the pointer is on the screen and not on the UI: where a touch reaches the scene.</summary>
+    public static bool ClickInValidArea()
+    {
+        Vector3 p = Input.mousePosition;
+        return p.x >= 0 && p.y >= 0 && p.x < Screen.width && p.y < Screen.height && !ClickUI();
+    }
+
+    public static Vector2 GetScreenSize()
+    {
+        return new Vector2(Screen.width, Screen.height);
+    }
+
+    /// <summary>The height of the view in pixels.</summary>
+    public static int GetCurViewHeight()
+    {
+        return Screen.height;
+    }
+
+    /// <summary>The width in pixels that the Text's text takes.</summary>
+    public static int CalculateLengthOfText(Text value)
+    {
+        return Mathf.CeilToInt(value.preferredWidth);
+    }
+
+    /// <summary>Sets the text, cut short with "..." when it is wider than the Text.</summary>
+    public static void SetTextWithEllipsis(Text text, string str)
+    {
+        text.text = str;
+        float width = text.rectTransform.rect.width;
+        if (text.preferredWidth <= width)
+            return;
+        for (int n = str.Length - 1; n >= 0; n--)
+        {
+            text.text = str.Substring(0, n) + "...";
+            if (text.preferredWidth <= width)
+                return;
+        }
     }
 }
