@@ -57,13 +57,12 @@ namespace battleServer.database
                         playerData.setDead(false);
 
                         float hp = recoverHp();
-                        playerData.setAttribute((int)HeroData.HeroAttrType.HERO_ATTR_HP, hp);
+                        playerData.setAttribute((int)HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, hp);
 
                         BattleEventArgs bea              = BattleEventArgs.GetOne();
                         bea.playerData              = playerData;
                         bea.iData1               = _idSkill;
-                        // Fires the hurt event so listeners update the shown HP after the revive.
-                        battleBaseDefine.BattleEventsManager.CallEvent(battleBaseDefine.BattleEventID.PLAYER_HURT, bea, true);
+                        battleBaseDefine.BattleEventsManager.CallEvent(battleBaseDefine.BattleEventID.PLAYER_RESURRECTION, bea, true);
                     }
                 }
             }

@@ -2,7 +2,6 @@ namespace battleServer.player
 {
     using battleBaseDefine;
     using battleServer.database;
-    using battleServer.magicEffect;
     using battleServer.skill;
     using System;
     using System.Collections;
@@ -657,7 +656,7 @@ namespace battleServer.player
                 {
                     int key = this._listQuickTraversalAux[i];
                     base2 = this._dictPlayersData[key];
-                    if (!base2.isDead() && (base2.PlayerType != EBattlePlayerType.eSummoned))
+                    if (!base2.isDead() && (base2.PlayerType == EBattlePlayerType.eSummoned))
                     {
                         BattleSummonedUnitData data = base2 as BattleSummonedUnitData;
                         if (((data != null) && !data.isDead()) && data.isSurvivalTimeRunOut())

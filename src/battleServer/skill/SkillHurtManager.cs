@@ -231,7 +231,7 @@ public  class SkillHurtManager
 		if( castPlayer == null || castPlayer.isDead() == true)
 			return;
 
-        ILuaAdapter skillFormula = battle3DMgr.SkillFormula;
+        SkillFormula.Formula skillFormula = battle3DMgr.SkillFormula;
 		for( int i = 0; i < hurt.arrTargets.Length; i ++)
 		{
 			int idTarget = hurt.arrTargets[i];
@@ -423,7 +423,7 @@ public  class SkillHurtManager
 	/// <summary>
 	/// Attribute id passed to getAttribute for the max HP used by instant kills.
 	/// </summary>
-	private const int EATT_HP_Max = 1001;
+	private const int EATT_HP_Max = 101;
 
 	private Action<HurtData> _formula;
 	private Dictionary<int,DataCalculateBase> _dictCalculator = new Dictionary<int, DataCalculateBase>();
