@@ -1,5 +1,8 @@
+using System;
 using System.IO;
+using System.Text;
 using UnityEngine;
+using sdk;
 
 /// <summary>Screenshots, photos, movies and WeChat sharing, through the engine and jarTools.</summary>
 public partial class UtilTools
@@ -47,7 +50,7 @@ public partial class UtilTools
     /// <summary>Shares the promotion page of the server sid.</summary>
     public static void ShareWeChatForTuiGuang(string shareTitle, string shareDesc, string tuiGuangUrl, int sid)
     {
-        jarTools.ShareWebPage(tuiGuangUrl + (tuiGuangUrl.Contains("?") ? "&" : "?") + "sid=" + sid, shareTitle, shareDesc, false);
+        jarTools.ShareWebPage(WithQuery(tuiGuangUrl, "sid", sid), shareTitle, shareDesc, false);
     }
 
     public static void SharePictrueToWeChat(string filePathName, bool pengYouQuan)
@@ -59,5 +62,36 @@ public partial class UtilTools
     public static void ShareImageToWeChat(bool friendsCircle)
     {
         SharePictrueToWeChat(Path.Combine(Application.persistentDataPath, SCREENSHOT_FILE), friendsCircle);
+    }
+
+    /// <summary>Shares the page inviting friends to the player's group on server sid (SDKManager.FriendGroupInviteURL).</summary>
+    public static void FriendGroupInviteLua(int sid, string extraData, string serverName, string nickName, string roleName)
+    {
+        string url = WithQuery(SDKManager.FriendGroupInviteURL, "sid", sid, "extraData", extraData, "serverName", serverName, "nickName", nickName, "roleName", roleName);
+        jarTools.ShareWebPage(url, nickName, serverName, false);
+    }
+
+    /// <summary>Shares the game's page for the player on server sid (SDKManager.ShareWebURL).</summary>
+    public static void ShareWebToWeChatLua(int sid, string extraData, string areaName, string nickName, string roleName)
+    {
+        string url = WithQuery(SDKManager.ShareWebURL, "sid", sid, "extraData", extraData, "areaName", areaName, "nickName", nickName, "roleName", roleName);
+        jarTools.ShareWebPage(url, nickName, areaName, false);
+    }
+
+    /// <summary>Shares the picture page of a feature (gongnengId) for the player (SDKManager.SharePicURL), the picture at path.</summary>
+    public static void ShareWeChatPic(int gongnengId, string path, string name, string lv, string professionId, string signatureid, string shareCode, string serverId, string roleId)
+    {
+        string url = WithQuery(SDKManager.SharePicURL, "gongnengId", gongnengId, "path", path, "name", name, "lv", lv, "professionId", professionId,
+            "signatureid", signatureid, "shareCode", shareCode, "serverId", serverId, "roleId", roleId);
+        jarTools.ShareWebPage(url, name, lv, false);
+    }
+
+    /// <summary>The URL with the name, value pairs added as its query.</summary>
+    private static string WithQuery(string url, params object[] pairs)
+    {
+        StringBuilder sb = new StringBuilder(url);
+        for (int i = 0; i + 1 < pairs.Length; i += 2)
+            sb.Append(i == 0 && !url.Contains("?") ? "?" : "&").Append(pairs[i]).Append('=').Append(Uri.EscapeDataString(Convert.ToString(pairs[i + 1]) ?? ""));
+        return sb.ToString();
     }
 }

@@ -51,7 +51,7 @@ namespace SLua {
 				// Lua_BarcodeCam.reg, // left out: no line of the project names this class (README)
 				Lua_QuanoRia_MaterialTools.reg,
 				// Lua_SkillCooldownUpdate.reg, // [UI widgets] brings this in
-				// Lua_UtilTools.reg, // [UtilTools] brings this in
+				Lua_UtilTools.reg,
 				Lua_Battle2DManager.reg,
 
 				Lua_Battle2DMoveMono.reg,

@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using SLua;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,6 +13,14 @@ using Xunit;
 [Collection("Engine")]
 public class UtilToolsTests
 {
+    /// <summary>Starts the program as the host does and runs the start-up sequence to its end (Lua running).</summary>
+    static LuaState StartUp()
+    {
+        Boot.Start();
+        Assert.True(Engine.RunUntil(() => Utils.Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr != null, 100));
+        return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+    }
+
     [Fact]
     public void TimeStampsAndDatesConvertBothWays()
     {
@@ -32,6 +41,19 @@ public class UtilToolsTests
         Assert.Equal("900150983cd24fb0d6963f7d28e17f72", UtilTools.GetStringMD5("abc"));
         Assert.Equal("902fbdd2b1df0c4f70b4a5d23525e932", UtilTools.GetStringMD5("ABC"));
         Assert.Equal(UtilTools.GetStringMD5("abc"), UtilTools.GetFileMD5(Encoding.UTF8.GetBytes("abc")));
+    }
+
+    [Fact]
+    public void LuaConvertsTimesHashesAndCreatesAModelAtAPosition()
+    {
+        LuaState lua = StartUp();
+        Assert.Equal(1700000000L, Convert.ToInt64(lua.doString("return UtilTools.ConvertDateTimeInt(UtilTools.ConvertIntDateTime(1700000000), false)")));
+        Assert.Equal(UtilTools.GetStringMD5("abc"), lua.doString("return UtilTools.GetFileMD5({97, 98, 99})"));
+
+        var model = (player.Model)lua.doString("return UtilTools.CreateModel('m1', {x = 1, y = 2, z = 3}, 2, function(m) created = m end)");
+        Assert.Same(model, lua["created"]);
+        Assert.Equal(new Vector3(1f, 2f, 3f), model.ModelRootObj.transform.position);
+        Assert.Equal(Vector3.one * 2f, model.ModelRootObj.transform.localScale);
     }
 
     [Fact]
@@ -59,8 +81,7 @@ public class UtilToolsTests
     [Fact]
     public void MusicAndEffectsStartAndStop()
     {
-        Boot.Start();
-        Engine.RunFrames(1);
+        StartUp();
         Assert.False(UtilTools.SetBgm("Sounds/BGM/none"));
         Assert.True(UtilTools.SetBgm("Sounds/BGM/login"));
         AudioSource music = UtilTools.curSoundEffect.BgmSource;
