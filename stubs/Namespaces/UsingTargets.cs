@@ -1,6 +1,7 @@
-// Namespaces that src imports with `using` but takes no type from (gaps.md): declared empty so that those usings resolve.
+// Namespaces that src imports with `using` but takes no type from (gaps.md, and the tween bindings): declared empty so that those usings resolve.
 namespace Assets.MyScript.pdkUI { }
 namespace BestHTTP { }
 namespace Config { }
 namespace Framework.GameLog { }
 namespace UnityEngine.Experimental.Rendering { }
+namespace UnityEngine.Rendering { }
