@@ -31,27 +31,27 @@ namespace SLua {
 				Lua_AutoHideOrDestroyEffect.reg,
 				Lua_ButtonEventListener.reg,
 				Lua_ComponentData.reg,
-				// Lua_DragEvent.reg, // [UI widgets] brings this in
+				Lua_DragEvent.reg,
 				Lua_DragMon.reg,
-				// Lua_DragToPoint.reg, // [UI widgets] brings this in
-				// Lua_GridCellMgr.reg, // [UI widgets] brings this in
+				Lua_DragToPoint.reg,
+				Lua_GridCellMgr.reg,
 				Lua_HighLightMono.reg,
-				// Lua_MouseEventMono.reg, // [UI widgets] brings this in
+				Lua_MouseEventMono.reg,
 				Lua_RenderItem.reg,
 				// Lua_SortingOrderMono.reg, // left out: no line of the project names this class (README)
 				// Lua_SpriteAtlasMono.reg, // left out: no line of the project names this class (README)
-				// Lua_UIEventListener.reg, // [UI widgets] brings this in
+				Lua_UIEventListener.reg,
 
 				// Lua_SpriteAtlasTools.reg, // left out: no line of the project names this class (README)
 
-				// Lua_CooldownUpdate.reg, // [UI widgets] brings this in
+				Lua_CooldownUpdate.reg,
 				Lua_GoldFishEffect.reg,
 				// Lua_HelperTools.reg, // left out: no line of the project names this class (README)
 				Lua_PListMono.reg,
 				// Lua_BarcodeCam.reg, // left out: no line of the project names this class (README)
 				Lua_QuanoRia_MaterialTools.reg,
-				// Lua_SkillCooldownUpdate.reg, // [UI widgets] brings this in
-				// Lua_UtilTools.reg, // [UtilTools] brings this in
+				Lua_SkillCooldownUpdate.reg,
+				Lua_UtilTools.reg,
 				Lua_Battle2DManager.reg,
 
 				Lua_Battle2DMoveMono.reg,
@@ -111,8 +111,8 @@ namespace SLua {
 				Lua_player_ModelDelegate.reg,
 				Lua_player_Model.reg,
 				Lua_Scene_GameSceneManager.reg,
-				// Lua_Scene_StartUpScene.reg, // [Start-up sequence] brings this in
-				// Lua_sdk_SDKManager.reg, // [Start-up sequence] brings this in
+				Lua_Scene_StartUpScene.reg,
+				Lua_sdk_SDKManager.reg,
 				Lua_sound_QuanoRia_SoundEffect.reg,
 				// Lua_UI_Controller_ControllerBase.reg, // left out: no line of the project names this class (README)
 				// Lua_ItemBehavior.reg, // left out: no line of the project names this class (README)

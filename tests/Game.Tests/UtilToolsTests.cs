@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using SLua;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -11,6 +13,14 @@ using Xunit;
 [Collection("Engine")]
 public class UtilToolsTests
 {
+    /// <summary>Starts the program as the host does and runs the start-up sequence to its end (Lua running).</summary>
+    static LuaState StartUp()
+    {
+        Boot.Start();
+        Assert.True(Engine.RunUntil(() => Utils.Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr != null, 100));
+        return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+    }
+
     [Fact]
     public void TimeStampsAndDatesConvertBothWays()
     {
@@ -34,10 +44,44 @@ public class UtilToolsTests
     }
 
     [Fact]
+    public void LuaConvertsTimesHashesAndCreatesAModelAtAPosition()
+    {
+        LuaState lua = StartUp();
+        Assert.Equal(1700000000L, Convert.ToInt64(lua.doString("return UtilTools.ConvertDateTimeInt(UtilTools.ConvertIntDateTime(1700000000), false)")));
+        Assert.Equal(UtilTools.GetStringMD5("abc"), lua.doString("return UtilTools.GetFileMD5({97, 98, 99})"));
+
+        var model = (player.Model)lua.doString("return UtilTools.CreateModel('m1', {x = 1, y = 2, z = 3}, 2, function(m) created = m end)");
+        Assert.Same(model, lua["created"]);
+        Assert.Equal(new Vector3(1f, 2f, 3f), model.ModelRootObj.transform.position);
+        Assert.Equal(Vector3.one * 2f, model.ModelRootObj.transform.localScale);
+    }
+
+    [Fact]
+    public void MessageSentReachesTheServerAsOneFrame()
+    {
+        TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+        server.Start();
+        UtilTools.ConnectSocket("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
+        using TcpClient client = server.AcceptTcpClient();
+        UtilTools.SendMsg(ProtoID.CS_CRoleRenameRequest, Encoding.UTF8.GetBytes("name"));
+
+        byte[] frame = new byte[12];
+        NetworkStream stream = client.GetStream();
+        for (int read = 0; read < frame.Length; )
+            read += stream.Read(frame, read, frame.Length - read);
+        Assert.Equal(new byte[] { 0, 0, 0, 8, 0, 0, 0x2e, 0xed }, frame[..8]);
+        Assert.Equal("name", Encoding.UTF8.GetString(frame, 8, 4));
+
+        UtilTools.Logout();
+        UtilTools.SendMsg(ProtoID.CS_CTickRequest, null);
+        Assert.Equal(0, stream.Read(frame, 0, frame.Length));
+        server.Stop();
+    }
+
+    [Fact]
     public void MusicAndEffectsStartAndStop()
     {
-        Boot.Start();
-        Engine.RunFrames(1);
+        StartUp();
         Assert.False(UtilTools.SetBgm("Sounds/BGM/none"));
         Assert.True(UtilTools.SetBgm("Sounds/BGM/login"));
         AudioSource music = UtilTools.curSoundEffect.BgmSource;
