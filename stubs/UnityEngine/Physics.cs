@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: physics. Trigger colliders raise OnTriggerEnter/Stay/Exit from
-// box overlaps checked once a frame; raycasts hit box colliders; materials keep the properties
-// set on them; animation wrap modes.
+// box overlaps checked once a frame; raycasts hit box colliders; animation wrap modes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
