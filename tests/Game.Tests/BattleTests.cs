@@ -14,8 +14,7 @@ public static class BattleSetup
     {
         // The battle's event bus is static and outlives the engine's objects: handlers of an earlier test's managers go.
         ((IDictionary)typeof(BattleEventsManager).GetField("idEventCallback", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
-        Boot.Start();
-        Assert.True(Engine.RunUntil(() => Utils.Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr != null, 100));
+        Boot.StartLua();
         GameObject world = new GameObject("World");
         world.transform.SetParent(new GameObject("Scene").transform);
         GameObject win = (GameObject)Object.Instantiate(Resources.Load<GameObject>("UI/Battle3DSceneWin"), world.transform);

@@ -9,14 +9,8 @@ public class ConfigTests
     static ConfigDataMgr StartWith(string assets)
     {
         Program.Start(assets, Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName()));
-        RunStartUp();
+        Boot.RunStartUp();
         return Utils.Singleton<ConfigDataMgr>.getInstance();
-    }
-
-    // Runs frames until the start-up sequence has got to its end (Lua, after the configs).
-    static void RunStartUp()
-    {
-        Assert.True(Engine.RunUntil(() => Utils.Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr != null, 100));
     }
 
     // A copy of the shipped Assets/ whose config folder the test then changes.
@@ -40,7 +34,7 @@ public class ConfigTests
         try
         {
             Boot.Start();
-            RunStartUp();
+            Boot.RunStartUp();
         }
         finally { CultureInfo.CurrentCulture = culture; }
         ConfigDataMgr mgr = Utils.Singleton<ConfigDataMgr>.getInstance();

@@ -8,18 +8,10 @@ using Xunit;
 [Collection("Engine")]
 public class EngineBindingTests
 {
-    static LuaState StartLua()
-    {
-        Boot.Start();
-        Engine.RunFrames(1);
-        sluaAux.luaSvrManager.getInstance().startLua();
-        return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
-    }
-
     [Fact]
     public void LuaFindsTheStraightPathBetweenTwoPoints()
     {
-        LuaFunction find = (LuaFunction)StartLua().doString(@"return function(path)
+        LuaFunction find = (LuaFunction)Boot.StartLua().doString(@"return function(path)
             local AI = UnityEngine.Experimental.AI
             local query = AI.NavMeshQuery(AI.NavMeshWorld.GetDefaultWorld(), 4, 64)
             local from = query:MapLocation({x = 0, y = 0, z = 0}, {x = 1, y = 1, z = 1}, 0, -1)
@@ -42,7 +34,7 @@ public class EngineBindingTests
     [Fact]
     public void LuaReadsAndWritesTheTransformOfAHandle()
     {
-        LuaFunction move = (LuaFunction)StartLua().doString(@"return function(handle)
+        LuaFunction move = (LuaFunction)Boot.StartLua().doString(@"return function(handle)
             local before = handle:GetPosition({})
             handle:SetPosition({}, {x = 4, y = 5, z = 6})
             return before

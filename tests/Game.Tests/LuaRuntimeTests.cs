@@ -7,19 +7,10 @@ using Xunit;
 [Collection("Engine")]
 public class LuaRuntimeTests
 {
-    /// <summary>Starts the program as the host does, then Lua as StartUpScene.StartUp does.</summary>
-    static LuaState StartLua()
-    {
-        Boot.Start();
-        Engine.RunFrames(1);
-        sluaAux.luaSvrManager.getInstance().startLua();
-        return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
-    }
-
     [Fact]
     public void StartRunsTheEntryScriptAndScriptsReachTheBindings()
     {
-        LuaState lua = StartLua();
+        LuaState lua = Boot.StartLua();
         Assert.Equal(true, lua["package.loaded." + ClientDefine.LUA_ENTRY]);
         Assert.Equal(8.0, lua.doString("return UnityEngine.Rendering.UVChannelFlags.UV3"));
         Assert.Same(sluaAux.luaSvrManager.getInstance().luaSvr, lua.doString("return sluaAux.luaSvrManager.luaSvr"));
@@ -30,7 +21,7 @@ public class LuaRuntimeTests
     [Fact]
     public void SkillFileLoadsAsAModuleTableAndAMissingOneIsFalse()
     {
-        StartLua();
+        Boot.StartLua();
         string data = Path.Combine(Boot.Persistent, "data");
         Directory.CreateDirectory(Path.Combine(data, "luaScripts/mono/Battle3DSkill"));
         File.WriteAllText(Path.Combine(data, "luaScripts/mono/Battle3DSkill/hero3d_1.lua"),
@@ -49,7 +40,7 @@ public class LuaRuntimeTests
     [Fact]
     public void ScriptMakesAndUsesABoundObjectAndHandsCSharpAFunction()
     {
-        LuaState lua = StartLua();
+        LuaState lua = Boot.StartLua();
         var args = (BattleEventArgs)lua.doString(@"
             local a = BattleEventArgs.GetOne()
             a.iData1 = 7

@@ -68,9 +68,7 @@ Tool: RectTransform, ExportConfigTool
     [Fact]
     public void PathMarkedOnTheGridIsSavedReadBackAndTurnedIntoLua()
     {
-        Boot.Start();
-        Engine.RunFrames(1);
-        sluaAux.luaSvrManager.getInstance().startLua();
+        Boot.StartLua();
         string data = Path.Combine(Boot.Persistent, "Assets");
         foreach (string file in Directory.GetFiles(Program.FindAssets(), "*", SearchOption.AllDirectories))
         {

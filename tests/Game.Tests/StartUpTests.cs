@@ -15,6 +15,19 @@ public static class Boot
         Persistent = Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName());
         return Program.Start(Program.FindAssets(), Persistent);
     }
+
+    /// <summary>Starts the program and runs the start-up sequence to its end: Lua running its entry script.</summary>
+    public static SLua.LuaState StartLua()
+    {
+        Start();
+        RunStartUp();
+        return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+    }
+
+    public static void RunStartUp()
+    {
+        Assert.True(Engine.RunUntil(() => sluaAux.luaSvrManager.getInstance().luaSvr != null, 100));
+    }
 }
 
 [Collection("Engine")]

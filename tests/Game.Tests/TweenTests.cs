@@ -88,10 +88,7 @@ public class TweenTests
     [Fact]
     public void LuaHearsItsFadeCompleteThroughBindDOTweenEventAndMovesAFighterWithITween()
     {
-        Boot.Start();
-        Engine.RunFrames(1);
-        sluaAux.luaSvrManager.getInstance().startLua();
-        SLua.LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+        SLua.LuaState lua = Boot.StartLua();
         GameObject panel = new GameObject("panel");
         CanvasGroup group = panel.AddComponent<CanvasGroup>();
         GameObject fighter = new GameObject("fighter");

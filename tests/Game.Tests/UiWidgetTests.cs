@@ -267,10 +267,7 @@ public class UiWidgetTests
     [Fact]
     public void LuaReachesTheWidgetsAndAMouseMessageCallsTheLuaHandler()
     {
-        Boot.Start();
-        Engine.RunFrames(1);
-        sluaAux.luaSvrManager.getInstance().startLua();
-        SLua.LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+        SLua.LuaState lua = Boot.StartLua();
         var go = new GameObject("Item");
         Image image = go.AddComponent<Image>();
         var mouse = go.AddComponent<MouseEventMono>();

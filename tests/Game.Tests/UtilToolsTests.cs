@@ -13,14 +13,6 @@ using Xunit;
 [Collection("Engine")]
 public class UtilToolsTests
 {
-    /// <summary>Starts the program as the host does and runs the start-up sequence to its end (Lua running).</summary>
-    static LuaState StartUp()
-    {
-        Boot.Start();
-        Assert.True(Engine.RunUntil(() => Utils.Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr != null, 100));
-        return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
-    }
-
     [Fact]
     public void TimeStampsAndDatesConvertBothWays()
     {
@@ -46,7 +38,7 @@ public class UtilToolsTests
     [Fact]
     public void LuaConvertsTimesHashesAndCreatesAModelAtAPosition()
     {
-        LuaState lua = StartUp();
+        LuaState lua = Boot.StartLua();
         Assert.Equal(1700000000L, Convert.ToInt64(lua.doString("return UtilTools.ConvertDateTimeInt(UtilTools.ConvertIntDateTime(1700000000), false)")));
         Assert.Equal(UtilTools.GetStringMD5("abc"), lua.doString("return UtilTools.GetFileMD5({97, 98, 99})"));
 
@@ -81,7 +73,7 @@ public class UtilToolsTests
     [Fact]
     public void MusicAndEffectsStartAndStop()
     {
-        StartUp();
+        Boot.StartLua();
         Assert.False(UtilTools.SetBgm("Sounds/BGM/none"));
         Assert.True(UtilTools.SetBgm("Sounds/BGM/login"));
         AudioSource music = UtilTools.curSoundEffect.BgmSource;
