@@ -102,13 +102,6 @@ public class TimerManager : Singleton<TimerManager>
         timers.Sort();
     }
 
-    public void RemoveTimer(Timer timer)
-    {
-        timer._active = false;
-        _gameTimers.Remove(timer);
-        _realTimers.Remove(timer);
-    }
-
     void Update()
     {
         Trigger(_gameTimers, (long)(UnityEngine.Time.time * 1000));

@@ -12,7 +12,5 @@ namespace HeroData
             float value;
             return _attrs.TryGetValue(eAttr, out value) ? value : 0f;
         }
-
-        public void SetAttr(HeroAttrType eAttr, float value) { _attrs[eAttr] = value; }
     }
 }

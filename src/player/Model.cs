@@ -184,8 +184,6 @@ namespace player
                 _behaviour.paused = bPause;
         }
 
-        public int CurrentAnimation { get { return _behaviour != null ? _behaviour.CurrentAnimation : 0; } }
-
         public void setShader(Shader shader)
         {
             if (_objRoot == null)
@@ -235,8 +233,6 @@ namespace player
         private float _fTime;
         private int _nNextEvent;
         private bool _bPlaying;
-
-        public int CurrentAnimation { get { return _bPlaying ? _queue[_nIndex] : 0; } }
 
         public void play(int[] ids, int nStart, WrapMode mode, float fSpeed, bool bReset)
         {

@@ -62,7 +62,6 @@ namespace task
 	/// </summary>
 	public class AssetBundleLoadTaskItem : TaskBase
 	{
-		private bool _bWaiting = false;
 		private bool _bLoading = false;
 		private bool _bCompelete = false;
 
@@ -83,10 +82,8 @@ namespace task
 				Utils.Singleton<TaskManager>.getInstance().OtherTaskLoadingAssetPath(out other, _taskName);
 				if (other != null)
 				{
-					_bWaiting = true;
 					while (!other.IsLoadComplete())
 						yield return null;
-					_bWaiting = false;
 				}
 
 				_bLoading = true;
@@ -135,11 +132,6 @@ namespace task
 		public bool IsLoading()
 		{
 			return _bLoading;
-		}
-
-		public bool IsWaiting()
-		{
-			return _bWaiting;
 		}
 	}
 }

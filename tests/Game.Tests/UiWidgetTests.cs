@@ -254,7 +254,7 @@ public class UiWidgetTests
         int once = 0, periodic = 0, removed = 0;
         new Timer(0.5f, () => once++);
         new PeriodicTimer(0.2f, () => periodic++, 0.3f, 1, 3);
-        TimerManager.GetInstance().RemoveTimer(new Timer(0.1f, () => removed++));
+        new Timer(0.1f, () => removed++)._active = false;
 
         Engine.RunFrames(10);
         Assert.Equal((0, 1), (once, periodic));
