@@ -1,3 +1,5 @@
+using DG.Tweening;
+using UI;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Common.ResourcesManager;
 
 namespace battleClient.playerControl {
     public enum ETaskType

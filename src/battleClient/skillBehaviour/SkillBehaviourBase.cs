@@ -8,6 +8,7 @@ using UnityEngine;
 using Utils;
 using asset;
 using battleClient.playerControl;
+using battleClient.cameraControl;
 using battlebase;
 
 /*

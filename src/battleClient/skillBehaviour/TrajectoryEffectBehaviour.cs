@@ -1,6 +1,7 @@
 using UnityEngine;
 using player;
 using battleServer.skill;
+using battleClient.battleController;
 using battleServer.database;
 using battlebase;
 

@@ -4,6 +4,7 @@ using battleBaseDefine;
 using battleServer.player;
 using battleServer.database;
 using battleServer.skill;
+using battleServer.config;
 
 namespace battleServer.Monster
 {
