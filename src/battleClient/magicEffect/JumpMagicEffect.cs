@@ -66,7 +66,14 @@ namespace battleClient.magicEffect
                     tfTarget.position = posReal;
                     //--设置 死亡宠物的位置
                 }
-                tfTarget.transform.DOMove(CurPositon[idTarget], 0.3f);
+            if (CurPositon.TryGetValue(idTarget, out Value))
+            {
+                if(tfTarget.gameObject != null)
+                {
+                    tfTarget.transform.DOMove(Value, 0.3f);
+                }
+                
+            }
             }
 
             base.onAddCallback(data);
