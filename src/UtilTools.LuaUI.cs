@@ -11,7 +11,7 @@ public partial class UtilTools
     /// <summary>Hands a UI event (its id, the message it answers, its arguments) to the Lua UI's UIManager:OnUIEvent.</summary>
     public static void CallUIEvent(string eventID, short msgID, EventMultiArgs eventMultiArgs)
     {
-        UIManager.CallLuaFuncArgs("UIManager:OnUIEvent", eventID, msgID, eventMultiArgs);
+        UIManager.CallLuaFunc("UIManager:OnUIEvent", eventID, msgID, eventMultiArgs);
     }
 
     /// <summary>Shows a tip on the server list after delay seconds (ServerListWin:SetServerListTip); cancelsel drops the selection.</summary>
@@ -23,6 +23,6 @@ public partial class UtilTools
     private static IEnumerator ServerListTip(string tip, bool cancelsel, float delay)
     {
         yield return new WaitForSeconds(delay);
-        UIManager.CallLuaFuncArgs("ServerListWin:SetServerListTip", tip, cancelsel);
+        UIManager.CallLuaFunc("ServerListWin:SetServerListTip", tip, cancelsel);
     }
 }

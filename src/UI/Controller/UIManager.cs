@@ -29,7 +29,7 @@ namespace UI.Controller
             return CallLuaFunc("UIManager:IsWinShow", winName) is bool shown && shown;
         }
 
-        private static object CallLuaFunc(string funcName, params object[] args)
+        internal static object CallLuaFunc(string funcName, params object[] args)
         {
             luaSvrManager manager = Singleton<luaSvrManager>.getInstance();
             if (manager == null || manager.luaSvr == null)
