@@ -40,17 +40,23 @@ public class ClientDefine
     {
         QuanoRia_INIParser ini = new QuanoRia_INIParser();
         ini.Open(Application.streamingAssetsPath + "/" + INI_FILE);
-        foreach (System.Reflection.FieldInfo field in typeof(ClientDefine).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
-        {
-            string value = ini.ReadValue("Client", field.Name, null);
-            if (value == null || field.IsLiteral || !(field.FieldType.IsPrimitive || field.FieldType == typeof(string)))
-                continue;
-            if (field.FieldType == typeof(bool))
-                field.SetValue(null, value == "1" || value.ToLowerInvariant() == "true");
-            else
-                field.SetValue(null, System.Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
-        }
+        Dictionary<string, string> values = ini.GetOneSection("Client");
+        if (values != null)
+            foreach (KeyValuePair<string, string> kv in values)
+                SetStaticField(typeof(ClientDefine), kv.Key, kv.Value);
         ini.Close();
         bInited = true;
+    }
+
+    /// <summary>Sets the public static field of that name to a settings value ("1" or "true" for a bool); other names are skipped.</summary>
+    public static void SetStaticField(System.Type owner, string name, string value)
+    {
+        System.Reflection.FieldInfo field = owner.GetField(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static);
+        if (field == null || field.IsLiteral || !(field.FieldType.IsPrimitive || field.FieldType == typeof(string)))
+            return;
+        if (field.FieldType == typeof(bool))
+            field.SetValue(null, value == "1" || value.ToLowerInvariant() == "true");
+        else
+            field.SetValue(null, System.Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
     }
 }

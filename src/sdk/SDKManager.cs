@@ -1,6 +1,4 @@
 using System.Collections;
-using System.Globalization;
-using System.Reflection;
 using System.Xml;
 using UnityEngine;
 using UI.Controller;
@@ -68,7 +66,7 @@ namespace sdk
             System.Collections.Generic.Dictionary<string, string> values = ini.GetOneSection("SDK");
             if (values != null)
                 foreach (var kv in values)
-                    SetField(kv.Key, kv.Value);
+                    ClientDefine.SetStaticField(typeof(SDKManager), kv.Key, kv.Value);
             bInited = true;
         }
 
@@ -109,7 +107,7 @@ namespace sdk
                 foreach (XmlElement url in doc.DocumentElement.GetElementsByTagName("url"))
                 {
                     string value = url.GetAttribute("path");
-                    SetField(url.GetAttribute("name"), value.StartsWith("http") ? value : ClientDefine.VERSION_SERVER_IP + value);
+                    ClientDefine.SetStaticField(typeof(SDKManager), url.GetAttribute("name"), value.StartsWith("http") ? value : ClientDefine.VERSION_SERVER_IP + value);
                 }
                 RequestTaiJiDunLoginIpPort();
             }
@@ -189,17 +187,6 @@ namespace sdk
         public static string GetSaveUrl(string fileName)
         {
             return AudioSaveUrl + fileName;
-        }
-
-        private static void SetField(string name, string value)
-        {
-            FieldInfo field = typeof(SDKManager).GetField(name, BindingFlags.Public | BindingFlags.Static);
-            if (field == null)
-                return;
-            if (field.FieldType == typeof(bool))
-                field.SetValue(null, value == "1" || value.ToLowerInvariant() == "true");
-            else
-                field.SetValue(null, System.Convert.ChangeType(value, field.FieldType, CultureInfo.InvariantCulture));
         }
     }
 }
