@@ -21,7 +21,6 @@ public enum ELayerDefine
 /// <summary>A skill's iGoalNeed: whether it needs a target (1) or not (0).</summary>
 public enum EGoalNeedType
 {
-    eNo = 0,
     eYes = 1,
 }
 
