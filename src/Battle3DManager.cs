@@ -1,6 +1,7 @@
 using battleClient.magicEffect;
 using battleClient.playerControl;
 using battleClient.skillBehaviour;
+using battleClient.skillRange;
 using battleServer.player;
 using battleServer.skill;
 using battleServer.threat;

@@ -1,21 +1,24 @@
 using UnityEngine;
 
-/// <summary>Keeps the objects that mark skill ranges on the ground under one root for the battle.</summary>
-public class SkillRangeAreaManager
+namespace battleClient.skillRange
 {
-    private GameObject _objRoot;
-
-    public void initialize()
+    /// <summary>Keeps the objects that mark skill ranges on the ground under one root for the battle.</summary>
+    public class SkillRangeAreaManager
     {
-        if (_objRoot == null)
-            _objRoot = new GameObject("SkillRangeAreas");
-    }
+        private GameObject _objRoot;
 
-    public void clear()
-    {
-        if (_objRoot == null)
-            return;
-        for (int i = _objRoot.transform.childCount - 1; i >= 0; i--)
-            Object.Destroy(_objRoot.transform.GetChild(i).gameObject);
+        public void initialize()
+        {
+            if (_objRoot == null)
+                _objRoot = new GameObject("SkillRangeAreas");
+        }
+
+        public void clear()
+        {
+            if (_objRoot == null)
+                return;
+            for (int i = _objRoot.transform.childCount - 1; i >= 0; i--)
+                Object.Destroy(_objRoot.transform.GetChild(i).gameObject);
+        }
     }
 }
