@@ -4,36 +4,21 @@ using System;
 
 namespace ProtoBuf
 {
-    internal interface IProtoSerializer
-    {
-        Type ExpectedType { get; }
-    }
+    internal interface IProtoSerializer { }
 
-    public sealed class ProtoReader : IDisposable
-    {
-        public void Dispose() { }
-    }
+    public sealed class ProtoReader { }
 
-    public sealed class SerializationContext
-    {
-    }
+    public sealed class SerializationContext { }
 }
 
 namespace ProtoBuf.Meta
 {
     public abstract class TypeModel
     {
-        public enum CallbackType { BeforeSerialize, AfterSerialize, BeforeDeserialize, AfterDeserialize }
+        public enum CallbackType { }
     }
 
-    public sealed class LockContentedEventArgs : EventArgs
-    {
-        public string OwnerStackTrace { get; set; }
-    }
+    public sealed class LockContentedEventArgs : EventArgs { }
 
-    public sealed class TypeFormatEventArgs : EventArgs
-    {
-        public Type Type { get; set; }
-        public string FormattedName { get; set; }
-    }
+    public sealed class TypeFormatEventArgs : EventArgs { }
 }
