@@ -38,8 +38,6 @@ namespace DG.Tweening
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
 
         public static Sequence Append(this Sequence s, Tween t) { return s.Append(t); }
-        public static Sequence Prepend(this Sequence s, Tween t) { return s.Prepend(t); }
-        public static Sequence Join(this Sequence s, Tween t) { return s.Join(t); }
         public static Sequence Insert(this Sequence s, float atPosition, Tween t) { return s.Insert(atPosition, t, null); }
         public static Sequence AppendInterval(this Sequence s, float interval) { s.duration += interval; return s; }
         public static Sequence PrependInterval(this Sequence s, float interval) { s.Shift(interval); return s; }

@@ -11,7 +11,6 @@ namespace DG.Tweening.Core
 {
     public delegate T DOGetter<out T>();
     public delegate void DOSetter<in T>(T pNewValue);
-    public abstract class ABSSequentiable { }
 
     /// <summary>Keeps the playing top-level tweens and advances them once a frame.</summary>
     internal static class TweenManager
@@ -117,7 +116,7 @@ namespace DG.Tweening
     /// A tween's clock: position runs from 0 to duration * loops (after the delay); Goto renders the value at a
     /// position and fires the callbacks it passes. Tweeners render a value, sequences their children.
     /// </summary>
-    public abstract class Tween : ABSSequentiable
+    public abstract class Tween
     {
         internal object target, id;
         internal float timeScale = 1f;
