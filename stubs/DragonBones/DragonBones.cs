@@ -8,9 +8,7 @@ using UnityEngine;
 
 namespace DragonBones
 {
-    public class BaseObject { }
-
-    public class EventObject : BaseObject
+    public class EventObject
     {
         public const string FRAME_EVENT = "frameEvent";
         public const string COMPLETE = "complete";
@@ -24,8 +22,7 @@ namespace DragonBones
 
     public class ColorTransform { }
 
-    public class Slot : BaseObject { }
-    public class UnitySlot : Slot { }
+    public class UnitySlot { }
 
     public class UnityDragonBonesData : ScriptableObject
     {
@@ -106,7 +103,7 @@ namespace DragonBones
         }
     }
 
-    public class Armature : BaseObject, IAnimatable
+    public class Armature : IAnimatable
     {
         public readonly ArmatureData armatureData;
         public readonly Animation animation;
@@ -140,7 +137,7 @@ namespace DragonBones
         }
     }
 
-    public class Animation : BaseObject
+    public class Animation
     {
         readonly Armature _armature;
         AnimationData _current;
