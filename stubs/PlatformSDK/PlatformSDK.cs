@@ -1,37 +1,17 @@
 // Stand-in for the platform SDK behind sdk.SDKManager (the channel's sign-in, payment and toolbar service), which is not rebuilt here.
-// It answers "not signed in" and "unpaid"; only a test's own call to SetSignedIn / SetPurchasesGranted changes that.
+// No user signs in on it: every purchase answers "unpaid" and no toolbar function opens.
 using System.Collections;
-using System.Collections.Generic;
 
 public class PlatformSDK
 {
     public enum PayResult { Unpaid = 0, Paid = 1 }
 
-    public struct Order
-    {
-        public string productId;
-        public Hashtable args;
-        public PayResult result;
-    }
-
     public static readonly PlatformSDK Instance = new PlatformSDK();
-    static bool s_signedIn;
-    static bool s_grantPurchases;
-
-    public bool Inited { get; private set; }
-    /// <summary>Every purchase asked for, with the answer given.</summary>
-    public readonly List<Order> Orders = new List<Order>();
-
-    public static void SetSignedIn(bool signedIn) { s_signedIn = signedIn; }
-    public static void SetPurchasesGranted(bool granted) { s_grantPurchases = granted; }
 
     public void Init(System.Action<bool> onComplete)
     {
-        Inited = true;
         onComplete?.Invoke(true);
     }
-
-    public bool IsSignedIn() { return Inited && s_signedIn; }
 
     public string ChannelName() { return "standalone"; }
 
@@ -39,12 +19,7 @@ public class PlatformSDK
     public string DeviceId() { return System.Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(System.Environment.MachineName))); }
 
     /// <summary>A toolbar function (user centre, forum...): none opens without a signed-in user.</summary>
-    public bool CallFunction(string func) { return IsSignedIn(); }
+    public bool CallFunction(string func) { return false; }
 
-    public PayResult Pay(string productId, Hashtable args)
-    {
-        PayResult result = IsSignedIn() && s_grantPurchases ? PayResult.Paid : PayResult.Unpaid;
-        Orders.Add(new Order { productId = productId, args = args, result = result });
-        return result;
-    }
+    public PayResult Pay(string productId, Hashtable args) { return PayResult.Unpaid; }
 }
