@@ -29,9 +29,7 @@ namespace UnityEngine.AI
         public bool updatePosition { get; set; } = true;
         public bool updateRotation { get; set; } = true;
         public Vector3 destination { get; set; }
-        public bool hasPath { get { return m_hasPath; } }
         public Vector3 velocity { get; private set; }
-        public float remainingDistance { get { return m_hasPath ? Vector3.Distance(transform.position, destination) : 0f; } }
 
         public bool SetDestination(Vector3 target)
         {
@@ -55,8 +53,6 @@ namespace UnityEngine.AI
             m_hasPath = false;
             velocity = Vector3.zero;
         }
-
-        public void ResetPath() { m_hasPath = false; velocity = Vector3.zero; }
 
         static void MoveAll()
         {

@@ -16,8 +16,6 @@ namespace UnityEngine
                 return loop || Time.time < m_startTime + clip.length / Mathf.Max(Mathf.Abs(pitch), 0.01f);
             }
         }
-        /// <summary>Seconds played into the clip.</summary>
-        public float time { get { return isPlaying ? Mathf.Max(0f, Time.time - m_startTime) * Mathf.Abs(pitch) : 0f; } }
 
         public void Play() { PlayDelayed(0f); }
         public void PlayDelayed(float delay)

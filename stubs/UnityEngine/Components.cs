@@ -12,17 +12,11 @@ namespace UnityEngine
         public Material[] sharedMaterials { get { return m_materials; } set { m_materials = value ?? new Material[0]; } }
         public Material[] materials { get { return m_materials; } set { m_materials = value ?? new Material[0]; } }
         public Material sharedMaterial { get { return m_materials.Length > 0 ? m_materials[0] : null; } set { m_materials = new[] { value }; } }
-        public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
         public int sortingOrder { get; set; }
-        public int sortingLayerID { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-        public Bounds bounds { get; set; }
     }
     public partial class MeshRenderer : Renderer { }
     public partial class SpriteRenderer : Renderer
     {
-        public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
     }
     public partial class SkinnedMeshRenderer : Renderer
@@ -48,21 +42,14 @@ namespace UnityEngine
         public Mesh sharedMesh { get; set; }
         public Mesh mesh { get { return sharedMesh; } set { sharedMesh = value; } }
     }
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
     public partial class Camera : Behaviour
     {
         public delegate void CameraCallback(Camera cam);
-        public static Camera main { get { return FindObjectOfType<Camera>(); } }
         public RenderTexture targetTexture { get; set; }
         public float fieldOfView { get; set; } = 60f;
         public float orthographicSize { get; set; } = 5f;
         public bool orthographic { get; set; }
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
-        public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; }
     }
     public partial class RenderTexture : Texture
     {
@@ -82,17 +69,13 @@ namespace UnityEngine
     {
         public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
-        public Vector3 velocity { get; set; }
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
         public void MovePosition(Vector3 p) { transform.position = p; }
-        public void MoveRotation(Quaternion r) { transform.rotation = r; }
     }
     public partial class Rigidbody2D : Component
     {
         public Vector2 position { get { return transform.position; } set { transform.position = value; } }
         public float rotation { get { return transform.eulerAngles.z; } set { transform.eulerAngles = new Vector3(0f, 0f, value); } }
-        public Vector2 velocity { get; set; }
         public void MovePosition(Vector2 p) { transform.position = p; }
         public void MoveRotation(float angle) { rotation = angle; }
     }
@@ -107,7 +90,6 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
     }
 
@@ -121,10 +103,6 @@ namespace UnityEngine
         public Vector3 anchoredPosition3D { get { return localPosition; } set { localPosition = value; } }
         /// <summary>The rectangle in local space: its size from sizeDelta, placed by the pivot.</summary>
         public Rect rect { get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); } }
-        public Vector2 offsetMin { get { return anchoredPosition - Vector2.Scale(sizeDelta, pivot); } }
-        public Vector2 offsetMax { get { return anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot); } }
-        public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float size) { sizeDelta = axis == Axis.Horizontal ? new Vector2(size, sizeDelta.y) : new Vector2(sizeDelta.x, size); }
-        public enum Axis { Horizontal = 0, Vertical = 1 }
     }
     public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
     public partial class Canvas : Behaviour
@@ -133,7 +111,6 @@ namespace UnityEngine
         public Camera worldCamera { get; set; }
         public int sortingOrder { get; set; }
         public bool overrideSorting { get; set; }
-        public float scaleFactor { get; set; } = 1f;
     }
     public partial class CanvasGroup : Behaviour
     {
@@ -168,6 +145,5 @@ namespace UnityEngine
                 if (time <= keys[i].time) return Mathf.Lerp(keys[i - 1].value, keys[i].value, Mathf.InverseLerp(keys[i - 1].time, keys[i].time, time));
             return keys[keys.Length - 1].value;
         }
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd) { return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd)); }
     }
 }

@@ -41,14 +41,12 @@ namespace UnityEngine.EventSystems
     public class AxisEventData : BaseEventData
     {
         public AxisEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public Vector2 moveVector { get; set; }
     }
     public struct RaycastResult
     {
         public GameObject gameObject { get; set; }
         public Camera eventCamera { get; set; }
         public Vector2 screenPosition { get; set; }
-        public bool isValid { get { return gameObject != null; } }
     }
     public class PointerEventData : BaseEventData
     {
@@ -64,7 +62,6 @@ namespace UnityEngine.EventSystems
         public RaycastResult pointerCurrentRaycast { get; set; }
         public RaycastResult pointerPressRaycast { get; set; }
         public Camera pressEventCamera { get { return pointerPressRaycast.eventCamera; } }
-        public Camera enterEventCamera { get { return pointerCurrentRaycast.eventCamera; } }
         public bool eligibleForClick { get; set; }
         public bool useDragThreshold { get; set; } = true;
         public bool dragging { get; set; }

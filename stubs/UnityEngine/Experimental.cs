@@ -240,7 +240,6 @@ namespace UnityEngine.Experimental.Animations
     /// <summary>Where animation jobs get their handles: an animator binds the transforms it animates.</summary>
     public static class AnimatorJobExtensions
     {
-        public static TransformStreamHandle BindStreamTransform(this Animator animator, Transform transform) { return new TransformStreamHandle { m_transform = transform }; }
         public static TransformSceneHandle BindSceneTransform(this Animator animator, Transform transform) { return new TransformSceneHandle { m_transform = transform }; }
     }
 }

@@ -28,7 +28,6 @@ namespace UnityEngine
         public Vector3[] normals { get; set; } = new Vector3[0];
         public Vector2[] uv { get; set; } = new Vector2[0];
         public Color32[] colors32 { get; set; } = new Color32[0];
-        public Color[] colors { get { return Array.ConvertAll(colors32, c => (Color)c); } set { colors32 = Array.ConvertAll(value, c => (Color32)c); } }
         public int vertexCount { get { return vertices.Length; } }
         public int subMeshCount
         {
@@ -38,7 +37,6 @@ namespace UnityEngine
         /// <summary>All submeshes' triangles in one list; setting it leaves a single submesh.</summary>
         public int[] triangles { get { return m_subMeshes.SelectMany(t => t).ToArray(); } set { m_subMeshes = new List<int[]> { value ?? new int[0] }; } }
         public int[] GetTriangles(int submesh) { return (int[])m_subMeshes[submesh].Clone(); }
-        public void SetTriangles(int[] triangles, int submesh) { m_subMeshes[submesh] = (int[])triangles.Clone(); }
         public void Clear()
         {
             vertices = normals = new Vector3[0];
@@ -47,7 +45,6 @@ namespace UnityEngine
             m_subMeshes = new List<int[]> { new int[0] };
         }
 
-        public void CombineMeshes(CombineInstance[] combine) { CombineMeshes(combine, true, true); }
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) { CombineMeshes(combine, mergeSubMeshes, true); }
         /// <summary>
         /// Appends every instance's vertices (moved by its transform when useMatrices) and the triangles of its submesh,
@@ -88,11 +85,9 @@ namespace UnityEngine
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public bool HasProperty(string name) { return m_props.ContainsKey(name); }
         public void SetFloat(string name, float value) { m_props[name] = value; }
-        public float GetFloat(string name) { return m_props.TryGetValue(name, out object v) && v is float f ? f : 0f; }
         public void SetColor(string name, Color value) { m_props[name] = value; }
         public Color GetColor(string name) { return m_props.TryGetValue(name, out object v) && v is Color c ? c : Color.white; }
         public void SetVector(string name, Vector4 value) { m_props[name] = value; }
-        public Vector4 GetVector(string name) { return m_props.TryGetValue(name, out object v) && v is Vector4 c ? c : Vector4.zero; }
         public void SetTexture(string name, Texture value) { m_props[name] = value; }
         public Texture GetTexture(string name) { return m_props.TryGetValue(name, out object v) ? v as Texture : null; }
         public void CopyPropertiesFromMaterial(Material mat) { foreach (var kv in mat.m_props) m_props[kv.Key] = kv.Value; }
@@ -106,7 +101,6 @@ namespace UnityEngine
         public void SetMesh(Mesh mesh) { m_mesh = mesh; }
         public Mesh GetMesh() { return m_mesh; }
         public void SetMaterial(Material material, Texture texture) { this.material = material; this.texture = texture; }
-        public void Clear() { m_mesh = null; }
     }
 
     /// <summary>The screen the cameras draw to; its size is a setting of the host.</summary>

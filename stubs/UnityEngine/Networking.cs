@@ -66,10 +66,6 @@ namespace UnityEngine
             return File.Exists(path) ? FromBytes(Path.GetFileName(path), File.ReadAllBytes(path)) : null;
         }
 
-        public string[] GetAllAssetNames() { return m_assets.Select(a => a.Key.ToLowerInvariant()).ToArray(); }
-        public bool Contains(string name) { return Find(name) != null; }
-        public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
-        public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
 
         /// <summary>An asset by its file name, with or without the extension; made as Resources makes one from a file.</summary>
         public Object LoadAsset(string name, Type type)
@@ -107,8 +103,6 @@ namespace UnityEngine.Networking
     public class DownloadHandler : IDisposable
     {
         internal byte[] m_data;
-        public byte[] data { get { return m_data; } }
-        public string text { get { return m_data == null ? null : Encoding.UTF8.GetString(m_data); } }
         public virtual void Dispose() { }
     }
 

@@ -8,13 +8,11 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     public abstract class UnityEventBase
     {
         protected readonly List<Delegate> m_listeners = new List<Delegate>();
         public void RemoveAllListeners() { m_listeners.Clear(); }
-        public int GetPersistentEventCount() { return 0; }
     }
     public class UnityEvent : UnityEventBase
     {
@@ -25,7 +23,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) { m_listeners.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { m_listeners.Remove(call); }
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in m_listeners.ToArray()) a(arg0); }
     }
 }
@@ -155,14 +152,9 @@ namespace UnityEngine.UI
     {
         readonly List<UIVertex> m_verts = new List<UIVertex>();
         readonly List<int> m_indices = new List<int>();
-        public int currentVertCount { get { return m_verts.Count; } }
-        public int currentIndexCount { get { return m_indices.Count; } }
         public void Clear() { m_verts.Clear(); m_indices.Clear(); }
-        public void AddVert(UIVertex v) { m_verts.Add(v); }
         public void AddVert(Vector3 position, Color32 color, Vector2 uv0) { m_verts.Add(new UIVertex { position = position, color = color, uv0 = uv0, normal = Vector3.back }); }
         public void AddTriangle(int idx0, int idx1, int idx2) { m_indices.Add(idx0); m_indices.Add(idx1); m_indices.Add(idx2); }
-        public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex = m_verts[i]; }
-        public void SetUIVertex(UIVertex vertex, int i) { m_verts[i] = vertex; }
         /// <summary>The mesh as a flat triangle list: three vertices a triangle.</summary>
         public void GetUIVertexStream(List<UIVertex> stream) { stream.Clear(); foreach (int i in m_indices) stream.Add(m_verts[i]); }
         public void AddUIVertexTriangleStream(List<UIVertex> verts) { foreach (UIVertex v in verts) { m_indices.Add(m_verts.Count); m_verts.Add(v); } }
@@ -211,7 +203,6 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(v);
             }
         }
-        public float normalizedValue { get { return Mathf.InverseLerp(minValue, maxValue, m_value); } set { this.value = Mathf.Lerp(minValue, maxValue, value); } }
     }
     public partial class Dropdown : Selectable
     {
@@ -219,9 +210,7 @@ namespace UnityEngine.UI
         public class OptionData
         {
             public OptionData() { }
-            public OptionData(string text) { this.text = text; }
             public string text { get; set; }
-            public Sprite image { get; set; }
         }
         public class DropdownEvent : UnityEvent<int> { }
         [SerializeField] int m_Value;
@@ -243,7 +232,6 @@ namespace UnityEngine.UI
     {
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
         [field: SerializeField] public string text { get; set; } = "";
-        public OnValidateInput onValidateInput { get; set; }
     }
 
     /// <summary>Scrolls its content by pointer drags; reports each move of the content to onValueChanged after Update.</summary>
