@@ -82,7 +82,6 @@ namespace UnityEngine
         internal static void Register(GameObject go) { s_objects.Add(go); }
         internal static void Unregister(GameObject go) { s_objects.Remove(go); }
         internal static IEnumerable<GameObject> SceneObjects() { return s_objects.ToArray().Where(g => !g.m_destroyed); }
-        internal static int RootIndex(Transform t) { return s_objects.Where(g => g.transform.parent == null).ToList().IndexOf(t.gameObject); }
         internal static IEnumerable<MonoBehaviour> Behaviours()
         {
             foreach (GameObject go in s_objects.ToArray())
