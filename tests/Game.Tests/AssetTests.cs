@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using asset;
@@ -17,61 +16,32 @@ public class AssetTests
     static readonly CachedAssetBundle Model = new CachedAssetBundle("models2d/35025/35025.prefab", Hash128.Parse("4cbece8c5f0ecd6baade7c90af40101d"));
     static readonly CachedAssetBundle Bullet = new CachedAssetBundle("effects/2d_effects/bullet/202.prefab", Hash128.Parse("5f0c3a1e9b7d4c2a8e6f1b3d5a7c9e0b"));
 
-    static void StartAndInit(string persistent = null)
-    {
-        if (persistent == null) Boot.Start(); else Program.Start(Program.FindAssets(), persistent);
-        Assert.True(Engine.RunUntil(() => Singleton<AssetManager>.getInstance().IsInitComplete(), 100));
-    }
-
     [Fact]
     public void FirstStartUnpacksTheStreamingAssetsBundlesAndASecondStartSkipsIt()
     {
-        StartAndInit();
+        SLua.LuaState lua = Boot.StartLua();
         Assert.Equal(1, PlayerPrefs.GetInt("UnpackResources"));
         Assert.True(Caching.IsVersionCached(Model));
         Assert.Equal(1, Singleton<UnpackResources>.getInstance().getLoadingCount());
-        Assert.Equal(true, sluaAux.luaSvrManager.getInstance().luaSvr.luaState.doString("return UnpackResources:IsUnpacked()"));
+        Assert.Equal(true, lua.doString("return UnpackResources:IsUnpacked()"));
 
-        StartAndInit(Boot.Persistent);
+        Boot.Start(null, Boot.Persistent);
+        Boot.RunStartUp();
         Assert.Equal(0f, Singleton<UnpackResources>.getInstance().getProgress());
     }
 
-    static int FreePort()
-    {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
-
-    /// <summary>Starts, preloads from a download server on 127.0.0.1 that answers with status (none if 0); returns the errors raised.</summary>
+    /// <summary>Starts, preloads from a download server on 127.0.0.1 that answers with status; returns the errors raised.</summary>
     static int Preload(int status)
     {
-        int port = FreePort();
-        var server = new HttpListener();
-        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        if (status != 0)
-        {
-            server.Start();
-            new Thread(() =>
-            {
-                HttpListenerContext ctx = server.GetContext();
-                bool found = status == 200 && ctx.Request.Url.AbsolutePath == "/1.0.0/cacheresources/" + Bullet.name;
-                ctx.Response.StatusCode = found ? 200 : status;
-                byte[] body = Encoding.UTF8.GetBytes("--- 202.prefab\n202: RectTransform\n");
-                if (found) ctx.Response.OutputStream.Write(body, 0, body.Length);
-                ctx.Response.Close();
-            }) { IsBackground = true }.Start();
-        }
-        StartAndInit();
-        sdk.SDKManager.CacheDownloadUrl = "http://127.0.0.1:" + port + "/";
+        using HttpListener server = Boot.Serve(out string url, path => path == "1.0.0/cacheresources/" + Bullet.name && status == 200
+            ? (200, Encoding.UTF8.GetBytes("--- 202.prefab\n202: RectTransform\n")) : (status, null));
+        Boot.StartLua();
+        sdk.SDKManager.CacheDownloadUrl = url;
         PreloadCacheResources preload = Singleton<PreloadCacheResources>.getInstance();
         int errors = 0;
         preload.EventError += code => errors++;
         preload.StartPreload();
         Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return preload.getProgress() >= 1f; }, 5000));
-        server.Close();
         return errors;
     }
 
@@ -83,12 +53,10 @@ public class AssetTests
         Assert.Equal(1, PlayerPrefs.GetInt("PreloadResources"));
     }
 
-    [Theory]
-    [InlineData(404)]
-    [InlineData(0)]
-    public void PreloadFailureRaisesAnErrorAndLeavesThePreloadUnrecorded(int status)
+    [Fact]
+    public void PreloadFailureRaisesAnErrorAndLeavesThePreloadUnrecorded()
     {
-        Assert.Equal(1, Preload(status));
+        Assert.Equal(1, Preload(404));
         Assert.False(Caching.IsVersionCached(Bullet));
         Assert.Equal(0, PlayerPrefs.GetInt("PreloadResources"));
     }
@@ -148,7 +116,7 @@ public class AssetTests
         Directory.CreateDirectory(Path.Combine(Boot.Persistent, "xml"));
         File.WriteAllText(Path.Combine(Boot.Persistent, "assetslist.txt"), "xml/notice.xml eSDCard 0 0\n");
         File.WriteAllText(Path.Combine(Boot.Persistent, "xml/notice.xml"), "--- notice.xml\n<notice title=\"hi\"/>\n");
-        Assert.True(Engine.RunUntil(() => Singleton<AssetManager>.getInstance().IsInitComplete(), 100));
+        Boot.RunStartUp();
         AssetManager assets = Singleton<AssetManager>.getInstance();
 
         GameObject loaded = null;

@@ -66,9 +66,7 @@ end";
     /// <summary>Starts the program (Lua and the asset manager), then the script's battle on a canvas with a 10 x 10 map.</summary>
     public Battle2DTests()
     {
-        Boot.Start();
-        Assert.True(Engine.RunUntil(() => Utils.Singleton<asset.AssetManager>.getInstance().IsInitComplete(), 100));
-        lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+        lua = Boot.StartLua();
         GameObject canvas = new GameObject("Battle2D");
         canvas.AddComponent<Canvas>();
         battle = canvas.AddComponent<Battle2DManager>();
@@ -149,13 +147,6 @@ end";
         Assert.True(Logged("skill 1"));
     }
 
-    static void Mouse(float x, float y, bool held)
-    {
-        Input.mousePosition = new Vector3(x, y, 0);
-        Input.SetKey(KeyCode.Mouse0, held);
-        Engine.Step();
-    }
-
     [Fact]
     public void CardSwipedUpPastItsOffsetIsDraggedOutAndATapIsReleased()
     {
@@ -168,15 +159,15 @@ end";
         card.AddComponent<UnityEngine.UI.Image>();
         lua.getFunction("watchCard").call(card.AddComponent<DragMon>());
 
-        Mouse(100, 100, true);
-        Mouse(100, 130, true);
-        Mouse(100, 200, true);
-        Mouse(100, 200, false);
+        Boot.Mouse(100, 100, true);
+        Boot.Mouse(100, 130, true);
+        Boot.Mouse(100, 200, true);
+        Boot.Mouse(100, 200, false);
         Assert.True(Logged("swipe"));
         Assert.False(Logged("tap"));
 
-        Mouse(100, 100, true);
-        Mouse(100, 100, false);
+        Boot.Mouse(100, 100, true);
+        Boot.Mouse(100, 100, false);
         Assert.True(Logged("tap"));
     }
 }

@@ -8,34 +8,20 @@ public class ConfigTests
 {
     static ConfigDataMgr StartWith(string assets)
     {
-        Program.Start(assets, Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName()));
+        Boot.Start(assets);
         Boot.RunStartUp();
         return Utils.Singleton<ConfigDataMgr>.getInstance();
     }
 
-    // A copy of the shipped Assets/ whose config folder the test then changes.
-    static string CopyAssets()
-    {
-        string from = Program.FindAssets(), to = Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName());
-        foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-        {
-            string target = Path.Combine(to, Path.GetRelativePath(from, file));
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(file, target);
-        }
-        return Path.Combine(to, "Resources", "export_xml");
-    }
+    static string ConfigFolder(string assets) { return Path.Combine(assets, "Resources", "export_xml"); }
 
     [Fact]
-    public void StartUpLoadsTheShippedTablesWhateverTheCulture()
+    public void StartUpLoadsTheShippedTablesWhateverTheCultureAndLuaGetsThem()
     {
         CultureInfo culture = CultureInfo.CurrentCulture;
         CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-        try
-        {
-            Boot.Start();
-            Boot.RunStartUp();
-        }
+        SLua.LuaState lua;
+        try { lua = Boot.StartLua(); }
         finally { CultureInfo.CurrentCulture = culture; }
         ConfigDataMgr mgr = Utils.Singleton<ConfigDataMgr>.getInstance();
         Assert.True(mgr.IsAllConfigLoaded());
@@ -49,14 +35,15 @@ public class ConfigTests
         Assert.Equal(1.5f, skill.action);
         Assert.Equal(101, mgr.MagicCfg.GetDataByKey(skill.effect_2).status_id);
         Assert.Equal(3, mgr.ElementCfg.ConfigDataDic.Count);
+        Assert.Same(mgr.SkillCfg, lua.doString("return ConfigDataMgr:GetData(2)"));
     }
 
     [Fact]
     public void MissingFileLeavesItsTableEmptyAndTheLoadUnfinished()
     {
-        string dir = CopyAssets(), file = Path.Combine(dir, "element_config.bytes"), aside = file + ".aside";
+        string assets = Boot.CopyAssets(), file = Path.Combine(ConfigFolder(assets), "element_config.bytes"), aside = file + ".aside";
         File.Move(file, aside);
-        ConfigDataMgr mgr = StartWith(Path.GetDirectoryName(Path.GetDirectoryName(dir)));
+        ConfigDataMgr mgr = StartWith(assets);
         Assert.False(mgr.IsAllConfigLoaded());
         Assert.Equal(0.75f, mgr.GetConfigLoadProcess());
         Assert.Empty(mgr.ElementCfg.ConfigDataDic);
@@ -69,21 +56,12 @@ public class ConfigTests
     [Fact]
     public void SparseRowReadsMissingColumnsAsZeroOrNull()
     {
-        string dir = CopyAssets();
-        File.WriteAllText(Path.Combine(dir, "hero_base_config.bytes"), "<root><item key=\"40001\" name=\"x\" /></root>");
-        HeroBaseConfigItem hero = StartWith(Path.GetDirectoryName(Path.GetDirectoryName(dir))).HeroCfg.GetDataByKey(40001);
+        string assets = Boot.CopyAssets();
+        File.WriteAllText(Path.Combine(ConfigFolder(assets), "hero_base_config.bytes"), "<root><item key=\"40001\" name=\"x\" /></root>");
+        HeroBaseConfigItem hero = StartWith(assets).HeroCfg.GetDataByKey(40001);
         Assert.Equal("x", hero.name);
         Assert.Equal(0, (int)hero["skill_0"]);
         Assert.Equal(0f, hero.scale);
         Assert.Null(hero.desc);
-    }
-
-    [Fact]
-    public void LuaGetsTheTablesFromConfigDataMgr()
-    {
-        ConfigDataMgr mgr = StartWith(Program.FindAssets());
-        SLua.LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
-        Assert.Same(mgr.SkillCfg, lua.doString("return ConfigDataMgr:GetData(2)"));
-        Assert.Equal(true, lua.doString("return ConfigDataMgr:IsAllConfigLoaded()"));
     }
 }

@@ -68,15 +68,9 @@ Tool: RectTransform, ExportConfigTool
     [Fact]
     public void PathMarkedOnTheGridIsSavedReadBackAndTurnedIntoLua()
     {
-        Boot.StartLua();
-        string data = Path.Combine(Boot.Persistent, "Assets");
-        foreach (string file in Directory.GetFiles(Program.FindAssets(), "*", SearchOption.AllDirectories))
-        {
-            string copy = Path.Combine(data, Path.GetRelativePath(Program.FindAssets(), file));
-            Directory.CreateDirectory(Path.GetDirectoryName(copy));
-            File.Copy(file, copy);
-        }
-        Engine.Configure(data, Boot.Persistent);
+        string data = Boot.CopyAssets();
+        Boot.Start(data);
+        Boot.RunStartUp();
         GameObject root = Object.Instantiate(Prefab.Parse("Tool", Scene));
         var tool = root.GetComponent<ExportConfigTool>();
         Transform[] all = root.GetComponentsInChildren<Transform>(true);

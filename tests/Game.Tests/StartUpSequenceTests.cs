@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
 using Scene;
 using UnityEngine;
 using Xunit;
@@ -14,16 +13,14 @@ using Xunit;
 [Collection("Engine")]
 public class StartUpSequenceTests : IDisposable
 {
-    readonly HttpListener _server = new HttpListener();
     readonly Dictionary<string, string> _files = new Dictionary<string, string>();
     readonly List<string> _log = new List<string>();
-    readonly string _url = "http://127.0.0.1:" + FreePort() + "/";
+    readonly HttpListener _server;
+    readonly string _url;
 
     public StartUpSequenceTests()
     {
-        _server.Prefixes.Add(_url);
-        _server.Start();
-        Task.Run(Serve);
+        _server = Boot.Serve(out _url, path => _files.TryGetValue(path, out string body) ? (200, Encoding.UTF8.GetBytes(body)) : (404, null));
         Application.logMessageReceived += OnLog;
     }
 
@@ -36,45 +33,12 @@ public class StartUpSequenceTests : IDisposable
     void OnLog(string text, string stack, LogType type) { lock (_log) _log.Add(text); }
     bool Logged(string text) { lock (_log) return _log.Any(l => l.Contains(text)); }
 
-    /// <summary>Answers each path from _files, 404 otherwise.</summary>
-    async Task Serve()
-    {
-        while (_server.IsListening)
-        {
-            HttpListenerContext context;
-            try { context = await _server.GetContextAsync(); } catch (Exception) { return; }
-            string body;
-            context.Response.StatusCode = _files.TryGetValue(context.Request.Url.AbsolutePath.TrimStart('/'), out body) ? 200 : 404;
-            byte[] bytes = Encoding.UTF8.GetBytes(body ?? "");
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
-        }
-    }
-
-    static int FreePort()
-    {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
-    }
-
-    /// <summary>Starts the program as the host does, on the repository's Assets with the settings pointing at versionServer.</summary>
+    /// <summary>Starts the program as the host does, on a copy of the repository's Assets with the settings pointing at versionServer.</summary>
     static void StartAgainst(string versionServer)
     {
-        string repo = Program.FindAssets(), assets = Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName());
-        Directory.CreateDirectory(Path.Combine(assets, "StreamingAssets"));
-        foreach (string entry in Directory.GetFileSystemEntries(repo).Concat(Directory.GetFileSystemEntries(Path.Combine(repo, "StreamingAssets"))))
-        {
-            string target = Path.Combine(assets, Path.GetRelativePath(repo, entry));
-            if (entry.EndsWith("StreamingAssets")) continue;
-            if (entry.EndsWith("ClientDefine.ini"))
-                File.WriteAllText(target, File.ReadAllText(entry).Replace("VERSION_SERVER_IP=http://127.0.0.1:8080/", "VERSION_SERVER_IP=" + versionServer));
-            else if (Directory.Exists(entry)) Directory.CreateSymbolicLink(target, entry);
-            else File.CreateSymbolicLink(target, entry);
-        }
-        Program.Start(assets, Path.Combine(assets, "persistent"));
+        string assets = Boot.CopyAssets(), ini = Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
+        File.WriteAllText(ini, File.ReadAllText(ini).Replace("VERSION_SERVER_IP=http://127.0.0.1:8080/", "VERSION_SERVER_IP=" + versionServer));
+        Boot.Start(assets);
     }
 
     [Fact]
@@ -103,7 +67,7 @@ public class StartUpSequenceTests : IDisposable
     [Fact]
     public void UnreachableVersionServerIsNotedAndTheStartGoesOn()
     {
-        StartAgainst("http://127.0.0.1:" + FreePort() + "/");
+        StartAgainst("http://127.0.0.1:" + Boot.FreePort() + "/");
         Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
         Assert.Equal(true, Lua().doString("return sdk.SDKManager.bUpdateServreTimedOut"));
     }
@@ -111,8 +75,7 @@ public class StartUpSequenceTests : IDisposable
     [Fact]
     public void ScenesSwitchByConfigAndReturnThroughTheBackStack()
     {
-        StartAgainst(_url);
-        Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
+        Boot.StartLua();
         GameSceneManager scenes = Utils.Singleton<GameSceneManager>.getInstance();
         Assert.Equal(1, scenes.GetSceneConfig("Battle3DScene").battleScene);
         scenes.ChangeToScene("NoSuchScene");
@@ -145,8 +108,7 @@ public class StartUpSequenceTests : IDisposable
     [Fact]
     public void PurchaseThroughTheSDKStaysUnpaid()
     {
-        StartAgainst(_url);
-        Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
+        Boot.StartLua();
         Lua().doString("SDKManager = { OnPayResult = function(self, product, result) payResult = product .. '=' .. result end }");
         Utils.Singleton<sdk.SDKManager>.getInstance().Pay("gem_60", new System.Collections.Hashtable { { "price", 6 } });
         Assert.Equal("gem_60=0", Lua()["payResult"]);
@@ -157,8 +119,7 @@ public class StartUpSequenceTests : IDisposable
     {
         TcpListener game = new TcpListener(IPAddress.Loopback, 0);
         game.Start();
-        StartAgainst(_url);
-        Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
+        Boot.StartLua();
         Assert.True(network.protobuf.ClientNetwork.Instance.Connect("127.0.0.1", ((IPEndPoint)game.LocalEndpoint).Port));
         using (TcpClient server = game.AcceptTcpClient())
         {

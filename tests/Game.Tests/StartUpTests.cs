@@ -1,19 +1,24 @@
+using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
 [CollectionDefinition("Engine", DisableParallelization = true)]
 public class EngineCollection { }
 
-/// <summary>Starts the program as the host does, in a fresh persistent folder.</summary>
+/// <summary>Starts the program as the host does, in a fresh persistent folder; the setup the tests share.</summary>
 public static class Boot
 {
     public static string Persistent;
 
-    public static GameObject Start()
+    /// <summary>Starts on the given Assets/ (the repository's by default) and persistent folder (a fresh one by default).</summary>
+    public static GameObject Start(string assets = null, string persistent = null)
     {
-        Persistent = Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName());
-        return Program.Start(Program.FindAssets(), Persistent);
+        Persistent = persistent ?? Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName());
+        return Program.Start(assets ?? Program.FindAssets(), Persistent);
     }
 
     /// <summary>Starts the program and runs the start-up sequence to its end: Lua running its entry script.</summary>
@@ -27,6 +32,58 @@ public static class Boot
     public static void RunStartUp()
     {
         Assert.True(Engine.RunUntil(() => sluaAux.luaSvrManager.getInstance().luaSvr != null, 100));
+    }
+
+    /// <summary>A copy of the repository's Assets/ that a test may change.</summary>
+    public static string CopyAssets()
+    {
+        string from = Program.FindAssets(), to = Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName(), "Assets");
+        foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+        {
+            string target = Path.Combine(to, Path.GetRelativePath(from, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target);
+        }
+        return to;
+    }
+
+    public static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    /// <summary>An HTTP server of the test's own on 127.0.0.1 (its address in url): answer gives each path's status and body.</summary>
+    public static HttpListener Serve(out string url, Func<string, (int, byte[])> answer)
+    {
+        var server = new HttpListener();
+        url = "http://127.0.0.1:" + FreePort() + "/";
+        server.Prefixes.Add(url);
+        server.Start();
+        Task.Run(() =>
+        {
+            while (server.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = server.GetContext(); } catch (Exception) { return; }
+                (int status, byte[] body) = answer(context.Request.Url.AbsolutePath.TrimStart('/'));
+                context.Response.StatusCode = status;
+                if (body != null) context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }
+        });
+        return server;
+    }
+
+    /// <summary>One frame with the mouse at (x, y), its button held or not.</summary>
+    public static void Mouse(float x, float y, bool held)
+    {
+        Input.mousePosition = new Vector3(x, y, 0);
+        Input.SetKey(KeyCode.Mouse0, held);
+        Engine.Step();
     }
 }
 
@@ -57,7 +114,7 @@ public class StartUpTests
         Counter first = Counter.getInstance();
         Assert.Same(holder, first.gameObject);
         Assert.Same(first, Counter.getInstance());
-        Object.DestroyImmediate(first);
+        UnityEngine.Object.DestroyImmediate(first);
         Assert.NotSame(first, Counter.getInstance());
     }
 }

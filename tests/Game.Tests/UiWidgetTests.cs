@@ -31,13 +31,6 @@ public class UiWidgetTests
         return go;
     }
 
-    static void Mouse(float x, float y, bool held)
-    {
-        Input.mousePosition = new Vector3(x, y, 0);
-        Input.SetKey(KeyCode.Mouse0, held);
-        Engine.Step();
-    }
-
     [Fact]
     public void DragToPointMovesItsTargetWithinTheRegionOnASwipeAndNotOnATap()
     {
@@ -54,15 +47,15 @@ public class UiWidgetTests
         Engine.Step();
         Assert.Equal(new Vector2(350, 275), drag.RectTransform.sizeDelta);
 
-        Mouse(200, 200, true);
-        Mouse(260, 240, true);
-        Mouse(390, 240, true);   // past the shrunk region's right edge (375): ignored
-        Mouse(390, 240, false);
+        Boot.Mouse(200, 200, true);
+        Boot.Mouse(260, 240, true);
+        Boot.Mouse(390, 240, true);   // past the shrunk region's right edge (375): ignored
+        Boot.Mouse(390, 240, false);
         Assert.Equal(new Vector3(260, 240, 0), target.transform.position);
         Assert.Equal((1, 1), (drags, ends));
 
-        Mouse(200, 200, true);
-        Mouse(200, 200, false);
+        Boot.Mouse(200, 200, true);
+        Boot.Mouse(200, 200, false);
         Assert.Equal((1, 1), (drags, ends));
     }
 
@@ -83,14 +76,14 @@ public class UiWidgetTests
         map.onEndDrag = (a, b) => { from = a; to = b; };
         Engine.Step();
 
-        Mouse(100, 300, true);
-        Mouse(100, 300, false);
+        Boot.Mouse(100, 300, true);
+        Boot.Mouse(100, 300, false);
         Assert.Equal(90f, piece.transform.localEulerAngles.z, 3);
 
-        Mouse(100, 300, true);
-        Mouse(300, 300, true);
-        Mouse(500, 300, true);
-        Mouse(500, 300, false);
+        Boot.Mouse(100, 300, true);
+        Boot.Mouse(300, 300, true);
+        Boot.Mouse(500, 300, true);
+        Boot.Mouse(500, 300, false);
         Assert.Same(piece, from);
         Assert.Same(slot, to);
         Assert.True(shadow.activeSelf);
@@ -106,9 +99,9 @@ public class UiWidgetTests
         GameObject cell = Ui("Cell", canvas, 100, 100, 50, 50, typeof(Image));
         GameObject hovered = null;
         UIEventListener.Get(cell).onHover = go => hovered = go;
-        Mouse(300, 300, false);
+        Boot.Mouse(300, 300, false);
         Assert.Null(hovered);
-        Mouse(110, 90, false);
+        Boot.Mouse(110, 90, false);
         Assert.Same(cell, hovered);
     }
 
@@ -130,10 +123,10 @@ public class UiWidgetTests
         Func<IEnumerable<int>> shown = () => content.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => items[t.gameObject]).OrderBy(i => i);
         Assert.Equal(Enumerable.Range(0, 15), shown());
 
-        Mouse(400, 300, true);
-        Mouse(400, 320, true);   // the drag starts here
-        Mouse(400, 680, true);   // three rows of 120 up
-        Mouse(400, 680, false);
+        Boot.Mouse(400, 300, true);
+        Boot.Mouse(400, 320, true);   // the drag starts here
+        Boot.Mouse(400, 680, true);   // three rows of 120 up
+        Boot.Mouse(400, 680, false);
         Assert.Superset(Enumerable.Range(9, 15).ToHashSet(), shown().ToHashSet());   // rows 3 to 7 now in view
         Assert.Equal(1 + 18, content.transform.childCount);   // the same 18 cells, reused
     }

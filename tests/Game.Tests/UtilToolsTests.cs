@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using SLua;
 using UnityEngine;
 using UnityEngine.UI;
@@ -100,24 +99,9 @@ public class UtilToolsTests
         Boot.Start();
         byte[] png = Encoding.ASCII.GetBytes("png bytes");
         int requests = 0;
-        int port = 20000 + Environment.ProcessId % 20000;
-        using HttpListener server = new HttpListener();
-        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        server.Start();
-        Task.Run(() =>
-        {
-            while (server.IsListening)
-            {
-                HttpListenerContext ctx;
-                try { ctx = server.GetContext(); } catch (Exception) { return; }
-                Interlocked.Increment(ref requests);
-                ctx.Response.OutputStream.Write(png, 0, png.Length);
-                ctx.Response.Close();
-            }
-        });
-
+        using HttpListener server = Boot.Serve(out string url, path => { Interlocked.Increment(ref requests); return (200, png); });
+        url += "head.png";
         string uuid = Guid.NewGuid().ToString("N");
-        string url = "http://127.0.0.1:" + port + "/head.png";
         RawImage first = new GameObject("head1").AddComponent<RawImage>();
         UtilTools.LoadHead(url, first, uuid);
         Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return first.texture != null; }, 5000));
