@@ -47,6 +47,14 @@ public static class BattleSetup
         mgr.AICenter.EnableAI = false;
     }
 
+    // 1 (camp 1, attack 100) and 2 (camp 2) face each other, 2 apart, the fight on and the AI off.
+    public static Battle3DManager Duel(int dodge = 0)
+    {
+        Battle3DManager mgr = Start();
+        Ready(mgr, Info(1, 1, 31001, Vector3.zero), Info(2, 2, 32005, new Vector3(0, 0, 2), dodge: dodge));
+        return mgr;
+    }
+
     /// <summary>The uuid of a fighter's skill in its slot.</summary>
     public static int Skill(Battle3DManager mgr, int idPlayer, int slot) { return mgr.PlayerDataMgr.getPlayerData(idPlayer).SkillList[slot]; }
 
@@ -76,23 +84,6 @@ public static class BattleSetup
 [Collection("Engine")]
 public class BattleClientTests
 {
-    [Fact]
-    public void TwoCampsFightUntilOneIsDead()
-    {
-        Battle3DManager mgr = BattleSetup.Start();
-        BattleSetup.Spawn(mgr, BattleSetup.Info(1, 1, 31001, new Vector3(0, 0, 0), hp: 3000, atk: 300), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 8), hp: 500, atk: 50));
-        var dead = new List<int>();
-        BattleEventsManager.RegisterEvent(BattleEventID.PLAYER_DEAD, a => dead.Add(a.iData1));
-        mgr.Step3_StartBattleAI();
-        // The AI walks each into its skills' range (8 apart at the start).
-        Assert.True(Engine.RunUntil(() => mgr.PlayerDataMgr.getVictoryCamp() != EUserCamp.eNone, 3000));
-        Assert.Equal(EUserCamp.eCamp1, mgr.PlayerDataMgr.getVictoryCamp());
-        Engine.RunFrames(5);
-        Assert.Equal(new[] { 2 }, dead);
-        Assert.True(mgr.PlayerDataMgr.getPlayerData(2).isDead());
-        Assert.True(Vector3.Distance(Vector3.zero, mgr.BattlePlayerMgr.getPlayerCtrl(1).transform.position) > 1f);
-    }
-
     [Fact]
     public void TargetIsTheNearestEnemyKeptWhileAliveOrTheNearestInASector()
     {
@@ -165,8 +156,7 @@ public class BattleRulesTests
     [Fact]
     public void SkillRunsItsStagesInOrderThenCoolsDown()
     {
-        Battle3DManager mgr = BattleSetup.Start();
-        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        Battle3DManager mgr = BattleSetup.Duel();
         int uuid = BattleSetup.Skill(mgr, 1, 0);
         var stages = new List<string>();
         foreach (string name in new[] { "SKILL_START", "SKILL_SING_START", "SKILL_CAST_START", "SKILL_TRAJ_START", "SKILL_END" })
@@ -184,8 +174,7 @@ public class BattleRulesTests
     [Fact]
     public void HitRequestDamagesByTheFormulaTreeOrTheNativeFormula()
     {
-        Battle3DManager mgr = BattleSetup.Start();
-        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero, atk: 100), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        Battle3DManager mgr = BattleSetup.Duel();
         int uuid = BattleSetup.Skill(mgr, 1, 0);
         BattleSetup.Hit(mgr, uuid, 2);
         Assert.Equal(900f, BattleSetup.Hp(mgr, 2));
@@ -201,8 +190,7 @@ public class BattleRulesTests
     [Fact]
     public void StunStopsMovingShowsItsEffectAndWearsOff()
     {
-        Battle3DManager mgr = BattleSetup.Start();
-        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        Battle3DManager mgr = BattleSetup.Duel();
         mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310010102).nProbablity = 100;
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 1), 2);
         PlayerDataBase target = mgr.PlayerDataMgr.getPlayerData(2);
@@ -221,18 +209,10 @@ public class BattleRulesTests
 [Collection("Engine")]
 public class BattleStatusTests
 {
-    // 1 (camp 1, attack 100) and 2 (camp 2) face each other, 2 apart, the fight on and the AI off.
-    static Battle3DManager Duel(int dodge = 0)
-    {
-        Battle3DManager mgr = BattleSetup.Start();
-        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2), dodge: dodge));
-        return mgr;
-    }
-
     [Fact]
     public void ShieldAbsorbsDamageUntilItBreaks()
     {
-        Battle3DManager mgr = Duel();
+        Battle3DManager mgr = BattleSetup.Duel();
         // 2's war cry (self) made a 150-point shield against plain damage for 5 s (state 107).
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
         cfg.idStateType = 107; cfg.data1 = "150"; cfg.data2 = "0"; cfg.data3 = "0"; cfg.data4 = "0"; cfg.data6 = "5000";
@@ -246,7 +226,7 @@ public class BattleStatusTests
     [Fact]
     public void FrozenFighterShowsTheDebuffAndStandsStillUntilItThaws()
     {
-        Battle3DManager mgr = Duel();
+        Battle3DManager mgr = BattleSetup.Duel();
         // 1's sweep froze (state 1011) where it stunned, shown by the frozen status view.
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310010102);
         cfg.idStateType = 1011; cfg.nProbablity = 100;
@@ -264,7 +244,7 @@ public class BattleStatusTests
     [Fact]
     public void DamageOverTimeTicksAfterTheHit()
     {
-        Battle3DManager mgr = Duel();
+        Battle3DManager mgr = BattleSetup.Duel();
         // 1's sweep left 20 damage every 0.5 s, three times (state 111), where it stunned.
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310010102);
         cfg.idStateType = 111; cfg.nProbablity = 100; cfg.data1 = "1"; cfg.data2 = "3"; cfg.data3 = "20"; cfg.data4 = "0"; cfg.data5 = "3"; cfg.data6 = "500";
@@ -278,7 +258,7 @@ public class BattleStatusTests
     [Fact]
     public void SummonJoinsItsMastersCampAndExpires()
     {
-        Battle3DManager mgr = Duel();
+        Battle3DManager mgr = BattleSetup.Duel();
         // 2's war cry summoned one unit of shape 320050 (hero 32005) for 1 s (state 114).
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
         cfg.idStateType = 114; cfg.data1 = "320050"; cfg.data2 = "50"; cfg.data3 = "1000"; cfg.data4 = "100"; cfg.data5 = "1"; cfg.data6 = "0";
@@ -297,7 +277,7 @@ public class BattleStatusTests
     [Fact]
     public void DodgeAtFullRatingMissesAndFullCritHitsHalfAgainHarder()
     {
-        Battle3DManager mgr = Duel(dodge: 100);
+        Battle3DManager mgr = BattleSetup.Duel(dodge: 100);
         var dodged = new List<int>();
         BattleEventsManager.RegisterEvent(BattleEventID.PLAYER_DODGE_ATTACK, a => dodged.Add(a.iData1));
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
@@ -326,7 +306,7 @@ public class BattleStatusTests
     [Fact]
     public void ControlImmunityKeepsTheStunOff()
     {
-        Battle3DManager mgr = Duel();
+        Battle3DManager mgr = BattleSetup.Duel();
         mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310010102).nProbablity = 100;
         mgr.PlayerDataMgr.getPlayerData(2).ImmuneCtrl = true;
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 1), 2);
@@ -364,9 +344,13 @@ Battle3DManager:Init3DBattle(0, 'Prefabs/BattleWalkArea')
 Battle3DManager:addPlayer(unit(1, 1, 31001, 0, 3000, 300))
 Battle3DManager:addPlayer(unit(2, 2, 32005, 8, 500, 50))
 Battle3DManager:Step1_StartPreload()");
+        // The AI walks each into its skills' range (8 apart at the start) and they fight until 2 is dead.
         Assert.True(Engine.RunUntil(() => lua.doString("return Battle3DWin.result") != null, 3000));
         Assert.Equal(1.0, lua.doString("return Battle3DWin.result"));
         Assert.Equal(2.0, lua.doString("return Battle3DWin.dead[1]"));
+        Battle3DManager mgr = Battle3DManager.getInstance();
+        Assert.Equal(EUserCamp.eCamp1, mgr.PlayerDataMgr.getVictoryCamp());
+        Assert.True(Vector3.Distance(Vector3.zero, mgr.BattlePlayerMgr.getPlayerCtrl(1).transform.position) > 1f);
     }
 
     [Fact]
