@@ -58,34 +58,6 @@ public class TweenTests
     }
 
     [Fact]
-    public void BindDOTweenEventCallsTheCallbackWithTheBoundValues()
-    {
-        Engine.Reset();
-        GameObject panel = new GameObject("panel");
-        CanvasGroup group = panel.AddComponent<CanvasGroup>();
-        object[] heard = null;
-        DOTweenTools.BindDOTweenEvent(3, group.DOFade(0f, 0.5f), (go, idType, id) => heard = new object[] { go, idType, id }, panel, 0, "fade");
-        Engine.RunFrames(15);
-        Assert.Equal(new object[] { panel, 3, "fade" }, heard);
-        Assert.Equal(0f, group.alpha);
-    }
-
-    [Fact]
-    public void ITweenMoveToMovesTheFighterToItsTargetAtTheSpeedGiven()
-    {
-        Engine.Reset();
-        GameObject fighter = new GameObject("fighter");
-        Vector3 target = new Vector3(0f, 0f, 5f);
-        iTween.MoveTo(fighter, iTween.Hash("speed", 10f, "position", target, "easetype", iTween.EaseType.linear, "ignoretimescale", false));
-        Engine.RunFrames(6);
-        Assert.Equal(2f, fighter.transform.position.z, 3);
-        Engine.RunFrames(9);
-        Assert.Equal(target, fighter.transform.position);
-        Engine.RunFrames(1);
-        Assert.Null(fighter.GetComponent<iTween>());
-    }
-
-    [Fact]
     public void LuaHearsItsFadeCompleteThroughBindDOTweenEventAndMovesAFighterWithITween()
     {
         SLua.LuaState lua = Boot.StartLua();

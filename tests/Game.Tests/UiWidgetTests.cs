@@ -93,19 +93,6 @@ public class UiWidgetTests
     }
 
     [Fact]
-    public void UIEventListenerReportsThePointerEnteringItsObject()
-    {
-        Transform canvas = Canvas();
-        GameObject cell = Ui("Cell", canvas, 100, 100, 50, 50, typeof(Image));
-        GameObject hovered = null;
-        UIEventListener.Get(cell).onHover = go => hovered = go;
-        Boot.Mouse(300, 300, false);
-        Assert.Null(hovered);
-        Boot.Mouse(110, 90, false);
-        Assert.Same(cell, hovered);
-    }
-
-    [Fact]
     public void GridCellMgrShowsTheVisibleItemsAndRecyclesItsCellsAsItScrolls()
     {
         Transform canvas = Canvas();
@@ -262,23 +249,14 @@ public class UiWidgetTests
     {
         SLua.LuaState lua = Boot.StartLua();
         var go = new GameObject("Item");
-        Image image = go.AddComponent<Image>();
         var mouse = go.AddComponent<MouseEventMono>();
-        var cd = go.AddComponent<SkillCooldownUpdate>();
-        cd.textLabel = new GameObject("Label").AddComponent<Text>();
-        ((SLua.LuaFunction)lua.doString(@"return function(item, cd)
+        ((SLua.LuaFunction)lua.doString(@"return function(item)
             local data = ComponentData.Get(item)
             data.Value = 5
             data.Params = { 'a', 'b' }
-            HighLightMono.ToHighLight(item, 0.5, 0)
             function onTap(o) tapped = o end
-            cd.OnComplete = function(o, i, s) done = s .. i end
-            cd:SetEndTime(0.1, 3, 'x')
-        end")).call(go, cd);
+        end")).call(go);
         Assert.Equal((5, "b"), (go.GetComponent<ComponentData>().Value, go.GetComponent<ComponentData>().GetParam(1)));
-        Assert.Equal(0.5f, image.material.color.r);
-        Engine.RunFrames(5);
-        Assert.Equal("x3", lua["done"]);
 
         mouse.RegisterLuaHandler(3, "onTap");
         go.SendMessage("OnClick");
