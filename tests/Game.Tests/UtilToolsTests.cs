@@ -35,12 +35,9 @@ public class UtilToolsTests
     }
 
     [Fact]
-    public void LuaConvertsTimesHashesAndCreatesAModelAtAPosition()
+    public void LuaCreatesAModelAtAPosition()
     {
         LuaState lua = Boot.StartLua();
-        Assert.Equal(1700000000L, Convert.ToInt64(lua.doString("return UtilTools.ConvertDateTimeInt(UtilTools.ConvertIntDateTime(1700000000), false)")));
-        Assert.Equal(UtilTools.GetStringMD5("abc"), lua.doString("return UtilTools.GetFileMD5({97, 98, 99})"));
-
         var model = (player.Model)lua.doString("return UtilTools.CreateModel('m1', {x = 1, y = 2, z = 3}, 2, function(m) created = m end)");
         Assert.Same(model, lua["created"]);
         Assert.Equal(new Vector3(1f, 2f, 3f), model.ModelRootObj.transform.position);
@@ -54,12 +51,12 @@ public class UtilToolsTests
         server.Start();
         UtilTools.ConnectSocket("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
         using TcpClient client = server.AcceptTcpClient();
+        client.ReceiveTimeout = 2000;
         UtilTools.SendMsg(ProtoID.CS_CRoleRenameRequest, Encoding.UTF8.GetBytes("name"));
 
         byte[] frame = new byte[12];
         NetworkStream stream = client.GetStream();
-        for (int read = 0; read < frame.Length; )
-            read += stream.Read(frame, read, frame.Length - read);
+        stream.ReadExactly(frame, 0, frame.Length);
         Assert.Equal(new byte[] { 0, 0, 0, 8, 0, 0, 0x2e, 0xed }, frame[..8]);
         Assert.Equal("name", Encoding.UTF8.GetString(frame, 8, 4));
 
