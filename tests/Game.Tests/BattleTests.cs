@@ -251,8 +251,7 @@ public class BattleStatusTests
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 1), 2);
         float afterHit = BattleSetup.Hp(mgr, 2);
         Engine.RunFrames(90);
-        float ticked = afterHit - BattleSetup.Hp(mgr, 2);
-        Assert.True(ticked >= 40f && ticked % 20f == 0f, "ticked " + ticked);
+        Assert.Equal(afterHit - 60f, BattleSetup.Hp(mgr, 2));
     }
 
     [Fact]

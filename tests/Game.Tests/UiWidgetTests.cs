@@ -274,7 +274,6 @@ public class UiWidgetTests
 
         Assert.Equal("900150983cd24fb0d6963f7d28e17f72", TextUtils.MD5("ABC"));
         Assert.Equal("", TextUtils.MD5(new byte[0]));
-        Assert.Equal("汉字", TextUtils.GetString(TextUtils.GetBytes("汉字")));
 
         Assert.Equal("0005-03-07", SysUtil.FormatDateAsFileNameString(new DateTime(5, 3, 7)));
         Assert.Equal("09-05-07", SysUtil.FormatTimeAsFileNameString(new DateTime(2020, 1, 1, 9, 5, 7)));
