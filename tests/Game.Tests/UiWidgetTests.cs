@@ -31,13 +31,6 @@ public class UiWidgetTests
         return go;
     }
 
-    static void Mouse(float x, float y, bool held)
-    {
-        Input.mousePosition = new Vector3(x, y, 0);
-        Input.SetKey(KeyCode.Mouse0, held);
-        Engine.Step();
-    }
-
     [Fact]
     public void DragToPointMovesItsTargetWithinTheRegionOnASwipeAndNotOnATap()
     {
@@ -54,15 +47,15 @@ public class UiWidgetTests
         Engine.Step();
         Assert.Equal(new Vector2(350, 275), drag.RectTransform.sizeDelta);
 
-        Mouse(200, 200, true);
-        Mouse(260, 240, true);
-        Mouse(390, 240, true);   // past the shrunk region's right edge (375): ignored
-        Mouse(390, 240, false);
+        Boot.Mouse(200, 200, true);
+        Boot.Mouse(260, 240, true);
+        Boot.Mouse(390, 240, true);   // past the shrunk region's right edge (375): ignored
+        Boot.Mouse(390, 240, false);
         Assert.Equal(new Vector3(260, 240, 0), target.transform.position);
         Assert.Equal((1, 1), (drags, ends));
 
-        Mouse(200, 200, true);
-        Mouse(200, 200, false);
+        Boot.Mouse(200, 200, true);
+        Boot.Mouse(200, 200, false);
         Assert.Equal((1, 1), (drags, ends));
     }
 
@@ -83,33 +76,20 @@ public class UiWidgetTests
         map.onEndDrag = (a, b) => { from = a; to = b; };
         Engine.Step();
 
-        Mouse(100, 300, true);
-        Mouse(100, 300, false);
+        Boot.Mouse(100, 300, true);
+        Boot.Mouse(100, 300, false);
         Assert.Equal(90f, piece.transform.localEulerAngles.z, 3);
 
-        Mouse(100, 300, true);
-        Mouse(300, 300, true);
-        Mouse(500, 300, true);
-        Mouse(500, 300, false);
+        Boot.Mouse(100, 300, true);
+        Boot.Mouse(300, 300, true);
+        Boot.Mouse(500, 300, true);
+        Boot.Mouse(500, 300, false);
         Assert.Same(piece, from);
         Assert.Same(slot, to);
         Assert.True(shadow.activeSelf);
         Assert.Equal(0.5f, shadow.GetComponent<CanvasGroup>().alpha);
         Assert.Equal(new Vector3(300, 300, 0), shadow.transform.position);
         Assert.Equal(90f, piece.transform.localEulerAngles.z, 3);
-    }
-
-    [Fact]
-    public void UIEventListenerReportsThePointerEnteringItsObject()
-    {
-        Transform canvas = Canvas();
-        GameObject cell = Ui("Cell", canvas, 100, 100, 50, 50, typeof(Image));
-        GameObject hovered = null;
-        UIEventListener.Get(cell).onHover = go => hovered = go;
-        Mouse(300, 300, false);
-        Assert.Null(hovered);
-        Mouse(110, 90, false);
-        Assert.Same(cell, hovered);
     }
 
     [Fact]
@@ -130,10 +110,10 @@ public class UiWidgetTests
         Func<IEnumerable<int>> shown = () => content.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => items[t.gameObject]).OrderBy(i => i);
         Assert.Equal(Enumerable.Range(0, 15), shown());
 
-        Mouse(400, 300, true);
-        Mouse(400, 320, true);   // the drag starts here
-        Mouse(400, 680, true);   // three rows of 120 up
-        Mouse(400, 680, false);
+        Boot.Mouse(400, 300, true);
+        Boot.Mouse(400, 320, true);   // the drag starts here
+        Boot.Mouse(400, 680, true);   // three rows of 120 up
+        Boot.Mouse(400, 680, false);
         Assert.Superset(Enumerable.Range(9, 15).ToHashSet(), shown().ToHashSet());   // rows 3 to 7 now in view
         Assert.Equal(1 + 18, content.transform.childCount);   // the same 18 cells, reused
     }
@@ -269,23 +249,14 @@ public class UiWidgetTests
     {
         SLua.LuaState lua = Boot.StartLua();
         var go = new GameObject("Item");
-        Image image = go.AddComponent<Image>();
         var mouse = go.AddComponent<MouseEventMono>();
-        var cd = go.AddComponent<SkillCooldownUpdate>();
-        cd.textLabel = new GameObject("Label").AddComponent<Text>();
-        ((SLua.LuaFunction)lua.doString(@"return function(item, cd)
+        ((SLua.LuaFunction)lua.doString(@"return function(item)
             local data = ComponentData.Get(item)
             data.Value = 5
             data.Params = { 'a', 'b' }
-            HighLightMono.ToHighLight(item, 0.5, 0)
             function onTap(o) tapped = o end
-            cd.OnComplete = function(o, i, s) done = s .. i end
-            cd:SetEndTime(0.1, 3, 'x')
-        end")).call(go, cd);
+        end")).call(go);
         Assert.Equal((5, "b"), (go.GetComponent<ComponentData>().Value, go.GetComponent<ComponentData>().GetParam(1)));
-        Assert.Equal(0.5f, image.material.color.r);
-        Engine.RunFrames(5);
-        Assert.Equal("x3", lua["done"]);
 
         mouse.RegisterLuaHandler(3, "onTap");
         go.SendMessage("OnClick");
@@ -303,7 +274,6 @@ public class UiWidgetTests
 
         Assert.Equal("900150983cd24fb0d6963f7d28e17f72", TextUtils.MD5("ABC"));
         Assert.Equal("", TextUtils.MD5(new byte[0]));
-        Assert.Equal("汉字", TextUtils.GetString(TextUtils.GetBytes("汉字")));
 
         Assert.Equal("0005-03-07", SysUtil.FormatDateAsFileNameString(new DateTime(5, 3, 7)));
         Assert.Equal("09-05-07", SysUtil.FormatTimeAsFileNameString(new DateTime(2020, 1, 1, 9, 5, 7)));

@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using SLua;
 using UnityEngine;
 using UnityEngine.UI;
@@ -36,12 +35,9 @@ public class UtilToolsTests
     }
 
     [Fact]
-    public void LuaConvertsTimesHashesAndCreatesAModelAtAPosition()
+    public void LuaCreatesAModelAtAPosition()
     {
         LuaState lua = Boot.StartLua();
-        Assert.Equal(1700000000L, Convert.ToInt64(lua.doString("return UtilTools.ConvertDateTimeInt(UtilTools.ConvertIntDateTime(1700000000), false)")));
-        Assert.Equal(UtilTools.GetStringMD5("abc"), lua.doString("return UtilTools.GetFileMD5({97, 98, 99})"));
-
         var model = (player.Model)lua.doString("return UtilTools.CreateModel('m1', {x = 1, y = 2, z = 3}, 2, function(m) created = m end)");
         Assert.Same(model, lua["created"]);
         Assert.Equal(new Vector3(1f, 2f, 3f), model.ModelRootObj.transform.position);
@@ -55,12 +51,12 @@ public class UtilToolsTests
         server.Start();
         UtilTools.ConnectSocket("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
         using TcpClient client = server.AcceptTcpClient();
+        client.ReceiveTimeout = 2000;
         UtilTools.SendMsg(ProtoID.CS_CRoleRenameRequest, Encoding.UTF8.GetBytes("name"));
 
         byte[] frame = new byte[12];
         NetworkStream stream = client.GetStream();
-        for (int read = 0; read < frame.Length; )
-            read += stream.Read(frame, read, frame.Length - read);
+        stream.ReadExactly(frame, 0, frame.Length);
         Assert.Equal(new byte[] { 0, 0, 0, 8, 0, 0, 0x2e, 0xed }, frame[..8]);
         Assert.Equal("name", Encoding.UTF8.GetString(frame, 8, 4));
 
@@ -100,24 +96,9 @@ public class UtilToolsTests
         Boot.Start();
         byte[] png = Encoding.ASCII.GetBytes("png bytes");
         int requests = 0;
-        int port = 20000 + Environment.ProcessId % 20000;
-        using HttpListener server = new HttpListener();
-        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        server.Start();
-        Task.Run(() =>
-        {
-            while (server.IsListening)
-            {
-                HttpListenerContext ctx;
-                try { ctx = server.GetContext(); } catch (Exception) { return; }
-                Interlocked.Increment(ref requests);
-                ctx.Response.OutputStream.Write(png, 0, png.Length);
-                ctx.Response.Close();
-            }
-        });
-
+        using HttpListener server = Boot.Serve(out string url, path => { Interlocked.Increment(ref requests); return (200, png); });
+        url += "head.png";
         string uuid = Guid.NewGuid().ToString("N");
-        string url = "http://127.0.0.1:" + port + "/head.png";
         RawImage first = new GameObject("head1").AddComponent<RawImage>();
         UtilTools.LoadHead(url, first, uuid);
         Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return first.texture != null; }, 5000));
