@@ -522,7 +522,6 @@ namespace UnityEngine
 
         public Vector3 TransformPoint(Vector3 p) { return localToWorldMatrix.MultiplyPoint3x4(p); }
         public Vector3 InverseTransformPoint(Vector3 p) { return worldToLocalMatrix.MultiplyPoint3x4(p); }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
         public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
         public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
@@ -588,8 +587,6 @@ namespace UnityEngine
         }
         public IEnumerator GetEnumerator() { return m_children.ToList().GetEnumerator(); }
     }
-
-    public enum Space { World = 0, Self = 1 }
 
     public class UnityException : Exception
     {
