@@ -8,11 +8,7 @@ namespace UnityEngine
         public delegate void AudioConfigurationChangeHandler(bool deviceWasChanged);
     }
 
-    public class RectOffset
-    {
-        public int left, right, top, bottom;
-        public RectOffset() { }
-    }
+    public class RectOffset { }
 }
 
 namespace UnityEngine.Experimental.Audio
