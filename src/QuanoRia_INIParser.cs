@@ -42,13 +42,6 @@ public class QuanoRia_INIParser
         return _sections.TryGetValue(section, out values) ? new Dictionary<string, string>(values) : null;
     }
 
-    public string ReadValue(string section, string key, string defaultValue)
-    {
-        Dictionary<string, string> values;
-        string value;
-        return _sections.TryGetValue(section, out values) && values.TryGetValue(key, out value) ? value : defaultValue;
-    }
-
     public void WriteValue(string section, string key, string value)
     {
         GetOrAddSection(section)[key] = value;
