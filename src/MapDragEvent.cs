@@ -100,10 +100,3 @@ public class MapDragEvent : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
             onEndDrag(gameObject, targetObj);
     }
 }
-
-/// <summary>
-/// The name the map editor and the Lua bindings give this drag component.
-/// </summary>
-public class DragEvent : MapDragEvent
-{
-}
