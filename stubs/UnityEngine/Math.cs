@@ -550,6 +550,7 @@ namespace UnityEngine
     public static class Random
     {
         private static System.Random rng = new System.Random();
+        public static void InitState(int seed) { rng = new System.Random(seed); }
 
         // Upper bound exclusive; equal bounds give min, and reversed bounds give (max, min].
         public static int Range(int minInclusive, int maxExclusive) =>

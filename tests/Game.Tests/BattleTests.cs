@@ -183,6 +183,7 @@ public class BattleRulesTests
         BattleSetup.Hit(mgr, uuid, 2);
         Assert.Equal(850f, BattleSetup.Hp(mgr, 2));
         mgr.switchSkillFormula(0);
+        UnityEngine.Random.InitState(1); // the native formula's 2% miss roll: a seed that hits
         BattleSetup.Hit(mgr, uuid, 2);
         Assert.True(BattleSetup.Hp(mgr, 2) < 850f);
     }
