@@ -38,6 +38,12 @@ public class UnpackResources : Utils.Singleton<UnpackResources>
 
 	public void StartUnpack()
 	{
+		if (IsUnpacked())
+		{
+			_bCompelete = true;
+			return;
+		}
+
 		if (_iLoadingCount > 0)
 		{
 			//still unpacking...

@@ -163,18 +163,15 @@ namespace Scene
             LogSys.Log("StartUp: done");
         }
 
-        // First start: copy the StreamingAssets bundles into the cache; then set up the asset manager.
+        // First start: copy the StreamingAssets bundles into the cache (later starts find them unpacked); then set up the asset manager.
         IEnumerator InitAssets()
         {
             AssetManager assets = Singleton<AssetManager>.getInstance();
             assets.initPathData();
             UnpackResources unpack = Singleton<UnpackResources>.getInstance();
-            if (!unpack.IsUnpacked())
-            {
-                unpack.StartUnpack();
-                while (unpack.getProgress() < 1f)
-                    yield return null;
-            }
+            unpack.StartUnpack();
+            while (unpack.getProgress() < 1f)
+                yield return null;
             assets.intialize();
         }
 

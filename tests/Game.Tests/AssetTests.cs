@@ -25,9 +25,11 @@ public class AssetTests
         Assert.Equal(1, Singleton<UnpackResources>.getInstance().getLoadingCount());
         Assert.Equal(true, lua.doString("return UnpackResources:IsUnpacked()"));
 
+        Directory.Delete(Path.Combine(Boot.Persistent, "Cache"), true);
         Boot.Start(null, Boot.Persistent);
         Boot.RunStartUp();
-        Assert.Equal(0f, Singleton<UnpackResources>.getInstance().getProgress());
+        Assert.Equal(1.0, sluaAux.luaSvrManager.getInstance().luaSvr.luaState.doString("return UnpackResources:getProgress()"));
+        Assert.False(Caching.IsVersionCached(Model));
     }
 
     /// <summary>Starts, preloads from a download server on 127.0.0.1 that answers with status; returns the errors raised.</summary>
