@@ -62,13 +62,13 @@ namespace task
 		}
 
 		/// <summary>
-		/// This starts only one waiting task. Others start as running tasks finish.
+		/// This starts waiting tasks until MAX_CONCURRENCY_TASK run. Others start as running tasks finish.
 		/// </summary>
 		public void Continue()
 		{
 			bPause = false;
 
-			if (_listWaitingTasks.Count > 0)
+			while (_listWaitingTasks.Count > 0 && _listRuningTasks.Count < MAX_CONCURRENCY_TASK)
 			{
 				TaskBase nextTask = _listWaitingTasks[0];
 				_listWaitingTasks.RemoveAt(0);

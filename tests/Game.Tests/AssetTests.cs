@@ -63,6 +63,14 @@ public class AssetTests
         Assert.Equal(0, PlayerPrefs.GetInt("PreloadResources"));
     }
 
+    /// <summary>Starts on a copy of Assets/ with the entry script and the listed bundles, against server; Lua once the start is done.</summary>
+    static SLua.LuaState StartWith(string server, string entryScript, string assetsList, string dependencies = "")
+    {
+        Boot.Start(Boot.CopyAssets(server, entryScript, assetsList, dependencies));
+        Boot.RunStartUp();
+        return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+    }
+
     class Job : TaskBase
     {
         public static List<string> Log = new List<string>();
@@ -91,24 +99,36 @@ public class AssetTests
     }
 
     [Fact]
-    public void TaskCacheManagerRunsThreeAtOnceAndPauses()
+    public void SixPreloadsPausedAfterTheirStartRunThreeAtATimeAgainAfterContinue()
     {
-        Engine.Reset();
-        new GameObject("Singleton");
-        Job.Log.Clear();
-        var jobs = new List<Job>();
-        for (int i = 0; i < 5; i++) jobs.Add(new Job(i.ToString(), true, true));
-        Engine.RunFrames(3);
-        Assert.Equal(3, Job.Log.Count);
+        int inFlight = 0, requests = 0;
+        var answer = new SemaphoreSlim(0);
+        using HttpListener server = Boot.Serve(out string url, path =>
+        {
+            if (!path.StartsWith("cache/")) return (404, null);
+            Interlocked.Increment(ref requests);
+            Interlocked.Increment(ref inFlight);
+            answer.Wait();
+            Interlocked.Decrement(ref inFlight);
+            return (200, Encoding.UTF8.GetBytes("--- p.txt\np\n"));
+        });
+        string list = "";
+        for (int i = 1; i < 6; i++) list += "preload/p" + i + ".txt eCache 0 " + i + " 1000\n";
+        SLua.LuaState lua = StartWith(url, "PreloadCacheResources:StartPreload() PreloadCacheResources:Pause()", list); // with the bullet's, six
+        bool Running(int count) => Engine.RunUntil(() => { Thread.Sleep(1); return inFlight == count; }, 2000);
 
-        Singleton<TaskCacheManager>.getInstance().Pause();
-        jobs[0].Release = true;
-        Engine.RunFrames(3);
-        Assert.Equal(new[] { "start 0", "start 1", "start 2", "end 0" }, Job.Log);
+        Assert.True(Running(3));
+        answer.Release(3);
+        Assert.True(Running(0));
+        Engine.RunFrames(10);
+        Assert.Equal(3, requests);
 
-        Singleton<TaskCacheManager>.getInstance().Continue();
-        Engine.RunFrames(3);
-        Assert.Equal("start 3", Job.Log[4]);
+        lua.doString("PreloadCacheResources:Continue()");
+        Assert.True(Running(3));
+        Assert.Equal(6, requests);
+        answer.Release(3);
+        Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return Singleton<PreloadCacheResources>.getInstance().getProgress() >= 1f; }, 2000));
+        Assert.Equal(1, PlayerPrefs.GetInt("PreloadResources"));
     }
 
     [Fact]

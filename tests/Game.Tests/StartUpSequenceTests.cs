@@ -36,9 +36,7 @@ public class StartUpSequenceTests : IDisposable
     /// <summary>Starts the program as the host does, on a copy of the repository's Assets with the settings pointing at versionServer.</summary>
     static void StartAgainst(string versionServer)
     {
-        string assets = Boot.CopyAssets(), ini = Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
-        File.WriteAllText(ini, File.ReadAllText(ini).Replace("VERSION_SERVER_IP=http://127.0.0.1:8080/", "VERSION_SERVER_IP=" + versionServer));
-        Boot.Start(assets);
+        Boot.Start(Boot.CopyAssets(versionServer, "require('main')"));
     }
 
     [Fact]

@@ -47,6 +47,20 @@ public static class Boot
         return to;
     }
 
+    /// <summary>
+    /// A copy of Assets/ whose settings point the version server (and the URLs on it) at server and whose Lua entry script is
+    /// entryScript; lines added to the asset list and the bundles' dependencies.
+    /// </summary>
+    public static string CopyAssets(string server, string entryScript, string assetsList = "", string dependencies = "")
+    {
+        string assets = CopyAssets(), streaming = Path.Combine(assets, "StreamingAssets"), ini = Path.Combine(streaming, "ClientDefine.ini");
+        File.WriteAllText(ini, File.ReadAllText(ini).Replace("http://127.0.0.1:8080/", server).Replace("LUA_ENTRY=main", "LUA_ENTRY=entry"));
+        File.WriteAllText(Path.Combine(assets, "luaScripts", "entry.lua"), entryScript);
+        File.AppendAllText(Path.Combine(streaming, "assetslist.txt"), assetsList);
+        File.AppendAllText(Path.Combine(streaming, "assetsdependencies.txt"), dependencies);
+        return assets;
+    }
+
     public static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -56,7 +70,7 @@ public static class Boot
         return port;
     }
 
-    /// <summary>An HTTP server of the test's own on 127.0.0.1 (its address in url): answer gives each path's status and body.</summary>
+    /// <summary>An HTTP server of the test's own on 127.0.0.1 (its address in url): answer gives each path's status and body, requests answered side by side.</summary>
     public static HttpListener Serve(out string url, Func<string, (int, byte[])> answer)
     {
         var server = new HttpListener();
@@ -69,10 +83,13 @@ public static class Boot
             {
                 HttpListenerContext context;
                 try { context = server.GetContext(); } catch (Exception) { return; }
-                (int status, byte[] body) = answer(context.Request.Url.AbsolutePath.TrimStart('/'));
-                context.Response.StatusCode = status;
-                if (body != null) context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
+                Task.Run(() =>
+                {
+                    (int status, byte[] body) = answer(context.Request.Url.AbsolutePath.TrimStart('/'));
+                    context.Response.StatusCode = status;
+                    if (body != null) context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
             }
         });
         return server;
