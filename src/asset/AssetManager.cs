@@ -176,11 +176,44 @@ namespace asset
 			return asset;
 		}
 
-		/// <summary>Loads the asset's bundle; the handler is called when it is there (see AssetBundleLoadTaskItem).</summary>
+		/// <summary>
+		/// Loads the bundle an asset path names, its dependencies first, each one not loaded yet by an HttpLoadTask in a
+		/// TaskQueue, and holds one reference on it, which the caller gives back with minusAssetbundleRefCount; then the
+		/// handler is called. A path not in the asset list is a Resources asset: there is nothing to load.
+		/// </summary>
 		public void loadAssetAsync(string fileName, TaskBase.FinishedHandler handler)
 		{
-			AssetBundleLoadTaskItem task = new AssetBundleLoadTaskItem(fileName);
+			string strBundle = bundleName(fileName);
+			EAssetPathType eType = PathData.getAssetPathType(strBundle);
+			bool bBundle = eType != EAssetPathType.eResources && eType != EAssetPathType.eNone;
+			List<TaskBase> tasks = new List<TaskBase>();
+			if (bBundle)
+			{
+				List<string> bundles = new List<string>(getAssetBundleDependencies(strBundle));
+				bundles.Add(strBundle);
+				foreach (string strNeeded in bundles)
+					if (!isAssetbundleLoaded(strNeeded))
+						tasks.Add(bundleLoadTask(strNeeded));
+			}
+			AssetBundleLoadTaskItem task = new AssetBundleLoadTaskItem(strBundle, tasks.ToArray());
+			task.EventFinished += (manual, tb) => {
+				tb._bSuccess = !bBundle || isAssetbundleLoaded(strBundle);
+				if (bBundle && tb._bSuccess)
+					addAssetbundleRefCount(strBundle, 1);
+			};
 			task.EventFinished += handler;
+		}
+
+		/// <summary>An HttpLoadTask that hands the bundle it downloads on to this manager.</summary>
+		private HttpLoadTask bundleLoadTask(string strBundle)
+		{
+			SAssetBundleData data = PathData.getAssetBundleConfig(strBundle);
+			HttpLoadTask task = new HttpLoadTask(PathData.urlForWWW(strBundle, data.eType), data.md5, false);
+			task.EventFinished += (manual, tb) => {
+				if (tb.getTargetAssetbundle() != null)
+					addAssetBundle(strBundle, tb.getTargetAssetbundle());
+			};
+			return task;
 		}
 
 		public void addAssetBundle(string strABName, Object assetBundle)
@@ -223,16 +256,22 @@ namespace asset
 			_dicRefCount.Remove(bundleName(AB));
 		}
 
-		/// <summary>Unloads the bundles nobody holds a reference on, then the unused Resources assets.</summary>
+		/// <summary>
+		/// Unloads the bundles nobody holds a reference on and no held bundle depends on, then the unused Resources assets.
+		/// </summary>
 		public void regularlyClearAssets()
 		{
-			foreach (string strBundle in new List<string>(_dicAssetBundles.Keys))
+			HashSet<string> held = new HashSet<string>();
+			foreach (KeyValuePair<string, int> refCount in _dicRefCount)
 			{
-				int refCount;
-				_dicRefCount.TryGetValue(strBundle, out refCount);
-				if (refCount <= 0)
-					removeAssetbundle(strBundle);
+				if (refCount.Value <= 0)
+					continue;
+				held.Add(refCount.Key);
+				held.UnionWith(getAssetBundleDependencies(refCount.Key));
 			}
+			foreach (string strBundle in new List<string>(_dicAssetBundles.Keys))
+				if (!held.Contains(strBundle))
+					removeAssetbundle(strBundle);
 			UnloadUnusedResourcesAssets();
 		}
 

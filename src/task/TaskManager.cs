@@ -1,9 +1,4 @@
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.Networking;
-using asset;
-using customerPath;
 
 namespace task
 {
@@ -56,82 +51,24 @@ namespace task
 	}
 
 	/// <summary>
-	/// Loads the asset bundle an asset path names (its dependencies first) into the AssetManager and holds one
-	/// reference on it, which the caller gives back with minusAssetbundleRefCount. A path not in the asset list is a
-	/// Resources asset: there is nothing to load. While another task loads the same bundle, this one waits for it.
+	/// The load of an asset path's bundle (see AssetManager.loadAssetAsync): the HttpLoadTasks of the bundle and its
+	/// dependencies, one after another, under the bundle's name, so that TaskManager finds it while it loads.
 	/// </summary>
-	public class AssetBundleLoadTaskItem : TaskBase
+	public class AssetBundleLoadTaskItem : TaskQueue
 	{
-		private bool _bLoading = false;
-		private bool _bCompelete = false;
-
-		public AssetBundleLoadTaskItem(string strAssetPath) : base(true, false)
+		public AssetBundleLoadTaskItem(string strBundle, TaskBase[] tasks) : base(tasks)
 		{
-			_taskName = strAssetPath.Replace("\\", "/").ToLower();
-		}
-
-		public override IEnumerator taskExec()
-		{
-			AssetManager manager = Utils.Singleton<AssetManager>.getInstance();
-			EAssetPathType eType = manager.PathData.getAssetPathType(_taskName);
-			_bSuccess = true;
-
-			if (eType != EAssetPathType.eResources && eType != EAssetPathType.eNone)
-			{
-				AssetBundleLoadTaskItem other;
-				Utils.Singleton<TaskManager>.getInstance().OtherTaskLoadingAssetPath(out other, _taskName);
-				if (other != null)
-				{
-					while (!other.IsLoadComplete())
-						yield return null;
-				}
-
-				_bLoading = true;
-				foreach (string dep in manager.getAssetBundleDependencies(_taskName))
-					yield return loadBundle(manager, dep);
-				yield return loadBundle(manager, _taskName);
-				_bLoading = false;
-
-				_bSuccess = manager.isAssetbundleLoaded(_taskName);
-				if (_bSuccess)
-					manager.addAssetbundleRefCount(_taskName, 1);
-			}
-
-			_bCompelete = true;
-		}
-
-		private IEnumerator loadBundle(AssetManager manager, string strBundle)
-		{
-			if (manager.isAssetbundleLoaded(strBundle))
-				yield break;
-
-			SAssetBundleData data = manager.PathData.getAssetBundleConfig(strBundle);
-			string url = manager.PathData.urlForWWW(strBundle, data.eType);
-			UnityWebRequest request;
-			// Bundles on this device's own storage load from there; the others go through the bundle cache.
-			if (data.eType == EAssetPathType.eSDCard)
-				request = UnityWebRequestAssetBundle.GetAssetBundle(url, data.md5);
-			else
-				request = UnityWebRequestAssetBundle.GetAssetBundle(url, new CachedAssetBundle(strBundle, Hash128.Parse(data.hash)), data.md5);
-
-			using (request)
-			{
-				yield return request.SendWebRequest();
-				if (request.isNetworkError || request.isHttpError)
-					Debug.LogError(request.error + "      " + url);
-				else
-					manager.addAssetBundle(strBundle, DownloadHandlerAssetBundle.GetContent(request));
-			}
+			_taskName = strBundle;
 		}
 
 		public bool IsLoadComplete()
 		{
-			return _bCompelete;
+			return getProgress() >= 1.0f;
 		}
 
 		public bool IsLoading()
 		{
-			return _bLoading;
+			return !IsLoadComplete();
 		}
 	}
 }

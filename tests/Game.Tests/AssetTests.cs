@@ -71,31 +71,32 @@ public class AssetTests
         return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
     }
 
-    class Job : TaskBase
-    {
-        public static List<string> Log = new List<string>();
-        public bool Release;
-        readonly string _name;
-        public Job(string name, bool autoStart, bool cache) : base(autoStart, cache) { _name = name; }
-        public override IEnumerator taskExec()
-        {
-            Log.Add("start " + _name);
-            while (!Release) yield return null;
-            Log.Add("end " + _name);
-        }
-    }
-
     [Fact]
-    public void TaskQueueRunsItsTasksInOrder()
+    public void ABundleLoadsAfterItsDependenciesWhichStayWhileItIsHeld()
     {
-        Engine.Reset();
-        new GameObject("Singleton");
-        Job.Log.Clear();
-        var jobs = new[] { new Job("a", false, false) { Release = true }, new Job("b", false, false) { Release = true } };
-        bool done = false;
-        new TaskQueue(jobs).EventFinished += (manual, t) => done = !manual;
-        Assert.True(Engine.RunUntil(() => done, 20));
-        Assert.Equal(new[] { "start a", "end a", "start b", "end b" }, Job.Log);
+        var requests = new List<string>();
+        using HttpListener server = Boot.Serve(out string url, path =>
+        {
+            if (!path.StartsWith("cache/1.0.0/cacheresources/ui/")) return (404, null);
+            lock (requests) requests.Add(Path.GetFileName(path));
+            return (200, Encoding.UTF8.GetBytes("--- " + Path.GetFileName(path) + "\nshop: RectTransform\n"));
+        });
+        SLua.LuaState lua = StartWith(url, @"
+            local assets = asset.AssetManager
+            assets:loadAssetAsync('UI/Shop.prefab', function(manual, task)
+                loaded = assets:isAssetbundleLoaded('ui/common.prefab') and assets:isAssetbundleLoaded('ui/font.prefab')
+            end)
+            function held() assets:regularlyClearAssets() return assets:isAssetbundleLoaded('ui/common.prefab') and assets:isAssetbundleLoaded('ui/font.prefab') end",
+            "ui/shop.prefab eCache 0 1 1000\nui/common.prefab eCache 0 2 1000\nui/font.prefab eCache 0 3 1000\n", "ui/shop.prefab: ui/common.prefab, ui/font.prefab\n");
+
+        Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return lua["loaded"] != null; }, 2000));
+        Assert.Equal(true, lua["loaded"]);
+        Assert.Equal(new[] { "common.prefab", "font.prefab", "shop.prefab" }, requests);
+        Assert.NotNull(Singleton<AssetManager>.getInstance().getAsset("UI/Shop.prefab") as GameObject);
+        Assert.Equal(true, lua.doString("return held()"));
+
+        lua.doString("asset.AssetManager:minusAssetbundleRefCount('UI/Shop.prefab', 1)");
+        Assert.Equal(false, lua.doString("return held() or asset.AssetManager:isAssetbundleLoaded('ui/shop.prefab')"));
     }
 
     [Fact]

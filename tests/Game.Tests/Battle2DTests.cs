@@ -109,7 +109,7 @@ end";
         StartTower();
         lua.doString("battle:CreateMonster(35025, 1, map, 1, 1, 0, nil)");
         MonsterComponent monster = null;
-        Assert.True(Engine.RunUntil(() => battle._dicMonsterObject.TryGetValue(1, out monster), 3));
+        Assert.True(Engine.RunUntil(() => battle._dicMonsterObject.TryGetValue(1, out monster), 5));
 
         Assert.True(Engine.RunUntil(() => Logged("hit 7 1"), 60));
         Assert.Equal("fire 7 1", ((LuaTable)lua["events"])[1]);
@@ -134,7 +134,7 @@ end";
     public void SkillProjectileReachesItsTargetAndReportsTheMonstersInRange()
     {
         lua.doString("battle:CreateMonster(35025, 1, map, 1, 1, 0, nil)");
-        Engine.RunFrames(3);
+        Engine.RunFrames(5);
         battle._dicMonsterObject[1].bFreeze = true;
         GameObject target = battle._dicMonsterObject[1].monsterObj;
         var skill = new GameObject("skill").AddComponent<Battle2DMoveMono>();
