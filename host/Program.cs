@@ -21,7 +21,12 @@ public static class Program
         }
         Debug.Output = Console.Out;
         Start(assets, persistent);
-        Engine.RunFrames(frames);
+        // Each frame lasts its time, as in a player, so that what comes over the network comes in within the frames.
+        for (int i = 0; i < frames && !Engine.QuitRequested; i++)
+        {
+            Engine.Step();
+            System.Threading.Thread.Sleep(TimeSpan.FromSeconds(Engine.FrameStep));
+        }
         Console.WriteLine("Stopped after " + Time.frameCount + " frames" + (Engine.QuitRequested ? " (Application.Quit)" : ""));
         return 0;
     }

@@ -2,11 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Net.Http;
 using System.Text;
-using System.Threading.Tasks;
 using System.Xml;
 using UnityEngine;
+using UnityEngine.Networking;
 using EventManager;
 using network.protobuf;
 using sdk;
@@ -26,7 +25,6 @@ namespace Scene
         public delegate void FileCheckCallback(bool bExist, string path);
 
         private const string IOSPAY_ORDERS_KEY = "IOSPayOrders";
-        private static readonly HttpClient _http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
         public static Camera _sceneCamera;
         public static Camera _uiCamera;
@@ -252,23 +250,19 @@ namespace Scene
         }
 
         /// <summary>
-        /// A GET (postData null) or a POST, answered within the frame so that runs repeat exactly; done hears success,
-        /// the answer's text and its status code (0: no answer).
+        /// A GET (postData null) or a POST of a form, through UnityWebRequest; done hears success, the answer's text and its
+        /// status code (0: no answer).
         /// </summary>
         public static IEnumerator HttpRequest(string url, string postData, Action<bool, string, int> done)
         {
-            try
+            using (UnityWebRequest request = postData == null ? UnityWebRequest.Get(url) : UnityWebRequest.Post(url, postData, "application/x-www-form-urlencoded"))
             {
-                HttpResponseMessage response = (postData == null ? _http.GetAsync(url)
-                    : _http.PostAsync(url, new StringContent(postData, Encoding.UTF8, "application/x-www-form-urlencoded"))).GetAwaiter().GetResult();
-                done?.Invoke(response.IsSuccessStatusCode, response.Content.ReadAsStringAsync().GetAwaiter().GetResult(), (int)response.StatusCode);
+                yield return request.SendWebRequest();
+                bool ok = !request.isNetworkError && !request.isHttpError;
+                if (!ok)
+                    LogSys.LogWarning("HTTP " + url + ": " + request.error);
+                done?.Invoke(ok, request.downloadHandler.text, (int)request.responseCode);
             }
-            catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException || e is InvalidOperationException)
-            {
-                LogSys.LogWarning("HTTP " + url + ": " + e.Message);
-                done?.Invoke(false, "", 0);
-            }
-            yield break;
         }
 
         public static void IOSPay_AddOrderNum(string transactionId, string orderNum, string productId)

@@ -103,6 +103,7 @@ namespace UnityEngine.Networking
     public class DownloadHandler : IDisposable
     {
         internal byte[] m_data;
+        public string text { get { return m_data == null ? "" : Encoding.UTF8.GetString(m_data); } }
         public virtual void Dispose() { }
     }
 
@@ -122,7 +123,7 @@ namespace UnityEngine.Networking
     }
 
     /// <summary>
-    /// Fetches http(s):// URLs with HttpClient (in the background; isDone turns true on the frame that sees the answer) and
+    /// Fetches (GET, or POST for Post) http(s):// URLs with HttpClient (in the background; isDone turns true on the frame that sees the answer) and
     /// file:// URLs or plain paths from the disk. A request for a cached bundle reads the cache when that version is there,
     /// else downloads and stores it.
     /// </summary>
@@ -134,7 +135,15 @@ namespace UnityEngine.Networking
         UnityWebRequestAsyncOperation m_operation;
         bool m_done;
 
+        HttpContent m_post;
+
         public UnityWebRequest(string url) { this.url = url; }
+        public static UnityWebRequest Get(string uri) { return new UnityWebRequest(uri) { downloadHandler = new DownloadHandler() }; }
+        /// <summary>Posts postData as it is, with that content type.</summary>
+        public static UnityWebRequest Post(string uri, string postData, string contentType)
+        {
+            return new UnityWebRequest(uri) { downloadHandler = new DownloadHandler(), m_post = new StringContent(postData, Encoding.UTF8, contentType) };
+        }
         public string url { get; set; }
         public DownloadHandler downloadHandler { get; set; }
         public long responseCode { get; private set; }
@@ -159,7 +168,7 @@ namespace UnityEngine.Networking
             if (m_cached.HasValue && Caching.IsVersionCached(m_cached.Value))
                 Finish((File.ReadAllBytes(Caching.FileOf(m_cached.Value)), 200, null));
             else if (url.StartsWith("http://") || url.StartsWith("https://"))
-                m_fetch = Fetch(url);
+                m_fetch = Fetch(url, m_post);
             else
             {
                 string path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
@@ -168,11 +177,11 @@ namespace UnityEngine.Networking
             return m_operation;
         }
 
-        static async Task<(byte[], long, string)> Fetch(string url)
+        static async Task<(byte[], long, string)> Fetch(string url, HttpContent post)
         {
             try
             {
-                using (HttpResponseMessage response = await s_http.GetAsync(url))
+                using (HttpResponseMessage response = await (post == null ? s_http.GetAsync(url) : s_http.PostAsync(url, post)))
                 {
                     long code = (long)response.StatusCode;
                     if (!response.IsSuccessStatusCode) return (null, code, "HTTP/1.1 " + code + " " + response.ReasonPhrase);

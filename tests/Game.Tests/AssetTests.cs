@@ -43,7 +43,7 @@ public class AssetTests
         int errors = 0;
         preload.EventError += code => errors++;
         preload.StartPreload();
-        Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return preload.getProgress() >= 1f; }, 5000));
+        Assert.True(Boot.RunUntil(() => preload.getProgress() >= 1f, 5000));
         return errors;
     }
 
@@ -89,7 +89,7 @@ public class AssetTests
             function held() assets:regularlyClearAssets() return assets:isAssetbundleLoaded('ui/common.prefab') and assets:isAssetbundleLoaded('ui/font.prefab') end",
             "ui/shop.prefab eCache 0 1 1000\nui/common.prefab eCache 0 2 1000\nui/font.prefab eCache 0 3 1000\n", "ui/shop.prefab: ui/common.prefab, ui/font.prefab\n");
 
-        Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return lua["loaded"] != null; }, 2000));
+        Assert.True(Boot.RunUntil(() => lua["loaded"] != null));
         Assert.Equal(true, lua["loaded"]);
         Assert.Equal(new[] { "common.prefab", "font.prefab", "shop.prefab" }, requests);
         Assert.NotNull(Singleton<AssetManager>.getInstance().getAsset("UI/Shop.prefab") as GameObject);
@@ -116,7 +116,7 @@ public class AssetTests
         string list = "";
         for (int i = 1; i < 6; i++) list += "preload/p" + i + ".txt eCache 0 " + i + " 1000\n";
         SLua.LuaState lua = StartWith(url, "PreloadCacheResources:StartPreload() PreloadCacheResources:Pause()", list); // with the bullet's, six
-        bool Running(int count) => Engine.RunUntil(() => { Thread.Sleep(1); return inFlight == count; }, 2000);
+        bool Running(int count) => Boot.RunUntil(() => inFlight == count);
 
         Assert.True(Running(3));
         answer.Release(3);
@@ -128,7 +128,7 @@ public class AssetTests
         Assert.True(Running(3));
         Assert.Equal(6, requests);
         answer.Release(3);
-        Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return Singleton<PreloadCacheResources>.getInstance().getProgress() >= 1f; }, 2000));
+        Assert.True(Boot.RunUntil(() => Singleton<PreloadCacheResources>.getInstance().getProgress() >= 1f));
         Assert.Equal(1, PlayerPrefs.GetInt("PreloadResources"));
     }
 

@@ -44,7 +44,7 @@ public class StartUpSequenceTests : IDisposable
     {
         _files["version.xml"] = "<version program=\"1.0.0\" source=\"0\"/>";
         StartAgainst(_url);
-        Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
+        Assert.True(Boot.RunUntil(() => Logged("StartUp: done")));
         Assert.Equal(true, Lua()["package.loaded." + ClientDefine.LUA_ENTRY]);
         Assert.False(sdk.SDKManager.bUpdateServreTimedOut);
         Assert.False(UnityEngine.Object.FindObjectOfType<StartUpScene>().VersionCheckIsShow());
@@ -55,7 +55,7 @@ public class StartUpSequenceTests : IDisposable
     {
         _files["version.xml"] = "<version program=\"1.1.0\" source=\"0\"/>";
         StartAgainst(_url);
-        Assert.True(Engine.RunUntil(() => UnityEngine.Object.FindObjectOfType<StartUpScene>().VersionCheckIsShow()));
+        Assert.True(Boot.RunUntil(() => UnityEngine.Object.FindObjectOfType<StartUpScene>().VersionCheckIsShow()));
         Assert.True(Logged("OpenURL " + _url + "package/1.1.0"));
         Engine.RunFrames(5);
         Assert.False(Logged("StartUp: done"));
@@ -66,7 +66,7 @@ public class StartUpSequenceTests : IDisposable
     public void UnreachableVersionServerIsNotedAndTheStartGoesOn()
     {
         StartAgainst("http://127.0.0.1:" + Boot.FreePort() + "/");
-        Assert.True(Engine.RunUntil(() => Logged("StartUp: done")));
+        Assert.True(Boot.RunUntil(() => Logged("StartUp: done")));
         Assert.Equal(true, Lua().doString("return sdk.SDKManager.bUpdateServreTimedOut"));
     }
 

@@ -31,7 +31,13 @@ public static class Boot
 
     public static void RunStartUp()
     {
-        Assert.True(Engine.RunUntil(() => sluaAux.luaSvrManager.getInstance().luaSvr != null, 100));
+        Assert.True(RunUntil(() => sluaAux.luaSvrManager.getInstance().luaSvr != null));
+    }
+
+    /// <summary>Runs frames, each lasting a millisecond at least so that answers over the network come in, until the condition holds.</summary>
+    public static bool RunUntil(Func<bool> condition, int maxFrames = 2000)
+    {
+        return Engine.RunUntil(() => { System.Threading.Thread.Sleep(1); return condition(); }, maxFrames);
     }
 
     /// <summary>A copy of the repository's Assets/ that a test may change.</summary>

@@ -101,7 +101,7 @@ public class UtilToolsTests
         string uuid = Guid.NewGuid().ToString("N");
         RawImage first = new GameObject("head1").AddComponent<RawImage>();
         UtilTools.LoadHead(url, first, uuid);
-        Assert.True(Engine.RunUntil(() => { Thread.Sleep(1); return first.texture != null; }, 5000));
+        Assert.True(Boot.RunUntil(() => first.texture != null, 5000));
         Assert.Equal(png, ((Texture2D)first.texture).EncodeToPNG());
         Assert.Equal(png, File.ReadAllBytes(Path.Combine(Boot.Persistent, "Icon", uuid + ".png")));
 
