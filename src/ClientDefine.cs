@@ -3,7 +3,8 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// The client's settings, read from StreamingAssets/ClientDefine.ini by InitFromIni ([Client] section, one key per field).
+/// The client's settings, read from StreamingAssets/ClientDefine.ini by InitFromIni ([Client] section, one key per field),
+/// which hands the file's [SDK] section on to sdk.SDKManager.Init.
 /// </summary>
 public class ClientDefine
 {
@@ -44,6 +45,7 @@ public class ClientDefine
         if (values != null)
             foreach (KeyValuePair<string, string> kv in values)
                 SetStaticField(typeof(ClientDefine), kv.Key, kv.Value);
+        sdk.SDKManager.Init(ini);
         ini.Close();
         bInited = true;
     }

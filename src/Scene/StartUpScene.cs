@@ -63,10 +63,6 @@ namespace Scene
             sceneManager.SceneMono = this;
             GameSceneManager.sCurSenceName = name;
 
-            QuanoRia_INIParser ini = new QuanoRia_INIParser();
-            ini.Open(Application.streamingAssetsPath + "/" + ClientDefine.INI_FILE);
-            SDKManager.Init(ini);
-            ini.Close();
             Singleton<SDKManager>.getInstance().init();
             IOSPay_GetLostOrder();
             StartCoroutine(CheckVersionWhenSDKReady());

@@ -116,11 +116,11 @@ public class StartUpTests
     [Fact]
     public void StartUpSceneReadsTheClientSettings()
     {
-        ClientDefine.bInited = false;
+        ClientDefine.bInited = sdk.SDKManager.bInited = false;
         ClientDefine.LOGIN_SERVER_PORT = 0;
         Boot.Start();
         Engine.RunFrames(3);
-        Assert.True(ClientDefine.bInited);
+        Assert.True(ClientDefine.bInited && sdk.SDKManager.bInited);
         Assert.Equal(9000, ClientDefine.LOGIN_SERVER_PORT);
         Assert.Equal("1.0.0", ClientDefine.LOCAL_PROGRAM_VERSION);
         Assert.True(ClientDefine.LUA_MODULE);
