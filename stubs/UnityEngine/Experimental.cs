@@ -14,8 +14,6 @@ namespace Unity.Collections
     {
         internal T[] m_buffer;
 
-        public NativeArray(int length, Allocator allocator) { m_buffer = new T[length]; }
-
         public int Length { get { return m_buffer == null ? 0 : m_buffer.Length; } }
         public T this[int index] { get { return m_buffer[index]; } set { m_buffer[index] = value; } }
         public void Dispose() { m_buffer = null; }
@@ -27,14 +25,6 @@ namespace Unity.Collections
     {
         readonly T[] m_buffer;
         readonly int m_start;
-
-        public NativeSlice(NativeArray<T> array) : this(array, 0, array.Length) { }
-        public NativeSlice(NativeArray<T> array, int start, int length)
-        {
-            m_buffer = array.m_buffer;
-            m_start = start;
-            Length = length;
-        }
 
         public int Length { get; }
         public T this[int index] { get { return m_buffer[m_start + index]; } set { m_buffer[m_start + index] = value; } }
@@ -236,12 +226,6 @@ namespace UnityEngine.Experimental.Animations
         public Vector3 GetLocalScale(AnimationStream stream) { return m_transform.localScale; }
         public void SetLocalScale(AnimationStream stream, Vector3 scale) { m_transform.localScale = scale; }
     }
-
-    /// <summary>Where animation jobs get their handles: an animator binds the transforms it animates.</summary>
-    public static class AnimatorJobExtensions
-    {
-        public static TransformSceneHandle BindSceneTransform(this Animator animator, Transform transform) { return new TransformSceneHandle { m_transform = transform }; }
-    }
 }
 
 namespace UnityEngine.Experimental.AssetBundlePatching
@@ -259,9 +243,6 @@ namespace UnityEngine.Experimental.AssetBundlePatching
 
 namespace UnityEngine
 {
-    /// <summary>Animates a character; animation jobs bind its transforms through AnimatorJobExtensions.</summary>
-    public partial class Animator : Behaviour { }
-
     public partial class AssetBundle
     {
         internal void Patch(byte[] data)

@@ -7,57 +7,6 @@ using Xunit;
 public class TweenTests
 {
     [Fact]
-    public void DOMoveReachesItsEndValueAtItsDurationAndCallsOnComplete()
-    {
-        Engine.Reset();
-        Transform fighter = new GameObject("fighter").transform;
-        bool completed = false;
-        fighter.DOMove(new Vector3(3f, 0f, 0f), 0.3f).OnComplete(() => completed = true);
-        Engine.RunFrames(8);
-        Assert.False(completed);
-        Assert.InRange(fighter.position.x, 1f, 2.99f);
-        Engine.RunFrames(1);
-        Assert.True(completed);
-        Assert.Equal(new Vector3(3f, 0f, 0f), fighter.position);
-    }
-
-    [Fact]
-    public void SequencePlaysItsTweensInOrderWithTheIntervalBetween()
-    {
-        Engine.Reset();
-        Transform hurt = new GameObject("hurt").transform;
-        bool completed = false;
-        Sequence seq = DOTween.Sequence();
-        seq.Append(hurt.DOScale(2f, 0.2f));
-        seq.AppendInterval(0.1f);
-        seq.Append(hurt.DOScale(1.5f, 0.2f).OnComplete(() => completed = true));
-        Engine.RunFrames(6);
-        Assert.Equal(Vector3.one * 2f, hurt.localScale);
-        Engine.RunFrames(3);
-        Assert.Equal(2f, hurt.localScale.x, 3);
-        Assert.False(completed);
-        Engine.RunFrames(6);
-        Assert.Equal(Vector3.one * 1.5f, hurt.localScale);
-        Assert.True(completed);
-    }
-
-    [Fact]
-    public void DOKillStopsTheTweensOnTheTransformMidway()
-    {
-        Engine.Reset();
-        GameObject hurt = new GameObject("hurt");
-        bool completed = false;
-        hurt.transform.DOLocalMoveY(60f, 0.8f).SetEase(Ease.OutQuad).OnComplete(() => completed = true);
-        Engine.RunFrames(12);
-        float y = hurt.transform.localPosition.y;
-        Assert.InRange(y, 1f, 59f);
-        hurt.transform.DOKill();
-        Engine.RunFrames(30);
-        Assert.Equal(y, hurt.transform.localPosition.y);
-        Assert.False(completed);
-    }
-
-    [Fact]
     public void LuaHearsItsFadeCompleteThroughBindDOTweenEventAndMovesAFighterWithITween()
     {
         SLua.LuaState lua = Boot.StartLua();

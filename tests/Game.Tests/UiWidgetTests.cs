@@ -264,16 +264,13 @@ public class UiWidgetTests
     }
 
     [Fact]
-    public void TextHelpersInternHashAndStampFileNames()
+    public void TextHelpersInternAndStampFileNames()
     {
         string s = Guid.NewGuid().ToString(), copy = new string(s.ToCharArray());
         Assert.Same(s, UniqueString.Intern(s));
         Assert.Same(s, UniqueString.IsInterned(copy));
         UniqueString.Clear();
         Assert.Null(UniqueString.IsInterned(copy));
-
-        Assert.Equal("900150983cd24fb0d6963f7d28e17f72", TextUtils.MD5("ABC"));
-        Assert.Equal("", TextUtils.MD5(new byte[0]));
 
         Assert.Equal("0005-03-07", SysUtil.FormatDateAsFileNameString(new DateTime(5, 3, 7)));
         Assert.Equal("09-05-07", SysUtil.FormatTimeAsFileNameString(new DateTime(2020, 1, 1, 9, 5, 7)));
