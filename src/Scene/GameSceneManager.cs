@@ -37,6 +37,14 @@ namespace Scene
             return SceneConfigs().ContainsKey(sceneName);
         }
 
+        /// <summary>Whether SceneConfig.xml lists the scene; a scene it doesn't list is refused, and logged.</summary>
+        private bool CheckSceneConfig(string sceneName)
+        {
+            if (!HasSceneConfig(sceneName))
+                LogSys.LogError("GameSceneManager: no scene config for " + sceneName);
+            return HasSceneConfig(sceneName);
+        }
+
         public SceneConfig GetSceneConfig(string sceneName)
         {
             SceneConfig config;
@@ -46,11 +54,8 @@ namespace Scene
 
         public void ChangeToScene(string sceneName)
         {
-            if (!HasSceneConfig(sceneName))
-            {
-                LogSys.LogError("GameSceneManager: no scene config for " + sceneName);
+            if (!CheckSceneConfig(sceneName))
                 return;
-            }
             changeToSence = sceneName;
             ActiveLoadingScene();
             ChangeToSceneImpl(sceneName);
@@ -66,6 +71,8 @@ namespace Scene
         /// <summary>Loads the scene over the current one, which waits hidden on the back-scene stack.</summary>
         public void LoadSceneInBack(string sceneName)
         {
+            if (!CheckSceneConfig(sceneName))
+                return;
             _backScenes.Add(new BackSceneData { backScene = CurSceneObject, backSceneMono = SceneMono, backSceneName = sCurSenceName });
             if (!(SceneMono is StartUpScene))
                 CurSceneObject.SetActive(false);
