@@ -66,7 +66,7 @@ public class HomeKey : MonoBehaviour {
                     return;
                 }
                 //当前还是预下载界面就return
-                bool isShow = Singleton<GameSceneManager>.getInstance().CurSceneObject.GetComponent<StartUpScene>().VersionCheckIsShow();
+                bool isShow = GetComponent<StartUpScene>().VersionCheckIsShow();
                 if (isShow)
                 {
                     return;

@@ -28,6 +28,8 @@ namespace UnityEngine
         public static event Action OnReset;
 
         public static bool QuitRequested { get; internal set; }
+        /// <summary>Whether the app is in the background: its frames don't run, only the real clock goes on.</summary>
+        public static bool Paused { get; private set; }
 
         /// <summary>Points Application's folders at a data folder (Resources, StreamingAssets, luaScripts) and a persistent folder.</summary>
         public static void Configure(string dataPath, string persistentDataPath)
@@ -44,7 +46,7 @@ namespace UnityEngine
             foreach (GameObject go in s_objects.ToArray()) if (go.transform.parent == null) go.DestroyNow();
             s_objects.Clear(); s_startQueue.Clear(); s_destroyQueue.Clear(); s_invokers.Clear(); s_endOfFrame.Clear();
             Time.Reset();
-            QuitRequested = false;
+            QuitRequested = Paused = false;
             Resources.Clear();
             OnReset?.Invoke();
         }
@@ -52,7 +54,8 @@ namespace UnityEngine
         /// <summary>One frame: Start for new behaviours, FixedUpdate, Update, coroutines, Invoke, plug-in updates, LateUpdate, end of frame, destroys.</summary>
         public static void Step()
         {
-            Time.Advance(FrameStep);
+            Time.Advance(FrameStep, Paused);
+            if (Paused) return;
             RunStarts();
             Broadcast("FixedUpdate");
             RunStarts();
@@ -64,6 +67,16 @@ namespace UnityEngine
             Broadcast("LateUpdate");
             foreach (Coroutine c in s_endOfFrame.ToArray()) { s_endOfFrame.Remove(c); c.Step(); }
             RunDestroys();
+        }
+
+        /// <summary>The app goes to the background (true) or comes back: active behaviours hear OnApplicationFocus and OnApplicationPause, as Unity sends them.</summary>
+        public static void Pause(bool paused)
+        {
+            if (paused == Paused) return;
+            Paused = paused;
+            foreach (string message in paused ? new[] { "OnApplicationFocus", "OnApplicationPause" } : new[] { "OnApplicationPause", "OnApplicationFocus" })
+                foreach (MonoBehaviour mb in Behaviours().ToArray())
+                    if (mb.isActiveAndEnabled) CallMessage(mb, message, message == "OnApplicationPause" ? paused : !paused);
         }
 
         public static void RunFrames(int frames) { for (int i = 0; i < frames && !QuitRequested; i++) Step(); }
@@ -257,12 +270,13 @@ namespace UnityEngine
         public static float realtimeSinceStartup { get; private set; }
         public static int frameCount { get; private set; }
         public static float timeScale { get { return s_timeScale; } set { s_timeScale = Mathf.Max(0f, value); } }
-        internal static void Advance(float step)
+        internal static void Advance(float step, bool paused = false)
         {
+            realtimeSinceStartup += step;
+            if (paused) return;
             frameCount++;
             unscaledDeltaTime = step;
             unscaledTime += step;
-            realtimeSinceStartup += step;
             deltaTime = step * s_timeScale;
             time += deltaTime;
         }

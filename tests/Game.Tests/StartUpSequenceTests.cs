@@ -79,8 +79,11 @@ public class StartUpSequenceTests : IDisposable
         GameSceneManager scenes = Utils.Singleton<GameSceneManager>.getInstance();
         Assert.Equal(1, scenes.GetSceneConfig("Battle3DScene").battleScene);
         scenes.ChangeToScene("NoSuchScene");
+        scenes.LoadSceneInBack("NoSuchScene");
+        Engine.Step();
         Assert.False(scenes.HasSceneConfig("NoSuchScene"));
         Assert.Equal("StartUpScene", GameSceneManager.sCurSenceName);
+        Assert.False(scenes.IsInBackScene("StartUpScene"));
 
         Lua().doString("Scene.GameSceneManager:ChangeToScene('MainScene')");
         Assert.True(Engine.RunUntil(() => GameSceneManager.sCurSenceName == "MainScene"));
@@ -114,25 +117,49 @@ public class StartUpSequenceTests : IDisposable
         Assert.Equal("gem_60=0", Lua()["payResult"]);
     }
 
+    /// <summary>
+    /// The input file pauses the app after a scene switch and resumes it: HomeKey stops the heartbeat and restarts it (a tick
+    /// at once); away past its time (300 s), it relogs in (a new connection, with the heartbeat left stopped) and tells Lua.
+    /// </summary>
     [Fact]
-    public void ResumeWithTheConnectionUpRestartsTheHeartbeat()
+    public void PauseAndResumeFromTheInputFileStopAndRestartTheHeartbeatOrRelogInWhenAwayTooLong()
     {
         TcpListener game = new TcpListener(IPAddress.Loopback, 0);
         game.Start();
-        Boot.StartLua();
-        Assert.True(network.protobuf.ClientNetwork.Instance.Connect("127.0.0.1", ((IPEndPoint)game.LocalEndpoint).Port));
-        using (TcpClient server = game.AcceptTcpClient())
+        Boot.Start(Boot.CopyAssets(@"
+UtilTools.ConnectSocket('127.0.0.1', " + ((IPEndPoint)game.LocalEndpoint).Port + @")
+UtilTools.HeartBeastSwitch(true)
+Scene.GameSceneManager:ChangeToScene('MainScene')
+function OnApplicationFocus() focused = Scene.GameSceneManager.sCurSenceName end
+function OnApplicationFocusOffline() offline = Scene.GameSceneManager.sCurSenceName end"));
+        Program.Run(9800, new[] { "100 pause", "200 resume", "300 pause", "9700 resume" });
+        Assert.Equal("MainScene", Lua()["focused"]);
+        Assert.Equal("MainScene", Lua()["offline"]);
+        using (TcpClient first = game.AcceptTcpClient())
+        using (TcpClient second = game.AcceptTcpClient())
         {
-            GameObject startUp = GameObject.Find("StartUpScene");
-            startUp.SendMessage("OnApplicationPause", true);
-            startUp.SendMessage("OnApplicationPause", false);
-            Engine.Step();
-            server.ReceiveTimeout = 2000;
-            byte[] frame = new byte[8];
-            server.GetStream().ReadExactly(frame, 0, 8);
-            Assert.Equal(new byte[] { 0, 0, 0, 4, 0, 0, 0x2E, 0xEA }, frame); // length 4, CS_CTickRequest (12010), no body
+            first.ReceiveTimeout = 2000;
+            byte[] ticks = new byte[17];
+            Assert.Equal(16, first.GetStream().ReadAtLeast(ticks, 17, false));   // the first tick and the one on resume, then closed
+            byte[] tick = { 0, 0, 0, 4, 0, 0, 0x2E, 0xEA };   // length 4, CS_CTickRequest (12010), no body
+            Assert.Equal(tick.Concat(tick), ticks.Take(16));
+            Assert.False(second.Client.Poll(200000, SelectMode.SelectRead));
         }
         network.protobuf.ClientNetwork.Instance.Init();
         game.Stop();
+    }
+
+    [Fact]
+    public void AClickAfterASceneSwitchReachesTheLuaHandlerOfAWindowLuaMade()
+    {
+        string assets = Boot.CopyAssets(@"
+GameSceneManager = { OnSceneLoaded = function(self, scene)
+  asset.AssetManager:InstantiateForLua('UI/ClickWin', function(win) UtilTools.OnClickListener(win, function() clicked = scene end) end)
+end }
+Scene.GameSceneManager:ChangeToScene('MainScene')");
+        File.WriteAllText(Path.Combine(assets, "Resources/UI/ClickWin.prefab"), "ClickWin: RectTransform, Canvas, UnityEngine.UI.Image, UnityEngine.UI.Button");
+        Boot.Start(assets);
+        Program.Run(100, new[] { "90 move 10 10", "90 down", "91 up" });
+        Assert.Equal("MainScene", Lua()["clicked"]);
     }
 }

@@ -47,6 +47,15 @@ public static class Boot
         return to;
     }
 
+    /// <summary>A copy of the repository's Assets/ whose Lua entry script (LUA_ENTRY) is the given text.</summary>
+    public static string CopyAssets(string entryScript)
+    {
+        string assets = CopyAssets(), ini = Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
+        File.WriteAllText(Path.Combine(assets, "luaScripts", "entry.lua"), entryScript);
+        File.WriteAllText(ini, File.ReadAllText(ini).Replace("LUA_ENTRY=main", "LUA_ENTRY=entry"));
+        return assets;
+    }
+
     public static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -78,11 +87,11 @@ public static class Boot
         return server;
     }
 
-    /// <summary>One frame with the mouse at (x, y), its button held or not.</summary>
+    /// <summary>One frame with the mouse at (x, y), its button held or not, fed as the host feeds its input file.</summary>
     public static void Mouse(float x, float y, bool held)
     {
-        Input.mousePosition = new Vector3(x, y, 0);
-        Input.SetKey(KeyCode.Mouse0, held);
+        Program.Feed("move " + x + " " + y);
+        Program.Feed(held ? "down" : "up");
         Engine.Step();
     }
 }
