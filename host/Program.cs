@@ -8,12 +8,13 @@ using UnityEngine;
 public static class Program
 {
     /// <summary>
-    /// Usage: dotnet run --project host -- [--assets DIR] [--persistent DIR] [--frames N] [--input FILE]
-    /// Runs until Application.Quit or N frames (default 300), feeding the device's input from FILE (see Run).
+    /// Usage: dotnet run --project host -- [--assets DIR] [--persistent DIR] [--frames N] [--input FILE] [--scene PREFAB]
+    /// Runs until Application.Quit or N frames (default 300), feeding the device's input from FILE (see Run). With --scene,
+    /// the first scene is the prefab at that Resources path (such as the map editor, MapEditor/ExportConfigTool).
     /// </summary>
     public static int Main(string[] args)
     {
-        string assets = FindAssets(), persistent = Path.Combine(Path.GetTempPath(), "game-persistent");
+        string assets = FindAssets(), persistent = Path.Combine(Path.GetTempPath(), "game-persistent"), scene = null;
         string[] input = new string[0];
         int frames = 300;
         for (int i = 0; i + 1 < args.Length; i += 2)
@@ -22,21 +23,27 @@ public static class Program
             else if (args[i] == "--persistent") persistent = args[i + 1];
             else if (args[i] == "--frames") frames = int.Parse(args[i + 1]);
             else if (args[i] == "--input") input = File.ReadAllLines(args[i + 1]);
+            else if (args[i] == "--scene") scene = args[i + 1];
         }
         Debug.Output = Console.Out;
-        Start(assets, persistent);
+        Start(assets, persistent, scene);
         Run(frames, input);
         Console.WriteLine("Stopped after " + Time.frameCount + " frames" + (Engine.QuitRequested ? " (Application.Quit)" : ""));
         return 0;
     }
 
-    /// <summary>Loads the first scene: a "Singleton" object for the game's singletons, the UI's event system and one carrying StartUpScene.</summary>
-    public static GameObject Start(string assets, string persistent)
+    /// <summary>
+    /// Loads the first scene: a "Singleton" object for the game's singletons, the UI's event system and one carrying StartUpScene;
+    /// or, given a scene, the event system and that prefab (a Resources path) in place of the startup scene's objects.
+    /// </summary>
+    public static GameObject Start(string assets, string persistent, string scene = null)
     {
         Engine.Reset();
         Engine.Configure(assets, persistent);
-        new GameObject("Singleton");
+        if (scene == null) new GameObject("Singleton");
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("EventSystem", typeof(UnityEngine.EventSystems.EventSystem)));
+        if (scene != null)
+            return UnityEngine.Object.Instantiate(Resources.Load<GameObject>(scene) ?? throw new FileNotFoundException("No prefab Resources/" + scene));
         GameObject startUp = new GameObject("StartUpScene");
         startUp.AddComponent<Scene.StartUpScene>();
         return startUp;
@@ -58,7 +65,8 @@ public static class Program
 
     /// <summary>
     /// One event of the device: "move X Y" (the mouse to screen pixels X, Y), "down" / "up" (the left mouse button, or the
-    /// KeyCode named after it: "down Alpha3"), "pause" / "resume" (the app goes to the background and comes back).
+    /// KeyCode named after it: "down Alpha3"), "type TEXT" (typed on the keyboard, into the input field last pressed), "pause" /
+    /// "resume" (the app goes to the background and comes back).
     /// </summary>
     public static void Feed(string e)
     {
@@ -66,6 +74,7 @@ public static class Program
         if (w[0] == "move") Input.mousePosition = new Vector3(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture), 0);
         else if (w[0] == "down" || w[0] == "up") Input.SetKey(w.Length > 1 ? Enum.Parse<KeyCode>(w[1]) : KeyCode.Mouse0, w[0] == "down");
         else if (w[0] == "pause" || w[0] == "resume") Engine.Pause(w[0] == "pause");
+        else if (w[0] == "type") Input.Type(e.Substring(e.IndexOf("type") + 5));
         else throw new FormatException("Unknown input event: " + e);
     }
 

@@ -115,6 +115,8 @@ namespace UnityEngine.EventSystems
     {
         public static EventSystem current { get; set; }
         public int pixelDragThreshold { get; set; } = 10;
+        /// <summary>The object that takes the keyboard: the handler of selection that was last pressed (none after a press elsewhere).</summary>
+        public GameObject currentSelectedGameObject { get; private set; }
         PointerEventData m_Pointer;
 
         protected virtual void OnEnable() { if (current == null) current = this; }
@@ -162,6 +164,7 @@ namespace UnityEngine.EventSystems
             p.button = PointerEventData.InputButton.Left;
             p.pressPosition = p.position;
             p.pointerPressRaycast = p.pointerCurrentRaycast;
+            currentSelectedGameObject = ExecuteEvents.GetEventHandler<ISelectHandler>(hit);
             p.eligibleForClick = true;
             p.dragging = false;
             p.useDragThreshold = true;

@@ -204,7 +204,9 @@ namespace UnityEngine.UI
             }
         }
     }
-    public partial class Dropdown : Selectable
+    /// <summary>A click opens the list of options, one item below another under the dropdown (and written to the log, as
+    /// there is no screen); a click on an item chooses it and closes the list.</summary>
+    public partial class Dropdown : Selectable, IPointerClickHandler
     {
         [Serializable]
         public class OptionData
@@ -227,11 +229,47 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(m_Value);
             }
         }
+        GameObject m_List;
+
+        public virtual void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) Show(); }
+        /// <summary>Opens the list on top of the dropdown's canvas (its root's last child): items of the dropdown's size, placed under it.</summary>
+        public void Show()
+        {
+            Hide();
+            Debug.Log("Dropdown " + name + ": " + string.Join(", ", options.Select((o, i) => i + " " + o.text)));
+            m_List = new GameObject("Dropdown List", typeof(RectTransform));
+            m_List.transform.SetParent(transform.root, false);
+            RectTransform rt = (RectTransform)transform;
+            for (int i = 0; i < options.Count; i++)
+            {
+                var item = new GameObject("Item " + i + ": " + options[i].text, typeof(RectTransform), typeof(Image), typeof(DropdownItem));
+                item.transform.SetParent(m_List.transform, false);
+                ((RectTransform)item.transform).sizeDelta = rt.sizeDelta;
+                item.transform.position = rt.position - new Vector3(0f, rt.sizeDelta.y * (i + 1), 0f);
+                item.GetComponent<DropdownItem>().m_Dropdown = this;
+                item.GetComponent<DropdownItem>().m_Choice = i;
+            }
+        }
+        public void Hide() { if (m_List != null) Destroy(m_List); m_List = null; }
+
+        public class DropdownItem : MonoBehaviour, IPointerClickHandler
+        {
+            internal Dropdown m_Dropdown;
+            internal int m_Choice;
+            public virtual void OnPointerClick(PointerEventData eventData) { m_Dropdown.value = m_Choice; m_Dropdown.Hide(); }
+        }
     }
-    public partial class InputField : Selectable
+    /// <summary>Takes the text typed (Input.inputString) while it is the event system's selected object, that is since a press on it.</summary>
+    public partial class InputField : Selectable, ISelectHandler
     {
         public delegate char OnValidateInput(string text, int charIndex, char addedChar);
-        [field: SerializeField] public string text { get; set; } = "";
+        [SerializeField] string m_Text = "";
+        /// <summary>The text, shown by the text component.</summary>
+        public string text { get { return m_Text; } set { m_Text = value; if (textComponent != null) textComponent.text = value; } }
+        [field: SerializeField] public Text textComponent { get; set; }
+        public bool isFocused { get { return EventSystem.current != null && EventSystem.current.currentSelectedGameObject == gameObject; } }
+        public virtual void OnSelect(BaseEventData eventData) { }
+        protected virtual void Update() { if (isFocused && Input.inputString.Length > 0 && IsInteractable()) text += Input.inputString; }
     }
 
     /// <summary>Scrolls its content by pointer drags; reports each move of the content to onValueChanged after Update.</summary>

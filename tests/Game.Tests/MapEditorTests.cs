@@ -1,64 +1,21 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using SLua;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
+/// <summary>The map editor as the host opens it (--scene MapEditor/MapEditor), used through the host's input feed.</summary>
 [Collection("Engine")]
 public class MapEditorTests
 {
-    // The editor scene's objects, one a field of ExportConfigTool named as the field.
-    const string Scene = @"
-Tool: RectTransform, ExportConfigTool
-  Image: RectTransform
-    bg: RectTransform
-      hpDrag: RectTransform, DragEvent, CanvasGroup
-    Arrow: RectTransform
-      icon1: RectTransform
-      icon2: RectTransform
-      icon3: RectTransform
-      icon4: RectTransform
-      icon5: RectTransform
-      icon6: RectTransform
-      icon7: RectTransform
-  TableImg: RectTransform
-  XInput: RectTransform, InputField
-    XTxt: RectTransform, Text
-  YInput: RectTransform, InputField
-    YTxt: RectTransform, Text
-  pathNum: RectTransform, InputField
-  PopWin: RectTransform
-  DropDownBox: RectTransform, Dropdown
-  CloseBtn: RectTransform, Button
-  YesBtn: RectTransform, Button
-  Paths: RectTransform
-    SamplePathBtn: RectTransform
-  ConsoleTips: RectTransform, Text
-  exitBtn: RectTransform, Button
-  LevelPanel: RectTransform
-    LevelInput: RectTransform, InputField
-    Disk: RectTransform, InputField
-  OutputBtn: RectTransform, Button
-  ReadBtn: RectTransform, Button
-  clearPathBtn: RectTransform, Button
-  tBgDrop: RectTransform
-  dBgDrop: RectTransform, Dropdown
-    Label: RectTransform, Text
-  bgImage: RectTransform, Image
-  toLuaBtn: RectTransform, Button
-  fazhen: RectTransform, DragEvent
-  MapPathText: RectTransform, Text
-  openDropdown: RectTransform, Dropdown
-    Label: RectTransform, Text";
-
-    static T Field<T>(ExportConfigTool tool, string name) where T : Component
+    /// <summary>Hands the events to the host, one a frame, as lines of its input file.</summary>
+    static void Feed(params string[] events)
     {
-        object o = typeof(ExportConfigTool).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tool);
-        return o as T ?? ((Component)o).GetComponent<T>();
+        Program.Run(events.Length + 1, events.Select((e, i) => (i + 1) + " " + e).ToArray());
     }
+
+    static string[] Click(int x, int y) { return new[] { "move " + x + " " + y, "down", "up" }; }
 
     static string[] CellTexts(Transform table)
     {
@@ -69,47 +26,38 @@ Tool: RectTransform, ExportConfigTool
     public void PathMarkedOnTheGridIsSavedReadBackAndTurnedIntoLua()
     {
         string data = Boot.CopyAssets();
-        Boot.Start(data);
-        Boot.RunStartUp();
-        GameObject root = Object.Instantiate(Prefab.Parse("Tool", Scene));
-        var tool = root.GetComponent<ExportConfigTool>();
-        Transform[] all = root.GetComponentsInChildren<Transform>(true);
-        foreach (FieldInfo f in typeof(ExportConfigTool).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.IsDefined(typeof(SerializeField)) && f.FieldType != typeof(int)))
-        {
-            Transform t = all.First(x => x.name == f.Name);
-            f.SetValue(tool, f.FieldType == typeof(Transform) ? t : f.FieldType == typeof(GameObject) ? t.gameObject : (object)t.GetComponent(f.FieldType));
-        }
-        Engine.RunFrames(1);
+        Transform editor = Boot.Start(data, scene: "MapEditor/MapEditor").transform;
+        Engine.Step();
 
-        // A 4x4 grid with one path: (0,0), then diagonally to (2,2), then on to (2,3).
-        Field<InputField>(tool, "pathNum").text = "1";
-        Field<Text>(tool, "XTxt").text = "4";
-        Field<Text>(tool, "YTxt").text = "4";
-        Field<Button>(tool, "YesBtn").onClick.Invoke();
-        Transform table = Field<Transform>(tool, "TableImg");
-        Input.SetKey(KeyCode.Alpha3, true);
-        foreach (int cell in new[] { 0, 5, 10, 11 })
-            ExecuteEvents.Execute(table.GetChild(cell).gameObject, new PointerEventData(null), ExecuteEvents.pointerEnterHandler);
-        Input.SetKey(KeyCode.Alpha3, false);
-        Transform level = Field<Transform>(tool, "LevelPanel");
-        level.Find("LevelInput").GetComponent<InputField>().text = "7";
-        Field<Button>(tool, "OutputBtn").onClick.Invoke();
+        // A 4x4 grid with one path: (0,0), then diagonally to (2,2), then on to (2,3), passed over with 3 held.
+        Feed(Click(900, 600).Append("type 4").Concat(Click(1040, 600)).Append("type 4").Concat(Click(900, 560)).Append("type 1").Concat(Click(1040, 560)).ToArray());
+        Feed("down Alpha3", "move 59 601", "move 78 582", "move 97 563", "move 116 563", "up Alpha3");
+        Feed(Click(900, 480));
+        Assert.Equal(new[] { "1.json" }, Directory.GetFiles(Path.Combine(data, "MapJson")).Select(Path.GetFileName));   // no level name: nothing written
+        Feed(Click(900, 520).Append("type 7").Concat(Click(900, 480)).ToArray());
+        Transform table = editor.Find("TableImg");
         string[] marked = CellTexts(table);
         Assert.Equal("2,2,11,false,1-3", marked[10]);
 
-        Dropdown open = Field<Dropdown>(tool, "openDropdown");
-        open.value = open.options.FindIndex(o => o.text == "7.json");
-        Field<Button>(tool, "ReadBtn").onClick.Invoke();
+        Feed(Click(900, 240));   // the path cleared
+        Assert.NotEqual(marked, CellTexts(table));
+        Feed(Click(900, 440));   // the file list opens under its dropdown
+        int item = editor.Find("openDropdown").GetComponent<Dropdown>().options.FindIndex(o => o.text == "7.json");
+        Feed(Click(900, 440 - 30 * (item + 1)).Concat(Click(1040, 480)).ToArray());
         Assert.Equal(marked, CellTexts(table));
 
         string json = File.ReadAllText(Path.Combine(data, "MapJson/7.json"));
         Directory.CreateDirectory(Path.Combine(data, "MapJson/old"));
         File.WriteAllText(Path.Combine(data, "MapJson/old/8.json"), "{\"LevelName\":\"8\"}");
-        Field<Button>(tool, "toLuaBtn").onClick.Invoke();
-        LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
-        lua.doString("LuaConfigMgr = {}");
-        lua.doFile(Path.Combine(data, "luaScripts/config/data/BattleMapInfoConfig.lua"));
-        Assert.Equal(json, lua.doString("return LuaConfigMgr.BattleMapInfoConfig[7].content"));
-        Assert.Equal("{\"LevelName\":\"8\"}", lua.doString("return LuaConfigMgr.BattleMapInfoConfig[8].content"));
+        Feed(Click(1040, 440));
+        using (var lua = new LuaState())
+        {
+            lua.doString("LuaConfigMgr = {}");
+            lua.doFile(Path.Combine(data, "luaScripts/config/data/BattleMapInfoConfig.lua"));
+            Assert.Equal(json, lua.doString("return LuaConfigMgr.BattleMapInfoConfig[7].content"));
+            Assert.Equal("{\"LevelName\":\"8\"}", lua.doString("return LuaConfigMgr.BattleMapInfoConfig[8].content"));
+        }
+        Feed(Click(1040, 240));
+        Assert.True(Engine.QuitRequested);
     }
 }

@@ -14,11 +14,11 @@ public static class Boot
 {
     public static string Persistent;
 
-    /// <summary>Starts on the given Assets/ (the repository's by default) and persistent folder (a fresh one by default).</summary>
-    public static GameObject Start(string assets = null, string persistent = null)
+    /// <summary>Starts on the given Assets/ (the repository's by default) and persistent folder (a fresh one by default), with the host's --scene if given.</summary>
+    public static GameObject Start(string assets = null, string persistent = null, string scene = null)
     {
         Persistent = persistent ?? Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName());
-        return Program.Start(assets ?? Program.FindAssets(), Persistent);
+        return Program.Start(assets ?? Program.FindAssets(), Persistent, scene);
     }
 
     /// <summary>Starts the program and runs the start-up sequence to its end: Lua running its entry script.</summary>

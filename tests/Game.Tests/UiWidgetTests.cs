@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -181,10 +180,8 @@ public class UiWidgetTests
     public void GradientTextColoursATextsVerticesByHeight()
     {
         Engine.Reset();
-        GameObject go = Ui("Title", null, 0, 0, 100, 40, typeof(Text), typeof(GradientText));
-        var gradient = go.GetComponent<GradientText>();
-        typeof(GradientText).GetField("topColor", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(gradient, (Color32)Color.red);
-        typeof(GradientText).GetField("botColor", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(gradient, (Color32)Color.blue);
+        GameObject go = UnityEngine.Object.Instantiate(Prefab.Parse("Title",
+            "Title: RectTransform sizeDelta=(100,40), UnityEngine.UI.Text, GradientText topColor=(255,0,0,255) botColor=(0,0,255,255)"));
         Engine.Step();
 
         Mesh mesh = go.GetComponent<CanvasRenderer>().GetMesh();
