@@ -80,4 +80,17 @@ public class TweenTests
         Assert.Equal("fade", heard[3]);
         Assert.Equal(new Vector3(0f, 0f, 5f), fighter.transform.position);
     }
+
+    [Fact]
+    public void DOTweenAnimationPlaysTheSettingsItsPrefabHolds()
+    {
+        Engine.Reset();
+        GameObject panel = Object.Instantiate(Prefab.Parse("Panel", @"
+Panel: RectTransform
+  Title: RectTransform, DG.Tweening.DOTweenAnimation targetIsSelf=false targetGO=. animationType=LocalMove endValueV3=(100,50,0) duration=0.5 easeType=Linear loops=2 loopType=Yoyo isValid=true"));
+        Engine.RunFrames(15);
+        Assert.Equal(new Vector3(100, 50, 0), panel.transform.localPosition);
+        Engine.RunFrames(15);
+        Assert.Equal(Vector3.zero, panel.transform.localPosition);
+    }
 }

@@ -94,16 +94,11 @@ public class UiWidgetTests
     [Fact]
     public void GridCellMgrShowsTheVisibleItemsAndRecyclesItsCellsAsItScrolls()
     {
-        Transform canvas = Canvas();
-        GameObject view = Ui("View", canvas, 400, 300, 300, 500, typeof(Image), typeof(ScrollRect));
-        GameObject content = Ui("Content", view.transform, 0, 0, 300, 500);
-        GameObject template = Ui("Cell", content.transform, 0, 0, 100, 120);
-        var scroll = view.GetComponent<ScrollRect>();
-        scroll.content = content.GetComponent<RectTransform>();
-        scroll.horizontal = false;
-        content.SetActive(false);
-        content.AddComponent<GridCellMgr>().cellTemplate = template.transform;
-        content.SetActive(true);
+        GameObject view = UnityEngine.Object.Instantiate(Prefab.Parse("View", @"
+View: RectTransform localPosition=(400,300,0) sizeDelta=(300,500), UnityEngine.UI.Image, UnityEngine.UI.ScrollRect content=Content horizontal=false
+  Content: RectTransform sizeDelta=(300,500), GridCellMgr cellTemplate=Content/Cell cell_w=100 cell_h=120 createCellType=UseCellPool
+    Cell: RectTransform sizeDelta=(100,120)"), Canvas());
+        GameObject content = view.transform.Find("Content").gameObject;
         var items = new Dictionary<GameObject, int>();
         content.GetComponent<GridCellMgr>().Init(30, (cell, item, slot) => items[cell] = item);
         Func<IEnumerable<int>> shown = () => content.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => items[t.gameObject]).OrderBy(i => i);
