@@ -11,7 +11,8 @@ namespace SLua
 {
     /// <summary>
     /// C# objects go to Lua as userdata with the metatable of their type (or of the nearest
-    /// registered base type); arrays go as tables. Lua values come back as checkType asks or with
+    /// registered base type); arrays go as tables. An object whose type has no binding, and a bound
+    /// one for members its binding lacks, reaches its public members by reflection. Lua values come back as checkType asks or with
     /// an "arg N expect T, got X" error. A destroyed UnityEngine.Object reads as nil/null.
     /// </summary>
     public class LuaObject
@@ -84,7 +85,8 @@ namespace SLua
             if (ctor != null) st.pushFunction(l, ctor);
             else s.PushNil();
             if (parent == null || !st.pushMeta(l, parent, false)) s.PushNil();
-            st.rtCall(l, "mkclass", 3, 1);
+            s.PushString(self.AssemblyQualifiedName);
+            st.rtCall(l, "mkclass", 4, 1);
             st.metas[self] = s.Ref(LuaRegistry.Index);
         }
 
@@ -137,6 +139,126 @@ namespace SLua
         public static void setBack(IntPtr l, object o)
         {
             LuaState.get(l).objs[Marshal.ReadInt32(S(l).ToUserData(1))] = o;
+        }
+
+        // ---- objects of unbound types: public members by reflection ----
+
+        const BindingFlags Members = BindingFlags.Public | BindingFlags.Instance;
+
+        /// <summary>
+        /// o[k]: a public field or property, the caller of a public method, or else the item at k of
+        /// an indexer (an IDictionary's missing key reads as nil).
+        /// </summary>
+        internal static int reflectGet(IntPtr l)
+        {
+            try
+            {
+                object o = checkSelf(l);
+                var s = S(l);
+                MemberInfo m = member(o, l);
+                s.PushBoolean(true);
+                if (m is MethodInfo)
+                {
+                    LuaState.get(l).rtGet(l, "calls");
+                    s.GetField(-1, m.Name);
+                    s.Remove(-2);
+                }
+                else if (m is FieldInfo f) pushValue(l, f.GetValue(o));
+                else if (m is PropertyInfo p) pushValue(l, p.GetValue(o));
+                else if (indexer(o, l, out PropertyInfo item, out object key))
+                    pushValue(l, o is System.Collections.IDictionary d && !d.Contains(key) ? null : item.GetValue(o, new[] { key }));
+                else s.PushNil();
+                return 2;
+            }
+            catch (Exception e)
+            {
+                return error(l, e);
+            }
+        }
+
+        /// <summary>o[k] = v: a public field or property, or else the item at k of an indexer; v read as its type.</summary>
+        internal static int reflectSet(IntPtr l)
+        {
+            try
+            {
+                object o = checkSelf(l);
+                MemberInfo m = member(o, l);
+                if (m is FieldInfo f) f.SetValue(o, checkVar(l, 3, f.FieldType));
+                else if (m is PropertyInfo p && p.CanWrite) p.SetValue(o, checkVar(l, 3, p.PropertyType));
+                else if (indexer(o, l, out PropertyInfo item, out object key) && item.CanWrite) item.SetValue(o, checkVar(l, 3, item.PropertyType), new[] { key });
+                else throw new Exception("no member " + S(l).ToString(2, false) + " to set on " + o.GetType().Name);
+                S(l).PushBoolean(true);
+                return 1;
+            }
+            catch (Exception e)
+            {
+                return error(l, e);
+            }
+        }
+
+        /// <summary>
+        /// (name, self, args...): calls the public method of that name whose parameters the
+        /// arguments can be read as (fewest parameters first; missing optional ones take their defaults).
+        /// </summary>
+        internal static int reflectCall(IntPtr l)
+        {
+            try
+            {
+                var s = S(l);
+                string name = s.ToString(1, false);
+                object o = checkObj(l, 2) ?? throw new Exception("arg 1 expect self, got " + s.TypeName(2));
+                int argc = s.GetTop() - 2;
+                foreach (MethodInfo m in o.GetType().GetMethods(Members).Where(x => x.Name == name && !x.IsGenericMethodDefinition).OrderBy(x => x.GetParameters().Length))
+                {
+                    ParameterInfo[] ps = m.GetParameters();
+                    if (ps.Length < argc || ps.Skip(argc).Any(x => !x.HasDefaultValue)) continue;
+                    object[] args = new object[ps.Length];
+                    try
+                    {
+                        for (int i = 0; i < ps.Length; i++) args[i] = i < argc ? checkVar(l, 3 + i, ps[i].ParameterType) : ps[i].DefaultValue;
+                    }
+                    catch (Exception) { continue; }
+                    object ret = m.Invoke(o, args);
+                    s.PushBoolean(true);
+                    if (m.ReturnType == typeof(void)) return 1;
+                    pushValue(l, ret);
+                    return 2;
+                }
+                throw new Exception("no method " + name + " of " + o.GetType().Name + " takes these " + argc + " arguments");
+            }
+            catch (TargetInvocationException e)
+            {
+                return error(l, e.InnerException);
+            }
+            catch (Exception e)
+            {
+                return error(l, e);
+            }
+        }
+
+        // The public field, property (not an indexer) or method named by the string key at slot 2.
+        static MemberInfo member(object o, IntPtr l)
+        {
+            if (S(l).Type(2) != LuaType.String) return null;
+            return o.GetType().GetMember(S(l).ToString(2, false), MemberTypes.Field | MemberTypes.Property | MemberTypes.Method, Members)
+                .FirstOrDefault(m => !(m is PropertyInfo p) || p.GetIndexParameters().Length == 0);
+        }
+
+        // The indexer of o that takes the key at slot 2, and the key read as its parameter's type.
+        static bool indexer(object o, IntPtr l, out PropertyInfo item, out object key)
+        {
+            foreach (PropertyInfo p in o.GetType().GetProperties(Members))
+            {
+                ParameterInfo[] ps = p.GetIndexParameters();
+                if (ps.Length != 1) continue;
+                try { key = checkVar(l, 2, ps[0].ParameterType); }
+                catch (Exception) { continue; }
+                item = p;
+                return true;
+            }
+            item = null;
+            key = null;
+            return false;
         }
 
         // ---- arguments ----
@@ -236,7 +358,6 @@ namespace SLua
             if (lt == LuaType.None || lt == LuaType.Nil)
             {
                 if (!t.IsValueType || u != t) return null;
-                if (t == typeof(bool)) return false;
             }
             else if (t == typeof(object)) return toObject(l, p);
             else if (u == typeof(bool)) { if (lt == LuaType.Boolean) return s.ToBoolean(p); }
@@ -258,6 +379,13 @@ namespace SLua
             }
             else if (lt == LuaType.Function && u.IsAssignableFrom(typeof(LuaDelegate))) return LuaState.get(l).delegateAt(l, p);
             else if (lt == LuaType.Table && u.IsAssignableFrom(typeof(LuaTable))) return new LuaTable(LuaState.get(l), l, p);
+            else if (lt == LuaType.Table && u == typeof(Type) && s.GetMetaField(p, "__type") == LuaType.String)
+            {
+                // A bound class table passes as its type.
+                string name = s.ToString(-1, false);
+                s.Pop(1);
+                return Type.GetType(name);
+            }
             else if (lt == LuaType.String && u == typeof(Type))
             {
                 string name = s.ToString(p, false);

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Text;
 using KeraLua;
 using LuaInterface;
 using CFunction = KeraLua.LuaFunction;
@@ -42,12 +43,20 @@ namespace SLua
         // type's dotted name) and an instance metatable; each C function's (true, results...) /
         // (false, message) is turned into results or a Lua error by wrap.
         const string Boot = @"
-local gc, tostr = ...
+local gc, tostr, rget, rset, rcall = ...
 local function check(ok, ...)
   if ok == false then error((...), 2) end
   return ...
 end
 local function wrap(f) return function(...) return check(f(...)) end end
+-- Objects of types with no binding reach their public members by reflection: rget answers a
+-- method's name with the function that calls it by name (one per name, cached in calls).
+local calls = setmetatable({}, {__index = function(t, k)
+  local f = function(...) return check(rcall(k, ...)) end
+  rawset(t, k, f)
+  return f
+end})
+local rmeta = {__cs = true, __gc = gc, __tostring = tostr, __index = wrap(rget), __newindex = wrap(rset)}
 local function path(name, v)
   local t, last = _G
   for part in name:gmatch('[^%.]+') do
@@ -67,32 +76,33 @@ local function path(name, v)
   rawset(t, last, v)
   return v
 end
-local function mkclass(r, ctor, base)
+local function mkclass(r, ctor, base, typename)
   for _, part in ipairs({'im', 'sm', 'ig', 'is', 'sg', 'ss'}) do
     for k, f in pairs(r[part]) do r[part][k] = wrap(f) end
   end
   local im, ig, is, sg, ss = r.im, r.ig, r.is, r.sg, r.ss
   local bcls = base and base.__cls
+  -- Members that the binding and its bound bases lack are reached by reflection.
+  base = base or rmeta
   local cls = setmetatable({}, {
     __index = function(t, k) local g = sg[k] if g then return g(t) end if bcls then return bcls[k] end end,
     __newindex = function(t, k, v) local s = ss[k] if s then return s(t, v) end rawset(t, k, v) end,
-    __call = ctor and wrap(ctor)})
+    __call = ctor and wrap(ctor), __type = typename})
   for k, f in pairs(r.sm) do rawset(cls, k, f) end
   local mt = {__cs = true, __gc = gc, __tostring = tostr, __name = r.name, __cls = cls}
   function mt.__index(o, k)
     local g = ig[k] if g then return g(o) end
     local m = im[k] if m ~= nil then return m end
-    if base then return base.__index(o, k) end
+    return base.__index(o, k)
   end
   function mt.__newindex(o, k, v)
     local s = is[k] if s then return s(o, v) end
-    if base then return base.__newindex(o, k, v) end
-    error('no member ' .. tostring(k) .. ' to set on ' .. r.name, 2)
+    return base.__newindex(o, k, v)
   end
   path(r.name, cls)
   return mt
 end
-return {mkclass = mkclass, path = path, meta = {__cs = true, __gc = gc, __tostring = tostr},
+return {mkclass = mkclass, path = path, meta = rmeta, calls = calls,
   cache = setmetatable({}, {__mode = 'v'}), funcs = {},
   trace = function(m) return debug.traceback(tostring(m), 2) end}";
 
@@ -110,11 +120,16 @@ return {mkclass = mkclass, path = path, meta = {__cs = true, __gc = gc, __tostri
         public LuaState()
         {
             L = lua.Handle;
+            // Strings cross between Lua and C# as UTF-8.
+            lua.Encoding = Encoding.UTF8;
             states[L] = this;
             lua.LoadString(Boot, "slua");
             pushFunction(L, GcObject);
             pushFunction(L, ObjectToString);
-            if (lua.PCall(2, 1, 0) != LuaStatus.OK) throw new Exception(lua.ToString(-1, false));
+            pushFunction(L, LuaObject.reflectGet);
+            pushFunction(L, LuaObject.reflectSet);
+            pushFunction(L, LuaObject.reflectCall);
+            if (lua.PCall(5, 1, 0) != LuaStatus.OK) throw new Exception(lua.ToString(-1, false));
             rt = lua.Ref(LuaRegistry.Index);
         }
 
@@ -205,7 +220,7 @@ return {mkclass = mkclass, path = path, meta = {__cs = true, __gc = gc, __tostri
             }
         }
 
-        // Pushes the metatable of t or of its nearest registered base type; else the plain one when asked.
+        // Pushes the metatable of t or of its nearest registered base type; else, when asked, the one that reaches members by reflection.
         internal bool pushMeta(IntPtr l, Type t, bool orPlain)
         {
             for (Type b = t; b != null; b = b.BaseType)

@@ -35,7 +35,9 @@ public class ConfigTests
         Assert.Equal(1.5f, skill.action);
         Assert.Equal(101, mgr.MagicCfg.GetDataByKey(skill.effect_2).status_id);
         Assert.Equal(3, mgr.ElementCfg.ConfigDataDic.Count);
-        Assert.Same(mgr.SkillCfg, lua.doString("return ConfigDataMgr:GetData(2)"));
+        Assert.Equal(1.5, lua.doString("return ConfigDataMgr:GetData(2):GetDataByKey(3100101).action"));
+        Assert.Equal(3100101.0, lua.doString("return ConfigDataMgr.HeroCfg:GetDataByKey(31001)['skill_1']"));
+        Assert.Null(lua.doString("return ConfigDataMgr:GetData(2):GetDataByKey(1)"));
     }
 
     [Fact]

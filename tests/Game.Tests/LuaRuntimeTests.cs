@@ -27,6 +27,35 @@ public class LuaRuntimeTests
     }
 
     [Fact]
+    public void EntryScriptReadsValueTypesAndMovesAnObjectToAPositionItChanged()
+    {
+        LuaState lua = Boot.StartLua(@"
+            sceneType = Scene.GameSceneManager:GetSceneConfig('MainScene').nType
+            screenWidth = UtilTools.GetScreenSize().x
+            asset.AssetManager:InstantiateForLua('Prefabs/Shadow', function(go)
+              local p = go.transform.position
+              p.x, p.y = p.x + 3, 2
+              iTween.MoveTo(go, iTween.Hash('position', p, 'time', 0.5))
+              shadow = go
+            end)");
+        Assert.Equal((double)Utils.Singleton<Scene.GameSceneManager>.getInstance().GetSceneConfig("MainScene").nType, lua["sceneType"]);
+        Assert.Equal((double)Screen.width, lua["screenWidth"]);
+        Assert.True(Engine.RunUntil(() => lua["shadow"] != null, 30));
+        Engine.RunFrames(60);
+        Assert.Equal(new Vector3(3, 2, 0), ((GameObject)lua["shadow"]).transform.position);
+    }
+
+    [Fact]
+    public void MissingBoolArgumentIsRefusedAndTheSavedOrdersStay()
+    {
+        LuaState lua = Boot.StartLua();
+        lua.doString("Scene.StartUpScene.IOSPay_AddOrderNum('t1', 'o1', 'p1')");
+        Exception e = Assert.Throws<Exception>(() => lua.doString("Scene.StartUpScene.IOSPay_SaveOrder()"));
+        Assert.Contains("arg 1 expect Boolean", e.Message);
+        Assert.Equal("t1|o1|p1;", PlayerPrefs.GetString("IOSPayOrders", ""));
+    }
+
+    [Fact]
     public void SkillTableComesFromTheHerosFileOrElseFromTheFallbackHero()
     {
         Boot.StartLua();

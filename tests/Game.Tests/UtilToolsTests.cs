@@ -35,6 +35,17 @@ public class UtilToolsTests
     }
 
     [Fact]
+    public void NonAsciiTextRoundTripsThroughTheClipboardAndHashesAsUtf8()
+    {
+        LuaState lua = Boot.StartLua(@"
+            UtilTools.CopyString2Clipboard('中文 ok')
+            copied = UtilTools.GetStringFromClipboard()
+            md5 = UtilTools.GetStringMD5(copied)");
+        Assert.Equal("中文 ok", lua["copied"]);
+        Assert.Equal(Convert.ToHexStringLower(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes("中文 ok"))), lua["md5"]);
+    }
+
+    [Fact]
     public void LuaCreatesAModelAtAPosition()
     {
         LuaState lua = Boot.StartLua();
