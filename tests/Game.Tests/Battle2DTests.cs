@@ -1,58 +1,124 @@
+using System.Collections.Generic;
 using SLua;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The 2D tower defence driven from a Lua script through the bindings. The script reaches the hero's
-/// component through _dicHeroObject, which the SLua stand-in cannot index, so the test hands it over.
+/// The 2D tower defence as the game's Lua runs it: an entry script opens the shipped window prefab, reads its map from
+/// BattleMapInfoConfig.lua, places a tower on each of the map's set points, sends two waves and casts the shipped skill
+/// projectile; all through the bindings.
 /// </summary>
 [Collection("Engine")]
 public class Battle2DTests
 {
     const string Script = @"
+-- A 2D battle as the game's Lua runs one: the window, map 2 of BattleMapInfoConfig, a tower on each set point, two waves.
+LuaConfigMgr = {}
+require('config.data.BattleMapInfoConfig')
 events = {}
-local function log(...) events[#events + 1] = table.concat({...}, ' ') end
-local heroes = {}
-function startBattle(b, m)
-  battle, map = b, m
-  battle:InitMapInfo(10, 10)
-  battle:AddMonsterPath({1, 1, 3}, {10, 6, 6})
-  battle:AddMonsterPath({5, 8, 8}, {2, 2, 4}, 0)
-  battle.onMonsterMoveOverCallBack = function(id, go, type) log('over', id, type) end
+local function log(...) local t = {...} for i = 1, #t do t[i] = tostring(t[i]) end events[#events + 1] = table.concat(t, ' ') end
+
+-- The map's fields, read from its JSON (paths and set points are JSON text inside it).
+local content = LuaConfigMgr.BattleMapInfoConfig[2].content
+local function field(name) return (content:match('""' .. name .. '"":""(.-[^\\])""[,}]'):gsub('\\""', '""')) end
+local function cells(text)
+  local list = {}
+  for x, y in text:gmatch('""X"":(%-?%d+),""Y"":(%-?%d+)') do list[#list + 1] = {x = tonumber(x) + 1, y = tonumber(y) + 1} end
+  return list
+end
+local sizeX, sizeY = tonumber(field('MapX')), tonumber(field('MapY'))
+local function position(c) return {x = 320 / sizeX * (c.x * 2 - 1) - 320, y = 568 / sizeY * (c.y * 2 - 1) - 568, z = 0} end
+
+-- Two waves, the second starting 8 s after the first: monster uid = wave * 10 + its place in the wave.
+local waves = {
+  {{model = 35025, path = 1, hp = 2, delay = 0}, {model = 35025, path = 1, hp = 9, delay = 1.5}},
+  {{model = 35025, path = 2, hp = 6, delay = 8}, {model = 99999, path = 2, hp = 6, delay = 9}},
+}
+local monsters, skillCast, map = {}, false
+
+local function gone(uid)
+  monsters[uid].gone = true
+  for _, m in pairs(monsters) do if not m.gone then return end end
+  log('over')
+end
+
+local function damage(uid)
+  local m = monsters[uid]
+  if not m or m.gone then return end
+  m.hp = m.hp - 1
+  if m.hp > 0 then return end
+  battle._dicMonsterObject[uid].status = 6
+  battle:PlayMonsterDie(uid)
+  log('dead', uid)
+  gone(uid)
+end
+
+local function castSkill(from, target)
+  asset.AssetManager:InstantiateForLua('Effects/2D_Effects/Skill/1', function(go)
+    go.transform:SetParent(map, false)
+    go.transform.position = from.transform.position
+    local skill = go:GetComponent(Battle2DMoveMono)
+    skill:SetBattleManager(battle)
+    skill.tarGo = target
+    skill.onSkillDamageCallBack = function(ids) for _, id in ipairs(ids) do log('skill', id) damage(id) end end
+    skill.onFinish = function(g) log('skill end') end
+    skill:DoMove()
+    skillObj = go
+  end)
+end
+
+asset.AssetManager:InstantiateForLua('UI/Battle2DWin', function(win)
+  battle = win:GetComponent(Battle2DManager)
+  map = win.transform:Find('map')
+  battle:InitMapInfo(sizeX, sizeY)
+  local pathsText = field('Path')
+  for points, loopX, loopY in pathsText:gmatch('""lstPathPoints"":%[(.-)%].-""loopX"":(%-?%d+),""loopY"":(%-?%d+)') do
+    local xs, ys, loop = {}, {}, -1
+    for i, c in ipairs(cells(points)) do
+      xs[i], ys[i] = c.x, c.y
+      if c.x == loopX + 1 and c.y == loopY + 1 then loop = i - 1 end
+    end
+    battle:AddMonsterPath(xs, ys, loop)
+  end
+  local towers = cells(field('SetPoints'))
+  battle.onHeroCreateCallBack = function(uid, go)
+    go.transform.localPosition = position(towers[uid])
+    local hero = battle._dicHeroObject[uid]
+    hero.FirePos = go
+    hero.centerPos = go.transform.localPosition
+    hero.range = 200
+    hero.autoAttack = true
+    hero.model.animation:Play('stand')
+    battle:CreateBullet(uid, 101, 2, 0, map, 5, 600)
+    log('tower', uid)
+  end
+  battle.onMonsterCreateCallBack = function(uid, go) battle._dicMonsterObject[uid].speed = 100 end
   battle.onFireCallBack = function(heroId, monsterId, forward)
     log('fire', heroId, monsterId)
-    heroes[heroId].model.animation:Play('attack', 1)
+    battle._dicHeroObject[heroId].model.animation:Play('attack', 1)
   end
   battle.onBulletMoveComplete = function(heroId, monsterId, bullet)
     log('hit', heroId, monsterId)
-    battle:PlayMonsterDie(monsterId)
-    battle:DestroyMonster(monsterId)
+    if monsters[monsterId].wave == 2 and not skillCast then
+      skillCast = true
+      castSkill(battle._dicHeroObject[heroId].heroObj, battle._dicMonsterObject[monsterId].monsterObj)
+    end
+    damage(monsterId)
   end
-  battle:SetTimeScale(10)
+  battle.onMonsterMoveOverCallBack = function(uid, go, type)
+    if type == 888 then log('loop', uid) return end
+    log('escape', uid)
+    gone(uid)
+  end
+  for uid = 1, #towers do battle:CreateHero(uid, map, uid, 31005) end
+  for n, wave in ipairs(waves) do
+    for i, m in ipairs(wave) do
+      monsters[n * 10 + i] = {hp = m.hp, wave = n}
+      battle:CreateMonster(m.model, m.model, map, n * 10 + i, m.path, m.delay, nil)
+    end
+  end
   battle._bPause = false
-end
-function startTower()
-  battle:CreateHero(3, map, 7, 31005)
-  battle:CreateBullet(7, 101, 2, 0, map, 2, 600)
-end
-function setupHero(hero)
-  heroes[hero.heroId] = hero
-  hero.range = 1000
-  hero.FirePos = hero.heroObj
-  hero.autoAttack = true
-  hero.model.animation:Play('stand')
-end
-function castSkill(skill, target)
-  skill:SetBattleManager(battle)
-  skill.tarGo = target
-  skill.speed = 2000
-  skill.bSkill = true
-  skill.rangeX = 30
-  skill.onSkillDamageCallBack = function(ids) for _, id in ipairs(ids) do log('skill', id) end end
-  skill.onFinish = function(go) log('finish') end
-  skill:SetRotation()
-  skill:DoMove()
-end
+end)
 function watchCard(card)
   card.offSet_Y = 50
   card.onPress = function(go) log('press') end
@@ -61,20 +127,6 @@ function watchCard(card)
 end";
 
     LuaState lua;
-    Battle2DManager battle;
-
-    /// <summary>Starts the program (Lua and the asset manager), then the script's battle on a canvas with a 10 x 10 map.</summary>
-    public Battle2DTests()
-    {
-        lua = Boot.StartLua();
-        GameObject canvas = new GameObject("Battle2D");
-        canvas.AddComponent<Canvas>();
-        battle = canvas.AddComponent<Battle2DManager>();
-        Transform map = new GameObject("map").transform;
-        map.SetParent(canvas.transform);
-        lua.doString(Script);
-        lua.getFunction("startBattle").call(battle, map);
-    }
 
     bool Logged(string line)
     {
@@ -83,73 +135,56 @@ end";
         return false;
     }
 
-    void StartTower()
+    Battle2DManager Battle { get { return (Battle2DManager)lua["battle"]; } }
+
+    [Fact]
+    public void TwoWavesWalkTheirPathsAndTheTowersShootThemUntilEachDiesOrEscapes()
     {
-        lua.getFunction("startTower").call();
-        Assert.True(Engine.RunUntil(() => battle._dicHeroObject.ContainsKey(7) && battle._dicBulletObject.ContainsKey(7), 5));
-        lua.getFunction("setupHero").call(battle._dicHeroObject[7]);
+        var errors = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Error) errors.Add(text); };
+        Application.logMessageReceived += onLog;
+        try
+        {
+            lua = Boot.StartLua(Script);
+            Assert.True(Engine.RunUntil(() => Logged("over"), 2000));
+        }
+        finally { Application.logMessageReceived -= onLog; }
+
+        Assert.True(Logged("fire 1 11") && Logged("fire 2 21"));
+        Assert.True(Logged("dead 11") && Logged("escape 12") && Logged("loop 22") && Logged("dead 21") && Logged("dead 22"));
+        MonsterComponent dead = Battle._dicMonsterObject[11];
+        Vector3 at = dead.monsterObj.transform.localPosition;
+        Engine.RunFrames(5);
+        Assert.Equal(6, dead.status);
+        Assert.Equal("dead", dead.PlayAnimationName);
+        Assert.False(dead.monsterObj.activeSelf);
+        Assert.Equal(at, dead.monsterObj.transform.localPosition);
+        Assert.False(Battle._dicMonsterObject[12].monsterObj.activeSelf);
+
+        Assert.Contains("怪物模型为空,ID=99999", errors);
+        Assert.Equal(35025, Battle._dicMonsterObject[22].modelId);
+
+        Assert.True(Logged("skill 21") && Logged("skill end"));
+        var skill = (GameObject)lua["skillObj"];
+        Vector3 stopped = skill.transform.position;
+        Engine.RunFrames(5);
+        Assert.Equal(stopped, skill.transform.position);
     }
 
     [Fact]
-    public void MonstersWalkToThePathEndOrLoop()
+    public void DeletingATowerDropsItsBulletInFlight()
     {
-        lua.doString("battle:CreateMonster(35025, 1, map, 1, 1, 0.1, nil) battle:CreateMonster(99999, 2, map, 2, 2, 0, nil)");
-
-        Assert.True(Engine.RunUntil(() => Logged("over 1 0") && Logged("over 2 888"), 300));
-        Assert.False(battle._dicMonsterObject[1].monsterObj.activeSelf);
-        MonsterComponent looping = battle._dicMonsterObject[2];
-        Assert.Equal(35025, looping.modelId);
-        Assert.Equal(2, looping.status);
-        Assert.Equal("run", looping.model_c.animation.lastAnimationName);
-    }
-
-    [Fact]
-    public void TowerInRangeFiresItsBulletHitsAndTheMonsterDies()
-    {
-        StartTower();
-        lua.doString("battle:CreateMonster(35025, 1, map, 1, 1, 0, nil)");
-        MonsterComponent monster = null;
-        Assert.True(Engine.RunUntil(() => battle._dicMonsterObject.TryGetValue(1, out monster), 3));
-
-        Assert.True(Engine.RunUntil(() => Logged("hit 7 1"), 60));
-        Assert.Equal("fire 7 1", ((LuaTable)lua["events"])[1]);
-        Assert.Equal("dead", monster.PlayAnimationName);
-        Engine.RunFrames(1);
-        Assert.False(battle.IsMonsterExist(1));
-        Assert.True(monster.monsterObj == null);
-    }
-
-    [Fact]
-    public void DeletingTheHeroDropsItsBulletInFlight()
-    {
-        StartTower();
-        lua.doString("battle:CreateMonster(35025, 1, map, 1, 1, 0, nil)");
-        Assert.True(Engine.RunUntil(() => battle._dicBulletObject[7].Exists(b => b.status == BulletComponent.BulletStatus.Dynamic), 60));
-        lua.doString("battle:DeleteHero(7)");
+        lua = Boot.StartLua(Script);
+        Assert.True(Engine.RunUntil(() => Battle != null && Battle._dicBulletObject.TryGetValue(1, out var bullets) && bullets.Exists(b => b.status == BulletComponent.BulletStatus.Dynamic), 300));
+        lua.doString("battle:DeleteHero(1)");
         Engine.RunFrames(10);
-        Assert.False(Logged("hit 7 1"));
-    }
-
-    [Fact]
-    public void SkillProjectileReachesItsTargetAndReportsTheMonstersInRange()
-    {
-        lua.doString("battle:CreateMonster(35025, 1, map, 1, 1, 0, nil)");
-        Engine.RunFrames(3);
-        battle._dicMonsterObject[1].bFreeze = true;
-        GameObject target = battle._dicMonsterObject[1].monsterObj;
-        var skill = new GameObject("skill").AddComponent<Battle2DMoveMono>();
-        skill.transform.SetParent(target.transform.parent);
-        skill.transform.localPosition = new Vector3(200, -300, 0);
-        lua.getFunction("castSkill").call(skill, target);
-
-        Assert.True(Engine.RunUntil(() => Logged("finish"), 60));
-        Assert.True((target.transform.position - skill.transform.position).magnitude < 0.01f);
-        Assert.True(Logged("skill 1"));
+        Assert.False(Logged("hit 1 11"));
     }
 
     [Fact]
     public void CardSwipedUpPastItsOffsetIsDraggedOutAndATapIsReleased()
     {
+        lua = Boot.StartLua(Script);
         GameObject canvas = new GameObject("Cards");
         canvas.AddComponent<RectTransform>();
         canvas.AddComponent<Canvas>();
