@@ -46,12 +46,36 @@ public class LuaRuntimeTests
     }
 
     [Fact]
+    public void UnboundObjectTakesTheOverloadItsArgumentsFitAndRefusesWhatItLacks()
+    {
+        LuaState lua = Boot.StartLua(@"
+            local assets = asset.AssetManager
+            assets:InstantiateForLua('Prefabs/Shadow', function(parent)
+              parent.transform.position = {x = 10, y = 0, z = 0}
+              assets:InstantiateForLua('Prefabs/Shadow', function(a)
+                assets:InstantiateForLua('Prefabs/Shadow', function(b)
+                  a.transform:SetParent(parent.transform)
+                  b.transform:SetParent(parent.transform, false)
+                  worldKept, localKept = a.transform.position.x, b.transform.position.x
+                  ok, unknownSet = pcall(function() a.nothing = 1 end)
+                  ok, wrongArgs = pcall(function() a:SetActive('yes') end)
+                end)
+              end)
+            end)");
+        Assert.True(Engine.RunUntil(() => lua["wrongArgs"] != null, 30));
+        Assert.Equal(0.0, lua["worldKept"]);
+        Assert.Equal(10.0, lua["localKept"]);
+        Assert.Contains("no member nothing to set on GameObject", (string)lua["unknownSet"]);
+        Assert.Contains("no method SetActive of GameObject takes these 1 arguments", (string)lua["wrongArgs"]);
+    }
+
+    [Fact]
     public void MissingBoolArgumentIsRefusedAndTheSavedOrdersStay()
     {
-        LuaState lua = Boot.StartLua();
-        lua.doString("Scene.StartUpScene.IOSPay_AddOrderNum('t1', 'o1', 'p1')");
-        Exception e = Assert.Throws<Exception>(() => lua.doString("Scene.StartUpScene.IOSPay_SaveOrder()"));
-        Assert.Contains("arg 1 expect Boolean", e.Message);
+        LuaState lua = Boot.StartLua(@"
+            Scene.StartUpScene.IOSPay_AddOrderNum('t1', 'o1', 'p1')
+            saved, refused = pcall(Scene.StartUpScene.IOSPay_SaveOrder)");
+        Assert.Contains("arg 1 expect Boolean, got no value", (string)lua["refused"]);
         Assert.Equal("t1|o1|p1;", PlayerPrefs.GetString("IOSPayOrders", ""));
     }
 
