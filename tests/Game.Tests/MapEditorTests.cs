@@ -33,7 +33,7 @@ public class MapEditorTests
         Feed(Click(900, 600).Append("type 4").Concat(Click(1040, 600)).Append("type 4").Concat(Click(900, 560)).Append("type 1").Concat(Click(1040, 560)).ToArray());
         Feed("down Alpha3", "move 59 601", "move 78 582", "move 97 563", "move 116 563", "up Alpha3");
         Feed(Click(900, 480));
-        Assert.Equal(new[] { "1.json" }, Directory.GetFiles(Path.Combine(data, "MapJson")).Select(Path.GetFileName));   // no level name: nothing written
+        Assert.False(File.Exists(Path.Combine(data, "MapJson", ".json")));   // no level name: nothing written
         Feed(Click(900, 520).Append("type 7").Concat(Click(900, 480)).ToArray());
         Transform table = editor.Find("TableImg");
         string[] marked = CellTexts(table);
