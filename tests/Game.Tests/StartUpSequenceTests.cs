@@ -149,17 +149,27 @@ function OnApplicationFocusOffline() offline = Scene.GameSceneManager.sCurSenceN
         game.Stop();
     }
 
+    /// <summary>After ChangeToScene, Lua makes a window; the input file's click reaches its button's handler, and its drag moves a DragToPoint's target.</summary>
     [Fact]
-    public void AClickAfterASceneSwitchReachesTheLuaHandlerOfAWindowLuaMade()
+    public void AWindowLuaMadeAfterASceneSwitchHearsAClickAndADragFromTheInputFile()
     {
         string assets = Boot.CopyAssets(@"
 GameSceneManager = { OnSceneLoaded = function(self, scene)
-  asset.AssetManager:InstantiateForLua('UI/ClickWin', function(win) UtilTools.OnClickListener(win, function() clicked = scene end) end)
+  asset.AssetManager:InstantiateForLua('UI/DeviceWin', function(win)
+    UtilTools.OnClickListener(win.transform:Find('Ok').gameObject, function() clicked = scene end)
+    win.transform:Find('Handle').gameObject:GetComponent(DragToPoint).onDrag = function(go) dragged = go.name end
+  end)
 end }
 Scene.GameSceneManager:ChangeToScene('MainScene')");
-        File.WriteAllText(Path.Combine(assets, "Resources/UI/ClickWin.prefab"), "ClickWin: RectTransform, Canvas, UnityEngine.UI.Image, UnityEngine.UI.Button");
+        File.WriteAllText(Path.Combine(assets, "Resources/UI/DeviceWin.prefab"), @"DeviceWin: RectTransform, Canvas
+  Ok: RectTransform localPosition=(10,10,0) sizeDelta=(40,40), UnityEngine.UI.Image, UnityEngine.UI.Button
+  Region: RectTransform localPosition=(300,300,0) sizeDelta=(400,300), UnityEngine.UI.Image
+  Handle: RectTransform localPosition=(300,300,0) sizeDelta=(100,50), UnityEngine.UI.Image, DragToPoint Target=Marker RectTransform=Region
+  Marker: RectTransform");
         Boot.Start(assets);
-        Program.Run(100, new[] { "90 move 10 10", "90 down", "91 up" });
+        Program.Run(100, new[] { "90 move 10 10", "90 down", "91 up", "93 move 300 300", "93 down", "94 move 330 320", "95 move 360 340", "96 up" });
         Assert.Equal("MainScene", Lua()["clicked"]);
+        Assert.Equal("Handle", Lua()["dragged"]);
+        Assert.Equal(new Vector3(360, 340, 0), GameObject.Find("DeviceWin(Clone)/Marker").transform.position);
     }
 }
