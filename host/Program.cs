@@ -10,7 +10,7 @@ public static class Program
     /// <summary>
     /// Usage: dotnet run --project host -- [--assets DIR] [--persistent DIR] [--frames N] [--input FILE] [--scene PREFAB]
     /// Runs until Application.Quit or N frames (default 300), feeding the device's input from FILE (see Run). With --scene,
-    /// the first scene is the prefab at that Resources path (such as the map editor, MapEditor/ExportConfigTool).
+    /// the first scene is the prefab at that Resources path (such as the map editor, MapEditor/MapEditor).
     /// </summary>
     public static int Main(string[] args)
     {
