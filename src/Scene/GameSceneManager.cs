@@ -117,7 +117,8 @@ namespace Scene
             EnActiveLoadingScene();
         }
 
-        /// <summary>Builds the loaded scene's base objects and makes it the current scene.</summary>
+        /// <summary>Builds the loaded scene's base objects (a battle scene's also its window, UI/Battle3DSceneWin, under World
+        /// with the scene camera on its Canvas) and makes it the current scene.</summary>
         public void sceneLoadCompleteAndInit(string sceneName, SceneConfig config)
         {
             GameObject root = GameObject.Find(sceneName);
@@ -127,6 +128,11 @@ namespace Scene
             GameObject camera = new GameObject("SceneCamera", typeof(Camera));
             camera.transform.SetParent(root.transform.Find(eBaseCompent.Cameras.ToString()), false);
             SetCurScene(root, root.AddComponent<BaseScene>(), sceneName);
+            if (config.battleScene == 1)
+            {
+                GameObject win = Instantiate(Singleton<asset.AssetManager>.getInstance().loadPrefab("UI/Battle3DSceneWin"), root.transform.Find(eBaseCompent.World.ToString()));
+                win.GetComponent<Canvas>().worldCamera = camera.GetComponent<Camera>();
+            }
             UIManager.CallLuaFuncParam("GameSceneManager:OnSceneLoaded", sceneName, config.nType);
             OnFadeOutLoadingWin();
         }

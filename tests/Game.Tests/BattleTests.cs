@@ -9,16 +9,15 @@ using Xunit;
 /// <summary>A 3D battle as the game sets one up: the program started, the battle scene and its window, the manager.</summary>
 public static class BattleSetup
 {
-    /// <summary>The program started, with the battle scene and its window as the game's UI opens them.</summary>
-    public static void Scene()
+    /// <summary>The program started and switched to the battle scene, as the game's Lua does.</summary>
+    public static SLua.LuaState Scene()
     {
         // The battle's event bus is static and outlives the engine's objects: handlers of an earlier test's managers go.
         ((IDictionary)typeof(BattleEventsManager).GetField("idEventCallback", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
-        Boot.StartLua();
-        GameObject world = new GameObject("World");
-        world.transform.SetParent(new GameObject("Scene").transform);
-        GameObject win = (GameObject)Object.Instantiate(Resources.Load<GameObject>("UI/Battle3DSceneWin"), world.transform);
-        win.GetComponent<Canvas>().worldCamera = global::Scene.StartUpScene._sceneCamera;
+        SLua.LuaState lua = Boot.StartLua();
+        lua.doString("Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
+        Assert.True(Engine.RunUntil(() => global::Scene.GameSceneManager.sCurSenceName == "Battle3DScene"));
+        return lua;
     }
 
     public static Battle3DManager Start()
