@@ -9,15 +9,24 @@ using Xunit;
 /// <summary>A 3D battle as the game sets one up: the program started, the battle scene and its window, the manager.</summary>
 public static class BattleSetup
 {
-    /// <summary>The program started and switched to the battle scene, as the game's Lua does.</summary>
-    public static SLua.LuaState Scene()
+    /// <summary>The program started on a copy of Assets/ whose Lua entry script is the given one (after the shipped main.lua).</summary>
+    public static SLua.LuaState Entry(string script)
     {
         // The battle's event bus is static and outlives the engine's objects: handlers of an earlier test's managers go.
         ((IDictionary)typeof(BattleEventsManager).GetField("idEventCallback", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
-        SLua.LuaState lua = Boot.StartLua();
-        lua.doString("Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
+        string assets = Boot.CopyAssets(), ini = System.IO.Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
+        System.IO.File.WriteAllText(System.IO.Path.Combine(assets, "luaScripts", "battle.lua"), "require('main')\n" + script);
+        System.IO.File.WriteAllText(ini, System.IO.File.ReadAllText(ini).Replace("LUA_ENTRY=main", "LUA_ENTRY=battle"));
+        Boot.Start(assets);
+        Boot.RunStartUp();
+        return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+    }
+
+    /// <summary>The program started, its entry script switching to the battle scene.</summary>
+    public static void Scene()
+    {
+        Entry("Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
         Assert.True(Engine.RunUntil(() => global::Scene.GameSceneManager.sCurSenceName == "Battle3DScene"));
-        return lua;
     }
 
     public static Battle3DManager Start()
@@ -316,13 +325,13 @@ public class BattleStatusTests
 [Collection("Engine")]
 public class Battle3DLuaTests
 {
-    // Units as Lua builds them for the battle: id, camp, hero, place ahead, HP, attack.
+    // Units as Lua builds them for the battle: id, camp, hero, place, HP, attack.
     const string Units = @"
 require('mono.Battle3DWin')
-function unit(id, camp, hero, z, hp, atk)
+function unit(id, camp, hero, x, z, hp, atk)
   local info = PlayerSpawnInfo()
   info.idEntity = id info.camp = camp info.heroType = hero info.idModel = hero
-  info.v3Pos = {x = 0, y = 0, z = z} info.v3Dir = {x = 0, y = 0, z = camp == 1 and z + 1 or z - 1}
+  info.v3Pos = {x = x, y = 0, z = z} info.v3Dir = {x = x, y = 0, z = camp == 1 and z + 1 or z - 1}
   local attr = System.Collections.Hashtable()
   for k, v in pairs({cur_hp = hp, hero_prop = 0, ['1'] = hp, ['2'] = atk, ['6'] = 100}) do attr:Add(k, v) end
   for _, k in ipairs({'3', '4', '5', '7', '8', '9', '10', '11', '12', '13', '20', '21', '22', '23', '24'}) do attr:Add(k, 0) end
@@ -331,25 +340,35 @@ function unit(id, camp, hero, z, hp, atk)
   info.hashAttr = attr info.hashSkills = skills
   return info
 end
-Battle3DManager:Init3DBattle(0, 'Prefabs/BattleWalkArea')
 ";
 
     [Fact]
-    public void LuaStartsTheBattleAndHearsTheWinner()
+    public void LuaStartsABattleAtTheProgramsStartHearsTheWinnerAndFightsAgain()
     {
-        BattleSetup.Scene();
-        SLua.LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
-        lua.doString(Units + @"
-Battle3DManager:addPlayer(unit(1, 1, 31001, 0, 3000, 300))
-Battle3DManager:addPlayer(unit(2, 2, 32005, 8, 500, 50))
-Battle3DManager:Step1_StartPreload()");
-        // The AI walks each into its skills' range (8 apart at the start) and they fight until 2 is dead.
-        Assert.True(Engine.RunUntil(() => lua.doString("return Battle3DWin.result") != null, 3000));
-        Assert.Equal(1.0, lua.doString("return Battle3DWin.result"));
-        Assert.Equal(2.0, lua.doString("return Battle3DWin.dead[1]"));
-        Battle3DManager mgr = Battle3DManager.getInstance();
-        Assert.Equal(EUserCamp.eCamp1, mgr.PlayerDataMgr.getVictoryCamp());
-        Assert.True(Vector3.Distance(Vector3.zero, mgr.BattlePlayerMgr.getPlayerCtrl(1).transform.position) > 1f);
+        // The entry script switches to the battle scene and, once it is loaded, starts a 2 v 2 on the shipped heroes, 8 apart.
+        SLua.LuaState lua = BattleSetup.Entry(Units + @"
+function fight()
+  Battle3DManager:Init3DBattle(0, 'Prefabs/BattleWalkArea')
+  Battle3DManager:addPlayer(unit(1, 1, 31001, 0, 0, 3000, 300))
+  Battle3DManager:addPlayer(unit(2, 1, 31010, 2, 0, 3000, 300))
+  Battle3DManager:addPlayer(unit(3, 2, 32005, 0, 8, 500, 50))
+  Battle3DManager:addPlayer(unit(4, 2, 32001, 2, 8, 500, 50))
+  Battle3DManager:Step1_StartPreload()
+end
+GameSceneManager = { OnSceneLoaded = function(self, name) fight() end }
+Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
+        for (int battle = 0; battle < 2; battle++)
+        {
+            Assert.True(Engine.RunUntil(() => lua.doString("return Battle3DWin.result") != null, 3000));
+            Assert.Equal(1.0, lua.doString("return Battle3DWin.result"));
+            Assert.Equal(2.0, lua.doString("return #Battle3DWin.dead"));
+            Battle3DManager mgr = Battle3DManager.getInstance();
+            Assert.Equal(EUserCamp.eCamp1, mgr.PlayerDataMgr.getVictoryCamp());
+            Assert.True(Vector3.Distance(Vector3.zero, mgr.BattlePlayerMgr.getPlayerCtrl(1).transform.position) > 1f);
+            lua.doString("Battle3DManager:QuitBattle() Battle3DWin.result = nil Battle3DWin.dead = {}");
+            Engine.RunFrames(1);
+            lua.doString("fight()");
+        }
     }
 
     [Fact]
