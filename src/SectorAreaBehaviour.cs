@@ -238,14 +238,8 @@ public class SectorAreaBehaviour : MonoBehaviour {
         // 无效角度逻辑 360度
         if(Angle < 360)
         {
-            // Cone test uses the full 3D offset from Position, so height also changes the angle; a
-            // target exactly at Position is skipped.
+            // Cone test uses the full 3D offset from Position, so height also changes the angle.
             Vector3 vecToTarget = other.transform.position - Position;
-            // 无效判断
-            if (vecToTarget == Vector3.zero)
-            {
-                return;
-            }
 
             // 角度判定
             float angleToTarget = Vector3.Angle(Forward, vecToTarget);

@@ -129,12 +129,13 @@ public class BattleClientTests
     [Fact]
     public void SweepHitsWhatStandsInsideItsSectorOnly()
     {
-        // The 90 degree sector of radius 4 opens forward from the nearest enemy (2): 3 stands in it, 4 behind it, 5 beyond it.
+        // The 90 degree sector of radius 4 opens forward from the nearest enemy (2), at its apex: 3 stands in it, 4 behind it, 5 beyond it.
         Battle3DManager mgr = BattleSetup.Start();
         BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)),
             BattleSetup.Info(3, 2, 32001, new Vector3(0.5f, 0, 4.5f)), BattleSetup.Info(4, 2, 32001, new Vector3(2.5f, 0, 0.5f)), BattleSetup.Info(5, 2, 32001, new Vector3(0, 0, 7)));
         battleClient.skillBehaviour.SkillBehaviourBase.sendSkillNextStageReqStatic(BattleSetup.Skill(mgr, 1, 1), ESkillStage.eNone);
         Engine.RunFrames(90);
+        Assert.True(BattleSetup.Hp(mgr, 2) < 1000f);
         Assert.True(BattleSetup.Hp(mgr, 3) < 1000f);
         Assert.Equal(1000f, BattleSetup.Hp(mgr, 4));
         Assert.Equal(1000f, BattleSetup.Hp(mgr, 5));
