@@ -252,12 +252,13 @@ public class BattleStatusTests
     }
 
     [Fact]
-    public void DamageOverTimeTicksAfterTheHit()
+    public void DamageOverTimeTicksItsCountAfterTheHit()
     {
         Battle3DManager mgr = BattleSetup.Duel();
-        // 1's sweep left 20 damage every 0.5 s, three times (state 111), where it stunned.
+        // 1's sweep left 20 damage every 0.195 s, three times (state 111), where it stunned. The status lasts one interval
+        // longer than its ticks, and at this interval (5.85 frames) a fourth would fall due on its last frame.
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310010102);
-        cfg.idStateType = 111; cfg.nProbablity = 100; cfg.data1 = "1"; cfg.data2 = "3"; cfg.data3 = "20"; cfg.data4 = "0"; cfg.data5 = "3"; cfg.data6 = "500";
+        cfg.idStateType = 111; cfg.nProbablity = 100; cfg.data1 = "1"; cfg.data2 = "3"; cfg.data3 = "20"; cfg.data4 = "0"; cfg.data5 = "3"; cfg.data6 = "195";
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 1), 2);
         float afterHit = BattleSetup.Hp(mgr, 2);
         Engine.RunFrames(90);

@@ -725,6 +725,8 @@ namespace battleServer.database
 
     public class SkillDOTState : SkillStateBase
     {
+        private int _nDotDone = 0;
+
         public SkillDOTState(int uuidDynMagicEffect, int idStateType, int nLev) : base(uuidDynMagicEffect, idStateType, ESkillStateCode.eDOT, nLev)
         {
             
@@ -791,10 +793,9 @@ namespace battleServer.database
             PlayerDataBase player = Battle3DManager.getInstance().PlayerDataMgr.getPlayerData(theDynMagicEffect.idPlayer);
             if (player == null || player.isDead()) return true;
 
-            // Damage is dealt only when the frame delta passed in is larger than one interval.
-            // That same result, true, also tells the caller to destroy this state, so how fDelta
-            // is built upstream decides the tick count.
-            bool bTime2DealDot = (fDelta > dotTimeInterval());
+            // Damage is dealt when the time since the last tick is larger than one interval, at
+            // most dotCount() times.
+            bool bTime2DealDot = (fDelta > dotTimeInterval()) && _nDotDone++ < dotCount();
             if (bTime2DealDot && _Targets != null)
             {
                 for(int i = 0; i < _Targets.Count; ++i)
