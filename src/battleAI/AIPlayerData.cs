@@ -115,6 +115,12 @@ namespace battleAI
 
         public int getNearestEnemyTarget()
         {
+            // The threat's first target (a taunter above all) comes before the nearest enemy.
+            int idThreatTarget = Battle3DManager.getInstance().ThreatDataMgr.getFirstTarget(_data.idPlayer);
+            if (idThreatTarget != 0)
+            {
+                return idThreatTarget;
+            }
             // A sight range of zero or below means no limit, so the search uses 9999 as the range.
             if (this._SightRange <= 0)
             {

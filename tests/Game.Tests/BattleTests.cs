@@ -306,11 +306,16 @@ public class BattleStatusTests
         BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 1, 31010, new Vector3(1, 0, 0)));
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
         Assert.Equal(1, mgr.ThreatDataMgr.getFirstTarget(2));
-        // 3's sweep taunts for 1 s (state 116) where it stunned.
+        // 3's sweep taunts for 5 s (state 116) where it stunned.
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310100102);
-        cfg.idStateType = 116; cfg.nProbablity = 100; cfg.data1 = "5"; cfg.data2 = "1000";
+        cfg.idStateType = 116; cfg.nProbablity = 100; cfg.data1 = "5"; cfg.data2 = "5000";
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 3, 1), 2);
         Assert.Equal(3, mgr.ThreatDataMgr.getFirstTarget(2));
+        // With the fight's AI on, 2 leaves 1, nearer and its first attacker, and hits its taunter.
+        float hp1 = BattleSetup.Hp(mgr, 1), hp3 = BattleSetup.Hp(mgr, 3);
+        mgr.AICenter.EnableAI = true;
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 3) < hp3, 120));
+        Assert.Equal(hp1, BattleSetup.Hp(mgr, 1));
     }
 
     [Fact]
