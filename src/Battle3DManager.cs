@@ -385,6 +385,23 @@ public class Battle3DManager : Singleton< Battle3DManager >
 
 		BattleEventsManager.RegisterEvent(BattleEventID.LAST_HIT, new EventManager.DelegateType.BattleEventCallback(this.onLastHitEventHandle));
 		BattleEventsManager.RegisterEvent( BattleEventID.PRELOAD_COMPLETE , onPreloadCompleteEventHandle );
+		BattleEventsDefine.onCreateSummonedUnitEvent += onCreateSummonedUnitEventHandle;
+	}
+
+	void OnDestroy()
+	{
+		BattleEventsDefine.onCreateSummonedUnitEvent -= onCreateSummonedUnitEventHandle;
+	}
+
+	/// <summary>
+	/// A summon stands beside its master, facing the same way, and fights as the other fighters do.
+	/// </summary>
+	void onCreateSummonedUnitEventHandle(PlayerDataBase data, int nCurCount, int nMaxCount)
+	{
+		Transform master = _battlePlayerMgr.getPlayerTrfm(((BattleSummonedUnitData)data).idMaster);
+		Vector3 v3Pos = master.position + master.right * (nCurCount + 1);
+		preloadMgr.addPreloadModelTask(data.idPlayer, data.idShape);
+		_battlePlayerMgr.createPlayerObject(new PlayerSpawnInfo { idEntity = data.idPlayer, camp = (int)data.UserCamp, heroType = data.heroType, idModel = data.idShape, v3Pos = v3Pos, v3Dir = v3Pos + master.forward }, data);
 	}
 
 	void Start()

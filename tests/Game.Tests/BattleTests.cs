@@ -266,22 +266,21 @@ public class BattleStatusTests
     }
 
     [Fact]
-    public void SummonJoinsItsMastersCampAndExpires()
+    public void SummonStandsBesideItsMasterFightsAndExpires()
     {
         Battle3DManager mgr = BattleSetup.Duel();
-        // 2's war cry summoned one unit of shape 320050 (hero 32005) for 1 s (state 114).
+        // 2's war cry summoned one unit of shape 320050 (hero 32005) for 3 s (state 114).
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
-        cfg.idStateType = 114; cfg.data1 = "320050"; cfg.data2 = "50"; cfg.data3 = "1000"; cfg.data4 = "100"; cfg.data5 = "1"; cfg.data6 = "0";
-        var summons = new List<PlayerDataBase>();
-        BattleEventsDefine.createPlayerGameObjectDelegate onSummon = (data, i, n) => summons.Add(data);
-        BattleEventsDefine.onCreateSummonedUnitEvent += onSummon;
-        try { BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0); }
-        finally { BattleEventsDefine.onCreateSummonedUnitEvent -= onSummon; }
-        PlayerDataBase summon = Assert.Single(summons);
+        cfg.idStateType = 114; cfg.data1 = "320050"; cfg.data2 = "50"; cfg.data3 = "3000"; cfg.data4 = "100"; cfg.data5 = "1"; cfg.data6 = "0";
+        var attackers = new List<PlayerDataBase>();
+        BattleEventsManager.RegisterEvent(BattleEventID.PLAYER_HURT, a => attackers.Add(mgr.PlayerDataMgr.getPlayerData(a.iData1)));
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        mgr.AICenter.EnableAI = true;
+        Assert.True(Engine.RunUntil(() => attackers.Exists(p => p != null && p.PlayerType == EBattlePlayerType.eSummoned), 90));
+        PlayerDataBase summon = attackers.Find(p => p != null && p.PlayerType == EBattlePlayerType.eSummoned);
         Assert.Equal(EUserCamp.eCamp2, summon.UserCamp);
-        Assert.Equal(3200500, mgr.SkillDynDataMgr.getSkillDynObj(summon.SkillList[0]).idSkillType);
-        Assert.False(summon.isDead());
-        Assert.True(Engine.RunUntil(() => summon.isDead(), 90));
+        Assert.True(Vector3.Distance(mgr.BattlePlayerMgr.getPlayerCtrl(2).transform.position, mgr.BattlePlayerMgr.getPlayerCtrl(summon.idPlayer).transform.position) < 2f);
+        Assert.True(Engine.RunUntil(() => summon.isDead(), 120));
     }
 
     [Fact]

@@ -446,19 +446,14 @@ namespace battleClient.playerControl
             // Applies the attack speed stored so far to the new model's attack animation.
             _objModelData.setAnimationSpeed((int)EBattlePlayerActionState.eAttack, _fNormalAtkSpeed);
  
-            // Summoned units get no agent, collider, skills, HP bar or number anchor. The methods
-            // that guard against a null agent return early for them.
-            if (_ePlayerType != EBattlePlayerType.eSummoned)
-            {
-                setNormalMat();
-                addNavMeshAgent();                                  // 添加NavMeshAgent组件
-                // Must run before the HP bar and number anchors, which place themselves from the
-                // collider's height. It also reads _objModelData, so the model must be set first.
-                addColliderAndRigid();                              // 添加碰撞体和刚体组件 
-                addSkillBehaviours();                               // 添加技能逻辑行为组件
-                addHPBarObject();                                   // 添加血条挂点,同时向hp管理器请求血条
-                addNumberObject(); // 添加数值
-            }
+            setNormalMat();
+            addNavMeshAgent();                                  // 添加NavMeshAgent组件
+            // Must run before the HP bar and number anchors, which place themselves from the
+            // collider's height. It also reads _objModelData, so the model must be set first.
+            addColliderAndRigid();                              // 添加碰撞体和刚体组件 
+            addSkillBehaviours();                               // 添加技能逻辑行为组件
+            addHPBarObject();                                   // 添加血条挂点,同时向hp管理器请求血条
+            addNumberObject(); // 添加数值
             addAIController();
             addShadowObject();
 

@@ -218,6 +218,8 @@ namespace battleServer.player
                 HeroBaseConfigItem dataByKey = heroCfg.GetDataByKey((int) (idSummonedType / 10));
                 if (dataByKey != null)
                 {
+                    summonedUnitData.heroType = idSummonedType / 10;
+                    summonedUnitData.idShape = dataByKey.mode1;
                     // Only "skill_0" is read. The loop runs exactly once.
                     for (int i = 0; i < 1; i++)
                     {
