@@ -71,9 +71,9 @@ namespace battleAI
                 return true;
             }
 
-            // The target moved further away since the last frame, so the path is sent again. For
-            // example, a gap going from 5 to 6 triggers a new run order.
-            if (dist > _fNowDistance)
+            // The gap did not shrink since the last frame (the target moved away, or the run
+            // stopped short of the range), so the path is sent again.
+            if (dist >= _fNowDistance)
             {
                 _contSelf.runToTargetPlayer(_idTarget, _fStopDistance);
             }

@@ -109,6 +109,17 @@ public class BattleClientTests
     }
 
     [Fact]
+    public void FighterWalksIntoItsRangeAndHits()
+    {
+        // 2 stands still 7 ahead of 1, whose plain attack reaches 3: the last path corner in range lies right at 3.
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 7)));
+        mgr.AICenter.setPlayerAIActive(2, false);
+        mgr.AICenter.EnableAI = true;
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 150));
+    }
+
+    [Fact]
     public void ProjectileFliesToItsTargetAndHitsOnArrival()
     {
         Battle3DManager mgr = BattleSetup.Start();
