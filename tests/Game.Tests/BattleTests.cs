@@ -9,16 +9,24 @@ using Xunit;
 /// <summary>A 3D battle as the game sets one up: the program started, the battle scene and its window, the manager.</summary>
 public static class BattleSetup
 {
-    /// <summary>The program started, with the battle scene and its window as the game's UI opens them.</summary>
-    public static void Scene()
+    /// <summary>The program started on a copy of Assets/ whose Lua entry script is the given one (after the shipped main.lua).</summary>
+    public static SLua.LuaState Entry(string script)
     {
         // The battle's event bus is static and outlives the engine's objects: handlers of an earlier test's managers go.
         ((IDictionary)typeof(BattleEventsManager).GetField("idEventCallback", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
-        Boot.StartLua();
-        GameObject world = new GameObject("World");
-        world.transform.SetParent(new GameObject("Scene").transform);
-        GameObject win = (GameObject)Object.Instantiate(Resources.Load<GameObject>("UI/Battle3DSceneWin"), world.transform);
-        win.GetComponent<Canvas>().worldCamera = global::Scene.StartUpScene._sceneCamera;
+        string assets = Boot.CopyAssets(), ini = System.IO.Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
+        System.IO.File.WriteAllText(System.IO.Path.Combine(assets, "luaScripts", "battle.lua"), "require('main')\n" + script);
+        System.IO.File.WriteAllText(ini, System.IO.File.ReadAllText(ini).Replace("LUA_ENTRY=main", "LUA_ENTRY=battle"));
+        Boot.Start(assets);
+        Boot.RunStartUp();
+        return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+    }
+
+    /// <summary>The program started, its entry script switching to the battle scene.</summary>
+    public static void Scene()
+    {
+        Entry("Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
+        Assert.True(Engine.RunUntil(() => global::Scene.GameSceneManager.sCurSenceName == "Battle3DScene"));
     }
 
     public static Battle3DManager Start()
@@ -101,6 +109,17 @@ public class BattleClientTests
     }
 
     [Fact]
+    public void FighterWalksIntoItsRangeAndHits()
+    {
+        // 2 stands still 7 ahead of 1, whose plain attack reaches 3: the last path corner in range lies right at 3.
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 7)));
+        mgr.AICenter.setPlayerAIActive(2, false);
+        mgr.AICenter.EnableAI = true;
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 150));
+    }
+
+    [Fact]
     public void ProjectileFliesToItsTargetAndHitsOnArrival()
     {
         Battle3DManager mgr = BattleSetup.Start();
@@ -121,12 +140,13 @@ public class BattleClientTests
     [Fact]
     public void SweepHitsWhatStandsInsideItsSectorOnly()
     {
-        // The 90 degree sector of radius 4 opens forward from the nearest enemy (2): 3 stands in it, 4 behind it, 5 beyond it.
+        // The 90 degree sector of radius 4 opens forward from the nearest enemy (2), at its apex: 3 stands in it, 4 behind it, 5 beyond it.
         Battle3DManager mgr = BattleSetup.Start();
         BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)),
             BattleSetup.Info(3, 2, 32001, new Vector3(0.5f, 0, 4.5f)), BattleSetup.Info(4, 2, 32001, new Vector3(2.5f, 0, 0.5f)), BattleSetup.Info(5, 2, 32001, new Vector3(0, 0, 7)));
         battleClient.skillBehaviour.SkillBehaviourBase.sendSkillNextStageReqStatic(BattleSetup.Skill(mgr, 1, 1), ESkillStage.eNone);
         Engine.RunFrames(90);
+        Assert.True(BattleSetup.Hp(mgr, 2) < 1000f);
         Assert.True(BattleSetup.Hp(mgr, 3) < 1000f);
         Assert.Equal(1000f, BattleSetup.Hp(mgr, 4));
         Assert.Equal(1000f, BattleSetup.Hp(mgr, 5));
@@ -243,12 +263,13 @@ public class BattleStatusTests
     }
 
     [Fact]
-    public void DamageOverTimeTicksAfterTheHit()
+    public void DamageOverTimeTicksItsCountAfterTheHit()
     {
         Battle3DManager mgr = BattleSetup.Duel();
-        // 1's sweep left 20 damage every 0.5 s, three times (state 111), where it stunned.
+        // 1's sweep left 20 damage every 0.195 s, three times (state 111), where it stunned. The status lasts one interval
+        // longer than its ticks, and at this interval (5.85 frames) a fourth would fall due on its last frame.
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310010102);
-        cfg.idStateType = 111; cfg.nProbablity = 100; cfg.data1 = "1"; cfg.data2 = "3"; cfg.data3 = "20"; cfg.data4 = "0"; cfg.data5 = "3"; cfg.data6 = "500";
+        cfg.idStateType = 111; cfg.nProbablity = 100; cfg.data1 = "1"; cfg.data2 = "3"; cfg.data3 = "20"; cfg.data4 = "0"; cfg.data5 = "3"; cfg.data6 = "195";
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 1), 2);
         float afterHit = BattleSetup.Hp(mgr, 2);
         Engine.RunFrames(90);
@@ -256,22 +277,21 @@ public class BattleStatusTests
     }
 
     [Fact]
-    public void SummonJoinsItsMastersCampAndExpires()
+    public void SummonStandsBesideItsMasterFightsAndExpires()
     {
         Battle3DManager mgr = BattleSetup.Duel();
-        // 2's war cry summoned one unit of shape 320050 (hero 32005) for 1 s (state 114).
+        // 2's war cry summoned one unit of shape 320050 (hero 32005) for 3 s (state 114).
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
-        cfg.idStateType = 114; cfg.data1 = "320050"; cfg.data2 = "50"; cfg.data3 = "1000"; cfg.data4 = "100"; cfg.data5 = "1"; cfg.data6 = "0";
-        var summons = new List<PlayerDataBase>();
-        BattleEventsDefine.createPlayerGameObjectDelegate onSummon = (data, i, n) => summons.Add(data);
-        BattleEventsDefine.onCreateSummonedUnitEvent += onSummon;
-        try { BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0); }
-        finally { BattleEventsDefine.onCreateSummonedUnitEvent -= onSummon; }
-        PlayerDataBase summon = Assert.Single(summons);
+        cfg.idStateType = 114; cfg.data1 = "320050"; cfg.data2 = "50"; cfg.data3 = "3000"; cfg.data4 = "100"; cfg.data5 = "1"; cfg.data6 = "0";
+        var attackers = new List<PlayerDataBase>();
+        BattleEventsManager.RegisterEvent(BattleEventID.PLAYER_HURT, a => attackers.Add(mgr.PlayerDataMgr.getPlayerData(a.iData1)));
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        mgr.AICenter.EnableAI = true;
+        Assert.True(Engine.RunUntil(() => attackers.Exists(p => p != null && p.PlayerType == EBattlePlayerType.eSummoned), 90));
+        PlayerDataBase summon = attackers.Find(p => p != null && p.PlayerType == EBattlePlayerType.eSummoned);
         Assert.Equal(EUserCamp.eCamp2, summon.UserCamp);
-        Assert.Equal(3200500, mgr.SkillDynDataMgr.getSkillDynObj(summon.SkillList[0]).idSkillType);
-        Assert.False(summon.isDead());
-        Assert.True(Engine.RunUntil(() => summon.isDead(), 90));
+        Assert.True(Vector3.Distance(mgr.BattlePlayerMgr.getPlayerCtrl(2).transform.position, mgr.BattlePlayerMgr.getPlayerCtrl(summon.idPlayer).transform.position) < 2f);
+        Assert.True(Engine.RunUntil(() => summon.isDead(), 120));
     }
 
     [Fact]
@@ -296,11 +316,16 @@ public class BattleStatusTests
         BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 1, 31010, new Vector3(1, 0, 0)));
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
         Assert.Equal(1, mgr.ThreatDataMgr.getFirstTarget(2));
-        // 3's sweep taunts for 1 s (state 116) where it stunned.
+        // 3's sweep taunts for 5 s (state 116) where it stunned.
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(310100102);
-        cfg.idStateType = 116; cfg.nProbablity = 100; cfg.data1 = "5"; cfg.data2 = "1000";
+        cfg.idStateType = 116; cfg.nProbablity = 100; cfg.data1 = "5"; cfg.data2 = "5000";
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 3, 1), 2);
         Assert.Equal(3, mgr.ThreatDataMgr.getFirstTarget(2));
+        // With the fight's AI on, 2 leaves 1, nearer and its first attacker, and hits its taunter.
+        float hp1 = BattleSetup.Hp(mgr, 1), hp3 = BattleSetup.Hp(mgr, 3);
+        mgr.AICenter.EnableAI = true;
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 3) < hp3, 120));
+        Assert.Equal(hp1, BattleSetup.Hp(mgr, 1));
     }
 
     [Fact]
@@ -317,13 +342,13 @@ public class BattleStatusTests
 [Collection("Engine")]
 public class Battle3DLuaTests
 {
-    // Units as Lua builds them for the battle: id, camp, hero, place ahead, HP, attack.
+    // Units as Lua builds them for the battle: id, camp, hero, place, HP, attack.
     const string Units = @"
 require('mono.Battle3DWin')
-function unit(id, camp, hero, z, hp, atk)
+function unit(id, camp, hero, x, z, hp, atk)
   local info = PlayerSpawnInfo()
   info.idEntity = id info.camp = camp info.heroType = hero info.idModel = hero
-  info.v3Pos = {x = 0, y = 0, z = z} info.v3Dir = {x = 0, y = 0, z = camp == 1 and z + 1 or z - 1}
+  info.v3Pos = {x = x, y = 0, z = z} info.v3Dir = {x = x, y = 0, z = camp == 1 and z + 1 or z - 1}
   local attr = System.Collections.Hashtable()
   for k, v in pairs({cur_hp = hp, hero_prop = 0, ['1'] = hp, ['2'] = atk, ['6'] = 100}) do attr:Add(k, v) end
   for _, k in ipairs({'3', '4', '5', '7', '8', '9', '10', '11', '12', '13', '20', '21', '22', '23', '24'}) do attr:Add(k, 0) end
@@ -332,25 +357,35 @@ function unit(id, camp, hero, z, hp, atk)
   info.hashAttr = attr info.hashSkills = skills
   return info
 end
-Battle3DManager:Init3DBattle(0, 'Prefabs/BattleWalkArea')
 ";
 
     [Fact]
-    public void LuaStartsTheBattleAndHearsTheWinner()
+    public void LuaStartsABattleAtTheProgramsStartHearsTheWinnerAndFightsAgain()
     {
-        BattleSetup.Scene();
-        SLua.LuaState lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
-        lua.doString(Units + @"
-Battle3DManager:addPlayer(unit(1, 1, 31001, 0, 3000, 300))
-Battle3DManager:addPlayer(unit(2, 2, 32005, 8, 500, 50))
-Battle3DManager:Step1_StartPreload()");
-        // The AI walks each into its skills' range (8 apart at the start) and they fight until 2 is dead.
-        Assert.True(Engine.RunUntil(() => lua.doString("return Battle3DWin.result") != null, 3000));
-        Assert.Equal(1.0, lua.doString("return Battle3DWin.result"));
-        Assert.Equal(2.0, lua.doString("return Battle3DWin.dead[1]"));
-        Battle3DManager mgr = Battle3DManager.getInstance();
-        Assert.Equal(EUserCamp.eCamp1, mgr.PlayerDataMgr.getVictoryCamp());
-        Assert.True(Vector3.Distance(Vector3.zero, mgr.BattlePlayerMgr.getPlayerCtrl(1).transform.position) > 1f);
+        // The entry script switches to the battle scene and, once it is loaded, starts a 2 v 2 on the shipped heroes, 8 apart.
+        SLua.LuaState lua = BattleSetup.Entry(Units + @"
+function fight()
+  Battle3DManager:Init3DBattle(0, 'Prefabs/BattleWalkArea')
+  Battle3DManager:addPlayer(unit(1, 1, 31001, 0, 0, 3000, 300))
+  Battle3DManager:addPlayer(unit(2, 1, 31010, 2, 0, 3000, 300))
+  Battle3DManager:addPlayer(unit(3, 2, 32005, 0, 8, 500, 50))
+  Battle3DManager:addPlayer(unit(4, 2, 32001, 2, 8, 500, 50))
+  Battle3DManager:Step1_StartPreload()
+end
+GameSceneManager = { OnSceneLoaded = function(self, name) fight() end }
+Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
+        for (int battle = 0; battle < 2; battle++)
+        {
+            Assert.True(Engine.RunUntil(() => lua.doString("return Battle3DWin.result") != null, 3000));
+            Assert.Equal(1.0, lua.doString("return Battle3DWin.result"));
+            Assert.Equal(2.0, lua.doString("return #Battle3DWin.dead"));
+            Battle3DManager mgr = Battle3DManager.getInstance();
+            Assert.Equal(EUserCamp.eCamp1, mgr.PlayerDataMgr.getVictoryCamp());
+            Assert.True(Vector3.Distance(Vector3.zero, mgr.BattlePlayerMgr.getPlayerCtrl(1).transform.position) > 1f);
+            lua.doString("Battle3DManager:QuitBattle() Battle3DWin.result = nil Battle3DWin.dead = {}");
+            Engine.RunFrames(1);
+            lua.doString("fight()");
+        }
     }
 
     [Fact]
