@@ -9,12 +9,13 @@ using Xunit;
 /// <summary>A 3D battle as the game sets one up: the program started, the battle scene and its window, the manager.</summary>
 public static class BattleSetup
 {
-    /// <summary>The program started on a copy of Assets/ whose Lua entry script is the given one (after the shipped main.lua).</summary>
-    public static SLua.LuaState Entry(string script)
+    /// <summary>The program started on a copy of Assets/ (a fresh one unless given) whose Lua entry script is the given one (after the shipped main.lua).</summary>
+    public static SLua.LuaState Entry(string script, string assets = null)
     {
         // The battle's event bus is static and outlives the engine's objects: handlers of an earlier test's managers go.
         ((IDictionary)typeof(BattleEventsManager).GetField("idEventCallback", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
-        string assets = Boot.CopyAssets(), ini = System.IO.Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
+        assets = assets ?? Boot.CopyAssets();
+        string ini = System.IO.Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
         System.IO.File.WriteAllText(System.IO.Path.Combine(assets, "luaScripts", "battle.lua"), "require('main')\n" + script);
         System.IO.File.WriteAllText(ini, System.IO.File.ReadAllText(ini).Replace("LUA_ENTRY=main", "LUA_ENTRY=battle"));
         Boot.Start(assets);
@@ -23,15 +24,15 @@ public static class BattleSetup
     }
 
     /// <summary>The program started, its entry script switching to the battle scene.</summary>
-    public static void Scene()
+    public static void Scene(string assets = null)
     {
-        Entry("Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
+        Entry("Scene.GameSceneManager:ChangeToScene('Battle3DScene')", assets);
         Assert.True(Engine.RunUntil(() => global::Scene.GameSceneManager.sCurSenceName == "Battle3DScene"));
     }
 
-    public static Battle3DManager Start()
+    public static Battle3DManager Start(string assets = null)
     {
-        Scene();
+        Scene(assets);
         Battle3DManager mgr = Battle3DManager.getInstance();
         mgr.Init3DBattle(0, "Prefabs/BattleWalkArea");
         Engine.RunFrames(1);

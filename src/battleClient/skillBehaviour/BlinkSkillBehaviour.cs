@@ -218,7 +218,7 @@ namespace battleClient.skillBehaviour
                         {
                             BlinkToTarget(_idTarget);
                         }
-                    }else if(eventTmp.strEventName == "9999")
+                    }else if(eventTmp.strEventName == "9999" && (_bBlinkRightNow || _isMutiKeyFrame))
                     {
                         BlinkToTarget(_idTarget);
                     }

@@ -49,7 +49,6 @@ namespace battleClient.skillBehaviour
         public override void Start()
         {
             base.Start();
-            _objChainList.Capacity = 2;
         }
 
         public override void initSkillEffectObjects()

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.IO;
+using battleBaseDefine;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Skill templates and the AI's skill choice in fights. Templates that no shipped hero carries come from a skill file of the test's own in a copy of Assets/.</summary>
+[Collection("Engine")]
+public class BattleSkillTests
+{
+    // The lists every skill template reads, empty.
+    const string NoEffects = "PreloadEffectList = {}, _hitEffectNameList = {}, _hitEffectBindPoints = {}, _hitEffectsTime = {}, _strActionSoundList = {}, _strSingSoundList = {}, _strHitTargetSoundList = {}";
+
+    /// <summary>A battle on a copy of Assets/ whose skill file for hero 31001 holds the given entries.</summary>
+    static Battle3DManager StartWithSkills(string entries)
+    {
+        string assets = Boot.CopyAssets();
+        File.WriteAllText(Path.Combine(assets, "luaScripts", "mono", "Battle3DSkill", "hero3d_31001.lua"), "return {\n" + entries + "\n}\n");
+        return BattleSetup.Start(assets);
+    }
+
+    /// <summary>The targets of the hit requests a skill sends from now on.</summary>
+    static List<int> Hits(Battle3DManager mgr, int idPlayer, int slot)
+    {
+        int uuid = BattleSetup.Skill(mgr, idPlayer, slot);
+        var hits = new List<int>();
+        BattleEventsManager.RegisterEvent(BattleEventID.SKILL_ADD_HIT_TARGET_REQUEST, a => { if (a.iData1 == uuid) hits.Add(a.iData2); });
+        return hits;
+    }
+
+    static void Cast(Battle3DManager mgr, int idPlayer, int slot)
+    {
+        battleClient.skillBehaviour.SkillBehaviourBase.sendSkillNextStageReqStatic(BattleSetup.Skill(mgr, idPlayer, slot), ESkillStage.eNone);
+    }
+
+    [Fact]
+    public void HookAndBlinkHitOncePerCast()
+    {
+        // 1's attack throws a hook with a chain of links, its sweep blinks to the target (animation 401: events 9999 and 10000).
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'HookSkillBehaviour', " + NoEffects.Replace("PreloadEffectList = {}", "PreloadEffectList = {'Effects/3D_Effects/Bullet/bullet'}") +
+            ", _trajEffectName = 'Effects/3D_Effects/Bullet/bullet', _trajEffectStartBindPoint = 'bp_body', _animationList = {401}, _animationBack = 101 },\n" +
+            "[3100101] = { TemplateClass = 'BlinkSkillBehaviour', " + NoEffects + ", _animationList = {401}, _castEffectNames = {}, _castEffectBindPoints = {'bp_body'}, _effectsTime = {1}, _bNeedGoBack = false },");
+        var errors = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Exception) errors.Add(text); };
+        Application.logMessageReceived += onLog;
+        try
+        {
+            BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2.5f)));
+            List<int> hooked = Hits(mgr, 1, 0), blinked = Hits(mgr, 1, 1);
+            Cast(mgr, 1, 0);
+            Assert.True(Engine.RunUntil(() => hooked.Count > 0, 90));
+            Engine.RunFrames(60);
+            Assert.Equal(new[] { 2 }, hooked);
+            Cast(mgr, 1, 1);
+            Assert.True(Engine.RunUntil(() => blinked.Count > 0, 90));
+            Engine.RunFrames(60);
+            Assert.Equal(new[] { 2 }, blinked);
+        }
+        finally { Application.logMessageReceived -= onLog; }
+        Assert.Empty(errors);
+    }
+}
