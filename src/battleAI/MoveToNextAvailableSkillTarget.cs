@@ -117,6 +117,7 @@ namespace battleAI
             // previous skill is used.
             _fStopDistance = _selfAIData.getSkillAtkDistance(_selfAIData._idNextAvailableSkill);
             _contSelf = Battle3DManager.getInstance().BattlePlayerMgr.getBattlePlayerController(_selfAIData.PlayerData.idPlayer);
+            _idTarget = 0;
 
             selectTargetAndRunTo();
         }

@@ -60,4 +60,19 @@ public class BattleSkillTests
         finally { Application.logMessageReceived -= onLog; }
         Assert.Empty(errors);
     }
+
+    [Fact]
+    public void FighterWithOneSkillAndNoPlainAttackCastsItAgainAfterItsCooldown()
+    {
+        // 1 has only its sweep (range 4, 8 s cooldown from the fight's start); 2, with no skill, stands within that range.
+        Battle3DManager mgr = BattleSetup.Start();
+        PlayerSpawnInfo sweeper = BattleSetup.Info(1, 1, 31001, Vector3.zero), dummy = BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 3.5f));
+        sweeper.hashSkills["skill0"] = sweeper.hashSkills["skill2"] = 0;
+        for (int i = 0; i < 3; i++) dummy.hashSkills["skill" + i] = 0;
+        BattleSetup.Spawn(mgr, sweeper, dummy);
+        int uuid = BattleSetup.Skill(mgr, 1, 0), casts = 0;
+        BattleEventsManager.RegisterEvent(BattleEventID.SKILL_CAST_START, a => { if (a.skillDyn != null && a.skillDyn.UUID == uuid) casts++; });
+        mgr.Step3_StartBattleAI();
+        Assert.True(Engine.RunUntil(() => casts == 2, 700));
+    }
 }
