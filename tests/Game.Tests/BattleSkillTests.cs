@@ -62,6 +62,20 @@ public class BattleSkillTests
     }
 
     [Fact]
+    public void EjectionBouncesToTheNextEnemyNotBackToOneItHit()
+    {
+        // 1's attack bounces up to 3 times among enemies in range of the one just hit; 3 stands 2 behind 2.
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'EjectionSkillBehaviour', " + NoEffects + ", _actionList = {301}, _castEffectList = {''}, _trajectoryBindList = {'bp_body'}, _trajectoryHitBind = 'bp_body', _nEjectionTimes = 3, _eEjectionType = 'eNotReapt', _fDelayHurt = 0.1, _fHurtInterval = 0.1 },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 2, 32001, new Vector3(0, 0, 4)));
+        List<int> hits = Hits(mgr, 1, 0);
+        mgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(BattleSetup.Skill(mgr, 1, 0)).setTarget(2);
+        Cast(mgr, 1, 0);
+        Engine.RunFrames(120);
+        Assert.Equal(new[] { 2, 3 }, hits);
+    }
+
+    [Fact]
     public void FighterWithOneSkillAndNoPlainAttackCastsItAgainAfterItsCooldown()
     {
         // 1 has only its sweep (range 4, 8 s cooldown from the fight's start); 2, with no skill, stands within that range.

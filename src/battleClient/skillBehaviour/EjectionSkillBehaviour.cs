@@ -504,7 +504,7 @@ namespace battleClient.skillBehaviour
                 // The current target's data is read without a null check, so _idTarget must have
                 // player data.
                 EUserCamp campOldObj = objPlayerDataLastTarget.UserCamp;
-                if (eType == ETargetSelectType.eFriend && campOldObj == campObj)
+                if ((eType == ETargetSelectType.eFriend || eType == ETargetSelectType.eEnemy) && campOldObj == campObj)
                 {
                     return true;
                 }
