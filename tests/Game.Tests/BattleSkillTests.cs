@@ -89,4 +89,18 @@ public class BattleSkillTests
         mgr.Step3_StartBattleAI();
         Assert.True(Engine.RunUntil(() => casts == 2, 700));
     }
+
+    [Fact]
+    public void HeroWithoutASkillFileFightsWithTheDefaultSkillsThoughItsSkillsCarryAStatus()
+    {
+        // Hero 33001 has no skill file; its skills are 31001's, whose war cry raises attack (a status).
+        Battle3DManager mgr = BattleSetup.Start();
+        PlayerSpawnInfo stranger = BattleSetup.Info(1, 1, 33001, Vector3.zero);
+        for (int i = 0; i < 3; i++) stranger.hashSkills["skill" + i] = 3100100 + i;
+        BattleSetup.Ready(mgr, stranger, BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        Assert.NotNull(mgr.BattlePlayerMgr.getPlayerCtrl(1));
+        Assert.IsType<battleClient.skillBehaviour.MeleeSkillBehaviour>(mgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(BattleSetup.Skill(mgr, 1, 0))).setTarget(2);
+        Cast(mgr, 1, 0);
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 90));
+    }
 }

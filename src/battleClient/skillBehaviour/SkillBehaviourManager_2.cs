@@ -1796,8 +1796,8 @@ namespace battleClient.skillBehaviour
 
             string fileName = "mono/Battle3DSkill/hero3d_" + heroTypeID + ".lua";
             bool isLoaded = Singleton<luaSvrManager>.getInstance().loadSkillLuaFile(fileName, string.Empty);
-            // Fall back to the default hero package.
-            if (!isLoaded && !"0".Equals(skillTypeID))
+            // Fall back to the default hero package, for a skill: a magic effect has no default.
+            if (!isLoaded && !"0".Equals(skillTypeID) && Singleton<Battle3DManager>.getInstance().MagicEffectDataMgr.getMagicEffectDataByTypeID(int.Parse(skillTypeID)) == null)
             {
                 heroTypeID = "30000";
                 skillTypeID = "300000";
