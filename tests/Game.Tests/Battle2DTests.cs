@@ -1,3 +1,4 @@
+using System.IO;
 using System.Collections.Generic;
 using SLua;
 using UnityEngine;
@@ -120,7 +121,6 @@ asset.AssetManager:InstantiateForLua('UI/Battle2DWin', function(win)
   battle._bPause = false
 end)
 function watchCard(card)
-  card.offSet_Y = 50
   card.onPress = function(go) log('press') end
   card.onEndDrag = function(go) log('swipe') end
   card.onUp = function(go) log('tap') end
@@ -184,15 +184,14 @@ end";
     [Fact]
     public void CardSwipedUpPastItsOffsetIsDraggedOutAndATapIsReleased()
     {
-        lua = Boot.StartLua(Script);
-        GameObject canvas = new GameObject("Cards");
-        canvas.AddComponent<RectTransform>();
-        canvas.AddComponent<Canvas>();
-        GameObject card = new GameObject("Card");
-        card.AddComponent<RectTransform>().SetParent(canvas.transform, false);
-        card.transform.localPosition = new Vector3(100, 100, 0);
-        card.AddComponent<UnityEngine.UI.Image>();
-        lua.getFunction("watchCard").call(card.AddComponent<DragMon>());
+        string assets = Boot.CopyAssets(Script);
+        File.WriteAllText(Path.Combine(assets, "Resources/UI/CardWin.prefab"), @"CardWin: RectTransform, Canvas
+  Card: RectTransform localPosition=(100,100,0) sizeDelta=(100,100), UnityEngine.UI.Image, DragMon offSet_Y=50");
+        Boot.Start(assets);
+        Boot.RunStartUp();
+        lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+        lua.doString("asset.AssetManager:InstantiateForLua('UI/CardWin', function(win) watchCard(win.transform:Find('Card').gameObject:GetComponent(DragMon)) end)");
+        Engine.RunFrames(2);
 
         Boot.Mouse(100, 100, true);
         Boot.Mouse(100, 130, true);

@@ -32,10 +32,7 @@ public static class Boot
     /// <summary>Starts on a copy of Assets/ whose Lua entry script (LUA_ENTRY) is the given one, and runs the start-up sequence to its end.</summary>
     public static SLua.LuaState StartLua(string entryScript)
     {
-        string assets = CopyAssets(), ini = Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
-        File.WriteAllText(Path.Combine(assets, "luaScripts", "entry.lua"), entryScript);
-        File.WriteAllText(ini, File.ReadAllText(ini).Replace("LUA_ENTRY=main", "LUA_ENTRY=entry"));
-        Start(assets);
+        Start(CopyAssets(entryScript));
         RunStartUp();
         return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
     }
