@@ -37,6 +37,14 @@ namespace Scene
             return SceneConfigs().ContainsKey(sceneName);
         }
 
+        /// <summary>Whether SceneConfig.xml lists the scene; a scene it doesn't list is refused, and logged.</summary>
+        private bool CheckSceneConfig(string sceneName)
+        {
+            if (!HasSceneConfig(sceneName))
+                LogSys.LogError("GameSceneManager: no scene config for " + sceneName);
+            return HasSceneConfig(sceneName);
+        }
+
         public SceneConfig GetSceneConfig(string sceneName)
         {
             SceneConfig config;
@@ -46,11 +54,8 @@ namespace Scene
 
         public void ChangeToScene(string sceneName)
         {
-            if (!HasSceneConfig(sceneName))
-            {
-                LogSys.LogError("GameSceneManager: no scene config for " + sceneName);
+            if (!CheckSceneConfig(sceneName))
                 return;
-            }
             changeToSence = sceneName;
             ActiveLoadingScene();
             ChangeToSceneImpl(sceneName);
@@ -66,6 +71,8 @@ namespace Scene
         /// <summary>Loads the scene over the current one, which waits hidden on the back-scene stack.</summary>
         public void LoadSceneInBack(string sceneName)
         {
+            if (!CheckSceneConfig(sceneName))
+                return;
             _backScenes.Add(new BackSceneData { backScene = CurSceneObject, backSceneMono = SceneMono, backSceneName = sCurSenceName });
             if (!(SceneMono is StartUpScene))
                 CurSceneObject.SetActive(false);
@@ -117,7 +124,8 @@ namespace Scene
             EnActiveLoadingScene();
         }
 
-        /// <summary>Builds the loaded scene's base objects and makes it the current scene.</summary>
+        /// <summary>Builds the loaded scene's base objects (a battle scene's also its window, UI/Battle3DSceneWin, under World
+        /// with the scene camera on its Canvas) and makes it the current scene.</summary>
         public void sceneLoadCompleteAndInit(string sceneName, SceneConfig config)
         {
             GameObject root = GameObject.Find(sceneName);
@@ -127,6 +135,11 @@ namespace Scene
             GameObject camera = new GameObject("SceneCamera", typeof(Camera));
             camera.transform.SetParent(root.transform.Find(eBaseCompent.Cameras.ToString()), false);
             SetCurScene(root, root.AddComponent<BaseScene>(), sceneName);
+            if (config.battleScene == 1)
+            {
+                GameObject win = Instantiate(Singleton<asset.AssetManager>.getInstance().loadPrefab("UI/Battle3DSceneWin"), root.transform.Find(eBaseCompent.World.ToString()));
+                win.GetComponent<Canvas>().worldCamera = camera.GetComponent<Camera>();
+            }
             UIManager.CallLuaFuncParam("GameSceneManager:OnSceneLoaded", sceneName, config.nType);
             OnFadeOutLoadingWin();
         }

@@ -66,7 +66,7 @@ public class AssetTests
     /// <summary>Starts on a copy of Assets/ with the entry script and the listed bundles, against server; Lua once the start is done.</summary>
     static SLua.LuaState StartWith(string server, string entryScript, string assetsList, string dependencies = "")
     {
-        Boot.Start(Boot.CopyAssets(server, entryScript, assetsList, dependencies));
+        Boot.Start(Boot.CopyAssets(entryScript, server, assetsList, dependencies));
         Boot.RunStartUp();
         return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
     }

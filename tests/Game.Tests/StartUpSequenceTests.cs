@@ -36,7 +36,7 @@ public class StartUpSequenceTests : IDisposable
     /// <summary>Starts the program as the host does, on a copy of the repository's Assets with the settings pointing at versionServer.</summary>
     static void StartAgainst(string versionServer)
     {
-        Boot.Start(Boot.CopyAssets(versionServer, "require('main')"));
+        Boot.Start(Boot.CopyAssets("require('main')", versionServer));
     }
 
     [Fact]
@@ -77,8 +77,11 @@ public class StartUpSequenceTests : IDisposable
         GameSceneManager scenes = Utils.Singleton<GameSceneManager>.getInstance();
         Assert.Equal(1, scenes.GetSceneConfig("Battle3DScene").battleScene);
         scenes.ChangeToScene("NoSuchScene");
+        scenes.LoadSceneInBack("NoSuchScene");
+        Engine.Step();
         Assert.False(scenes.HasSceneConfig("NoSuchScene"));
         Assert.Equal("StartUpScene", GameSceneManager.sCurSenceName);
+        Assert.False(scenes.IsInBackScene("StartUpScene"));
 
         Lua().doString("Scene.GameSceneManager:ChangeToScene('MainScene')");
         Assert.True(Engine.RunUntil(() => GameSceneManager.sCurSenceName == "MainScene"));
@@ -112,25 +115,61 @@ public class StartUpSequenceTests : IDisposable
         Assert.Equal("gem_60=0", Lua()["payResult"]);
     }
 
+    /// <summary>
+    /// The input file pauses the app after a scene switch and resumes it: HomeKey stops the heartbeat and restarts it (a tick
+    /// at once); away past its time (300 s), it relogs in (a new connection, with the heartbeat left stopped) and tells Lua.
+    /// </summary>
     [Fact]
-    public void ResumeWithTheConnectionUpRestartsTheHeartbeat()
+    public void PauseAndResumeFromTheInputFileStopAndRestartTheHeartbeatOrRelogInWhenAwayTooLong()
     {
         TcpListener game = new TcpListener(IPAddress.Loopback, 0);
         game.Start();
-        Boot.StartLua();
-        Assert.True(network.protobuf.ClientNetwork.Instance.Connect("127.0.0.1", ((IPEndPoint)game.LocalEndpoint).Port));
-        using (TcpClient server = game.AcceptTcpClient())
+        Boot.Start(Boot.CopyAssets(@"
+UtilTools.ConnectSocket('127.0.0.1', " + ((IPEndPoint)game.LocalEndpoint).Port + @")
+UtilTools.HeartBeastSwitch(true)
+Scene.GameSceneManager:ChangeToScene('MainScene')
+function OnApplicationFocus() focused = Scene.GameSceneManager.sCurSenceName end
+function OnApplicationFocusOffline() offline = Scene.GameSceneManager.sCurSenceName end"));
+        Boot.RunStartUp();
+        Program.Run(9800, new[] { "100 pause", "200 resume", "300 pause", "9700 resume" });
+        Assert.Equal("MainScene", Lua()["focused"]);
+        Assert.Equal("MainScene", Lua()["offline"]);
+        using (TcpClient first = game.AcceptTcpClient())
+        using (TcpClient second = game.AcceptTcpClient())
         {
-            GameObject startUp = GameObject.Find("StartUpScene");
-            startUp.SendMessage("OnApplicationPause", true);
-            startUp.SendMessage("OnApplicationPause", false);
-            Engine.Step();
-            server.ReceiveTimeout = 2000;
-            byte[] frame = new byte[8];
-            server.GetStream().ReadExactly(frame, 0, 8);
-            Assert.Equal(new byte[] { 0, 0, 0, 4, 0, 0, 0x2E, 0xEA }, frame); // length 4, CS_CTickRequest (12010), no body
+            first.ReceiveTimeout = 2000;
+            byte[] ticks = new byte[17];
+            Assert.Equal(16, first.GetStream().ReadAtLeast(ticks, 17, false));   // the first tick and the one on resume, then closed
+            byte[] tick = { 0, 0, 0, 4, 0, 0, 0x2E, 0xEA };   // length 4, CS_CTickRequest (12010), no body
+            Assert.Equal(tick.Concat(tick), ticks.Take(16));
+            Assert.False(second.Client.Poll(200000, SelectMode.SelectRead));
         }
         network.protobuf.ClientNetwork.Instance.Init();
         game.Stop();
+    }
+
+    /// <summary>After ChangeToScene, Lua makes a window; the input file's click reaches its button's handler, and its drag moves a DragToPoint's target.</summary>
+    [Fact]
+    public void AWindowLuaMadeAfterASceneSwitchHearsAClickAndADragFromTheInputFile()
+    {
+        string assets = Boot.CopyAssets(@"
+GameSceneManager = { OnSceneLoaded = function(self, scene)
+  asset.AssetManager:InstantiateForLua('UI/DeviceWin', function(win)
+    UtilTools.OnClickListener(win.transform:Find('Ok').gameObject, function() clicked = scene end)
+    win.transform:Find('Handle').gameObject:GetComponent(DragToPoint).onDrag = function(go) dragged = go.name end
+  end)
+end }
+Scene.GameSceneManager:ChangeToScene('MainScene')");
+        File.WriteAllText(Path.Combine(assets, "Resources/UI/DeviceWin.prefab"), @"DeviceWin: RectTransform, Canvas
+  Ok: RectTransform localPosition=(10,10,0) sizeDelta=(40,40), UnityEngine.UI.Image, UnityEngine.UI.Button
+  Region: RectTransform localPosition=(300,300,0) sizeDelta=(400,300), UnityEngine.UI.Image
+  Handle: RectTransform localPosition=(300,300,0) sizeDelta=(100,50), UnityEngine.UI.Image, DragToPoint Target=Marker RectTransform=Region
+  Marker: RectTransform");
+        Boot.Start(assets);
+        Boot.RunStartUp();
+        Program.Run(100, new[] { "90 move 10 10", "90 down", "91 up", "93 move 300 300", "93 down", "94 move 330 320", "95 move 360 340", "96 up" });
+        Assert.Equal("MainScene", Lua()["clicked"]);
+        Assert.Equal("Handle", Lua()["dragged"]);
+        Assert.Equal(new Vector3(360, 340, 0), GameObject.Find("DeviceWin(Clone)/Marker").transform.position);
     }
 }

@@ -14,17 +14,25 @@ public static class Boot
 {
     public static string Persistent;
 
-    /// <summary>Starts on the given Assets/ (the repository's by default) and persistent folder (a fresh one by default).</summary>
-    public static GameObject Start(string assets = null, string persistent = null)
+    /// <summary>Starts on the given Assets/ (the repository's by default) and persistent folder (a fresh one by default), with the host's --scene if given.</summary>
+    public static GameObject Start(string assets = null, string persistent = null, string scene = null)
     {
         Persistent = persistent ?? Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName());
-        return Program.Start(assets ?? Program.FindAssets(), Persistent);
+        return Program.Start(assets ?? Program.FindAssets(), Persistent, scene);
     }
 
     /// <summary>Starts the program and runs the start-up sequence to its end: Lua running its entry script.</summary>
     public static SLua.LuaState StartLua()
     {
         Start();
+        RunStartUp();
+        return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
+    }
+
+    /// <summary>Starts on a copy of Assets/ whose Lua entry script (LUA_ENTRY) is the given one, and runs the start-up sequence to its end.</summary>
+    public static SLua.LuaState StartLua(string entryScript)
+    {
+        Start(CopyAssets(entryScript));
         RunStartUp();
         return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
     }
@@ -53,15 +61,23 @@ public static class Boot
         return to;
     }
 
-    /// <summary>
-    /// A copy of Assets/ whose settings point the version server (and the URLs on it) at server and whose Lua entry script is
-    /// entryScript; lines added to the asset list and the bundles' dependencies.
-    /// </summary>
-    public static string CopyAssets(string server, string entryScript, string assetsList = "", string dependencies = "")
+    /// <summary>A copy of the repository's Assets/ whose Lua entry script (LUA_ENTRY) is the given text.</summary>
+    public static string CopyAssets(string entryScript)
     {
-        string assets = CopyAssets(), streaming = Path.Combine(assets, "StreamingAssets"), ini = Path.Combine(streaming, "ClientDefine.ini");
-        File.WriteAllText(ini, File.ReadAllText(ini).Replace("http://127.0.0.1:8080/", server).Replace("LUA_ENTRY=main", "LUA_ENTRY=entry"));
+        string assets = CopyAssets(), ini = Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
         File.WriteAllText(Path.Combine(assets, "luaScripts", "entry.lua"), entryScript);
+        File.WriteAllText(ini, File.ReadAllText(ini).Replace("LUA_ENTRY=main", "LUA_ENTRY=entry"));
+        return assets;
+    }
+
+    /// <summary>
+    /// A copy of Assets/ whose Lua entry script is entryScript and whose settings point the version server (and the URLs on it)
+    /// at server; lines added to the asset list and the bundles' dependencies.
+    /// </summary>
+    public static string CopyAssets(string entryScript, string server, string assetsList = "", string dependencies = "")
+    {
+        string assets = CopyAssets(entryScript), streaming = Path.Combine(assets, "StreamingAssets"), ini = Path.Combine(streaming, "ClientDefine.ini");
+        File.WriteAllText(ini, File.ReadAllText(ini).Replace("http://127.0.0.1:8080/", server));
         File.AppendAllText(Path.Combine(streaming, "assetslist.txt"), assetsList);
         File.AppendAllText(Path.Combine(streaming, "assetsdependencies.txt"), dependencies);
         return assets;
@@ -101,11 +117,11 @@ public static class Boot
         return server;
     }
 
-    /// <summary>One frame with the mouse at (x, y), its button held or not.</summary>
+    /// <summary>One frame with the mouse at (x, y), its button held or not, fed as the host feeds its input file.</summary>
     public static void Mouse(float x, float y, bool held)
     {
-        Input.mousePosition = new Vector3(x, y, 0);
-        Input.SetKey(KeyCode.Mouse0, held);
+        Program.Feed("move " + x + " " + y);
+        Program.Feed(held ? "down" : "up");
         Engine.Step();
     }
 }

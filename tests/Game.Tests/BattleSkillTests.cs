@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using System.IO;
+using battleBaseDefine;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Skill templates and the AI's skill choice in fights. Templates that no shipped hero carries come from a skill file of the test's own in a copy of Assets/.</summary>
+[Collection("Engine")]
+public class BattleSkillTests
+{
+    // The lists every skill template reads, empty.
+    const string NoEffects = "PreloadEffectList = {}, _hitEffectNameList = {}, _hitEffectBindPoints = {}, _hitEffectsTime = {}, _strActionSoundList = {}, _strSingSoundList = {}, _strHitTargetSoundList = {}";
+
+    /// <summary>A battle on a copy of Assets/ whose skill file for hero 31001 holds the given entries.</summary>
+    static Battle3DManager StartWithSkills(string entries)
+    {
+        string assets = Boot.CopyAssets();
+        File.WriteAllText(Path.Combine(assets, "luaScripts", "mono", "Battle3DSkill", "hero3d_31001.lua"), "return {\n" + entries + "\n}\n");
+        return BattleSetup.Start(assets);
+    }
+
+    /// <summary>The targets of the hit requests a skill sends from now on.</summary>
+    static List<int> Hits(Battle3DManager mgr, int idPlayer, int slot)
+    {
+        int uuid = BattleSetup.Skill(mgr, idPlayer, slot);
+        var hits = new List<int>();
+        BattleEventsManager.RegisterEvent(BattleEventID.SKILL_ADD_HIT_TARGET_REQUEST, a => { if (a.iData1 == uuid) hits.Add(a.iData2); });
+        return hits;
+    }
+
+    static void Cast(Battle3DManager mgr, int idPlayer, int slot)
+    {
+        battleClient.skillBehaviour.SkillBehaviourBase.sendSkillNextStageReqStatic(BattleSetup.Skill(mgr, idPlayer, slot), ESkillStage.eNone);
+    }
+
+    [Fact]
+    public void HookAndBlinkHitOncePerCast()
+    {
+        // 1's attack throws a hook with a chain of links, its sweep blinks to the target (animation 401: events 9999 and 10000).
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'HookSkillBehaviour', " + NoEffects.Replace("PreloadEffectList = {}", "PreloadEffectList = {'Effects/3D_Effects/Bullet/bullet'}") +
+            ", _trajEffectName = 'Effects/3D_Effects/Bullet/bullet', _trajEffectStartBindPoint = 'bp_body', _animationList = {401}, _animationBack = 101 },\n" +
+            "[3100101] = { TemplateClass = 'BlinkSkillBehaviour', " + NoEffects + ", _animationList = {401}, _castEffectNames = {}, _castEffectBindPoints = {'bp_body'}, _effectsTime = {1}, _bNeedGoBack = false },");
+        var errors = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Exception) errors.Add(text); };
+        Application.logMessageReceived += onLog;
+        try
+        {
+            BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2.5f)));
+            List<int> hooked = Hits(mgr, 1, 0), blinked = Hits(mgr, 1, 1);
+            Cast(mgr, 1, 0);
+            Assert.True(Engine.RunUntil(() => hooked.Count > 0, 90));
+            Engine.RunFrames(60);
+            Assert.Equal(new[] { 2 }, hooked);
+            Cast(mgr, 1, 1);
+            Assert.True(Engine.RunUntil(() => blinked.Count > 0, 90));
+            Engine.RunFrames(60);
+            Assert.Equal(new[] { 2 }, blinked);
+        }
+        finally { Application.logMessageReceived -= onLog; }
+        Assert.Empty(errors);
+    }
+
+    [Fact]
+    public void EjectionBouncesToTheNextEnemyNotBackToOneItHit()
+    {
+        // 1's attack bounces up to 3 times among enemies in range of the one just hit; 3 stands 2 behind 2.
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'EjectionSkillBehaviour', " + NoEffects + ", _actionList = {301}, _castEffectList = {''}, _trajectoryBindList = {'bp_body'}, _trajectoryHitBind = 'bp_body', _nEjectionTimes = 3, _eEjectionType = 'eNotReapt', _fDelayHurt = 0.1, _fHurtInterval = 0.1 },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 2, 32001, new Vector3(0, 0, 4)));
+        List<int> hits = Hits(mgr, 1, 0);
+        mgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(BattleSetup.Skill(mgr, 1, 0)).setTarget(2);
+        Cast(mgr, 1, 0);
+        Engine.RunFrames(120);
+        Assert.Equal(new[] { 2, 3 }, hits);
+    }
+
+    [Fact]
+    public void FighterWithOneSkillAndNoPlainAttackCastsItAgainAfterItsCooldown()
+    {
+        // 1 has only its sweep (range 4, 8 s cooldown from the fight's start); 2, with no skill, stands within that range.
+        Battle3DManager mgr = BattleSetup.Start();
+        PlayerSpawnInfo sweeper = BattleSetup.Info(1, 1, 31001, Vector3.zero), dummy = BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 3.5f));
+        sweeper.hashSkills["skill0"] = sweeper.hashSkills["skill2"] = 0;
+        for (int i = 0; i < 3; i++) dummy.hashSkills["skill" + i] = 0;
+        BattleSetup.Spawn(mgr, sweeper, dummy);
+        int uuid = BattleSetup.Skill(mgr, 1, 0), casts = 0;
+        BattleEventsManager.RegisterEvent(BattleEventID.SKILL_CAST_START, a => { if (a.skillDyn != null && a.skillDyn.UUID == uuid) casts++; });
+        mgr.Step3_StartBattleAI();
+        Assert.True(Engine.RunUntil(() => casts == 2, 700));
+    }
+
+    [Fact]
+    public void HeroWithoutASkillFileFightsWithTheDefaultSkillsThoughItsSkillsCarryAStatus()
+    {
+        // Hero 33001 has no skill file; its skills are 31001's, whose war cry raises attack (a status).
+        Battle3DManager mgr = BattleSetup.Start();
+        PlayerSpawnInfo stranger = BattleSetup.Info(1, 1, 33001, Vector3.zero);
+        for (int i = 0; i < 3; i++) stranger.hashSkills["skill" + i] = 3100100 + i;
+        BattleSetup.Ready(mgr, stranger, BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        Assert.NotNull(mgr.BattlePlayerMgr.getPlayerCtrl(1));
+        Assert.IsType<battleClient.skillBehaviour.MeleeSkillBehaviour>(mgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(BattleSetup.Skill(mgr, 1, 0))).setTarget(2);
+        Cast(mgr, 1, 0);
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 90));
+    }
+}
