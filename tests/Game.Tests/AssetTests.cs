@@ -116,19 +116,19 @@ public class AssetTests
         string list = "";
         for (int i = 1; i < 6; i++) list += "preload/p" + i + ".txt eCache 0 " + i + " 1000\n";
         SLua.LuaState lua = StartWith(url, "PreloadCacheResources:StartPreload() PreloadCacheResources:Pause()", list); // with the bullet's, six
-        bool Running(int count) => Boot.RunUntil(() => inFlight == count);
+        PreloadCacheResources preload = Singleton<PreloadCacheResources>.getInstance();
 
-        Assert.True(Running(3));
+        Assert.True(Boot.RunUntil(() => inFlight == 3));
         answer.Release(3);
-        Assert.True(Running(0));
+        Assert.True(Boot.RunUntil(() => preload.getLoadedCount() == 3));
         Engine.RunFrames(10);
         Assert.Equal(3, requests);
 
         lua.doString("PreloadCacheResources:Continue()");
-        Assert.True(Running(3));
+        Assert.True(Boot.RunUntil(() => inFlight == 3));
         Assert.Equal(6, requests);
         answer.Release(3);
-        Assert.True(Boot.RunUntil(() => Singleton<PreloadCacheResources>.getInstance().getProgress() >= 1f));
+        Assert.True(Boot.RunUntil(() => preload.getProgress() >= 1f));
         Assert.Equal(1, PlayerPrefs.GetInt("PreloadResources"));
     }
 
