@@ -14,11 +14,7 @@ public static class BattleSetup
     {
         // The battle's event bus is static and outlives the engine's objects: handlers of an earlier test's managers go.
         ((IDictionary)typeof(BattleEventsManager).GetField("idEventCallback", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
-        assets = assets ?? Boot.CopyAssets();
-        string ini = System.IO.Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
-        System.IO.File.WriteAllText(System.IO.Path.Combine(assets, "luaScripts", "battle.lua"), "require('main')\n" + script);
-        System.IO.File.WriteAllText(ini, System.IO.File.ReadAllText(ini).Replace("LUA_ENTRY=main", "LUA_ENTRY=battle"));
-        Boot.Start(assets);
+        Boot.Start(Boot.SetEntry(assets ?? Boot.CopyAssets(), "require('main')\n" + script));
         Boot.RunStartUp();
         return sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
     }

@@ -64,7 +64,13 @@ public static class Boot
     /// <summary>A copy of the repository's Assets/ whose Lua entry script (LUA_ENTRY) is the given text.</summary>
     public static string CopyAssets(string entryScript)
     {
-        string assets = CopyAssets(), ini = Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
+        return SetEntry(CopyAssets(), entryScript);
+    }
+
+    /// <summary>Makes the given text the Lua entry script (LUA_ENTRY) of a copy of Assets/.</summary>
+    public static string SetEntry(string assets, string entryScript)
+    {
+        string ini = Path.Combine(assets, "StreamingAssets", "ClientDefine.ini");
         File.WriteAllText(Path.Combine(assets, "luaScripts", "entry.lua"), entryScript);
         File.WriteAllText(ini, File.ReadAllText(ini).Replace("LUA_ENTRY=main", "LUA_ENTRY=entry"));
         return assets;
