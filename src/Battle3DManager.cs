@@ -417,6 +417,7 @@ public class Battle3DManager : Singleton< Battle3DManager >
 		if ( _objAIHost == null )
 		{
 			_objAIHost = new GameObject("BattleAIHost");
+			DontDestroyOnLoad(_objAIHost);
 			_aiOrderCenter = _objAIHost.AddComponent<AIOrderCenter>();
 			_aiOrderCenter.EnableAI = false;
 		}

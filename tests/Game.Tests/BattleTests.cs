@@ -357,7 +357,7 @@ end
 ";
 
     [Fact]
-    public void LuaStartsABattleAtTheProgramsStartHearsTheWinnerAndFightsAgain()
+    public void LuaStartsABattleAtTheProgramsStartHearsTheWinnerAndFightsAgainAfterLeavingTheScene()
     {
         // The entry script switches to the battle scene and, once it is loaded, starts a 2 v 2 on the shipped heroes, 8 apart.
         SLua.LuaState lua = BattleSetup.Entry(Units + @"
@@ -369,7 +369,7 @@ function fight()
   Battle3DManager:addPlayer(unit(4, 2, 32001, 2, 8, 500, 50))
   Battle3DManager:Step1_StartPreload()
 end
-GameSceneManager = { OnSceneLoaded = function(self, name) fight() end }
+GameSceneManager = { OnSceneLoaded = function(self, name) if name == 'Battle3DScene' then fight() end end }
 Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
         for (int battle = 0; battle < 2; battle++)
         {
@@ -379,9 +379,10 @@ Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
             Battle3DManager mgr = Battle3DManager.getInstance();
             Assert.Equal(EUserCamp.eCamp1, mgr.PlayerDataMgr.getVictoryCamp());
             Assert.True(Vector3.Distance(Vector3.zero, mgr.BattlePlayerMgr.getPlayerCtrl(1).transform.position) > 1f);
-            lua.doString("Battle3DManager:QuitBattle() Battle3DWin.result = nil Battle3DWin.dead = {}");
-            Engine.RunFrames(1);
-            lua.doString("fight()");
+            // The player goes back to the main scene, then into the battle scene again.
+            lua.doString("Battle3DManager:QuitBattle() Battle3DWin.result = nil Battle3DWin.dead = {} Scene.GameSceneManager:ChangeToScene('MainScene')");
+            Assert.True(Engine.RunUntil(() => Scene.GameSceneManager.sCurSenceName == "MainScene"));
+            lua.doString("Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
         }
     }
 
