@@ -184,8 +184,8 @@ namespace UnityEngine.Networking
                 using (HttpResponseMessage response = await (post == null ? s_http.GetAsync(url) : s_http.PostAsync(url, post)))
                 {
                     long code = (long)response.StatusCode;
-                    if (!response.IsSuccessStatusCode) return (null, code, "HTTP/1.1 " + code + " " + response.ReasonPhrase);
-                    return (await response.Content.ReadAsByteArrayAsync(), code, null);
+                    // An error's answer keeps its body, as a success's does.
+                    return (await response.Content.ReadAsByteArrayAsync(), code, response.IsSuccessStatusCode ? null : "HTTP/1.1 " + code + " " + response.ReasonPhrase);
                 }
             }
             catch (Exception) { return (null, 0, "Cannot connect to destination host"); }
@@ -206,8 +206,8 @@ namespace UnityEngine.Networking
                     Directory.CreateDirectory(Path.GetDirectoryName(file));
                     File.WriteAllBytes(file, result.data);
                 }
-                if (downloadHandler != null) downloadHandler.m_data = result.data;
             }
+            if (downloadHandler != null) downloadHandler.m_data = result.data;
             m_operation?.Complete();
         }
 

@@ -20,7 +20,7 @@ public class StartUpSequenceTests : IDisposable
 
     public StartUpSequenceTests()
     {
-        _server = Boot.Serve(out _url, path => _files.TryGetValue(path, out string body) ? (200, Encoding.UTF8.GetBytes(body)) : (404, null));
+        _server = Boot.Serve(out _url, path => _files.TryGetValue(path, out string body) ? (200, Encoding.UTF8.GetBytes(body)) : (404, Encoding.UTF8.GetBytes("no " + path)));
         Application.logMessageReceived += OnLog;
     }
 
@@ -68,6 +68,21 @@ public class StartUpSequenceTests : IDisposable
         StartAgainst("http://127.0.0.1:" + Boot.FreePort() + "/");
         Assert.True(Boot.RunUntil(() => Logged("StartUp: done")));
         Assert.Equal(true, Lua().doString("return sdk.SDKManager.bUpdateServreTimedOut"));
+    }
+
+    [Fact]
+    public void LuaHearsTheAnswerOfAnHttpMessageAndOfAFailedOne()
+    {
+        _files["version.xml"] = "<version program=\"1.0.0\" source=\"0\"/>";
+        _files["hello"] = "hi";
+        Boot.Start(Boot.CopyAssets(@"require('main')
+answers = {}
+function OnHttpMessage(text, code) answers[#answers + 1] = code .. ' ' .. text end
+Scene.GameSceneManager.SceneMono:PostHttpMessage('" + _url + @"hello', 'a=1')
+Scene.GameSceneManager.SceneMono:SendHttpMessage('" + _url + "gone')", _url));
+        Boot.RunStartUp();
+        Assert.True(Boot.RunUntil(() => Lua().doString("return #answers") is double n && n == 2));
+        Assert.Equal(new object[] { "200 hi", "404 no gone" }, new[] { Lua().doString("return answers[1]"), Lua().doString("return answers[2]") }.OrderBy(a => a));
     }
 
     [Fact]
