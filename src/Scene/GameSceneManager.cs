@@ -40,9 +40,10 @@ namespace Scene
         /// <summary>Whether SceneConfig.xml lists the scene; a scene it doesn't list is refused, and logged.</summary>
         private bool CheckSceneConfig(string sceneName)
         {
-            if (!HasSceneConfig(sceneName))
+            bool listed = HasSceneConfig(sceneName);
+            if (!listed)
                 LogSys.LogError("GameSceneManager: no scene config for " + sceneName);
-            return HasSceneConfig(sceneName);
+            return listed;
         }
 
         public SceneConfig GetSceneConfig(string sceneName)
