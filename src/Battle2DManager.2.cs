@@ -605,7 +605,7 @@ class MonsterSystem : BaseSystem
                 if (manager._pathList[pathId].LoopIndex >= 0)
                 {
                     mc.nowIndex = manager._pathList[pathId].LoopIndex;
-                    SetForwardByIndex(pathId + 1, mc.nowIndex, mc);
+                    SetForwardByIndex(pathId + 1, mc.nowIndex, mc, true);
                     this.SetToPointByIndex(pathId + 1, mc.nowIndex + 1, mc);
                     mc.monsterObj.transform.localPosition = new Vector3(manager._pathList[pathId]._pointList[mc.nowIndex].x, manager._pathList[pathId]._pointList[mc.nowIndex].y);
                     if (manager.onMonsterMoveOverCallBack != null)
