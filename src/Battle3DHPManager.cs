@@ -43,6 +43,7 @@ public class Battle3DHPManager : Singleton<Battle3DHPManager>
         // Destroying the root also destroys every pooled bar under it, so the lists are only
         // cleared, not walked.
         UnityEngine.Object.Destroy(this._hpRoot);
+        this._hpRoot = null;
         this._listTeammateUnUseHP.Clear();
         this._dicTeammateUsedHP.Clear();
         this._listEnemyUnUseHP.Clear();
