@@ -494,6 +494,12 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
             case ENumberType.eDodge:
                 tmpMiss = true;
                 break;
+            case ENumberType.eImmunity:
+                {
+                    Text txt = hurtProperty.hurtObj.GetComponent<Text>();
+                    txt.text = "免疫";
+                }
+                break;
             case ENumberType.eHeal:
                 {
                     Text txt = hurtProperty.hurtObj.GetComponent<Text>();
