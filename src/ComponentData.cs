@@ -44,7 +44,8 @@ public class ComponentData : MonoBehaviour {
     {
         // Returns the existing component if there is one; otherwise one is added.
         // DisallowMultipleComponent keeps it to at most one per object.
-        return go.GetComponent<ComponentData>() ?? go.AddComponent<ComponentData>();
+        ComponentData data = go.GetComponent<ComponentData>();
+        return data != null ? data : go.AddComponent<ComponentData>();
     }
 
     public string GetParam(int index)
