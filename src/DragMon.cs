@@ -71,10 +71,13 @@ public class DragMon : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
 
     public void OnPointerDown(PointerEventData eventData)
     {
+        if (eventData.button == 0)
+        {
+            valid = false;
+        }
         if (onPress != null && eventData.button == 0)
         {
             onPress(gameObject);
-            valid = false;
         }
     }
 }
