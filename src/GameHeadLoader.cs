@@ -40,7 +40,7 @@ public class GameHeadLoader : MonoBehaviour
             foreach (KeyValuePair<string, string> kvp in dic)
             {
                 if (System.IO.File.Exists(string.Format("{0}/Icon/{1}.png", iconFolder, kvp.Key)))
-                    picUrlList.Add(kvp.Key, kvp.Value);
+                    picUrlList[kvp.Key] = kvp.Value;
             }
         }
 
