@@ -44,6 +44,7 @@ public class GridCellMgr : MonoBehaviour
     private int usedIndex;
     private int nChildCount;
     private bool isReshow;
+    private bool mAutoType = false;
     private Vector2 SR_size = Vector2.zero;
     private Vector3[] conners = new Vector3[4];
     private Vector3 tmpCellPos = Vector3.zero;
@@ -103,8 +104,10 @@ public class GridCellMgr : MonoBehaviour
 
         int cellCount = childCount;
         int showCount, scrollCount;
+        if (mAutoType) createCellType = CreateCellType.Auto;
         if (createCellType == CreateCellType.Auto)
         {
+            mAutoType = true;
             showCount = mHorizontal ? (Mathf.FloorToInt(SR_size.x / cell_w)) : (Mathf.FloorToInt(SR_size.y / cell_h));
             showCount = (showCount != 0 ? showCount : 1);
             // Auto uses a pool only when the list is longer than about three screens and has more
@@ -125,6 +128,7 @@ public class GridCellMgr : MonoBehaviour
                 cellCount = (Mathf.CeilToInt(SR_size.x / cell_w) + 1) * RawShow;
             else
                 cellCount = (Mathf.CeilToInt(SR_size.y / cell_h) + 1) * ColumnShow;
+            cellCount = Mathf.Max(cellCount, mCellPool.Count);
         }
 
         if (mHorizontal)
@@ -142,7 +146,7 @@ public class GridCellMgr : MonoBehaviour
             }
             // Removing old listeners first keeps repeated Init calls from stacking handlers.
             mScroll.onValueChanged.RemoveAllListeners();
-            mScroll.onValueChanged.AddListener((Vector2 a) => { WrapContent(); });
+            mScroll.onValueChanged.AddListener((Vector2 a) => { if (createCellType == CreateCellType.UseCellPool) WrapContent(); });
         }
         if (createCellType == CreateCellType.CreatAllCell)
         {
@@ -254,7 +258,7 @@ public class GridCellMgr : MonoBehaviour
             float viewboundsMin = -transform.localPosition.x - SR_size.x / 2;
             if (viewboundsMin < 0) { viewboundsMin = 0; }
             int gridMin = Mathf.FloorToInt(viewboundsMin / cell_w);
-            int gridMax = Mathf.CeilToInt((viewboundsMin + SR_size.x) / cell_w);
+            int gridMax = Mathf.CeilToInt((viewboundsMin + SR_size.x) / cell_w) - 1;
             if (gridMax >= ColumnCount) { gridMax = ColumnCount - 1; }
             for (int i = 0; i < mCellPool.Count; i++)
             {
