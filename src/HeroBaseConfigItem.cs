@@ -3,6 +3,7 @@ using System;
 using UnityEngine;
 #endif
 using System.Security;
+using System.Globalization;
 
 public class HeroBaseConfigItem : ConfigDataItemBase
 {
@@ -325,9 +326,9 @@ public class HeroBaseConfigItem : ConfigDataItemBase
         this["mode2"] = _mode2;
 		_desc = element.Attribute("desc");
         this["desc"] = _desc;
-		_scale = (float)Convert.ToDouble(element.Attribute("scale"));
+		_scale = (float)Convert.ToDouble(element.Attribute("scale"), CultureInfo.InvariantCulture);
         this["scale"] = _scale;
-		_scale2 = (float)Convert.ToDouble(element.Attribute("scale2"));
+		_scale2 = (float)Convert.ToDouble(element.Attribute("scale2"), CultureInfo.InvariantCulture);
         this["scale2"] = _scale2;
 		_state = Convert.ToInt32(element.Attribute("state"));
         this["state"] = _state;
@@ -339,9 +340,9 @@ public class HeroBaseConfigItem : ConfigDataItemBase
         this["hero_prop"] = _hero_prop;
 		_sex = Convert.ToInt32(element.Attribute("sex"));
         this["sex"] = _sex;
-		_move_speed = (float)Convert.ToDouble(element.Attribute("move_speed"));
+		_move_speed = (float)Convert.ToDouble(element.Attribute("move_speed"), CultureInfo.InvariantCulture);
         this["move_speed"] = _move_speed;
-		_attack_speed = (float)Convert.ToDouble(element.Attribute("attack_speed"));
+		_attack_speed = (float)Convert.ToDouble(element.Attribute("attack_speed"), CultureInfo.InvariantCulture);
         this["attack_speed"] = _attack_speed;
 		_avatar = element.Attribute("avatar");
         this["avatar"] = _avatar;
@@ -369,7 +370,7 @@ public class HeroBaseConfigItem : ConfigDataItemBase
         this["speak_2"] = _speak_2;
 		_speak_3 = element.Attribute("speak_3");
         this["speak_3"] = _speak_3;
-		_BattleScore_Weight = (float)Convert.ToDouble(element.Attribute("BattleScore_Weight"));
+		_BattleScore_Weight = (float)Convert.ToDouble(element.Attribute("BattleScore_Weight"), CultureInfo.InvariantCulture);
         this["BattleScore_Weight"] = _BattleScore_Weight;
 	}
 }
