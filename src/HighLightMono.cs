@@ -148,6 +148,13 @@ public class HighLightMono : MonoBehaviour {
             if (raw_sprite != null && reverseMat != null)
                 raw_sprite.material = reverseMat;
         }
+        else
+        {
+            if (sprite != null)
+                sprite.material = bUseCommonMat ? tmpCommonMat : tmpMyMat;
+            if (raw_sprite != null)
+                raw_sprite.material = bUseCommonMat ? tmpCommonMat : tmpMyMat;
+        }
     }
 
     //将值设置到指定值
