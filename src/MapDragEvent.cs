@@ -75,7 +75,8 @@ public class MapDragEvent : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
         RectTransformUtility.ScreenPointToWorldPointInRectangle(rt, eventData.position, eventData.pressEventCamera, out pointWorldPos);
 
         // Only cellShow moves; this object stays where it was during the drag.
-        cellShow.transform.position = pointWorldPos + offSet;
+        if (cellShow != null)
+            cellShow.transform.position = pointWorldPos + offSet;
 
         if (onDrag != null)
             onDrag(gameObject);
@@ -90,7 +91,8 @@ public class MapDragEvent : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
         {
             RaycastResult raycast = eventData.pointerCurrentRaycast;
             // The hit object is taken as a child of the drop slot, so the slot is its parent.
-            targetObj = raycast.gameObject.transform.parent.gameObject;
+            if (raycast.gameObject != null)
+                targetObj = raycast.gameObject.transform.parent.gameObject;
         }
         else
         {
