@@ -12,7 +12,12 @@ public class RenderItem : MonoBehaviour
 	public static RenderItem Get(GameObject go)
 	{
 		// DisallowMultipleComponent keeps this to one per object.
-		return go.GetComponent<RenderItem>() ?? go.AddComponent<RenderItem>();
+		RenderItem item = go.GetComponent<RenderItem>();
+		if (item == null)
+		{
+			item = go.AddComponent<RenderItem>();
+		}
+		return item;
 	}
 	
 	public string GetParam(int index)
