@@ -3,6 +3,7 @@ using System;
 using UnityEngine;
 #endif
 using System.Security;
+using System.Globalization;
 
 public class SkillBaseConfigItem : ConfigDataItemBase
 {
@@ -307,7 +308,7 @@ public class SkillBaseConfigItem : ConfigDataItemBase
         this["name"] = _name;
 		_desc = element.Attribute("desc");
         this["desc"] = _desc;
-		_view = (float)Convert.ToDouble(element.Attribute("view"));
+		_view = (float)Convert.ToDouble(element.Attribute("view"), CultureInfo.InvariantCulture);
         this["view"] = _view;
 		_goal = Convert.ToInt32(element.Attribute("goal"));
         this["goal"] = _goal;
@@ -335,7 +336,7 @@ public class SkillBaseConfigItem : ConfigDataItemBase
         this["hp_need"] = _hp_need;
 		_delay = Convert.ToInt32(element.Attribute("delay"));
         this["delay"] = _delay;
-		_action = (float)Convert.ToDouble(element.Attribute("action"));
+		_action = (float)Convert.ToDouble(element.Attribute("action"), CultureInfo.InvariantCulture);
         this["action"] = _action;
 		_effect_1 = Convert.ToInt32(element.Attribute("effect_1"));
         this["effect_1"] = _effect_1;
