@@ -75,8 +75,8 @@ public class SkillCooldownUpdate : MonoBehaviour
             strTime = Mathf.CeilToInt(currentTime).ToString();
         }
 
-        // An arriveTime of zero or less disables OnArrive. bArrive is never cleared, so OnArrive
-        // fires only once per component.
+        // An arriveTime of zero or less disables OnArrive. bArrive is cleared by SetEndTime, so OnArrive
+        // fires once per countdown.
         if(arriveTime > 0 && bArrive == false && currentTime <= arriveTime)
         {
             bArrive = true;
@@ -114,6 +114,7 @@ public class SkillCooldownUpdate : MonoBehaviour
         currentTime = totalTime;
         _iParam = iParam;
         _sParam = sParam;
+        bArrive = false;
 
         // 直接开始
         bStart = true;
