@@ -20,7 +20,7 @@ namespace battleAI
         /// <summary>
         /// Called again every frame from the root, so _activeNode is re-chosen each time. A
         /// higher-priority child that becomes accessible takes over at once. The child it replaces
-        /// is not cleared.
+        /// is cleared.
         /// </summary>
         public override bool accessCheck()
         {
@@ -28,6 +28,10 @@ namespace battleAI
             {
                 if (child.access())
                 {
+                    if (null != _activeNode && _activeNode != child)
+                    {
+                        _activeNode.clear();
+                    }
                     _activeNode = child;
                     return true;
                 }
