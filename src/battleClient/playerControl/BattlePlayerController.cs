@@ -1112,9 +1112,9 @@ namespace battleClient.playerControl
             
                 _objModelData.playAnimation((int)EBattlePlayerActionState.eDead, WrapMode.Once, 1f, 0.3f);
                 Singleton<Battle3DHPManager>.getInstance().RemoveRoleHP(_idPlayer);
-                // pPlayerData is dereferenced here without a null check. A null value is only
-                // tolerated on the resurgence test above.
-                StartCoroutine(DestroyModel(_idPlayer,(int)pPlayerData.UserCamp));
+                // When pPlayerData is missing, the default camp is reported so the removal still
+                // runs.
+                StartCoroutine(DestroyModel(_idPlayer,(int)(pPlayerData?.UserCamp ?? default(EUserCamp))));
             }
         }
 
