@@ -133,7 +133,7 @@ namespace battleClient.playerControl
             }
             int idRetPlayer = 0;
             PlayerDataManager playerMgr = Battle3DManager.getInstance().PlayerDataMgr;
-            if (_lockTargets.ContainsKey(idPlayer))
+            if (isSelectEnemyTarget(eTargetSelect) && _lockTargets.ContainsKey(idPlayer))
             {
                 idRetPlayer = _lockTargets[idPlayer];
             }
@@ -168,9 +168,9 @@ namespace battleClient.playerControl
                     continue;
                 }
                 EUserCamp camp = p.UserCamp;
-                // Only eEnemy and eFriend filter by camp; the elemental enemy variants and other
+                // Enemy selections (elemental variants included) and eFriend filter by camp; other
                 // types accept both camps.
-                if (eTargetSelect == ETargetSelectType.eEnemy)
+                if (isSelectEnemyTarget(eTargetSelect))
                 {
                     if (camp == eCamp)
                     {
@@ -193,7 +193,7 @@ namespace battleClient.playerControl
                     idRetPlayer = pair.Key;
                 }
             }
-            if (idRetPlayer != 0)
+            if (idRetPlayer != 0 && isSelectEnemyTarget(eTargetSelect))
             {
                 if (_lockTargets.ContainsKey(idPlayer))
                 {
