@@ -98,13 +98,12 @@ namespace battleClient.skillBehaviour
 
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
-            // 401 is the animation used when no list is set; a non-null list replaces it with a
-            // random entry.
+            // 401 is the animation used when no list is set or the list is empty; a non-empty list
+            // replaces it with a random entry.
             _idAnim = 401;
 
-            if (_animationList != null)
+            if (_animationList != null && _animationList.Count > 0)
             {
-                // An empty but non-null list makes Random.Range return 0, so indexing it throws.
                 int index = Random.Range(0, _animationList.Count);
                 _idAnim = _animationList[index];
             }
