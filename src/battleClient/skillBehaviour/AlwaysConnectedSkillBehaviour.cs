@@ -173,7 +173,7 @@ namespace battleClient.skillBehaviour
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
             _idAnim = 401;
-            if (_animationList != null)
+            if (_animationList != null && _animationList.Count > 0)
             {
                 // One random index picks matching entries from the animation, bind point and
                 // preloaded effect lists, so those lists must be at least as long as the animation
@@ -256,6 +256,7 @@ namespace battleClient.skillBehaviour
                     // Runs Update once so the beam is placed and scaled on its first frame instead
                     // of flashing at the spawn point.
                     Update();
+                    CancelInvoke("StopConnectSkill");
                     Invoke("StopConnectSkill", _duration);
 
                     if (_idTarget != 0)
