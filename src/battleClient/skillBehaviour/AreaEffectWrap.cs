@@ -81,9 +81,8 @@ namespace battleClient.skillBehaviour
                     // The grid is centred across the width and runs forward from the origin along
                     // local z.
                     float x0 = -this.Width / 2;
-                    // Uses Position.y as a local offset, so the height is counted once more over
-                    // the already placed holder.
-                    float y0 = Position.y;
+                    // The holder already sits at Position, so no local height offset is added.
+                    float y0 = 0;
                     float z0 = 0;
 
                     Vector3 v3Start = new Vector3(x0, y0, z0);
