@@ -114,7 +114,7 @@ namespace battleClient.skillBehaviour
             _objEffectCast = null;
             GameObject objEffectCast1 = null;
             string bindPoint1 = string.Empty;
-            if (_animationList != null)         //当_animationList不为空时，随机播放其中一个动作
+            if (_animationList != null && _animationList.Count > 0)         //当_animationList不为空时，随机播放其中一个动作
             {
                 int nIndex = UnityEngine.Random.Range(0, _animationList.Count);
                 _idAnim = _animationList[nIndex];
@@ -137,10 +137,10 @@ namespace battleClient.skillBehaviour
                     objEffectCast1 = _preLoadEffects1[_preLoadEffects1.Count - 1];
             }
 
-            // The target is not checked for null here, although it was only verified at skill
-            // start.
+            // The target may have gone since skill start, so it is checked before turning to it.
             Transform trfmTarget = Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(_idTarget);
-            _csPlayerCtrl.LookAt(trfmTarget.position);
+            if (trfmTarget != null)
+                _csPlayerCtrl.LookAt(trfmTarget.position);
 
             //特效
             if (_objEffectCast != null)
