@@ -130,10 +130,10 @@ namespace battleClient.skillBehaviour
             // Used when no animation list is set.
             _idAnim = (int)EHeroState.eSkillCast5;
 
-            if (_animationList != null)
+            if (_animationList != null && _animationList.Count > 0)
             {
-                // The integer Random.Range excludes its upper bound. A non-null list therefore
-                // needs at least one entry, because index 0 is read even when Count is 0.
+                // The integer Random.Range excludes its upper bound. An empty list keeps the
+                // default animation above.
                 int randomIdx = Random.Range(0, _animationList.Count);
                 _idAnim = _animationList[randomIdx];
             }
