@@ -168,8 +168,7 @@ namespace battleClient.skillBehaviour
             string strEffect = _castEffectList[_nActionIdx];
             if (!string.IsNullOrEmpty(strEffect))
             {
-                // Prefabs are added only for non-empty names. This index lines up with _actionList
-                // only while no earlier name is empty.
+                // Empty names hold a null slot, so this index lines up with _actionList.
                 if (_castEffectObjList.Count > _nActionIdx && _castEffectObjList[_nActionIdx] != null)
                 {
                     Transform tf = _csPlayerCtrl.ModelData.getBp(string.Empty);
@@ -342,7 +341,7 @@ namespace battleClient.skillBehaviour
 
             Model targetModel = targetTf.GetComponent<BattlePlayerController>().ModelData;
             // The hit point is stored as the start position of the next projectile.
-            _lastPos = targetModel.getBp(_trajectoryHitBind).position;
+            _lastPos = targetModel != null ? targetModel.getBp(_trajectoryHitBind).position : targetTf.position;
 
             //选择下一个碰撞目标，
             if (_curTimes < _nEjectionTimes)
@@ -536,15 +535,16 @@ namespace battleClient.skillBehaviour
             if (Battle3DManager.getInstance().preloadMgr != null)
             {
                 _trajectoryEffectObj = Battle3DManager.getInstance().preloadMgr.getPreloadedEffect(_trajectoryEffect);
-                // Only non-empty names add a prefab, so _castEffectObjList can be shorter than
-                // _castEffectList.
+                // Empty names add a null slot, so _castEffectObjList matches _castEffectList by
+                // index.
                 for (int i = 0; i < _castEffectList.Count; i++)
                 {
+                    GameObject effectObj = null;
                     if (!string.IsNullOrEmpty(_castEffectList[i]))
                     {
-                        GameObject effectObj = Battle3DManager.getInstance().preloadMgr.getPreloadedEffect(_castEffectList[i]);
-                        _castEffectObjList.Add(effectObj); //施法光效
+                        effectObj = Battle3DManager.getInstance().preloadMgr.getPreloadedEffect(_castEffectList[i]);
                     }
+                    _castEffectObjList.Add(effectObj); //施法光效
                 }
             }
         }
