@@ -253,10 +253,9 @@ namespace battleClient.skillBehaviour
 
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
-            // 401 is the fallback animation. An empty _animationList would make Random.Range
-            // return 0 and the index would go out of range.
+            // 401 is the fallback animation, used when _animationList is missing or empty.
             _idAnim = 401;
-            if(_animationList != null)
+            if(_animationList != null && _animationList.Count > 0)
             {
                 int index = Random.Range(0, _animationList.Count);
                 _idAnim = _animationList[index];
