@@ -57,8 +57,8 @@ namespace battleClient.skillBehaviour
 
             if (Singleton<Battle3DManager>.getInstance().preloadMgr != null)
             {
-                // Empty paths are skipped without adding a slot, so one empty name shifts every
-                // later effect down one index and it no longer lines up with _animationList.
+                // Empty paths add a null slot, so every later effect keeps its index and stays
+                // lined up with _animationList.
                 for (int i = 0; i < _castEffectNameList.Count; i++)
                 {
                     string effectPath = _castEffectNameList[i];
@@ -71,6 +71,10 @@ namespace battleClient.skillBehaviour
                         // AutoHideOrDestroyEffect hides it again rather than destroying it.
                         newGo.SetActive(false);
                         _castEffects.Add(newGo);
+                    }
+                    else
+                    {
+                        _castEffects.Add(null);
                     }
                 }
             }
@@ -134,12 +138,11 @@ namespace battleClient.skillBehaviour
         {
             // Fallback animation when no list is configured.
             _idAnim = 301;
-            if (_animationList != null)
+            if (_animationList != null && _animationList.Count > 0)
             {
                 _randomIndex = UnityEngine.Random.Range(0, _animationList.Count);
-                // Random.Range with int bounds excludes the max, so the clamp only matters for an
-                // empty list, where Range returns 0 and the clamp gives -1 and the indexing
-                // throws.
+                // Random.Range with int bounds excludes the max, so the clamp never changes the
+                // index for the non-empty lists that reach here.
                 _randomIndex = Mathf.Clamp(_randomIndex, 0, _animationList.Count - 1);
                 _idAnim = _animationList[_randomIndex];
 
