@@ -54,7 +54,7 @@ namespace battleClient.skillBehaviour
             _idAnim = 401;
             _nActionIdx = 0;
 
-            if (_animationList != null)
+            if (_animationList != null && _animationList.Count > 0)
             {
                 // Also reused as the index into _trajEffectStartBindPointList so the projectile
                 // origin matches the chosen animation.
