@@ -87,7 +87,7 @@ namespace battleClient.skillBehaviour
         {
             _idAnim = 401;
             int nIdx = 0;
-            if (null != _animationList)
+            if (null != _animationList && _animationList.Count > 0)
             {
                 nIdx = Random.Range(0, _animationList.Count);
                 _idAnim = _animationList[nIdx];
