@@ -327,9 +327,9 @@ namespace battleClient.skillBehaviour
             {
                 GameObject objEffectPrefab = Singleton<Battle3DManager>.getInstance().preloadMgr.getPreloadedEffect(name);
 
-                // Dictionary.Add throws on a duplicate key, so the same effect name listed twice,
-                // or equal to _areaEffectName, fails here. A null prefab is still stored.
-                _preLoadEffects.Add(name, objEffectPrefab);
+                // The same effect name listed twice, or equal to _areaEffectName, overwrites the
+                // earlier entry. A null prefab is still stored.
+                _preLoadEffects[name] = objEffectPrefab;
             }
         }
 
