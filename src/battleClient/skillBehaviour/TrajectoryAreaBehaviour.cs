@@ -237,6 +237,10 @@ namespace battleClient.skillBehaviour {
 				}
 			}
 			else if (eTargetType == ETrajTargetType.eOneDyn) {
+				if (!_bActive) {
+					return;
+				}
+
 				if (other.transform == TfTarget) {
 					trajectoryEnd();
 					_bActive = false;
