@@ -110,7 +110,7 @@ namespace battleClient.skillBehaviour
             // 401 is the animation used when no animation list is set.
             _idAnim = 401;
             _nActionIdx = 0;
-            if (_animationList != null)
+            if (_animationList != null && _animationList.Count > 0)
             {
                 _nActionIdx = Random.Range(0, _animationList.Count);
                 _idAnim = _animationList[_nActionIdx];
