@@ -57,7 +57,7 @@ namespace battleClient.skillBehaviour
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
             _idAnim = 401;
-            if (_animationList != null)
+            if (_animationList != null && _animationList.Count > 0)
             {
                 int nAnimIndex = Random.Range(0, _animationList.Count);
                 _idAnim = _animationList[nAnimIndex];
@@ -92,8 +92,16 @@ namespace battleClient.skillBehaviour
 
             //播施法特效
             Transform trfmCastBindPoint = _csPlayerCtrl.ModelData.getBp(_castEffectBindPoint);
-            // Instantiate throws when _objEffectCast was not preloaded.
-            _objSkillEffect = (GameObject)Instantiate(_objEffectCast, trfmCastBindPoint.position, _csPlayerCtrl.transform.rotation);
+            // Without a preloaded cast effect, the cast stage is requested after the cast time.
+            _objSkillEffect = null;
+            if (null != _objEffectCast)
+            {
+                _objSkillEffect = (GameObject)Instantiate(_objEffectCast, trfmCastBindPoint.position, _csPlayerCtrl.transform.rotation);
+            }
+            else
+            {
+                Invoke("OnDestroySkillEffect", _objSkillDyna.CfgData.fCastTime);
+            }
             if (null != _objSkillEffect)
             {
                 AutoDestroy adDestroy = _objSkillEffect.AddComponent<AutoDestroy>();
@@ -101,8 +109,7 @@ namespace battleClient.skillBehaviour
                 // skill through OnDestroySkillEffect.
                 adDestroy.Duration = _objSkillDyna.CfgData.fCastTime;
                 _objSkillEffect.transform.parent = _csPlayerCtrl.transform;//使用了骨骼动画之后，释放的效果不再需要加到骨骼绑定点上
-                // This callback is what sends the cast stage request, so a missing cast effect
-                // means the skill never advances.
+                // This callback is what sends the cast stage request when a cast effect exists.
                 adDestroy.onDestroyEvent += OnDestroySkillEffect;
             }
 
@@ -219,6 +226,7 @@ namespace battleClient.skillBehaviour
             base.onSkillInterruptedEventHandle(uuidSkill);
             // Cleans up the effects and, if the caster is alive, still sends the cast stage
             // request.
+            CancelInvoke("OnDestroySkillEffect");
             OnDestroySkillEffect();
         }
         #endregion
@@ -235,6 +243,7 @@ namespace battleClient.skillBehaviour
             {
                 //施法时要播放的特效
                 _objEffectCast = Singleton<Battle3DManager>.getInstance().preloadMgr.getPreloadedEffect(_castEffectName);
+                _objEffectWeapon = Singleton<Battle3DManager>.getInstance().preloadMgr.getPreloadedEffect(_weaponEffectName);
             }
         }
     }
