@@ -260,9 +260,17 @@ namespace battleServer.database
 						{
 							','
 						});
-						// There is no length check here, so a cast_area_param with fewer than
-						// three parts throws and stops the load.
-						magicEffectDataItem.objRange = new SkillAreaRule(num2, System.Convert.ToSingle(array[0]), System.Convert.ToSingle(array[1]), System.Convert.ToSingle(array[2]));
+						// A cast_area_param with fewer than three parts zeroes the range and logs
+						// an error, so the effect still loads.
+						if(array != null && array.Length >= 3)
+						{
+							magicEffectDataItem.objRange = new SkillAreaRule(num2, System.Convert.ToSingle(array[0]), System.Convert.ToSingle(array[1]), System.Convert.ToSingle(array[2]));
+						}
+						else
+						{
+							magicEffectDataItem.objRange = new SkillAreaRule(num2, 0f, 0f, 0f);
+							Debug.LogError(current.Key + "cast_area_param=" + text);
+						}
 						magicEffectDataItem.eTargetType = (ETargetSelectType)value.goal;
 						magicEffectDataItem.eAIPriorityTarget = 0;
 						magicEffectDataItem.eEffectStage = (battleBaseDefine.ESkillStage)value.stage;
@@ -444,10 +452,12 @@ namespace battleServer.database
 						b = this._tfReference.position + this.Length / 2f * this._tfReference.forward;
 					}
 					float x;
-					// The box is axis-aligned in world x/z and does not rotate with the facing
-					// direction. Only its centre follows forward.
-					x = tfTarget.position.x - b.x;
-					float z = tfTarget.position.z - b.z;
+					// The box rotates with the facing direction: length along forward, width
+					// along right.
+					Vector3 d = tfTarget.position - b;
+					d.y = 0f;
+					x = Vector3.Dot(d, this._tfReference.forward);
+					float z = Vector3.Dot(d, this._tfReference.right);
 					if(Mathf.Abs(x) <= this.Length / 2f && Mathf.Abs(z) <= this.Width / 2f)
 					{
 						return true;
