@@ -537,15 +537,15 @@ namespace battleServer.database
             float fHpRecovery = 0;
             // While budget remains the whole hit heals. Otherwise only part of it does. Example:
             // ratio 50, budget 100, hit 30 gives 15.
-            if(_fLeft > nHurtValue)
+            if(_fLeft >= 0f)
             {
                 fHpRecovery = fHpRecoveryRatio * nHurtValue  / 100f;
             }
             else
             {
-                // Here _fLeft has already been reduced by the hit, so nHurtValue - _fLeft is
-                // larger than the hit once the budget is negative.
-                fHpRecovery = fHpRecoveryRatio *  (nHurtValue - _fLeft) / 100f;
+                // Here _fLeft has already been reduced by the hit, so nHurtValue + _fLeft is
+                // the part of the hit that was still within the budget.
+                fHpRecovery = fHpRecoveryRatio *  Mathf.Max(0f, nHurtValue + _fLeft) / 100f;
             }
             return fHpRecovery;
         }
