@@ -131,9 +131,8 @@ namespace battleServer.player
             }
 
             // 将血量属性设置为与最大血量相等
-            float maxHP = playerDataBase.getAttribute<float>(101);
-            // HP is set to the master's unscaled max HP, so it can exceed the summon's own scaled
-            // max HP when the ratio is below 100.
+            float maxHP = playerDataBase.getAttribute<float>(101) * nRatio;
+            // HP is set to the summon's own scaled max HP.
             setAttribute(1001, maxHP);
 
             // 设置召唤物攻击间隔
