@@ -33,8 +33,8 @@ namespace battleServer.skill
                 foreach (int iter in skillList)
                 {
                     SkillDynamicObject dyn_obj = dynamicMgr.getSkillDynObj(iter);
-                    // A Level of -1 or lower is treated as not learned.
-                    if (dyn_obj != null && dyn_obj.Level > -1)
+                    // A Level of 0 or lower is treated as not learned.
+                    if (dyn_obj != null && dyn_obj.Level > 0)
                     {
                         if (dyn_obj.idSkillType == 3101002)
                         {
