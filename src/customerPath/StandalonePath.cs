@@ -41,7 +41,7 @@ namespace customerPath
  
         private string PathCheck(string strAssetPath)
         {
-            return strAssetPath;
+            return strAssetPath.Replace("\\", "/");
         }
 
         public override string getLatestVersionPath(string strFilePath)
