@@ -110,7 +110,7 @@ namespace battleClient.skillBehaviour {
             _idAnim = 401;
             _nActionIdx = 0;
 
-            if (_animationList != null) {
+            if (_animationList != null && _animationList.Count > 0) {
                 // Unity's integer Random.Range excludes the maximum, so every index in the list
                 // can be picked.
                 _nActionIdx = UnityEngine.Random.Range(0, _animationList.Count);
