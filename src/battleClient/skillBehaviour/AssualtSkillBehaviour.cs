@@ -120,7 +120,7 @@ namespace battleClient.skillBehaviour
             _objEffectCast = null;
             // A non-null animation list is assumed to have a matching entry in
             // _castEffectBindPoints and _effectsTime for every index.
-            if (_animationList != null)         //当_animationList不为空时，随机播放其中一个动作
+            if (_animationList != null && _animationList.Count > 0)         //当_animationList不为空时，随机播放其中一个动作
             {
                 // The integer overload of Range excludes the upper bound, so nIndex is a valid
                 // index into a non-empty list.
