@@ -78,7 +78,7 @@ namespace battleClient.skillBehaviour
         {
             _idAnim = 401;
             _objEffectCast = null;
-            if (_animationList != null)
+            if (_animationList != null && _animationList.Count > 0)
             {
                 int index = UnityEngine.Random.Range(0, _animationList.Count);
                 _idAnim = _animationList[index];
