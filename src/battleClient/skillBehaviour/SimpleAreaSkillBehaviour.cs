@@ -160,7 +160,7 @@ namespace battleClient.skillBehaviour
             // previous value.
             _idAnim = 401;
 			_objEffectCast = null;
-            if (null != _animationList)
+            if (null != _animationList && _animationList.Count > 0)
             {
 				// Random.Range with int bounds excludes the max, so the index is valid for a
 				// non-empty list.
