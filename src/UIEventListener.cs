@@ -16,7 +16,8 @@ public class UIEventListener : MonoBehaviour, IPointerEnterHandler
 
     public static UIEventListener Get(GameObject go)
     {
-        return go.GetComponent<UIEventListener>() ?? go.AddComponent<UIEventListener>();
+        UIEventListener listener = go.GetComponent<UIEventListener>();
+        return listener != null ? listener : go.AddComponent<UIEventListener>();
     }
 
     public void OnPointerEnter(PointerEventData eventData)

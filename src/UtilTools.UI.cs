@@ -112,7 +112,9 @@ public partial class UtilTools
     /// <summary>Whether touches stop at the object's UI, through a CanvasGroup on it.</summary>
     public static void SetBlocksRaycasts(GameObject rootObject, bool blocksRaycasts)
     {
-        CanvasGroup group = rootObject.GetComponent<CanvasGroup>() ?? rootObject.AddComponent<CanvasGroup>();
+        CanvasGroup group = rootObject.GetComponent<CanvasGroup>();
+        if (group == null)
+            group = rootObject.AddComponent<CanvasGroup>();
         group.blocksRaycasts = blocksRaycasts;
     }
 

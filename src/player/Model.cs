@@ -97,7 +97,9 @@ namespace player
             GameObject prefab = (GameObject)Resources.Load("Models/" + _idModel + "/" + _idModel, typeof(GameObject));
             _objRoot = prefab != null ? (GameObject)Object.Instantiate(prefab) : new GameObject(_idModel);
             _objRoot.name = _idModel;
-            _behaviour = _objRoot.GetComponent<ModelObjectBehaviour>() ?? _objRoot.AddComponent<ModelObjectBehaviour>();
+            _behaviour = _objRoot.GetComponent<ModelObjectBehaviour>();
+            if (_behaviour == null)
+                _behaviour = _objRoot.AddComponent<ModelObjectBehaviour>();
             _behaviour.model = this;
         }
 
