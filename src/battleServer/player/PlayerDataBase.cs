@@ -751,8 +751,8 @@ namespace battleServer.player
                         if (objSuckState.suckType() == eImmunityType)  //  状态可以免疫该类型伤害
                         {
                             // 判断免疫类型后，免疫效果取值计算
-                            nTotalHpRecovery += objSuckState.hpRecovery(nHurtValue);
                             nOldHurtValue = -objSuckState.suckValue(nHurtValue);
+                            nTotalHpRecovery += objSuckState.hpRecovery(nHurtValue);
                             if (nOldHurtValue > 0)
                             {
                                 break;
