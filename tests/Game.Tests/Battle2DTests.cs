@@ -190,7 +190,7 @@ end";
         Boot.Start(assets);
         Boot.RunStartUp();
         lua = sluaAux.luaSvrManager.getInstance().luaSvr.luaState;
-        lua.doString("asset.AssetManager:InstantiateForLua('UI/CardWin', function(win) watchCard(win.transform:Find('Card').gameObject:GetComponent(DragMon)) end)");
+        lua.doString("asset.AssetManager:InstantiateForLua('UI/CardWin', function(win) card = win.transform:Find('Card').gameObject:GetComponent(DragMon) watchCard(card) end)");
         Engine.RunFrames(2);
 
         Boot.Mouse(100, 100, true);
@@ -203,5 +203,15 @@ end";
         Boot.Mouse(100, 100, true);
         Boot.Mouse(100, 100, false);
         Assert.True(Logged("tap"));
+
+        // With no onPress handler, a tap after a swipe is still released.
+        lua.doString("card.onPress = nil events = {}");
+        Boot.Mouse(100, 100, true);
+        Boot.Mouse(100, 130, true);
+        Boot.Mouse(100, 200, true);
+        Boot.Mouse(100, 200, false);
+        Boot.Mouse(100, 100, true);
+        Boot.Mouse(100, 100, false);
+        Assert.True(Logged("swipe") && Logged("tap"));
     }
 }
