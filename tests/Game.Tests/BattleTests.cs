@@ -288,7 +288,8 @@ public class BattleStatusTests
         PlayerDataBase summon = attackers.Find(p => p != null && p.PlayerType == EBattlePlayerType.eSummoned);
         Assert.Equal(EUserCamp.eCamp2, summon.UserCamp);
         Assert.True(Vector3.Distance(mgr.BattlePlayerMgr.getPlayerCtrl(2).transform.position, mgr.BattlePlayerMgr.getPlayerCtrl(summon.idPlayer).transform.position) < 2f);
-        Assert.True(Engine.RunUntil(() => summon.isDead(), 120));
+        // Expiry is checked every 2 s, so it comes up to 5 s (150 frames) after the summoning.
+        Assert.True(Engine.RunUntil(() => summon.isDead(), 160));
     }
 
     [Fact]
