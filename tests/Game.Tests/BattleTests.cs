@@ -283,6 +283,9 @@ public class BattleStatusTests
         var attackers = new List<PlayerDataBase>();
         BattleEventsManager.RegisterEvent(BattleEventID.PLAYER_HURT, a => attackers.Add(mgr.PlayerDataMgr.getPlayerData(a.iData1)));
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        // It inherits half its master's 1000 max HP and starts at that, full.
+        PlayerDataBase made = mgr.PlayerDataMgr.PlayerDatas.Find(p => p.PlayerType == EBattlePlayerType.eSummoned);
+        Assert.Equal((500f, 500f), (made.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX), BattleSetup.Hp(mgr, made.idPlayer)));
         mgr.AICenter.EnableAI = true;
         Assert.True(Engine.RunUntil(() => attackers.Exists(p => p != null && p.PlayerType == EBattlePlayerType.eSummoned), 90));
         PlayerDataBase summon = attackers.Find(p => p != null && p.PlayerType == EBattlePlayerType.eSummoned);
