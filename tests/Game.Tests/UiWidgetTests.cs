@@ -96,12 +96,15 @@ public class UiWidgetTests
     {
         GameObject view = UnityEngine.Object.Instantiate(Prefab.Parse("View", @"
 View: RectTransform localPosition=(400,300,0) sizeDelta=(300,500), UnityEngine.UI.Image, UnityEngine.UI.ScrollRect content=Content horizontal=false
-  Content: RectTransform sizeDelta=(300,500), GridCellMgr cellTemplate=Content/Cell cell_w=100 cell_h=120 createCellType=UseCellPool
+  Content: RectTransform sizeDelta=(300,500), GridCellMgr cellTemplate=Content/Cell cell_w=100 cell_h=120 createCellType=Auto
     Cell: RectTransform sizeDelta=(100,120)"), Canvas());
         GameObject content = view.transform.Find("Content").gameObject;
         var items = new Dictionary<GameObject, int>();
-        content.GetComponent<GridCellMgr>().Init(30, (cell, item, slot) => items[cell] = item);
         Func<IEnumerable<int>> shown = () => content.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => items[t.gameObject]).OrderBy(i => i);
+        // Auto: a short list gets a cell for each item, a long one (more than three screens) the pool.
+        content.GetComponent<GridCellMgr>().Init(5, (cell, item, slot) => items[cell] = item);
+        Assert.Equal(Enumerable.Range(0, 5), shown());
+        content.GetComponent<GridCellMgr>().Init(30, (cell, item, slot) => items[cell] = item);
         Assert.Equal(Enumerable.Range(0, 15), shown());
 
         Boot.Mouse(400, 300, true);
