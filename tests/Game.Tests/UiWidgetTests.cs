@@ -151,6 +151,12 @@ View: RectTransform localPosition=(400,300,0) sizeDelta=(300,500), UnityEngine.U
         Assert.Equal(0f, cd.cdImage.fillAmount);
         Assert.Equal(1, arrived);
         Assert.Equal(new[] { (go, 7, "fire") }, completed);
+
+        // A new countdown calls back again, once.
+        cd.SetEndTime(2f, 8, "again");
+        Engine.RunFrames(76);
+        Assert.Equal(2, arrived);
+        Assert.Equal(new[] { (go, 7, "fire"), (go, 8, "again") }, completed);
     }
 
     [Fact]
