@@ -178,6 +178,11 @@ View: RectTransform localPosition=(400,300,0) sizeDelta=(300,500), UnityEngine.U
         HighLightMono.ToReverse(go, 0.5f);
         Engine.RunFrames(4);
         Assert.Same(original, image.material);
+
+        // Dimmed again, the image shows the dimmed material again.
+        HighLightMono.ToHighLight(go, 0.4f, 0.2f);
+        Engine.RunFrames(2);
+        Assert.Equal(0.8f, image.material.color.r, 3);
     }
 
     [Fact]
