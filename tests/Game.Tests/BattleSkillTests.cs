@@ -76,6 +76,19 @@ public class BattleSkillTests
     }
 
     [Fact]
+    public void WhirlwindWithoutACastEffectGoesOnToItsCastStage()
+    {
+        // 1's sweep spins in place with no cast effect, whose end would time its cast stage.
+        Battle3DManager mgr = StartWithSkills("[3100101] = { TemplateClass = 'WhirlwindSkillBehavior', " + NoEffects + ", _animationList = {401}, _castEffectBindPoint = 'bp_body' },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        int uuid = BattleSetup.Skill(mgr, 1, 1);
+        bool ended = false;
+        BattleEventsManager.RegisterEvent(BattleEventID.SKILL_END, a => { if (a.skillDyn != null && a.skillDyn.UUID == uuid) ended = true; });
+        Cast(mgr, 1, 1);
+        Assert.True(Engine.RunUntil(() => ended, 120));
+    }
+
+    [Fact]
     public void FighterWithOneSkillAndNoPlainAttackCastsItAgainAfterItsCooldown()
     {
         // 1 has only its sweep (range 4, 8 s cooldown from the fight's start); 2, with no skill, stands within that range.
