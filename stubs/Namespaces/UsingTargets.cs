@@ -1,4 +1,4 @@
-// Namespaces that src imports with `using` but takes no type from (gaps.md, and the tween bindings): declared empty so that those usings resolve.
+// Namespaces that src imports with `using` but takes no type from (the tween bindings among them): declared empty so that those usings resolve.
 namespace Assets.MyScript.pdkUI { }
 namespace BestHTTP { }
 namespace Config { }
