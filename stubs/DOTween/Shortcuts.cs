@@ -99,9 +99,8 @@ namespace DG.Tweening
 
         internal static Sequence Jump(object target, DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float jumpPower, int numJumps, float duration, bool snapping)
         {
-            Vector3 end = endValue;
             Tweener t = Tweener.Custom(target, getter, Snap(setter, snapping), duration, (start, e) =>
-                Vector3.LerpUnclamped(start, end, e) + Vector3.up * (jumpPower * Mathf.Abs(Mathf.Sin(Mathf.PI * Mathf.Max(1, numJumps) * e))));
+                Vector3.LerpUnclamped(start, endValue, e) + Vector3.up * (jumpPower * Mathf.Abs(Mathf.Sin(Mathf.PI * Mathf.Max(1, numJumps) * e))));
             return DOTween.Sequence().SetTarget(target).Append(t.SetEase(Ease.Linear));
         }
 
