@@ -51,7 +51,7 @@ namespace DG.Tweening.Core
         internal static float Evaluate(Ease ease, float x, float overshoot, float period)
         {
             if (ease <= Ease.Linear) return x;
-            int family = ((int)ease - 2) / 3, kind = ((int)ease - 2) % 3;
+            int family = (ease - Ease.InSine) / 3, kind = (ease - Ease.InSine) % 3;
             Func<float, float> easeIn = v => In(family, v, overshoot, period);
             if (kind == 0) return easeIn(x);
             if (kind == 1) return 1f - easeIn(1f - x);
