@@ -131,9 +131,9 @@ namespace battleServer.player
             }
 
             // 将血量属性设置为与最大血量相等
-            float maxHP = playerDataBase.getAttribute<float>(101) * nRatio;
+            float maxHP = playerDataBase.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX) * nRatio;
             // HP is set to the summon's own scaled max HP.
-            setAttribute(1001, maxHP);
+            setAttribute(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, maxHP);
 
             // 设置召唤物攻击间隔
             float fInterval = 1.0f;

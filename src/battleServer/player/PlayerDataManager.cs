@@ -395,10 +395,9 @@ namespace battleServer.player
                 PlayerDataBase base2 = this._dictPlayersData[key];
                 if (!base2.isDead())
                 {
-                    // 0x3e9 is read and written as current HP and 0x65 as max HP, the same pair
-                    // the HP_UPDATE events carry.
-                    float num5 = base2.getAttribute<float>(0x3e9);
-                    float num6 = base2.getAttribute<float>(0x65);
+                    // Current HP and max HP, the same pair the HP_UPDATE events carry.
+                    float num5 = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
+                    float num6 = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                     // Clamps to the range [0, max]. For example, 30 HP hit for 50 becomes 0. 120
                     // HP with a max of 100 becomes 100.
                     num5 = Mathf.Max(0f, num5 - ((float) num3));
@@ -409,7 +408,7 @@ namespace battleServer.player
                     {
                         num5 = 1f;
                     }
-                    base2.setAttribute<float>(0x3e9, num5);
+                    base2.setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, num5);
                     BattleEventArgs args2 = BattleEventArgs.GetOne();
                     args2.iData1 = key;
                     args2.fData1 = num5;
@@ -459,7 +458,7 @@ namespace battleServer.player
                     PlayerDataBase base2 = enumerator.Current.Value;
                     if (base2.UserCamp == camp)
                     {
-                        float num2 = base2.getAttribute<float>(0x3e9);
+                        float num2 = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
                         obj2.AddField(key.ToString(), num2.ToString());
                     }
                 }
@@ -477,8 +476,8 @@ namespace battleServer.player
                 PlayerDataBase base2 = this._dictPlayersData[idPlayer];
                 if (!base2.isDead())
                 {
-                    float num = base2.getAttribute<float>(0x65);
-                    base2.setAttribute<float>(0x3e9, 0f);
+                    float num = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+                    base2.setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, 0f);
                     BattleEventArgs args = BattleEventArgs.GetOne();
                     args.iData1 = idPlayer;
                     args.fData1 = 0f;
@@ -511,10 +510,10 @@ namespace battleServer.player
                 PlayerDataBase base2 = this._dictPlayersData[key];
                 if (!base2.isDead())
                 {
-                    float num3 = base2.getAttribute<float>(0x3e9);
-                    float num4 = base2.getAttribute<float>(0x65);
+                    float num3 = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
+                    float num4 = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                     num3 = Mathf.Min(num3 + num2, num4);
-                    base2.setAttribute<float>(0x3e9, num3);
+                    base2.setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, num3);
                     BattleEventArgs args2 = BattleEventArgs.GetOne();
                     args2.iData1 = key;
                     args2.fData1 = num3;
@@ -664,7 +663,7 @@ namespace battleServer.player
                         if (((data != null) && !data.isDead()) && data.isSurvivalTimeRunOut())
                         {
                             data.setDead(true);
-                            data.setAttribute<float>(0x3e9, 0f);
+                            data.setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, 0f);
                             foreach (int num3 in data.MagicEffectsArray)
                             {
                                 Utils.Singleton<Battle3DManager>.getInstance().MagicEffectDataMgr.delDynMagicEffectObj(num3);
