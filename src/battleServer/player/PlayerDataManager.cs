@@ -132,22 +132,22 @@ namespace battleServer.player
             skillTid = int.Parse(hashSkills["skill1"].ToString());
             if (skillTid != 0)
             {
-                int num3 = int.Parse(hashSkills["skillLv1"].ToString());
-                data.addSkill(Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.createSkillDynObject(idHero, skillTid, num3));
+                int skillLevel = int.Parse(hashSkills["skillLv1"].ToString());
+                data.addSkill(Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.createSkillDynObject(idHero, skillTid, skillLevel));
                 this.RegisterSkillDebuffType(info.heroType, skillTid, true);
             }
             skillTid = int.Parse(hashSkills["skill2"].ToString());
             if (skillTid != 0)
             {
-                int num4 = int.Parse(hashSkills["skillLv2"].ToString());
-                data.addSkill(Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.createSkillDynObject(idHero, skillTid, num4));
+                int skillLevel = int.Parse(hashSkills["skillLv2"].ToString());
+                data.addSkill(Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.createSkillDynObject(idHero, skillTid, skillLevel));
                 this.RegisterSkillDebuffType(info.heroType, skillTid, false);
             }
             skillTid = int.Parse(hashSkills["skill3"].ToString());
             if (skillTid != 0)
             {
-                int num5 = int.Parse(hashSkills["skillLv3"].ToString());
-                data.addSkill(Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.createSkillDynObject(idHero, skillTid, num5));
+                int skillLevel = int.Parse(hashSkills["skillLv3"].ToString());
+                data.addSkill(Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.createSkillDynObject(idHero, skillTid, skillLevel));
                 this.RegisterSkillDebuffType(info.heroType, skillTid, false);
             }
             // Seeded after all attributes and skills are set, and before the unit becomes visible
@@ -178,8 +178,7 @@ namespace battleServer.player
                             string templateClass = Utils.Singleton<Battle3DManager>.getInstance().SkillBehaviourMgr2.GetTemplateClass(idHeroType.ToString(), skilMagicList[index].ToString());
                             if (!string.IsNullOrEmpty(templateClass))
                             {
-                                string str2 = "battleClient.magicEffect.";
-                                Type type = Type.GetType(str2 + templateClass, true);
+                                Type type = Type.GetType("battleClient.magicEffect." + templateClass, true);
                                 Utils.Singleton<Battle3DManager>.getInstance().MagicEffectMgr.registerMagicEffectBehaviourInterface(skilMagicList[index], type);
                             }
                         }
@@ -228,10 +227,10 @@ namespace battleServer.player
                         // resolve returns 0 and is skipped.
                         if ((tid != 0) && (nLev != 0))
                         {
-                            int num5 = Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.createSkillDynObject(uuid, tid, nLev);
-                            if (num5 != 0)
+                            int uuidSkill = Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.createSkillDynObject(uuid, tid, nLev);
+                            if (uuidSkill != 0)
                             {
-                                summonedUnitData.addSkill(num5);
+                                summonedUnitData.addSkill(uuidSkill);
                             }
                         }
                     }
@@ -258,14 +257,14 @@ namespace battleServer.player
         /// </summary>
         public PlayerDataBase removePlayerData(int idPlayer)
         {
-            PlayerDataBase base2 = null;
+            PlayerDataBase playerData = null;
             if (this._dictPlayersData.ContainsKey(idPlayer))
             {
-                base2 = this._dictPlayersData[idPlayer];
+                playerData = this._dictPlayersData[idPlayer];
                 this._dictPlayersData.Remove(idPlayer);
                 this._listQuickTraversalAux.Remove(idPlayer);
             }
-            return base2;
+            return playerData;
         }
 
         public void clear()
@@ -276,10 +275,10 @@ namespace battleServer.player
 
         public PlayerDataBase getPlayerData(int idPlayer)
         {
-            PlayerDataBase base2;
-            if (this._dictPlayersData.TryGetValue(idPlayer, out base2))
+            PlayerDataBase playerData;
+            if (this._dictPlayersData.TryGetValue(idPlayer, out playerData))
             {
-                return base2;
+                return playerData;
             }
             return null;
         }
@@ -295,8 +294,8 @@ namespace battleServer.player
             PlayerDataBase playerBase;
             for (int index = 0; index < this._listQuickTraversalAux.Count; ++index)
             {
-                int num2 = this._listQuickTraversalAux[index];
-                playerBase = this._dictPlayersData[num2];
+                int idPlayer = this._listQuickTraversalAux[index];
+                playerBase = this._dictPlayersData[idPlayer];
                 if (!playerBase.canBeSelected())
                 {
                     continue;
@@ -320,7 +319,7 @@ namespace battleServer.player
                     break;
                 }
                 addCount++;
-                refList.Add(num2);
+                refList.Add(idPlayer);
             }
         }
 
@@ -333,8 +332,8 @@ namespace battleServer.player
             PlayerDataBase playerBase;
             for (int index = 0; index < this._listQuickTraversalAux.Count; ++index)
             {
-                int num2 = this._listQuickTraversalAux[index];
-                playerBase = this._dictPlayersData[num2];
+                int idPlayer = this._listQuickTraversalAux[index];
+                playerBase = this._dictPlayersData[idPlayer];
                 if (!playerBase.canBeSelected())
                 {
                     continue;
@@ -356,7 +355,7 @@ namespace battleServer.player
                     break;
                 }
                 addCount++;
-                refList.Add(num2);
+                refList.Add(idPlayer);
             }
         }
         /// <summary>
@@ -368,8 +367,8 @@ namespace battleServer.player
             PlayerDataBase playerBase;
             for (int index = 0; index < this._listQuickTraversalAux.Count; ++index)
             {
-                int num2 = this._listQuickTraversalAux[index];
-                playerBase = this._dictPlayersData[num2];
+                int idPlayer = this._listQuickTraversalAux[index];
+                playerBase = this._dictPlayersData[idPlayer];
                 if (playerBase.UserCamp == EUserCamp.eCamp1 && playerBase.PlayerType == EBattlePlayerType.eHero)
                 {
                     count++;
@@ -384,58 +383,55 @@ namespace battleServer.player
         /// </summary>
         public void onPlayerHurtEventHandle(BattleEventArgs args)
         {
-            int num = args.iData1;
-            int key = args.iData2;
-            int num3 = args.iData3;
-            int num4 = args.iData4;
-            bool flag = args.bData1;
-            bool flag2 = args.bData2;
-            if (this._dictPlayersData.ContainsKey(key))
+            int idAttacker = args.iData1;
+            int idVictim = args.iData2;
+            int nDamage = args.iData3;
+            if (this._dictPlayersData.ContainsKey(idVictim))
             {
-                PlayerDataBase base2 = this._dictPlayersData[key];
-                if (!base2.isDead())
+                PlayerDataBase victim = this._dictPlayersData[idVictim];
+                if (!victim.isDead())
                 {
                     // Current HP and max HP, the same pair the HP_UPDATE events carry.
-                    float num5 = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
-                    float num6 = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+                    float fCurHP = victim.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
+                    float fMaxHP = victim.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                     // Clamps to the range [0, max]. For example, 30 HP hit for 50 becomes 0. 120
                     // HP with a max of 100 becomes 100.
-                    num5 = Mathf.Max(0f, num5 - ((float) num3));
-                    num5 = Mathf.Min(num5, num6);
+                    fCurHP = Mathf.Max(0f, fCurHP - ((float) nDamage));
+                    fCurHP = Mathf.Min(fCurHP, fMaxHP);
                     // A lethal hit that stateDeadPostProcess absorbs leaves the unit at 1 HP, so
                     // the death branch below is skipped.
-                    if ((num5 <= 0f) && base2.stateDeadPostProcess(num, key))
+                    if ((fCurHP <= 0f) && victim.stateDeadPostProcess(idAttacker, idVictim))
                     {
-                        num5 = 1f;
+                        fCurHP = 1f;
                     }
-                    base2.setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, num5);
-                    BattleEventArgs args2 = BattleEventArgs.GetOne();
-                    args2.iData1 = key;
-                    args2.fData1 = num5;
-                    args2.fData2 = num6;
+                    victim.setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, fCurHP);
+                    BattleEventArgs hpArgs = BattleEventArgs.GetOne();
+                    hpArgs.iData1 = idVictim;
+                    hpArgs.fData1 = fCurHP;
+                    hpArgs.fData2 = fMaxHP;
                     // The HP update is raised before PLAYER_DEAD, so listeners see 0 HP before the
                     // death.
-                    BattleEventsManager.CallEvent(BattleEventID.PLAYER_HP_UPDATE, args2, false);
-                    if (num5 <= 0f)
+                    BattleEventsManager.CallEvent(BattleEventID.PLAYER_HP_UPDATE, hpArgs, false);
+                    if (fCurHP <= 0f)
                     {
-                        base2.setDead(true);
+                        victim.setDead(true);
                         // Clearing the last cast keeps a later interrupt from touching this unit's
                         // effects.
-                        base2.idSkillLastCast = 0;
+                        victim.idSkillLastCast = 0;
                         SkillMagicEffectDataManager magicEffectDataMgr = Utils.Singleton<Battle3DManager>.getInstance().MagicEffectDataMgr;
-                        foreach (int num7 in base2.MagicEffectsArray)
+                        foreach (int uuidMagicEffect in victim.MagicEffectsArray)
                         {
-                            magicEffectDataMgr.delDynMagicEffectObj(num7);
+                            magicEffectDataMgr.delDynMagicEffectObj(uuidMagicEffect);
                         }
-                        BattleEventArgs args3 = BattleEventArgs.GetOne();
-                        args3.iData1 = key;
-                        BattleEventsManager.CallEvent(BattleEventID.PLAYER_DEAD, args3, false);
+                        BattleEventArgs deadArgs = BattleEventArgs.GetOne();
+                        deadArgs.iData1 = idVictim;
+                        BattleEventsManager.CallEvent(BattleEventID.PLAYER_DEAD, deadArgs, false);
                         // LAST_HIT is raised only on the kill that leaves a single camp standing.
                         if (this.isOnlyOneCampAliveLeft())
                         {
-                            BattleEventArgs args4 = BattleEventArgs.GetOne();
-                            args4.iData1 = key;
-                            BattleEventsManager.CallEvent(BattleEventID.LAST_HIT, args4, false);
+                            BattleEventArgs lastHitArgs = BattleEventArgs.GetOne();
+                            lastHitArgs.iData1 = idVictim;
+                            BattleEventsManager.CallEvent(BattleEventID.LAST_HIT, lastHitArgs, false);
                         }
                     }
                 }
@@ -449,21 +445,21 @@ namespace battleServer.player
         public string getPlayersBlood(EUserCamp camp)
         {
             Dictionary<int, PlayerDataBase>.Enumerator enumerator = this._dictPlayersData.GetEnumerator();
-            JSONObject obj2 = new JSONObject();
+            JSONObject json = new JSONObject();
             for (int i = 0; i < this._dictPlayersData.Count; i++)
             {
                 if (enumerator.MoveNext())
                 {
                     int key = enumerator.Current.Key;
-                    PlayerDataBase base2 = enumerator.Current.Value;
-                    if (base2.UserCamp == camp)
+                    PlayerDataBase playerData = enumerator.Current.Value;
+                    if (playerData.UserCamp == camp)
                     {
-                        float num2 = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
-                        obj2.AddField(key.ToString(), num2.ToString());
+                        float fCurHP = playerData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
+                        json.AddField(key.ToString(), fCurHP.ToString());
                     }
                 }
             }
-            return obj2.ToString();
+            return json.ToString();
         }
 
         /// <summary>
@@ -473,26 +469,26 @@ namespace battleServer.player
         {
             if (this._dictPlayersData.ContainsKey(idPlayer))
             {
-                PlayerDataBase base2 = this._dictPlayersData[idPlayer];
-                if (!base2.isDead())
+                PlayerDataBase playerData = this._dictPlayersData[idPlayer];
+                if (!playerData.isDead())
                 {
-                    float num = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
-                    base2.setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, 0f);
+                    float fMaxHP = playerData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+                    playerData.setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, 0f);
                     BattleEventArgs args = BattleEventArgs.GetOne();
                     args.iData1 = idPlayer;
                     args.fData1 = 0f;
-                    args.fData2 = num;
+                    args.fData2 = fMaxHP;
                     BattleEventsManager.CallEvent(BattleEventID.PLAYER_HP_UPDATE, args, false);
-                    base2.setDead(true);
-                    base2.idSkillLastCast = 0;
+                    playerData.setDead(true);
+                    playerData.idSkillLastCast = 0;
                     SkillMagicEffectDataManager magicEffectDataMgr = Utils.Singleton<Battle3DManager>.getInstance().MagicEffectDataMgr;
-                    foreach (int num2 in base2.MagicEffectsArray)
+                    foreach (int uuidMagicEffect in playerData.MagicEffectsArray)
                     {
-                        magicEffectDataMgr.delDynMagicEffectObj(num2);
+                        magicEffectDataMgr.delDynMagicEffectObj(uuidMagicEffect);
                     }
-                    BattleEventArgs args2 = BattleEventArgs.GetOne();
-                    args2.iData1 = idPlayer;
-                    BattleEventsManager.CallEvent(BattleEventID.PLAYER_DEAD, args2, false);
+                    BattleEventArgs deadArgs = BattleEventArgs.GetOne();
+                    deadArgs.iData1 = idPlayer;
+                    BattleEventsManager.CallEvent(BattleEventID.PLAYER_DEAD, deadArgs, false);
                 }
             }
         }
@@ -503,22 +499,22 @@ namespace battleServer.player
         /// </summary>
         private void onPlayerBloodSuckEventHandle(BattleEventArgs args)
         {
-            int key = args.iData1;
-            int num2 = args.iData2;
-            if (this._dictPlayersData.ContainsKey(key))
+            int idPlayer = args.iData1;
+            int nAmount = args.iData2;
+            if (this._dictPlayersData.ContainsKey(idPlayer))
             {
-                PlayerDataBase base2 = this._dictPlayersData[key];
-                if (!base2.isDead())
+                PlayerDataBase playerData = this._dictPlayersData[idPlayer];
+                if (!playerData.isDead())
                 {
-                    float num3 = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
-                    float num4 = base2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
-                    num3 = Mathf.Min(num3 + num2, num4);
-                    base2.setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, num3);
-                    BattleEventArgs args2 = BattleEventArgs.GetOne();
-                    args2.iData1 = key;
-                    args2.fData1 = num3;
-                    args2.fData2 = num4;
-                    BattleEventsManager.CallEvent(BattleEventID.PLAYER_HP_UPDATE, args2, false);
+                    float fCurHP = playerData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
+                    float fMaxHP = playerData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+                    fCurHP = Mathf.Min(fCurHP + nAmount, fMaxHP);
+                    playerData.setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, fCurHP);
+                    BattleEventArgs hpArgs = BattleEventArgs.GetOne();
+                    hpArgs.iData1 = idPlayer;
+                    hpArgs.fData1 = fCurHP;
+                    hpArgs.fData2 = fMaxHP;
+                    BattleEventsManager.CallEvent(BattleEventID.PLAYER_HP_UPDATE, hpArgs, false);
                 }
             }
         }
@@ -536,8 +532,8 @@ namespace battleServer.player
                 int idSkillLastCast = playerData.idSkillLastCast;
                 if (idSkillLastCast != 0)
                 {
-                    SkillDynamicObject obj2 = Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.getSkillDynObj(idSkillLastCast);
-                    if ((obj2 != null) && (obj2.CfgData.fCastTime > 0f))
+                    SkillDynamicObject skillDyn = Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.getSkillDynObj(idSkillLastCast);
+                    if ((skillDyn != null) && (skillDyn.CfgData.fCastTime > 0f))
                     {
                         Utils.Singleton<Battle3DManager>.getInstance().MagicEffectDataMgr.delDynMagicEffectObjBySkillID(idSkillLastCast);
                     }
@@ -553,15 +549,15 @@ namespace battleServer.player
         public bool isOnlyOneCampAliveLeft()
         {
             this._listCamp.Clear();
-            PlayerDataBase base2 = null;
+            PlayerDataBase playerData = null;
             for (int i = 0; i < this._listQuickTraversalAux.Count; i++)
             {
                 int key = this._listQuickTraversalAux[i];
-                base2 = this._dictPlayersData[key];
-                if ((base2.PlayerType != EBattlePlayerType.eSummoned) && (base2.PlayerType != EBattlePlayerType.eDestructable))
+                playerData = this._dictPlayersData[key];
+                if ((playerData.PlayerType != EBattlePlayerType.eSummoned) && (playerData.PlayerType != EBattlePlayerType.eDestructable))
                 {
-                    EUserCamp userCamp = base2.UserCamp;
-                    if (base2.isWaitingResurgence() || !base2.isDead())
+                    EUserCamp userCamp = playerData.UserCamp;
+                    if (playerData.isWaitingResurgence() || !playerData.isDead())
                     {
                         if (!this._listCamp.Contains(userCamp))
                         {
@@ -585,15 +581,15 @@ namespace battleServer.player
         public EUserCamp getVictoryCamp()
         {
             this._listCamp.Clear();
-            PlayerDataBase base2 = null;
+            PlayerDataBase playerData = null;
             for (int i = 0; i < this._listQuickTraversalAux.Count; i++)
             {
                 int key = this._listQuickTraversalAux[i];
-                base2 = this._dictPlayersData[key];
-                if ((base2.PlayerType != EBattlePlayerType.eSummoned) && (base2.PlayerType != EBattlePlayerType.eDestructable))
+                playerData = this._dictPlayersData[key];
+                if ((playerData.PlayerType != EBattlePlayerType.eSummoned) && (playerData.PlayerType != EBattlePlayerType.eDestructable))
                 {
-                    EUserCamp userCamp = base2.UserCamp;
-                    if (base2.isWaitingResurgence() || !base2.isDead())
+                    EUserCamp userCamp = playerData.UserCamp;
+                    if (playerData.isWaitingResurgence() || !playerData.isDead())
                     {
                         if (!this._listCamp.Contains(userCamp))
                         {
@@ -616,24 +612,24 @@ namespace battleServer.player
         public void StartAllSkillCD()
         {
 
-            PlayerDataBase base2 = null;
+            PlayerDataBase playerData = null;
             for (int i = 0; i < this._listQuickTraversalAux.Count; i++)
             {
                 int key = this._listQuickTraversalAux[i];
-                base2 = this._dictPlayersData[key];
-                if (base2.PlayerType == EBattlePlayerType.eHero)
+                playerData = this._dictPlayersData[key];
+                if (playerData.PlayerType == EBattlePlayerType.eHero)
                 {
-                    int num3 = Utils.Singleton<Battle3DManager>.getInstance().getPlayerSkillUUID(key);
-                    SkillDynamicObject obj2 = Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.getSkillDynObj(num3);
-                    if (obj2 != null)
+                    int uuidSkill = Utils.Singleton<Battle3DManager>.getInstance().getPlayerSkillUUID(key);
+                    SkillDynamicObject skillDyn = Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.getSkillDynObj(uuidSkill);
+                    if (skillDyn != null)
                     {
-                        float argf = obj2.enterCoolingDown();
-                        if (base2.UserCamp == EUserCamp.eCamp1)
+                        float fCDTime = skillDyn.enterCoolingDown();
+                        if (playerData.UserCamp == EUserCamp.eCamp1)
                         {
                             BattleEventArgs args = BattleEventArgs.GetOne();
-                            args.skillDyn = obj2;
+                            args.skillDyn = skillDyn;
                             BattleEventsManager.CallEvent(BattleEventID.SKILL_ENTER_CD, args, false);
-                            UI.Controller.UIManager.CallLuaFuncParam("Battle3DWin:SkillEnterCD", ((argf).ToString()), num3);
+                            UI.Controller.UIManager.CallLuaFuncParam("Battle3DWin:SkillEnterCD", ((fCDTime).ToString()), uuidSkill);
 
                         }
                     }
@@ -648,25 +644,25 @@ namespace battleServer.player
         /// </summary>
         public void updateData()
         {
-            PlayerDataBase base2;
+            PlayerDataBase playerData;
             if (UnityEngine.Time.time - this._fPreviousUpdateTime >= this.PLAYER_DATA_UPDATE_INTERVAL)
             {
                 this._fPreviousUpdateTime = UnityEngine.Time.time;
-                base2 = null;
+                playerData = null;
                 for (int i = 0; i < this._listQuickTraversalAux.Count; i++)
                 {
                     int key = this._listQuickTraversalAux[i];
-                    base2 = this._dictPlayersData[key];
-                    if (!base2.isDead() && (base2.PlayerType == EBattlePlayerType.eSummoned))
+                    playerData = this._dictPlayersData[key];
+                    if (!playerData.isDead() && (playerData.PlayerType == EBattlePlayerType.eSummoned))
                     {
-                        BattleSummonedUnitData data = base2 as BattleSummonedUnitData;
+                        BattleSummonedUnitData data = playerData as BattleSummonedUnitData;
                         if (((data != null) && !data.isDead()) && data.isSurvivalTimeRunOut())
                         {
                             data.setDead(true);
                             data.setAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, 0f);
-                            foreach (int num3 in data.MagicEffectsArray)
+                            foreach (int uuidMagicEffect in data.MagicEffectsArray)
                             {
-                                Utils.Singleton<Battle3DManager>.getInstance().MagicEffectDataMgr.delDynMagicEffectObj(num3);
+                                Utils.Singleton<Battle3DManager>.getInstance().MagicEffectDataMgr.delDynMagicEffectObj(uuidMagicEffect);
                             }
                             BattleEventArgs args = BattleEventArgs.GetOne();
                             args.iData1 = data.idPlayer;
