@@ -37,70 +37,70 @@ namespace battleServer.skill
         /// </summary>
         private void onSkillStartStageRequestEventHandle(BattleEventArgs args)
         {
-            int arg = args.iData1;
-            if (this._dictDynamicSkills.ContainsKey(arg))
+            int uuidSkill = args.iData1;
+            if (this._dictDynamicSkills.ContainsKey(uuidSkill))
             {
-                SkillDynamicObject obj2 = this._dictDynamicSkills[arg];
-                SkillStageProcessorBase stageProcessor = obj2.getStageProcessor(ESkillStage.eStart);
+                SkillDynamicObject skillDyn = this._dictDynamicSkills[uuidSkill];
+                SkillStageProcessorBase stageProcessor = skillDyn.getStageProcessor(ESkillStage.eStart);
                 if (stageProcessor != null)
                 {
-                    stageProcessor.onRequest(obj2);
+                    stageProcessor.onRequest(skillDyn);
                 }
             }
         }
 
         private void onSkillSingStageRequestEventHandle(BattleEventArgs args)
         {
-            int arg = args.iData1;
-            if (this._dictDynamicSkills.ContainsKey(arg))
+            int uuidSkill = args.iData1;
+            if (this._dictDynamicSkills.ContainsKey(uuidSkill))
             {
-                SkillDynamicObject obj2 = this._dictDynamicSkills[arg];
-                SkillStageProcessorBase stageProcessor = obj2.getStageProcessor(ESkillStage.eSinging);
+                SkillDynamicObject skillDyn = this._dictDynamicSkills[uuidSkill];
+                SkillStageProcessorBase stageProcessor = skillDyn.getStageProcessor(ESkillStage.eSinging);
                 if (stageProcessor != null)
                 {
-                    stageProcessor.onRequest(obj2);
+                    stageProcessor.onRequest(skillDyn);
                 }
             }
         }
 
         private void onSkillCastStageRequestEventHandle(BattleEventArgs args)
         {
-            int arg = args.iData1;
-            if (this._dictDynamicSkills.ContainsKey(arg))
+            int uuidSkill = args.iData1;
+            if (this._dictDynamicSkills.ContainsKey(uuidSkill))
             {
-                SkillDynamicObject obj2 = this._dictDynamicSkills[arg];
-                SkillStageProcessorBase stageProcessor = obj2.getStageProcessor(ESkillStage.eCast);
+                SkillDynamicObject skillDyn = this._dictDynamicSkills[uuidSkill];
+                SkillStageProcessorBase stageProcessor = skillDyn.getStageProcessor(ESkillStage.eCast);
                 if (stageProcessor != null)
                 {
-                    stageProcessor.onRequest(obj2);
+                    stageProcessor.onRequest(skillDyn);
                 }
             }
         }
 
         private void onSkillTrajectStageRequestEventHandle(BattleEventArgs args)
         {
-            int arg = args.iData1;
-            if (this._dictDynamicSkills.ContainsKey(arg))
+            int uuidSkill = args.iData1;
+            if (this._dictDynamicSkills.ContainsKey(uuidSkill))
             {
-                SkillDynamicObject obj2 = this._dictDynamicSkills[arg];
-                SkillStageProcessorBase stageProcessor = obj2.getStageProcessor(ESkillStage.eTrajectory);
+                SkillDynamicObject skillDyn = this._dictDynamicSkills[uuidSkill];
+                SkillStageProcessorBase stageProcessor = skillDyn.getStageProcessor(ESkillStage.eTrajectory);
                 if (stageProcessor != null)
                 {
-                    stageProcessor.onRequest(obj2);
+                    stageProcessor.onRequest(skillDyn);
                 }
             }
         }
 
         private void onSkillEndStageRequestEventHandle(BattleEventArgs args)
         {
-            int arg = args.iData1;
-            if (this._dictDynamicSkills.ContainsKey(arg))
+            int uuidSkill = args.iData1;
+            if (this._dictDynamicSkills.ContainsKey(uuidSkill))
             {
-                SkillDynamicObject obj2 = this._dictDynamicSkills[arg];
-                SkillStageProcessorBase stageProcessor = obj2.getStageProcessor(ESkillStage.eEnd);
+                SkillDynamicObject skillDyn = this._dictDynamicSkills[uuidSkill];
+                SkillStageProcessorBase stageProcessor = skillDyn.getStageProcessor(ESkillStage.eEnd);
                 if (stageProcessor != null)
                 {
-                    stageProcessor.onRequest(obj2);
+                    stageProcessor.onRequest(skillDyn);
                 }
             }
         }
@@ -110,45 +110,45 @@ namespace battleServer.skill
         /// </summary>
         private void onSkillAddHitTargetRequestEventHandle(BattleEventArgs args)
         {
-            int key = args.iData1;
+            int uuidSkill = args.iData1;
             int hitTarget = args.iData2;
             ESkillStage skillStage = args.skillStage;
-            if (this._dictDynamicSkills.ContainsKey(key))
+            if (this._dictDynamicSkills.ContainsKey(uuidSkill))
             {
-                SkillDynamicObject obj2 = this._dictDynamicSkills[key];
-                SkillStageProcessorBase stageProcessor = obj2.getStageProcessor(skillStage);
+                SkillDynamicObject skillDyn = this._dictDynamicSkills[uuidSkill];
+                SkillStageProcessorBase stageProcessor = skillDyn.getStageProcessor(skillStage);
                 if (stageProcessor != null)
                 {
-                    stageProcessor.onHitTargetRequest(obj2, hitTarget);
+                    stageProcessor.onHitTargetRequest(skillDyn, hitTarget);
                 }
             }
         }
 
         /// <summary>
         /// A normal-attack hit triggers the end-stage effects of every normal-attack skill the
-        /// caster owns at level 1 or higher. This includes the skill that hit. obj2 is reused for
+        /// caster owns at level 1 or higher. This includes the skill that hit. skillDyn is reused for
         /// each skill in the loop.
         /// </summary>
         private void onSkillHitTargetEventHandle(BattleEventArgs args)
         {
-            int num = args.iData1;
+            int uuidSkill = args.iData1;
             int target = args.iData2;
-            if (this._dictDynamicSkills.ContainsKey(num))
+            if (this._dictDynamicSkills.ContainsKey(uuidSkill))
             {
-                SkillDynamicObject obj2 = this._dictDynamicSkills[num];
-                if (obj2.isNormalAtkSkill())
+                SkillDynamicObject skillDyn = this._dictDynamicSkills[uuidSkill];
+                if (skillDyn.isNormalAtkSkill())
                 {
-                    battleServer.player.PlayerDataBase playerData = Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(obj2.idPlayer);
+                    battleServer.player.PlayerDataBase playerData = Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(skillDyn.idPlayer);
                     if (playerData != null)
                     {
-                        foreach (int num2 in playerData.SkillList)
+                        foreach (int uuidOwnedSkill in playerData.SkillList)
                         {
-                            if (this._dictDynamicSkills.ContainsKey(num2))
+                            if (this._dictDynamicSkills.ContainsKey(uuidOwnedSkill))
                             {
-                                obj2 = this._dictDynamicSkills[num2];
-                                if (((obj2 != null) && (obj2.CfgData.eCastType == ESkillCastType.eNormalAttack)) && (obj2.Level > 0))
+                                skillDyn = this._dictDynamicSkills[uuidOwnedSkill];
+                                if (((skillDyn != null) && (skillDyn.CfgData.eCastType == ESkillCastType.eNormalAttack)) && (skillDyn.Level > 0))
                                 {
-                                    obj2.createStageDynMagicEffect(ESkillStage.eEnd, target);
+                                    skillDyn.createStageDynMagicEffect(ESkillStage.eEnd, target);
                                 }
                             }
                         }
@@ -159,12 +159,12 @@ namespace battleServer.skill
 
         public void onSkillSilencedEventHandle(BattleEventArgs args)
         {
-            int key = args.iData1;
+            int uuidSkill = args.iData1;
             bool silenced = args.bData1;
-            if (this._dictDynamicSkills.ContainsKey(key))
+            if (this._dictDynamicSkills.ContainsKey(uuidSkill))
             {
-                SkillDynamicObject obj2 = this._dictDynamicSkills[key];
-                obj2.Silence = silenced;
+                SkillDynamicObject skillDyn = this._dictDynamicSkills[uuidSkill];
+                skillDyn.Silence = silenced;
             }
         }
 
