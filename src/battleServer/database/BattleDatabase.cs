@@ -132,68 +132,68 @@ namespace battleServer.database
 				{
 					while(enumerator.MoveNext())
 					{
-						KeyValuePair<string,SkillBaseConfigItem> current = enumerator.Current;
-						SkillBaseConfigItem value = current.Value;
-						int num = System.Convert.ToInt32(current.Key);
+						KeyValuePair<string,SkillBaseConfigItem> entry = enumerator.Current;
+						SkillBaseConfigItem cfgItem = entry.Value;
+						int idSkillType = System.Convert.ToInt32(entry.Key);
 						// The first entry wins for duplicate numeric ids, such as "01" and "1".
-						if(this._dictData.ContainsKey(num))
+						if(this._dictData.ContainsKey(idSkillType))
 						{
 							continue;
 						}
 						SkillDataItem skillDataItem = new SkillDataItem();
-						skillDataItem.idSkillType = num;
-						int num2 = value.cast_area_type;
+						skillDataItem.idSkillType = idSkillType;
+						int nAreaType = cfgItem.cast_area_type;
 
-						string text = value.cast_area_param;
-						string[] array = text.Split(new char[]
+						string strAreaParam = cfgItem.cast_area_param;
+						string[] arrAreaParam = strAreaParam.Split(new char[]
 						{
 							','
 						});
 						// cast_area_param must be exactly three comma-separated numbers. Otherwise
 						// the range is zeroed and an error is logged, so the skill still loads.
-						if(array != null && array.Length == 3)
+						if(arrAreaParam != null && arrAreaParam.Length == 3)
 						{
-							skillDataItem.objRange = new SkillAreaRule(num2, System.Convert.ToSingle(array[0]), System.Convert.ToSingle(array[1]), System.Convert.ToSingle(array[2]));
+							skillDataItem.objRange = new SkillAreaRule(nAreaType, System.Convert.ToSingle(arrAreaParam[0]), System.Convert.ToSingle(arrAreaParam[1]), System.Convert.ToSingle(arrAreaParam[2]));
 						}
 						else
 						{
-							skillDataItem.objRange = new SkillAreaRule(num2, 0f, 0f, 0f);
-							Debug.LogError(current.Key + "技能配置错误：cast_area_param=" + text);
+							skillDataItem.objRange = new SkillAreaRule(nAreaType, 0f, 0f, 0f);
+							Debug.LogError(entry.Key + "技能配置错误：cast_area_param=" + strAreaParam);
 						}
-						skillDataItem.eStartTargetType = (ETargetSelectType)value.goal;
-						skillDataItem.iGoalNeed = value.goal_need;
-						skillDataItem.eTargetScopeType = (ESKillTargetScopeType)System.Convert.ToInt32(value.scope);
-						skillDataItem.eColliderAreaActionType = (EColliderAreaAction)System.Convert.ToInt32(value.area_action_type);
+						skillDataItem.eStartTargetType = (ETargetSelectType)cfgItem.goal;
+						skillDataItem.iGoalNeed = cfgItem.goal_need;
+						skillDataItem.eTargetScopeType = (ESKillTargetScopeType)System.Convert.ToInt32(cfgItem.scope);
+						skillDataItem.eColliderAreaActionType = (EColliderAreaAction)System.Convert.ToInt32(cfgItem.area_action_type);
 						// Config times are in milliseconds and are converted to seconds, for
 						// example 1500 becomes 1.5.
-						skillDataItem.fColliderAreaActionTime = (float)System.Convert.ToInt32(value.area_action_time) / 1000f;
-						skillDataItem.eCastType = (ESkillCastType)value.trigger_type;
-						skillDataItem.fCDTime = (float)value.cooling / 1000f;
-						skillDataItem.nHPRequest = value.hp_need;
+						skillDataItem.fColliderAreaActionTime = (float)System.Convert.ToInt32(cfgItem.area_action_time) / 1000f;
+						skillDataItem.eCastType = (ESkillCastType)cfgItem.trigger_type;
+						skillDataItem.fCDTime = (float)cfgItem.cooling / 1000f;
+						skillDataItem.nHPRequest = cfgItem.hp_need;
 						// delay and action are stored as given, without the /1000 used for the
 						// other times.
-						skillDataItem.fSingTime = value.delay;
-						skillDataItem.fSkillAnimTime = value.action;
+						skillDataItem.fSingTime = cfgItem.delay;
+						skillDataItem.fSkillAnimTime = cfgItem.action;
 						skillDataItem.eIgnoreMagicImmunityType = ESkillIgnoreImmunityType.eNone;
 						skillDataItem.bEffectOrder = false;
 						skillDataItem.arrMagicEffect = new int[]
 						{
-							value.effect_1,
-							value.effect_2,
-							value.effect_3,
-							value.effect_4,
-							value.effect_5,
-							value.effect_6
+							cfgItem.effect_1,
+							cfgItem.effect_2,
+							cfgItem.effect_3,
+							cfgItem.effect_4,
+							cfgItem.effect_5,
+							cfgItem.effect_6
 						};
 						// move == 0 means moving interrupts the cast.
-						skillDataItem.bMoveInterruptCast = (value.move == 0);
-						skillDataItem.idSkillTypeExtra = value.add_skill;
-						skillDataItem.nSkillExtraProbability = value.skill_pro;
+						skillDataItem.bMoveInterruptCast = (cfgItem.move == 0);
+						skillDataItem.idSkillTypeExtra = cfgItem.add_skill;
+						skillDataItem.nSkillExtraProbability = cfgItem.skill_pro;
 						// moment is a comma list of stage codes that SkillStageInfo checks.
-						skillDataItem.objStageInfo = new SkillStageInfo(value.moment);
+						skillDataItem.objStageInfo = new SkillStageInfo(cfgItem.moment);
 
-						skillDataItem.fCastTime = (float)System.Convert.ToInt32(value.conjure_time) / 1000f;
-						skillDataItem.eInterruptedType = (ESkillInterruptedType)value.stop;
+						skillDataItem.fCastTime = (float)System.Convert.ToInt32(cfgItem.conjure_time) / 1000f;
+						skillDataItem.eInterruptedType = (ESkillInterruptedType)cfgItem.stop;
 						this._dictData[skillDataItem.idSkillType] = skillDataItem;
 					}
 				}
@@ -244,51 +244,51 @@ namespace battleServer.database
 				{
 					while(enumerator.MoveNext())
 					{
-						KeyValuePair<string,MagicConfigItem> current = enumerator.Current;
-						MagicConfigItem value = current.Value;
-						int num = System.Convert.ToInt32(current.Key);
-						if(this._dictData.ContainsKey(num))
+						KeyValuePair<string,MagicConfigItem> entry = enumerator.Current;
+						MagicConfigItem cfgItem = entry.Value;
+						int idMagicEffect = System.Convert.ToInt32(entry.Key);
+						if(this._dictData.ContainsKey(idMagicEffect))
 						{
 							continue;
 						}
 						MagicEffectDataItem magicEffectDataItem = new MagicEffectDataItem();
-						magicEffectDataItem.idMagicEffect = num;
-						magicEffectDataItem.idStateType = value.status_id;
-						int num2 = value.cast_area_type;
-						string text = value.cast_area_param;
-						string[] array = text.Split(new char[]
+						magicEffectDataItem.idMagicEffect = idMagicEffect;
+						magicEffectDataItem.idStateType = cfgItem.status_id;
+						int nAreaType = cfgItem.cast_area_type;
+						string strAreaParam = cfgItem.cast_area_param;
+						string[] arrAreaParam = strAreaParam.Split(new char[]
 						{
 							','
 						});
 						// A cast_area_param with fewer than three parts zeroes the range and logs
 						// an error, so the effect still loads.
-						if(array != null && array.Length >= 3)
+						if(arrAreaParam != null && arrAreaParam.Length >= 3)
 						{
-							magicEffectDataItem.objRange = new SkillAreaRule(num2, System.Convert.ToSingle(array[0]), System.Convert.ToSingle(array[1]), System.Convert.ToSingle(array[2]));
+							magicEffectDataItem.objRange = new SkillAreaRule(nAreaType, System.Convert.ToSingle(arrAreaParam[0]), System.Convert.ToSingle(arrAreaParam[1]), System.Convert.ToSingle(arrAreaParam[2]));
 						}
 						else
 						{
-							magicEffectDataItem.objRange = new SkillAreaRule(num2, 0f, 0f, 0f);
-							Debug.LogError(current.Key + "cast_area_param=" + text);
+							magicEffectDataItem.objRange = new SkillAreaRule(nAreaType, 0f, 0f, 0f);
+							Debug.LogError(entry.Key + "cast_area_param=" + strAreaParam);
 						}
-						magicEffectDataItem.eTargetType = (ETargetSelectType)value.goal;
+						magicEffectDataItem.eTargetType = (ETargetSelectType)cfgItem.goal;
 						magicEffectDataItem.eAIPriorityTarget = 0;
-						magicEffectDataItem.eEffectStage = (battleBaseDefine.ESkillStage)value.stage;
-						magicEffectDataItem.eMagicType = (EMagicEffectType)value.hurt_type;
-						magicEffectDataItem.nMaxTargets = value.goal_num;
-						magicEffectDataItem.nHurtCalculateType = value.calculate_type;
-						magicEffectDataItem.fHurtCoefficient = value.hurt_skill;
-						magicEffectDataItem.nHurtCount = value.hurt_num;
-						magicEffectDataItem.fBaseHurt = value.hurt_base;
-						magicEffectDataItem.fHurtAdd = value.hurt_add;
-						magicEffectDataItem.nProbablity = value.status_pro;
-						magicEffectDataItem.data1 = value.data_1;
-						magicEffectDataItem.data2 = value.data_2;
-						magicEffectDataItem.data3 = value.data_3;
-						magicEffectDataItem.data4 = value.data_4;
-						magicEffectDataItem.data5 = value.data_5;
-						magicEffectDataItem.data6 = value.data_6;
-						this._dictData[num] = magicEffectDataItem;
+						magicEffectDataItem.eEffectStage = (battleBaseDefine.ESkillStage)cfgItem.stage;
+						magicEffectDataItem.eMagicType = (EMagicEffectType)cfgItem.hurt_type;
+						magicEffectDataItem.nMaxTargets = cfgItem.goal_num;
+						magicEffectDataItem.nHurtCalculateType = cfgItem.calculate_type;
+						magicEffectDataItem.fHurtCoefficient = cfgItem.hurt_skill;
+						magicEffectDataItem.nHurtCount = cfgItem.hurt_num;
+						magicEffectDataItem.fBaseHurt = cfgItem.hurt_base;
+						magicEffectDataItem.fHurtAdd = cfgItem.hurt_add;
+						magicEffectDataItem.nProbablity = cfgItem.status_pro;
+						magicEffectDataItem.data1 = cfgItem.data_1;
+						magicEffectDataItem.data2 = cfgItem.data_2;
+						magicEffectDataItem.data3 = cfgItem.data_3;
+						magicEffectDataItem.data4 = cfgItem.data_4;
+						magicEffectDataItem.data5 = cfgItem.data_5;
+						magicEffectDataItem.data6 = cfgItem.data_6;
+						this._dictData[idMagicEffect] = magicEffectDataItem;
 					}
 				}
 			}
@@ -420,12 +420,12 @@ namespace battleServer.database
 				// The sector apex is pushed Distance ahead of the reference. The range check uses
 				// twice the Radius, and the angle limit is half of SectorAngle on each side of
 				// forward.
-				Vector3 a = this._tfReference.position + this.Distance * this._tfReference.forward;
-				float num = Vector3.Distance(a, tfTarget.position);
-				Vector3 from = Vector3.Normalize(tfTarget.position - a);
+				Vector3 apex = this._tfReference.position + this.Distance * this._tfReference.forward;
+				float fDistance = Vector3.Distance(apex, tfTarget.position);
+				Vector3 from = Vector3.Normalize(tfTarget.position - apex);
 				Vector3 forward = this._tfReference.forward;
-				float num2 = Vector3.Angle(forward, from);
-				if(num <= this.Radius * 2f && num2 < this.SectorAngle / 2f)
+				float fAngle = Vector3.Angle(forward, from);
+				if(fDistance <= this.Radius * 2f && fAngle < this.SectorAngle / 2f)
 				{
 					return true;
 				}
@@ -436,25 +436,25 @@ namespace battleServer.database
 				// reference.
 				if(Utils.LocalMathf.Approximately(this.Width, 0f))
 				{
-					float num3 = Vector3.Distance(this._tfReference.position, tfTarget.position);
-					if(num3 <= this.Length)
+					float fDistance = Vector3.Distance(this._tfReference.position, tfTarget.position);
+					if(fDistance <= this.Length)
 					{
 						return true;
 					}
 				}
 				else
 				{
-					Vector3 b = this._tfReference.position + this.Distance * this._tfReference.forward;
+					Vector3 boxCenter = this._tfReference.position + this.Distance * this._tfReference.forward;
 					// With no offset, the box is centred half its length ahead, so it starts at
 					// the caster.
 					if(Utils.LocalMathf.Approximately(this.Distance, 0f))
 					{
-						b = this._tfReference.position + this.Length / 2f * this._tfReference.forward;
+						boxCenter = this._tfReference.position + this.Length / 2f * this._tfReference.forward;
 					}
 					float x;
 					// The box rotates with the facing direction: length along forward, width
 					// along right.
-					Vector3 d = tfTarget.position - b;
+					Vector3 d = tfTarget.position - boxCenter;
 					d.y = 0f;
 					x = Vector3.Dot(d, this._tfReference.forward);
 					float z = Vector3.Dot(d, this._tfReference.right);
