@@ -30,19 +30,19 @@ namespace SkillFormula
 				this._valid = false;
 				return;
 			}
-			int num = args.Length / 3;
-			int num2 = 0;
-			this._mins = new float[num];
-			this._maxs = new float[num];
-			this._rlts = new float[num];
+			int nBands = args.Length / 3;
+			int nBand = 0;
+			this._mins = new float[nBands];
+			this._maxs = new float[nBands];
+			this._rlts = new float[nBands];
 			for(int i = 0;
 			i < args.Length;
 			i += 3)
 			{
-				this._mins[num2] = System.Convert.ToSingle(args[i]);
-				this._maxs[num2] = System.Convert.ToSingle(args[i + 1]);
-				this._rlts[num2] = System.Convert.ToSingle(args[i + 2]);
-				num2++;
+				this._mins[nBand] = System.Convert.ToSingle(args[i]);
+				this._maxs[nBand] = System.Convert.ToSingle(args[i + 1]);
+				this._rlts[nBand] = System.Convert.ToSingle(args[i + 2]);
+				nBand++;
 			}
 		}
 
@@ -50,27 +50,27 @@ namespace SkillFormula
 		{
 			// The input is read before the validity check, so even an invalid Lookup needs at
 			// least one calc child.
-			float num = base.CalcNodes[0].value();
+			float fInput = base.CalcNodes[0].value();
 			if(!this._valid)
 			{
-				return num;
+				return fInput;
 			}
 			// Progressive banding: every band the input has fully passed adds its whole width
 			// times its rate, and the band the input falls in adds only the covered part. With
 			// bands (1,10,2) and (11,20,3), an input of 15 gives (10-1+1)*2 + (15-11+1)*3 = 20 +
 			// 15 = 35.
-			int num2 = this._mins.Length;
-			float num3 = 0f;
-			int num4;
+			int nBands = this._mins.Length;
+			float fTotal = 0f;
+			int nBand;
 			// The search starts at 1 because a band is only counted in full once the input reaches
-			// the next band's minimum. On exit, num4-1 is the band holding the input.
-			for(num4 = 1;
-			num4 < num2;
-			num4++)
+			// the next band's minimum. On exit, nBand-1 is the band holding the input.
+			for(nBand = 1;
+			nBand < nBands;
+			nBand++)
 			{
-				if(num >= this._mins[num4])
+				if(fInput >= this._mins[nBand])
 				{
-					num3 += (this._maxs[num4 - 1] - this._mins[num4 - 1] + 1f) * this._rlts[num4 - 1];
+					fTotal += (this._maxs[nBand - 1] - this._mins[nBand - 1] + 1f) * this._rlts[nBand - 1];
 				}
 				else
 				{
@@ -79,7 +79,7 @@ namespace SkillFormula
 			}
 			// Widths are inclusive (+1), so bands are treated as integer ranges. An input below
 			// the first minimum makes this term negative.
-			return num3 + (num - this._mins[num4 - 1] + 1f) * this._rlts[num4 - 1];
+			return fTotal + (fInput - this._mins[nBand - 1] + 1f) * this._rlts[nBand - 1];
 		}
 	}
 
@@ -130,9 +130,8 @@ namespace SkillFormula
 				this._valid = false;
 				return;
 			}
-			int num = args.Length;
 			for(int i = 0;
-			i < num;
+			i < args.Length;
 			i += 2)
 			{
 				this._kvs.Add(new KeyValuePair<int, float>(System.Convert.ToInt32(args[i]), System.Convert.ToSingle(args[i + 1])));
@@ -154,11 +153,11 @@ namespace SkillFormula
 				i < this._kvs.Count;
 				i++)
 				{
-					KeyValuePair<int, float> keyValuePair = this._kvs[i];
-					float value = this.formula.getAttackerAttr(keyValuePair.Key) + keyValuePair.Value;
+					KeyValuePair<int, float> bonus = this._kvs[i];
+					float value = this.formula.getAttackerAttr(bonus.Key) + bonus.Value;
 					// updateAttackerAttr ignores ids that are not subscribed, so a bonus on any
 					// other attribute is dropped.
-					this.formula.updateAttackerAttr(keyValuePair.Key, value);
+					this.formula.updateAttackerAttr(bonus.Key, value);
 				}
 			}
 		}
@@ -181,9 +180,8 @@ namespace SkillFormula
 				this._valid = false;
 				return;
 			}
-			int num = args.Length;
 			for(int i = 0;
-			i < num;
+			i < args.Length;
 			i += 2)
 			{
 				this._kvs.Add(new KeyValuePair<int, float>(System.Convert.ToInt32(args[i]), System.Convert.ToSingle(args[i + 1])));
@@ -204,9 +202,9 @@ namespace SkillFormula
 				i < this._kvs.Count;
 				i++)
 				{
-					KeyValuePair<int, float> keyValuePair = this._kvs[i];
-					float value = this.formula.getDefenderAttr(keyValuePair.Key) + keyValuePair.Value;
-					this.formula.updateDefenderAttr(keyValuePair.Key, value);
+					KeyValuePair<int, float> bonus = this._kvs[i];
+					float value = this.formula.getDefenderAttr(bonus.Key) + bonus.Value;
+					this.formula.updateDefenderAttr(bonus.Key, value);
 				}
 			}
 		}
@@ -403,11 +401,11 @@ namespace SkillFormula
 			this._defenderAttrs.Clear();
 			Battle3DManager smgr = Utils.Singleton<Battle3DManager>.getInstance();
 			PlayerDataBase playerData = smgr.PlayerDataMgr.getPlayerData(idPlayer);
-			PlayerDataBase playerData2 = smgr.PlayerDataMgr.getPlayerData(idTarget);
+			PlayerDataBase targetData = smgr.PlayerDataMgr.getPlayerData(idTarget);
 			SkillDynamicObject skillDynObj = smgr.SkillDynDataMgr.getSkillDynObj(data.uuidSkill);
 			// If a lookup fails, the maps stay empty and the counter flags and coefficient keep
 			// their previous values.
-			if(playerData == null || playerData2 == null || skillDynObj == null)
+			if(playerData == null || targetData == null || skillDynObj == null)
 			{
 				return;
 			}
@@ -417,10 +415,10 @@ namespace SkillFormula
 			i++)
 			{
 				int key = this._subscribedAttrTypes[i];
-				float attribute = playerData.getAttribute<float>(key);
-				float attribute2 = playerData2.getAttribute<float>(key);
-				this._attakcerAttrs.Add(key, attribute);
-				this._defenderAttrs.Add(key, attribute2);
+				float attackerValue = playerData.getAttribute<float>(key);
+				float defenderValue = targetData.getAttribute<float>(key);
+				this._attakcerAttrs.Add(key, attackerValue);
+				this._defenderAttrs.Add(key, defenderValue);
 			}
 			//技能成长系数
 			this.SkillGrowupValue = data.fLevGrowupValue;
@@ -428,7 +426,7 @@ namespace SkillFormula
 			// The coefficient grows linearly with level. For example, 1.2 + 0.1*(5-1) = 1.6 at
 			// level 5, and level 1 gives the base coefficient.
 			this.SkillCoefficient = data.fCoefficient + data.fLevGrowupValue * (data.nLev - 1f);
-			this.propertyCounter(playerData,playerData2);
+			this.propertyCounter(playerData,targetData);
 			this.execNode(this._counterFactor);
 			this.execNode(this._extraFactor0);
 			this.execNode(this._extraFactor1);
