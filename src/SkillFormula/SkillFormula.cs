@@ -264,22 +264,22 @@ namespace SkillFormula
 		/// </summary>
 		public Formula()
 		{
-			this.subscribeAttr(101);
-			this.subscribeAttr(102);
-			this.subscribeAttr(103);
-			this.subscribeAttr(104);
-			this.subscribeAttr(105);
-			this.subscribeAttr(106);
-			this.subscribeAttr(107);
-			this.subscribeAttr(110);
-			this.subscribeAttr(111);
-			this.subscribeAttr(112);
-			this.subscribeAttr(113);
-			this.subscribeAttr(120);
-			this.subscribeAttr(121);
-			this.subscribeAttr(122);
-			this.subscribeAttr(123);
-			this.subscribeAttr(124);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_ATK);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_DEF);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_CRIT);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_CRIT_RES);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_RATING);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_DODGE);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_DEF_ADDITION);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_CRIT_ADDITION);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_CRIT_RES_ADDITION);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_RATING_ADDITION);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_DODGE_ADDITION);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_ARMOR_PENETRATION);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_CRIT_HURT_ADDITION);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_HURT_ADDITION);
+			this.subscribeAttr((int)HeroData.HeroAttrType.HERO_ATTR_HURT_REDUCTION);
 		}
 
 		/// <summary>
@@ -613,7 +613,7 @@ namespace SkillFormula
 		/// </summary>
 		public int damage(float factor)
 		{
-			double value = (double)this.getAttackerAttr(102) * (double)factor * (double)this.SkillCoefficient;
+			double value = (double)this.getAttackerAttr((int)HeroData.HeroAttrType.HERO_ATTR_ATK) * (double)factor * (double)this.SkillCoefficient;
 			if(this._extraFactor0 != null && this._extraFactor0.haveCalcNodes())
 			{
 				value *= (double)this._extraFactor0.value();
@@ -630,7 +630,7 @@ namespace SkillFormula
 		/// </summary>
 		public int heal1(float factor)
 		{
-			return -(int)((double)this.getAttackerAttr(102) * (double)this.SkillCoefficient * (double)factor);
+			return -(int)((double)this.getAttackerAttr((int)HeroData.HeroAttrType.HERO_ATTR_ATK) * (double)this.SkillCoefficient * (double)factor);
 		}
 
 		/// <summary>
@@ -638,7 +638,7 @@ namespace SkillFormula
 		/// </summary>
 		public int heal2()
 		{
-			return -(int)((double)this.getDefenderAttr(101) * (double)this.SkillCoefficient);
+			return -(int)((double)this.getDefenderAttr((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX) * (double)this.SkillCoefficient);
 		}
 
 		/// <summary>
