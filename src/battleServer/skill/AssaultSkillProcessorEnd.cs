@@ -33,8 +33,8 @@ namespace battleServer.skill
                     SkillDynamicMagicEffectObject dynMagicEffectObj = magicMgr.getDynMagicEffectObj(iter);
                     if (dynMagicEffectObj != null)
                     {
-                        if (dynMagicEffectObj.CfgData.idStateType == 115 ||
-                            dynMagicEffectObj.CfgData.idStateType == 107
+                        if (dynMagicEffectObj.CfgData.idStateType == (int)ESkillStateCode.eMove ||
+                            dynMagicEffectObj.CfgData.idStateType == (int)ESkillStateCode.eDamageImmunity
                             )
                         {
                             magicMgr.delDynMagicEffectObj(iter);

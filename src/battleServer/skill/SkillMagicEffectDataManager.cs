@@ -145,7 +145,7 @@ namespace battleServer.skill
                     //免控状态的不接受如下魔法效果
                     if(target.ImmuneCtrl)
                     {
-                        if(idStateType == 115 || idStateType == 101 || idStateType == 102 || idStateType == 103 || idStateType == 106 || idStateType == 116 || idStateType == 105)
+                        if(idStateType == (int)ESkillStateCode.eMove || idStateType == (int)ESkillStateCode.eDizzy || idStateType == (int)ESkillStateCode.eBind || idStateType == (int)ESkillStateCode.eSilence || idStateType == (int)ESkillStateCode.eShapeShift || idStateType == (int)ESkillStateCode.eTaunt || idStateType == (int)ESkillStateCode.eChaos)
                         {
                             bValid = false;
                         }
@@ -153,7 +153,7 @@ namespace battleServer.skill
                     else
                     {
                         //如果怪物BOSS，则不受眩晕类控制
-                        if(idStateType == 105 && idTargetsArray.Length > 0)
+                        if(idStateType == (int)ESkillStateCode.eChaos && idTargetsArray.Length > 0)
                         {
                             BattleMonsterData monsterData = Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(idTargetsArray[0]) as BattleMonsterData;
                             if(monsterData != null && monsterData.isBoss)
@@ -190,7 +190,7 @@ namespace battleServer.skill
                 }
 
                 //创建伤害数据
-                if (dynMagicEffectObj.CfgData.eMagicType == EMagicEffectType.eHurt || dynMagicEffectObj.CfgData.eMagicType == EMagicEffectType.eCure || dynMagicEffectObj.CfgData.idStateType == 124 || dynMagicEffectObj.CfgData.idStateType == 108)
+                if (dynMagicEffectObj.CfgData.eMagicType == EMagicEffectType.eHurt || dynMagicEffectObj.CfgData.eMagicType == EMagicEffectType.eCure || dynMagicEffectObj.CfgData.idStateType == (int)ESkillStateCode.eHeal || dynMagicEffectObj.CfgData.idStateType == (int)ESkillStateCode.eDamageSuck)
                 {
                     PlayerDataBase playerData = Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(idPlayer);
 
