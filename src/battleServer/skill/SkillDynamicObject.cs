@@ -204,9 +204,9 @@ public  class SkillDynamicObject
         // blocked orders.
         int orderType = 0;
         if( isNormalAtkSkill())
-            orderType = 2;
+            orderType = (int)EBattlePlayerOrder.eNormalAtk;
         else            
-            orderType = 4;
+            orderType = (int)EBattlePlayerOrder.eSkillAtk;
 
         if( player.isOrderInvalid( orderType)==true)
             return false;
