@@ -48,25 +48,25 @@ namespace battleServer.dataCalculate
             if (playerObj == null || targetObj == null || skillDynObj == null)
                 return;
 
-            this.AttackerDamage = playerObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_ATK);
-            this.AttackerCrit = playerObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_CRIT);
-            this.AttackerCritAddition = playerObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_CRIT_ADDITION);
-            this.AttackerCritHurtAddition = playerObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_CRIT_HURT_ADDITION);
-            this.AttackerHitChance = playerObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_RATING);
-            this.AttackerArmorPenetration = playerObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_ARMOR_PENETRATION);
-            this.AttackerHitChanceAddition = playerObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_RATING_ADDITION);
-            this.AttackerHurtAddition = playerObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HURT_ADDITION);
+            this.AttackerDamage = playerObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ATK);
+            this.AttackerCrit = playerObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CRIT);
+            this.AttackerCritAddition = playerObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CRIT_ADDITION);
+            this.AttackerCritHurtAddition = playerObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CRIT_HURT_ADDITION);
+            this.AttackerHitChance = playerObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_RATING);
+            this.AttackerArmorPenetration = playerObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ARMOR_PENETRATION);
+            this.AttackerHitChanceAddition = playerObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_RATING_ADDITION);
+            this.AttackerHurtAddition = playerObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HURT_ADDITION);
 
-            this.DefenderArmor = targetObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_DEF);
-            this.DefenderArmorAddition = targetObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_DEF_ADDITION);
-            this.DefenderAntiCrit = targetObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_CRIT_RES);
-            this.DefenderAntiCritAddition = targetObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_CRIT_RES_ADDITION);
-            this.DefenderDodgeChance = targetObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_DODGE);
-            this.DefenderDodgeChanceAddition = targetObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_DODGE_ADDITION);
-            this.DefenderHurtReduction = targetObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HURT_REDUCTION);
+            this.DefenderArmor = targetObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_DEF);
+            this.DefenderArmorAddition = targetObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_DEF_ADDITION);
+            this.DefenderAntiCrit = targetObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CRIT_RES);
+            this.DefenderAntiCritAddition = targetObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CRIT_RES_ADDITION);
+            this.DefenderDodgeChance = targetObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_DODGE);
+            this.DefenderDodgeChanceAddition = targetObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_DODGE_ADDITION);
+            this.DefenderHurtReduction = targetObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HURT_REDUCTION);
 
 		    // Takes the target's max HP; heal2 uses it for heals based on an ally's max HP.
-		    this.FriendMaxHp = targetObj.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+		    this.FriendMaxHp = targetObj.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
 
             this.SkillGrowupValue = data.fLevGrowupValue;
             this.SkillLev = data.nLev;

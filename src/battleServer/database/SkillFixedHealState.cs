@@ -43,7 +43,7 @@ namespace battleServer.database
                     Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(_idPlayer);
                 if(selfData != null)
                 {
-                    fHpMax = selfData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+                    fHpMax = selfData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                 }
             }
             else if (nCalcType == 2)
@@ -53,7 +53,7 @@ namespace battleServer.database
                     Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(idTarget);
                 if (targetData != null)
                 {
-                    fHpMax = targetData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+                    fHpMax = targetData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                 }
             }
             else if(nCalcType == 3)
@@ -63,7 +63,7 @@ namespace battleServer.database
                     Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(_idPlayer);
                 if (selfData != null)
                 {
-                    fHpMax = selfData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_ATK);
+                    fHpMax = selfData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ATK);
                 }
             }
 

@@ -57,7 +57,7 @@ namespace battleServer.database
                         playerData.setDead(false);
 
                         float hp = recoverHp();
-                        playerData.setAttribute((int)HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, hp);
+                        playerData.setAttribute(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP, hp);
 
                         BattleEventArgs bea              = BattleEventArgs.GetOne();
                         bea.playerData              = playerData;

@@ -63,8 +63,8 @@ namespace battleServer.database
                     return nHurtValue;
                 }
 
-                float hp    = playerData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
-                float hpMax = playerData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+                float hp    = playerData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
+                float hpMax = playerData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                 // A zero max HP divides to infinity or NaN and never passes the check.
                 float hpPercentage = hp / hpMax;
                 if (hpPercentage <= _fKillPercentage)

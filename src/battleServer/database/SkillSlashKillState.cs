@@ -34,7 +34,7 @@ namespace battleServer.database
 
             // Level-scaled: _fData1 = 10, _fData2 = 5 at level 3 gives 20.
             float slashKill = _fData1 + (_nLevel - 1) * _fData2;
-            playerData.setAttribute((int)HeroData.HeroAttrType.HERO_ATTR_SLASH_KILL_PROBABILITY, slashKill);
+            playerData.setAttribute(HeroData.HeroAttrType.HERO_ATTR_SLASH_KILL_PROBABILITY, slashKill);
         }
 
         public override void clear()
@@ -54,7 +54,7 @@ namespace battleServer.database
             }
 
             float slashKill = _fData1 + (_nLevel - 1) * _fData2;
-            playerData.setAttribute((int)HeroData.HeroAttrType.HERO_ATTR_SLASH_KILL_PROBABILITY, 0.0f);
+            playerData.setAttribute(HeroData.HeroAttrType.HERO_ATTR_SLASH_KILL_PROBABILITY, 0.0f);
         }
     }
 }

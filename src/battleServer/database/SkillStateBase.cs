@@ -816,17 +816,17 @@ namespace battleServer.database
                         EDOTValueDependOf eValDependOf = getValueDependOf();
                         if (eValDependOf == EDOTValueDependOf.eSkillerBlood)
                         {
-                            float fMaxHp = player.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+                            float fMaxHp = player.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                             fDotValue *= fMaxHp;
                         }
                         else if (eValDependOf == EDOTValueDependOf.eTargetBlood)
                         {
-                            float fTargetMaxHp = target.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+                            float fTargetMaxHp = target.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                             fDotValue *= fTargetMaxHp;
                         }
                         else if (eValDependOf == EDOTValueDependOf.eSkillerAttack)
                         {
-                            float fAttack = player.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_ATK);
+                            float fAttack = player.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ATK);
                             fDotValue *= fAttack;
                         }
                     }

@@ -72,7 +72,7 @@ namespace battleServer.database
             // A boss attacker takes at most the owner's attack times _fData5 in reflected damage.
             if (monster != null && monster.isBoss && playerData2 != null)
             {
-                float fAtk = playerData2.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_ATK);
+                float fAtk = playerData2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ATK);
                 int bossMaxHurtRebound = (int)(fAtk * _fData5);
                 hurtValue = Mathf.Min(hurtValue, bossMaxHurtRebound);
             }

@@ -96,7 +96,7 @@ namespace battleServer.player
                 baseAtk *= nParam;
 
                 // 这里需要重新设置一下世界boss的攻击力
-                setAttribute((int)HeroData.HeroAttrType.HERO_ATTR_ATK, baseAtk);
+                setAttribute(HeroData.HeroAttrType.HERO_ATTR_ATK, baseAtk);
             }
         }
     }

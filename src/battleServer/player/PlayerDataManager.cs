@@ -68,7 +68,7 @@ namespace battleServer.player
 
         private void setPlayerDataAttribute(BattleHeroData objData, HeroData.DataHero data, HeroData.HeroAttrType eAttribute)
         {
-            objData.setAttribute<float>((int) eAttribute, data.GetAttr(eAttribute));
+            objData.setAttribute<float>(eAttribute, data.GetAttr(eAttribute));
         }
 
         public int GenerateHeroID()
