@@ -613,14 +613,14 @@ namespace SkillFormula
 		/// </summary>
 		public int damage(float factor)
 		{
-			double value = (double)this.getAttackerAttr((int)HeroData.HeroAttrType.HERO_ATTR_ATK) * (double)factor * (double)this.SkillCoefficient;
+			double value = (double)this.getAttackerAttr((int)HeroData.HeroAttrType.HERO_ATTR_ATK) * factor * this.SkillCoefficient;
 			if(this._extraFactor0 != null && this._extraFactor0.haveCalcNodes())
 			{
-				value *= (double)this._extraFactor0.value();
+				value *= this._extraFactor0.value();
 			}
 			if(this._extraFactor1 != null && this._extraFactor1.haveCalcNodes())
 			{
-				value *= (double)this._extraFactor1.value();
+				value *= this._extraFactor1.value();
 			}
 			return (int)value;
 		}
@@ -630,7 +630,7 @@ namespace SkillFormula
 		/// </summary>
 		public int heal1(float factor)
 		{
-			return -(int)((double)this.getAttackerAttr((int)HeroData.HeroAttrType.HERO_ATTR_ATK) * (double)this.SkillCoefficient * (double)factor);
+			return -(int)((double)this.getAttackerAttr((int)HeroData.HeroAttrType.HERO_ATTR_ATK) * this.SkillCoefficient * factor);
 		}
 
 		/// <summary>
@@ -638,7 +638,7 @@ namespace SkillFormula
 		/// </summary>
 		public int heal2()
 		{
-			return -(int)((double)this.getDefenderAttr((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX) * (double)this.SkillCoefficient);
+			return -(int)((double)this.getDefenderAttr((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX) * this.SkillCoefficient);
 		}
 
 		/// <summary>
@@ -681,8 +681,8 @@ namespace SkillFormula
 		public void debugSetSkillCofficent(float fCoefficient, float fLevGrowupValue, int nLev)
 		{
 			this.SkillGrowupValue = fLevGrowupValue;
-			this.SkillLev = (float) nLev;
-			this.SkillCoefficient = fCoefficient + fLevGrowupValue * ((float)nLev - 1f);
+			this.SkillLev = nLev;
+			this.SkillCoefficient = fCoefficient + fLevGrowupValue * (nLev - 1f);
 		}
 
 		/// <summary>

@@ -166,9 +166,9 @@ namespace battleServer.database
 						skillDataItem.eColliderAreaActionType = (EColliderAreaAction)System.Convert.ToInt32(cfgItem.area_action_type);
 						// Config times are in milliseconds and are converted to seconds, for
 						// example 1500 becomes 1.5.
-						skillDataItem.fColliderAreaActionTime = (float)System.Convert.ToInt32(cfgItem.area_action_time) / 1000f;
+						skillDataItem.fColliderAreaActionTime = System.Convert.ToInt32(cfgItem.area_action_time) / 1000f;
 						skillDataItem.eCastType = (ESkillCastType)cfgItem.trigger_type;
-						skillDataItem.fCDTime = (float)cfgItem.cooling / 1000f;
+						skillDataItem.fCDTime = cfgItem.cooling / 1000f;
 						skillDataItem.nHPRequest = cfgItem.hp_need;
 						// delay and action are stored as given, without the /1000 used for the
 						// other times.
@@ -192,7 +192,7 @@ namespace battleServer.database
 						// moment is a comma list of stage codes that SkillStageInfo checks.
 						skillDataItem.objStageInfo = new SkillStageInfo(cfgItem.moment);
 
-						skillDataItem.fCastTime = (float)System.Convert.ToInt32(cfgItem.conjure_time) / 1000f;
+						skillDataItem.fCastTime = System.Convert.ToInt32(cfgItem.conjure_time) / 1000f;
 						skillDataItem.eInterruptedType = (ESkillInterruptedType)cfgItem.stop;
 						this._dictData[skillDataItem.idSkillType] = skillDataItem;
 					}

@@ -214,7 +214,7 @@ namespace battleServer.player
             {
                 // The hero config key is the summon type with its last digit dropped. For example,
                 // 10523 becomes 1052.
-                HeroBaseConfigItem dataByKey = heroCfg.GetDataByKey((int) (idSummonedType / 10));
+                HeroBaseConfigItem dataByKey = heroCfg.GetDataByKey(idSummonedType / 10);
                 if (dataByKey != null)
                 {
                     summonedUnitData.heroType = idSummonedType / 10;
@@ -396,7 +396,7 @@ namespace battleServer.player
                     float fMaxHP = victim.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                     // Clamps to the range [0, max]. For example, 30 HP hit for 50 becomes 0. 120
                     // HP with a max of 100 becomes 100.
-                    fCurHP = Mathf.Max(0f, fCurHP - ((float) nDamage));
+                    fCurHP = Mathf.Max(0f, fCurHP - nDamage);
                     fCurHP = Mathf.Min(fCurHP, fMaxHP);
                     // A lethal hit that stateDeadPostProcess absorbs leaves the unit at 1 HP, so
                     // the death branch below is skipped.
