@@ -62,27 +62,27 @@ namespace battleServer.database
             float fHurtValue = nHurtValue * deflectRatio();
             int   hurtValue  = Mathf.CeilToInt(fHurtValue);
 
-            battleServer.player.PlayerDataBase playerData1 =
+            battleServer.player.PlayerDataBase attackerData =
                 Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(idPlayer);
-            battleServer.player.PlayerDataBase playerData2 =
+            battleServer.player.PlayerDataBase ownerData =
                 Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(idHurtTarget);
 
             battleServer.player.BattleMonsterData monster =
-                playerData1 as battleServer.player.BattleMonsterData;
+                attackerData as battleServer.player.BattleMonsterData;
             // A boss attacker takes at most the owner's attack times _fData5 in reflected damage.
-            if (monster != null && monster.isBoss && playerData2 != null)
+            if (monster != null && monster.isBoss && ownerData != null)
             {
-                float fAtk = playerData2.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ATK);
+                float fAtk = ownerData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ATK);
                 int bossMaxHurtRebound = (int)(fAtk * _fData5);
                 hurtValue = Mathf.Min(hurtValue, bossMaxHurtRebound);
             }
 
-            if(playerData1 != null)
+            if(attackerData != null)
             {
                 // The attacker's own absorb, then immunity, can lower the reflected damage before
                 // it is sent.
-                hurtValue = (int)playerData1.hurtSuck(battleServer.database.ESkillDamageType.eState, hurtValue);
-                hurtValue = (int)playerData1.hurtImmunity(battleServer.database.ESkillDamageType.eState, hurtValue);
+                hurtValue = (int)attackerData.hurtSuck(battleServer.database.ESkillDamageType.eState, hurtValue);
+                hurtValue = (int)attackerData.hurtImmunity(battleServer.database.ESkillDamageType.eState, hurtValue);
             }
 
             if (hurtValue > 0)
