@@ -35,7 +35,7 @@ namespace battleServer.database
             // Base value: 1 is the caster's max HP, 2 the target's max HP, 3 the caster's attack;
             // any other type or a missing player leaves it at zero.
             int nCalcType = UnityEngine.Mathf.FloorToInt(_fData2);
-            float fHpMax = 0.0f;
+            float fBaseValue = 0.0f;
             if (nCalcType == 1)
             {
                 // Self Max Hp
@@ -43,7 +43,7 @@ namespace battleServer.database
                     Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(_idPlayer);
                 if(selfData != null)
                 {
-                    fHpMax = selfData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+                    fBaseValue = selfData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                 }
             }
             else if (nCalcType == 2)
@@ -53,7 +53,7 @@ namespace battleServer.database
                     Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(idTarget);
                 if (targetData != null)
                 {
-                    fHpMax = targetData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
+                    fBaseValue = targetData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX);
                 }
             }
             else if(nCalcType == 3)
@@ -63,7 +63,7 @@ namespace battleServer.database
                     Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(_idPlayer);
                 if (selfData != null)
                 {
-                    fHpMax = selfData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ATK);
+                    fBaseValue = selfData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ATK);
                 }
             }
 
@@ -73,13 +73,13 @@ namespace battleServer.database
             {
                 // Numeric: percent of the base plus a flat per-level bonus. Base 1000, _fData3 =
                 // 10, _fData4 = 20 at level 2 gives 100 + 20 = 120.
-                healValue = _fData3 * fHpMax / 100 + (_nLevel - 1) * _fData4;
+                healValue = _fData3 * fBaseValue / 100 + (_nLevel - 1) * _fData4;
             }
             else if(eRepresenttype == ESkillStateValueRepresentationType.ePercentage)
             {
                 // Percentage: the level bonus adds to the percent. Same data gives (10 + 20) *
                 // 1000 / 100 = 300.
-                healValue = (_fData3 + (_nLevel - 1) * _fData4) * fHpMax / 100;
+                healValue = (_fData3 + (_nLevel - 1) * _fData4) * fBaseValue / 100;
             }
 
             return healValue;
