@@ -148,18 +148,18 @@ public class SkillDynamicMagicEffectObject {
 	/// </summary>
 	public void setTarget( int[] idTargets)
 	{
-		foreach( int nIdx in idTargets)
+		foreach( int idTarget in idTargets)
 		{
-			PlayerDataBase pd = Battle3DManager.getInstance().PlayerDataMgr.getPlayerData(nIdx);
-			if(pd != null)
+			PlayerDataBase targetData = Battle3DManager.getInstance().PlayerDataMgr.getPlayerData(idTarget);
+			if(targetData != null)
 			{
 				if(_state != null)
-					pd.addInvalidOrder(_state.CommanderFilter);
+					targetData.addInvalidOrder(_state.CommanderFilter);
 				
 				// Each kept target records this effect's uuid and blocks the state's command
 				// filter; an id repeated in idTargets is added twice.
-				pd.addDynEffect( _uuid);
-				_listTargets.Add( nIdx);
+				targetData.addDynEffect( _uuid);
+				_listTargets.Add( idTarget);
 			}
 		}
 
