@@ -126,10 +126,10 @@ namespace battleServer.threat
         public PlayerThreatData getThreatData(int idPlayer)
         {
 
-            PlayerThreatData value = null;
-            if (this._dictThreatData.TryGetValue(idPlayer, out value))
+            PlayerThreatData threatData = null;
+            if (this._dictThreatData.TryGetValue(idPlayer, out threatData))
             {
-                return value;
+                return threatData;
             }
             return null;
 
@@ -138,10 +138,10 @@ namespace battleServer.threat
 
         public void resetThreatData(int idPlayer)
         {
-            PlayerThreatData value = null;
-            if (this._dictThreatData.TryGetValue(idPlayer, out value))
+            PlayerThreatData threatData = null;
+            if (this._dictThreatData.TryGetValue(idPlayer, out threatData))
             {
-                value.clear();
+                threatData.clear();
             }
         }
         #endregion
@@ -152,12 +152,12 @@ namespace battleServer.threat
         public int getFirstTarget(int idPlayer)
         {
            
-            PlayerThreatData  value = null;
-            if (this._dictThreatData.TryGetValue(idPlayer, out value))
+            PlayerThreatData  threatData = null;
+            if (this._dictThreatData.TryGetValue(idPlayer, out threatData))
             {
-                if (!value.TauntStatus)
+                if (!threatData.TauntStatus)
                 {
-                    return value.firstTarget();
+                    return threatData.firstTarget();
                 }
             }
             return 0;
@@ -165,10 +165,10 @@ namespace battleServer.threat
 
         public void setForceTarget(int idPlayer, int idTarget)
         {
-            PlayerThreatData value = null;
-            if (this._dictThreatData.TryGetValue(idPlayer, out value))
+            PlayerThreatData threatData = null;
+            if (this._dictThreatData.TryGetValue(idPlayer, out threatData))
             {
-                value.setForceTarget(idTarget);
+                threatData.setForceTarget(idTarget);
             }
         }
         
