@@ -265,8 +265,8 @@ namespace battleServer.threat
             else if (nHurtValue < 0)
             {
 
-                PlayerDataBase target = Battle3DManager.getInstance().PlayerDataMgr.getPlayerData(_idPlayer);
-                if (target != null && target.UserCamp != playerData.UserCamp)
+                PlayerDataBase owner = Battle3DManager.getInstance().PlayerDataMgr.getPlayerData(_idPlayer);
+                if (owner != null && owner.UserCamp != playerData.UserCamp)
                 {
 
                     fThreatValue = nHurtValue * ThreatDefine.THREAT_VALUE_OF_HEAL;
