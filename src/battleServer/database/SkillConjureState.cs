@@ -63,9 +63,9 @@ namespace battleServer.database
             for (int i = 0; i < maxLiveCount; ++i)
             {
                 battleServer.player.PlayerDataManager playerDataMgr = Utils.Singleton<Battle3DManager>.getInstance().PlayerDataMgr;
-                int type = 1;
+                int nWeaponLev = 1;
                 battleServer.player.BattleSummonedUnitData summonedUnitData = playerDataMgr.createSummonedUnitData(
-                    idShape, idOwner, nLev, type, attributeRatio, survivalTime, damageRatio, maxLiveCount
+                    idShape, idOwner, nLev, nWeaponLev, attributeRatio, survivalTime, damageRatio, maxLiveCount
                 );
                 summonedUnitData.idRefSkill = _idSkill;
                 summonedUnitData.StartTime = UnityEngine.Time.time;
