@@ -53,7 +53,6 @@ namespace battleServer.database
                 return;
             }
 
-            float slashKill = _fData1 + (_nLevel - 1) * _fData2;
             playerData.setAttribute(HeroData.HeroAttrType.HERO_ATTR_SLASH_KILL_PROBABILITY, 0.0f);
         }
     }
