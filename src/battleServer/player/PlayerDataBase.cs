@@ -784,7 +784,7 @@ namespace battleServer.player
                 posterArgs.iData2 = _idPlayer;
                 // Healing is reported as negative real hurt.
                 posterArgs.iData3 = -nPositiveHP;
-                posterArgs.iData4 = (int)0;
+                posterArgs.iData4 = 0;
                 posterArgs.bData1 = false;
                 BattleEventsManager.CallEvent(BattleEventID.PLAYER_REAL_HURT, 
                                               posterArgs, 

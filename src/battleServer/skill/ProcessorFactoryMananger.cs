@@ -13,11 +13,11 @@ namespace battleServer.skill
         //构造函数
         public ProcessorFactoryMananger()
         {
-            _dictDefaultProcessors[ESkillStage.eStart] = (IProcessorFactoryBase)new ProcessorFactory<CommonProcessorStart>();
-            _dictDefaultProcessors[ESkillStage.eSinging] = (IProcessorFactoryBase)new ProcessorFactory<CommonProcessorSing>();
-            _dictDefaultProcessors[ESkillStage.eCast] = (IProcessorFactoryBase)new ProcessorFactory<CommonProcessorCast>();
-            _dictDefaultProcessors[ESkillStage.eTrajectory] = (IProcessorFactoryBase)new ProcessorFactory<CommonProcessorTrajectory>();
-            _dictDefaultProcessors[ESkillStage.eEnd] = (IProcessorFactoryBase)new ProcessorFactory<CommonProcessorEnd>();
+            _dictDefaultProcessors[ESkillStage.eStart] = new ProcessorFactory<CommonProcessorStart>();
+            _dictDefaultProcessors[ESkillStage.eSinging] = new ProcessorFactory<CommonProcessorSing>();
+            _dictDefaultProcessors[ESkillStage.eCast] = new ProcessorFactory<CommonProcessorCast>();
+            _dictDefaultProcessors[ESkillStage.eTrajectory] = new ProcessorFactory<CommonProcessorTrajectory>();
+            _dictDefaultProcessors[ESkillStage.eEnd] = new ProcessorFactory<CommonProcessorEnd>();
         }
         /// <summary>
         /// 初始化数据
