@@ -11,8 +11,7 @@ namespace battleServer.skill
         //实现创建技能处理器
         public SkillStageProcessorBase createProcessor()
         {
-            SkillStageProcessorBase processor = new T();
-            return processor;
+            return new T();
         }
     }
 }
