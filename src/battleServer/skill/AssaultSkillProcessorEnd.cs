@@ -28,16 +28,16 @@ namespace battleServer.skill
                 // Deleting while looping is possible only if this array is separate from the
                 // player's live effect list.
                 int[] magicList = playerData.MagicEffectsArray;
-                foreach (int iter in magicList)
+                foreach (int uuidMagicEffect in magicList)
                 {
-                    SkillDynamicMagicEffectObject dynMagicEffectObj = magicMgr.getDynMagicEffectObj(iter);
+                    SkillDynamicMagicEffectObject dynMagicEffectObj = magicMgr.getDynMagicEffectObj(uuidMagicEffect);
                     if (dynMagicEffectObj != null)
                     {
                         if (dynMagicEffectObj.CfgData.idStateType == (int)ESkillStateCode.eMove ||
                             dynMagicEffectObj.CfgData.idStateType == (int)ESkillStateCode.eDamageImmunity
                             )
                         {
-                            magicMgr.delDynMagicEffectObj(iter);
+                            magicMgr.delDynMagicEffectObj(uuidMagicEffect);
                         }
                     }
                 }

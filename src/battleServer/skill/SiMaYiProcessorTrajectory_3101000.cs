@@ -30,17 +30,17 @@ namespace battleServer.skill
                 SkillMagicEffectDataManager magicMgr = Utils.Singleton<Battle3DManager>.getInstance().MagicEffectDataMgr;
 
                 List<int> skillList = playerData.SkillList;
-                foreach (int iter in skillList)
+                foreach (int uuidSkill in skillList)
                 {
-                    SkillDynamicObject dyn_obj = dynamicMgr.getSkillDynObj(iter);
+                    SkillDynamicObject skillDyn = dynamicMgr.getSkillDynObj(uuidSkill);
                     // A Level of 0 or lower is treated as not learned.
-                    if (dyn_obj != null && dyn_obj.Level > 0)
+                    if (skillDyn != null && skillDyn.Level > 0)
                     {
-                        if (dyn_obj.idSkillType == 3101002)
+                        if (skillDyn.idSkillType == 3101002)
                         {
                             // The effect is tied to the 3101002 skill's UUID, so deleting that
                             // skill's effects also removes this one.
-                            magicMgr.addMagicEffect(data.idPlayer, dyn_obj.UUID, idTarget, 31010031, 1);
+                            magicMgr.addMagicEffect(data.idPlayer, skillDyn.UUID, idTarget, 31010031, 1);
                         }
                     }
                 }
