@@ -141,10 +141,10 @@ public  class SkillDynamicObject
             return false;
         }
 
-        int nOneBitVal = _cfgData.idSkillType;
+        int nSkillType = _cfgData.idSkillType;
         // Normal attacks are skill types whose last decimal digit is 0, e.g. 12340 is normal and
         // 12341 is not.
-        if( ((nOneBitVal) % 10)  != 0)
+        if( ((nSkillType) % 10)  != 0)
             return false;
 
         return true;
