@@ -450,12 +450,12 @@ namespace battleServer.player
             {
                 if (enumerator.MoveNext())
                 {
-                    int key = enumerator.Current.Key;
+                    int idPlayer = enumerator.Current.Key;
                     PlayerDataBase playerData = enumerator.Current.Value;
                     if (playerData.UserCamp == camp)
                     {
                         float fCurHP = playerData.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
-                        json.AddField(key.ToString(), fCurHP.ToString());
+                        json.AddField(idPlayer.ToString(), fCurHP.ToString());
                     }
                 }
             }
@@ -552,8 +552,8 @@ namespace battleServer.player
             PlayerDataBase playerData = null;
             for (int i = 0; i < this._listQuickTraversalAux.Count; i++)
             {
-                int key = this._listQuickTraversalAux[i];
-                playerData = this._dictPlayersData[key];
+                int idPlayer = this._listQuickTraversalAux[i];
+                playerData = this._dictPlayersData[idPlayer];
                 if ((playerData.PlayerType != EBattlePlayerType.eSummoned) && (playerData.PlayerType != EBattlePlayerType.eDestructable))
                 {
                     EUserCamp userCamp = playerData.UserCamp;
@@ -584,8 +584,8 @@ namespace battleServer.player
             PlayerDataBase playerData = null;
             for (int i = 0; i < this._listQuickTraversalAux.Count; i++)
             {
-                int key = this._listQuickTraversalAux[i];
-                playerData = this._dictPlayersData[key];
+                int idPlayer = this._listQuickTraversalAux[i];
+                playerData = this._dictPlayersData[idPlayer];
                 if ((playerData.PlayerType != EBattlePlayerType.eSummoned) && (playerData.PlayerType != EBattlePlayerType.eDestructable))
                 {
                     EUserCamp userCamp = playerData.UserCamp;
@@ -615,11 +615,11 @@ namespace battleServer.player
             PlayerDataBase playerData = null;
             for (int i = 0; i < this._listQuickTraversalAux.Count; i++)
             {
-                int key = this._listQuickTraversalAux[i];
-                playerData = this._dictPlayersData[key];
+                int idPlayer = this._listQuickTraversalAux[i];
+                playerData = this._dictPlayersData[idPlayer];
                 if (playerData.PlayerType == EBattlePlayerType.eHero)
                 {
-                    int uuidSkill = Utils.Singleton<Battle3DManager>.getInstance().getPlayerSkillUUID(key);
+                    int uuidSkill = Utils.Singleton<Battle3DManager>.getInstance().getPlayerSkillUUID(idPlayer);
                     SkillDynamicObject skillDyn = Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.getSkillDynObj(uuidSkill);
                     if (skillDyn != null)
                     {
@@ -651,8 +651,8 @@ namespace battleServer.player
                 playerData = null;
                 for (int i = 0; i < this._listQuickTraversalAux.Count; i++)
                 {
-                    int key = this._listQuickTraversalAux[i];
-                    playerData = this._dictPlayersData[key];
+                    int idPlayer = this._listQuickTraversalAux[i];
+                    playerData = this._dictPlayersData[idPlayer];
                     if (!playerData.isDead() && (playerData.PlayerType == EBattlePlayerType.eSummoned))
                     {
                         BattleSummonedUnitData data = playerData as BattleSummonedUnitData;
