@@ -37,9 +37,9 @@ public class GridCellMgr : MonoBehaviour
     /// </summary>
     private int[] mCellIndex;
     private List<Transform> mCellPool = new List<Transform>();
-    private int RawCount;
+    private int RowCount;
     private int ColumnCount;
-    private int RawShow;
+    private int RowShow;
     private int ColumnShow;
     private int usedIndex;
     private int nChildCount;
@@ -70,9 +70,9 @@ public class GridCellMgr : MonoBehaviour
         SR_size = transform.parent.GetComponent<RectTransform>().rect.size;
         // Number of whole cells that fit in the viewport, at least 1. For example, a 500 high view
         // with 120 high cells gives 4 rows.
-        RawShow = Mathf.FloorToInt(SR_size.y / cell_h);
+        RowShow = Mathf.FloorToInt(SR_size.y / cell_h);
         ColumnShow = Mathf.FloorToInt(SR_size.x / cell_w);
-        RawShow = RawShow != 0 ? RawShow : 1;
+        RowShow = RowShow != 0 ? RowShow : 1;
         ColumnShow = ColumnShow != 0 ? ColumnShow : 1;
 
         // Top-left pivot, placed at the viewport's top-left corner, so cell positions run right
@@ -92,13 +92,13 @@ public class GridCellMgr : MonoBehaviour
         this.onShowItem = onshowitem;
         if (mHorizontal)
         {
-            RawCount = RawShow;
+            RowCount = RowShow;
             // Horizontal lists fill rows first. For example, 10 items over 3 rows need 4 columns.
-            ColumnCount = Mathf.CeilToInt((float)childCount / RawShow);
+            ColumnCount = Mathf.CeilToInt((float)childCount / RowShow);
         }
         else
         {
-            RawCount = Mathf.CeilToInt((float)childCount / ColumnShow);
+            RowCount = Mathf.CeilToInt((float)childCount / ColumnShow);
             ColumnCount = ColumnShow;
         }
 
@@ -125,7 +125,7 @@ public class GridCellMgr : MonoBehaviour
         if (createCellType == CreateCellType.UseCellPool)
         {
             if (mHorizontal)
-                cellCount = (Mathf.CeilToInt(SR_size.x / cell_w) + 1) * RawShow;
+                cellCount = (Mathf.CeilToInt(SR_size.x / cell_w) + 1) * RowShow;
             else
                 cellCount = (Mathf.CeilToInt(SR_size.y / cell_h) + 1) * ColumnShow;
             cellCount = Mathf.Max(cellCount, mCellPool.Count);
@@ -134,7 +134,7 @@ public class GridCellMgr : MonoBehaviour
         if (mHorizontal)
             mRTrans.sizeDelta = new Vector2(ColumnCount * cell_w, SR_size.y);
         else
-            mRTrans.sizeDelta = new Vector2(SR_size.x, RawCount * cell_h);
+            mRTrans.sizeDelta = new Vector2(SR_size.x, RowCount * cell_h);
 
 
         if (createCellType == CreateCellType.UseCellPool)
@@ -271,7 +271,7 @@ public class GridCellMgr : MonoBehaviour
                     }
                 }
             }
-            for (int i = 0; i < RawShow; i++)
+            for (int i = 0; i < RowShow; i++)
             {
                 int gridMinBegin = gridMin + i * ColumnCount;
                 int gridMaxEnd = gridMax + i * ColumnCount;
@@ -317,9 +317,9 @@ public class GridCellMgr : MonoBehaviour
             if (viewboundsMin < 0) { viewboundsMin = 0; }
             int gridMin = Mathf.FloorToInt(viewboundsMin / cell_h);
             int gridMax = Mathf.CeilToInt((viewboundsMin + SR_size.y) / cell_h);
-            // gridMax is clamped to RawCount rather than RawCount - 1, because the next line
+            // gridMax is clamped to RowCount rather than RowCount - 1, because the next line
             // subtracts one after multiplying.
-            if (gridMax >= RawCount) { gridMax = RawCount; }
+            if (gridMax >= RowCount) { gridMax = RowCount; }
             int gridMinBegin = gridMin * ColumnShow;
             int gridMaxEnd = gridMax * ColumnShow - 1;
             if (gridMaxEnd >= nChildCount) { gridMaxEnd = nChildCount - 1; }
@@ -393,11 +393,11 @@ public class GridCellMgr : MonoBehaviour
 
         if (mHorizontal)
         {
-            int row = index % ColumnCount;
+            int column = index % ColumnCount;
             // Content x values at which the target column lies fully inside the viewport. No move
             // happens when x is already within them.
-            float left = (-SR_size.x / 2) - cell_w * row;
-            float right = (SR_size.x / 2) - cell_w * row - cell_w;
+            float left = (-SR_size.x / 2) - cell_w * column;
+            float right = (SR_size.x / 2) - cell_w * column - cell_w;
             if (left <= curPos.x && curPos.x <= right)
             {
                 return;
@@ -414,10 +414,10 @@ public class GridCellMgr : MonoBehaviour
         }
         else
         {
-            int column = Mathf.FloorToInt(index / ColumnCount);
+            int row = Mathf.FloorToInt(index / ColumnCount);
             // Content y range that keeps the target row visible, with each row offset by cell_h.
-            float top = (SR_size.y / 2) + (cell_h * column);
-            float bottom = ((-SR_size.y / 2) + (cell_h * column)) + cell_h;
+            float top = (SR_size.y / 2) + (cell_h * row);
+            float bottom = ((-SR_size.y / 2) + (cell_h * row)) + cell_h;
             if (bottom <= curPos.y && curPos.y <= top)
             {
                 return;
@@ -475,9 +475,9 @@ public class GridCellMgr : MonoBehaviour
         if (cell_h == 0) cell_h = Mathf.FloorToInt(templateRT.rect.size.y * templateRT.localScale.y);
 
         SR_size = transform.parent.GetComponent<RectTransform>().rect.size;
-        RawShow = Mathf.FloorToInt(SR_size.y / cell_h);
+        RowShow = Mathf.FloorToInt(SR_size.y / cell_h);
         ColumnShow = Mathf.FloorToInt(SR_size.x / cell_w);
-        RawShow = RawShow != 0 ? RawShow : 1;
+        RowShow = RowShow != 0 ? RowShow : 1;
         ColumnShow = ColumnShow != 0 ? ColumnShow : 1;
 
         mRTrans.pivot = new Vector2(0, 1);
@@ -485,19 +485,19 @@ public class GridCellMgr : MonoBehaviour
 
         if (mHorizontal)
         {
-            RawCount = RawShow;
-            ColumnCount = Mathf.CeilToInt((float)nChildCount / RawShow);
+            RowCount = RowShow;
+            ColumnCount = Mathf.CeilToInt((float)nChildCount / RowShow);
         }
         else
         {
-            RawCount = Mathf.CeilToInt((float)nChildCount / ColumnShow);
+            RowCount = Mathf.CeilToInt((float)nChildCount / ColumnShow);
             ColumnCount = ColumnShow;
         }
 
         if (mHorizontal)
             mRTrans.sizeDelta = new Vector2(ColumnCount * cell_w, SR_size.y);
         else
-            mRTrans.sizeDelta = new Vector2(SR_size.x, RawCount * cell_h);
+            mRTrans.sizeDelta = new Vector2(SR_size.x, RowCount * cell_h);
 
         for (int i = 0; i < transform.childCount; i++)
         {
