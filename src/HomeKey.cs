@@ -53,7 +53,7 @@ public class HomeKey : MonoBehaviour {
 
             // Read before the early returns so the relogin choice reflects the flag at resume
             // time.
-            bool bRl = IsReLogin();
+            bool bRelogin = IsReLogin();
 
             // A resume with no recorded pause, such as at startup, does nothing.
             if (_isPause)
@@ -78,29 +78,29 @@ public class HomeKey : MonoBehaviour {
                     return;
                 }
 
-                if (bRl)
+                if (bRelogin)
                 {
                     UtilTools.AutoReLogin();
                     UI.Controller.UIManager.CallLuaFuncCall("OnApplicationFocus", this.gameObject);
                 }
                 else
                 {
-                    int nSize = UtilTools.GetClientTime();
-                    int ret = UtilTools.GetCurrentNetworkType();
+                    int nNow = UtilTools.GetClientTime();
+                    int networkType = UtilTools.GetCurrentNetworkType();
                     bool bConnect = ClientNetwork.Instance.IsConnected();
 
-                    LogSys.Log("--------OnApplicationFocus---" + ret.ToString() + "     bConnect = " + bConnect.ToString());
+                    LogSys.Log("--------OnApplicationFocus---" + networkType.ToString() + "     bConnect = " + bConnect.ToString());
 
                     // Network type 0 or a dropped connection forces relogin whatever the time
                     // away.
-                    if (ret == 0 || !bConnect)
+                    if (networkType == (int)NetworkReachability.NotReachable || !bConnect)
                     {
                         UtilTools.AutoReLogin();
                         UI.Controller.UIManager.CallLuaFuncCall("AutoRelogin", this.gameObject);
 
                         UI.Controller.UIManager.CallLuaFuncCall("OnApplicationFocusOffline", this.gameObject);
                     }
-                    else if (_pauseTime > 0 && nSize - _pauseTime > _lostTime)
+                    else if (_pauseTime > 0 && nNow - _pauseTime > _lostTime)
                     {
                         UtilTools.AutoReLogin();
 
