@@ -145,17 +145,17 @@ public class ExportConfigTool : MonoBehaviour
        
         if (Directory.Exists(filePath))
         {
-            var _directory = new DirectoryInfo(filePath);
-            var myFile = _directory.GetFiles("*", SearchOption.AllDirectories);
+            var directory = new DirectoryInfo(filePath);
+            var files = directory.GetFiles("*", SearchOption.AllDirectories);
 
-            for (var i = 0; i < myFile.Length; i++)
+            for (var i = 0; i < files.Length; i++)
             {
-                var num = 0;
-                var fileName = myFile[i].Name.Replace(".json", string.Empty);
-                if (myFile[i].Extension.Equals(".json") && int.TryParse(fileName, out num))
+                var level = 0;
+                var fileName = files[i].Name.Replace(".json", string.Empty);
+                if (files[i].Extension.Equals(".json") && int.TryParse(fileName, out level))
                 {
-                    var fileContent = File.ReadAllText(myFile[i].FullName, System.Text.Encoding.UTF8);
-                    fileNameContentDic.Add(num, fileContent);
+                    var fileContent = File.ReadAllText(files[i].FullName, System.Text.Encoding.UTF8);
+                    fileNameContentDic.Add(level, fileContent);
                 }
             }
         }
@@ -327,11 +327,11 @@ public class ExportConfigTool : MonoBehaviour
         });
     }
 
-    private void SetCellText(Transform t, string[] array)
+    private void SetCellText(Transform t, string[] fields)
     {
         Text txt = t.Find("Text").GetComponent<Text>();
 
-        txt.text = array[0] + "," + array[1] + "," + array[2] + "," + array[3] + "," + array[4];
+        txt.text = fields[0] + "," + fields[1] + "," + fields[2] + "," + fields[3] + "," + fields[4];
     }
 
     private void OnClickReadBtn()
@@ -339,8 +339,8 @@ public class ExportConfigTool : MonoBehaviour
         var input = LevelPanel.Find("LevelInput").GetComponent<InputField>();
         var levelName = input.text;
 
-        var intpt = LevelPanel.Find("Disk").GetComponent<InputField>();
-        var disk = intpt.text;
+        var diskInput = LevelPanel.Find("Disk").GetComponent<InputField>();
+        var disk = diskInput.text;
         DiskLocation = disk;
 
 
@@ -352,13 +352,13 @@ public class ExportConfigTool : MonoBehaviour
         ClearPathList();
         if (pathNums > 0)
         {
-            var temp = SamplePathBtn.transform.localPosition;
+            var pos = SamplePathBtn.transform.localPosition;
 
             var length = 85;
             for (var i = 0; i < pathNums; i++)
             {
-                temp -= new Vector3(0, length);
-                InitPathBtnCell(temp, "路径" + (i + 1));
+                pos -= new Vector3(0, length);
+                InitPathBtnCell(pos, "路径" + (i + 1));
             }
 
             OnClickPathBtnCell(pathBtns[0].gameObject);
@@ -407,12 +407,12 @@ public class ExportConfigTool : MonoBehaviour
         ResetSelectedStatus();
         curSelectedPathBtn = go.transform;
         curSelectedPathBtn.Find("Selected").gameObject.SetActive(true);
-        var temstr = curSelectedPathBtn.Find("Text").GetComponent<Text>().text;
+        var label = curSelectedPathBtn.Find("Text").GetComponent<Text>().text;
         // The path number is read from the last character of the button label ("路径3" → 3), so only
         // numbers 1-9 work. If parsing fails, index is 0 and curPathIndex becomes -1.
-        var aa = temstr.ToCharArray()[temstr.Length - 1];
+        var lastChar = label.ToCharArray()[label.Length - 1];
         var index = 0;
-        int.TryParse(aa.ToString(), out index);
+        int.TryParse(lastChar.ToString(), out index);
         //修改当前的path索引
         curPathIndex = index - 1;
         //根据索引修改地图
@@ -449,18 +449,18 @@ public class ExportConfigTool : MonoBehaviour
     /// </summary>
     public void CreateTables()
     {
-        int row = 0;
-        int _x = 0;
+        int posX = 0;
+        int posY = 0;
         // Each x step moves the cell down by 18+Spaces pixels, and each y step moves it right. The
         // 18 is the cell size that goes with the -90 rotation of the cells.
         for (var x = 0; x < X; x++)
         {
-            row = 0;
-            _x -= 18 + Spaces;
+            posX = 0;
+            posY -= 18 + Spaces;
             for (var y = 0; y < Y; y++)
             {
-                row += 18 + Spaces;
-                var cellInst = InitCell(x, y, row, _x);
+                posX += 18 + Spaces;
+                var cellInst = InitCell(x, y, posX, posY);
                 cells.Add(cellInst);
             }
         }
@@ -474,15 +474,15 @@ public class ExportConfigTool : MonoBehaviour
         {
             Text tx = t.transform.Find("Text").GetComponent<Text>();
             var strinfo = tx.text;
-            var str = strinfo.Split(',');
+            var fields = strinfo.Split(',');
             int tempX;
-            int.TryParse(str[0], out tempX);
+            int.TryParse(fields[0], out tempX);
             int tempY;
-            int.TryParse(str[1], out tempY);
+            int.TryParse(fields[1], out tempY);
             // Index runs row-major from 1: x + 1 + y*X. With X=4, cell (1,2) gets 1+1+8 = 10. It
             // replaces the creation-order index set in InitCell.
-            str[2] = (tempX + 1 + tempY * X).ToString();
-            tx.text = str[0] + "," + str[1] + "," + str[2] + "," + str[3] + "," + str[4];
+            fields[2] = (tempX + 1 + tempY * X).ToString();
+            tx.text = fields[0] + "," + fields[1] + "," + fields[2] + "," + fields[3] + "," + fields[4];
         }
     }
 
@@ -500,8 +500,8 @@ public class ExportConfigTool : MonoBehaviour
         if (allpaths[curPathIndex].Contains("-"))
         {
             //该索引包含了index
-            var c = allpaths[curPathIndex].Split('-')[1];
-            int.TryParse(c, out indexNum);
+            var step = allpaths[curPathIndex].Split('-')[1];
+            int.TryParse(step, out indexNum);
             return true;
         }
 
@@ -721,21 +721,21 @@ public class ExportConfigTool : MonoBehaviour
         // it.
         paths[pathIndex] = isRemove ? (pathIndex + 1).ToString() : (pathIndex + 1) + "-" + index;
 
-        var temstr = string.Empty;
+        var joinedPaths = string.Empty;
         for (int i = 0; i < paths.Length; i++)
         {
-            temstr += i != paths.Length - 1 ? paths[i] + "|" : paths[i];
+            joinedPaths += i != paths.Length - 1 ? paths[i] + "|" : paths[i];
         }
 
-        textinfo[4] = temstr;
+        textinfo[4] = joinedPaths;
 
-        var ch = string.Empty;
+        var cellText = string.Empty;
         for (var i = 0; i < textinfo.Length; i++)
         {
-            ch += i != textinfo.Length - 1 ? textinfo[i] + "," : textinfo[i];
+            cellText += i != textinfo.Length - 1 ? textinfo[i] + "," : textinfo[i];
         }
 
-        text.text = ch;
+        text.text = cellText;
     }
 
 
@@ -784,7 +784,7 @@ public class ExportConfigTool : MonoBehaviour
     private void WriteSingleIconData(Transform t, bool isactive, int pathindex)
     {
         var text = t.Find("Text").GetComponent<Text>();
-        var temstr = string.Empty;
+        var iconText = string.Empty;
         if (text.text == string.Empty)
         {
             for (int i = 0; i < pathNums; i++)
@@ -793,22 +793,22 @@ public class ExportConfigTool : MonoBehaviour
                 {
                     if (i == (pathNums - 1))
                     {
-                        temstr += "true";
+                        iconText += "true";
                     }
                     else
                     {
-                        temstr += "true|";
+                        iconText += "true|";
                     }
                 }
                 else
                 {
                     if (i == (pathNums - 1))
                     {
-                        temstr += "false";
+                        iconText += "false";
                     }
                     else
                     {
-                        temstr += "false|";
+                        iconText += "false|";
                     }
                 }
             }
@@ -819,10 +819,10 @@ public class ExportConfigTool : MonoBehaviour
             strArray[pathindex] = isactive ? "true" : "false";
             for (int i = 0; i < strArray.Length; i++)
             {
-                temstr += i != strArray.Length - 1 ? strArray[i] + "|" : strArray[i];
+                iconText += i != strArray.Length - 1 ? strArray[i] + "|" : strArray[i];
             }
         }
-        text.text = temstr;
+        text.text = iconText;
     }
     
     //单独更改单个arrowdata
@@ -835,32 +835,32 @@ public class ExportConfigTool : MonoBehaviour
         //3  180
         //4  270
 
-        var temstr = string.Empty;
+        var arrowText = string.Empty;
         if (text.text == string.Empty)
         {
             for (int i = 0; i < pathNums; i++)
             {
                 if (i == pathindex)
                 {
-                    if (newAng == 0) temstr += "1";
-                    else if (newAng == 90) temstr += "2";
-                    else if (newAng == 180) temstr += "3";
-                    else if (newAng == 270) temstr += "4";
+                    if (newAng == 0) arrowText += "1";
+                    else if (newAng == 90) arrowText += "2";
+                    else if (newAng == 180) arrowText += "3";
+                    else if (newAng == 270) arrowText += "4";
 
                     if (i != pathNums - 1)
                     {
-                        temstr += "|";
+                        arrowText += "|";
                     }
                 }
                 else
                 {
                     if (i == (pathNums - 1))
                     {
-                        temstr += "8";
+                        arrowText += "8";
                     }
                     else
                     {
-                        temstr += "8|";
+                        arrowText += "8|";
                     }
                 }
             }
@@ -868,20 +868,20 @@ public class ExportConfigTool : MonoBehaviour
         else
         {
             var strArray = text.text.Split('|');
-            int tem = 0;
-            if (newAng == 0) tem = 1;
-            else if (newAng == 90) tem = 2;
-            else if (newAng == 180) tem = 3;
-            else if(newAng==270) tem = 4;
+            int code = 0;
+            if (newAng == 0) code = 1;
+            else if (newAng == 90) code = 2;
+            else if (newAng == 180) code = 3;
+            else if(newAng==270) code = 4;
             
-            strArray[pathindex] = isactive ? tem.ToString() : "8";
+            strArray[pathindex] = isactive ? code.ToString() : "8";
             for (int i = 0; i < strArray.Length; i++)
             {
-                temstr += i != strArray.Length - 1 ? strArray[i] + "|" : strArray[i];
+                arrowText += i != strArray.Length - 1 ? strArray[i] + "|" : strArray[i];
             }
         }
 
-        text.text = temstr;
+        text.text = arrowText;
     }
     private void ClickCell(GameObject cell)
     {
@@ -1069,12 +1069,12 @@ public class ExportConfigTool : MonoBehaviour
                 }
                 else
                 {
-                    var _pre = dicItems[j - 1];
-                    var _cur = dicItems[j];
-                    var _next = dicItems[j + 1];
-                    var frist = _cur.Key-_pre.Key;
-                    var sec = _next.Key-_cur.Key;
-                    if (frist != sec)
+                    var prev = dicItems[j - 1];
+                    var cur = dicItems[j];
+                    var next = dicItems[j + 1];
+                    var firstStep = cur.Key-prev.Key;
+                    var secondStep = next.Key-cur.Key;
+                    if (firstStep != secondStep)
                     {
                         result[i].Add(dicItems[j].Key,dicItems[j].Value);
                     }
@@ -1133,9 +1133,9 @@ public class ExportConfigTool : MonoBehaviour
         {
             if (IsIcon(cells[i],pathIndex))
             {
-                var task = GetCellStrArray(cells[i]);
-                int.TryParse(task[0],out x);
-                int.TryParse(task[1],out y);
+                var fields = GetCellStrArray(cells[i]);
+                int.TryParse(fields[0],out x);
+                int.TryParse(fields[1],out y);
                 return;
             }
         }
@@ -1195,9 +1195,9 @@ public class ExportConfigTool : MonoBehaviour
 
         for (int i = 0; i < compressPath.Count; i++)
         {
-            MapPath _mpPath=new MapPath();
-            _mpPath.lstPathPoints = new List<PathPoint>();
-            pathList.Add(_mpPath);
+            MapPath mapPath=new MapPath();
+            mapPath.lstPathPoints = new List<PathPoint>();
+            pathList.Add(mapPath);
 
             int preIndex = 0;
             foreach (var path in compressPath[i])
@@ -1208,23 +1208,23 @@ public class ExportConfigTool : MonoBehaviour
                 // The saved Idx counts only the compressed points, from 0. DecompressData ignores
                 // it and renumbers.
                 pPoint.Idx = preIndex;
-                _mpPath.lstPathPoints.Add(pPoint);
+                mapPath.lstPathPoints.Add(pPoint);
 
                 preIndex++;
             }
             
             // Path i uses arrow icon i+1, so there are at most 7 paths; _arrowDic holds exactly 7
             // arrows.
-            _mpPath.dir= ArrowInPath(i, out _mpPath.arrowX, out _mpPath.arrowY);
+            mapPath.dir= ArrowInPath(i, out mapPath.arrowX, out mapPath.arrowY);
 
-            LoopInPath(i, out _mpPath.loopX, out _mpPath.loopY);
+            LoopInPath(i, out mapPath.loopX, out mapPath.loopY);
 
-            int _iconx = -1;
-            int _icony = -1;
-            IconInPath(i, out _iconx, out _icony);
+            int iconX = -1;
+            int iconY = -1;
+            IconInPath(i, out iconX, out iconY);
 
-            _mpPath.iconX = _iconx;
-            _mpPath.iconY = _icony;
+            mapPath.iconX = iconX;
+            mapPath.iconY = iconY;
         }
         var text = JsonMapper.ToJson(pathList);
         mapInfo.Path = JsonMapper.ToJson(pathList);
@@ -1270,9 +1270,9 @@ public class ExportConfigTool : MonoBehaviour
     /// <returns></returns>
     private bool IsTarget(GameObject go,out Vector2 v)
     {
-        var flag= go.transform.Find("target").gameObject.activeSelf;
-        v = flag ? GetLocation(go) : Vector2.zero; 
-        return flag;
+        var hasTarget= go.transform.Find("target").gameObject.activeSelf;
+        v = hasTarget ? GetLocation(go) : Vector2.zero; 
+        return hasTarget;
     }
 
     /// <summary>
