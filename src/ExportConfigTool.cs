@@ -317,7 +317,6 @@ public class ExportConfigTool : MonoBehaviour
         cells.ForEach(u =>
         {
             var avaliable = u.Find("avaliable");
-            var index = u.Find("index");
             var textinfo = GetCellStrArray(u.transform);
             if (avaliable.gameObject.activeSelf)
             {
@@ -336,9 +335,6 @@ public class ExportConfigTool : MonoBehaviour
 
     private void OnClickReadBtn()
     {
-        var input = LevelPanel.Find("LevelInput").GetComponent<InputField>();
-        var levelName = input.text;
-
         var diskInput = LevelPanel.Find("Disk").GetComponent<InputField>();
         var disk = diskInput.text;
         DiskLocation = disk;
@@ -473,8 +469,7 @@ public class ExportConfigTool : MonoBehaviour
         foreach (var t in cells)
         {
             Text tx = t.transform.Find("Text").GetComponent<Text>();
-            var strinfo = tx.text;
-            var fields = strinfo.Split(',');
+            var fields = tx.text.Split(',');
             int tempX;
             int.TryParse(fields[0], out tempX);
             int tempY;
@@ -632,9 +627,7 @@ public class ExportConfigTool : MonoBehaviour
     private string[] GetCellStrArray(Transform t)
     {
         var text = t.Find("Text").GetComponent<Text>();
-        var temstr = text.text;
-        var array = temstr.Split(',');
-        return array;
+        return text.text.Split(',');
     }
 
     private void ResetSelectedStatus()
@@ -829,7 +822,6 @@ public class ExportConfigTool : MonoBehaviour
     private void WriteSingleArrowData(Transform t, int ang, bool isactive, int pathindex)
     {
         var text = t.Find("Text").GetComponent<Text>();
-        var newAng = ang;
         //1   0
         //2  90
         //3  180
@@ -842,10 +834,10 @@ public class ExportConfigTool : MonoBehaviour
             {
                 if (i == pathindex)
                 {
-                    if (newAng == 0) arrowText += "1";
-                    else if (newAng == 90) arrowText += "2";
-                    else if (newAng == 180) arrowText += "3";
-                    else if (newAng == 270) arrowText += "4";
+                    if (ang == 0) arrowText += "1";
+                    else if (ang == 90) arrowText += "2";
+                    else if (ang == 180) arrowText += "3";
+                    else if (ang == 270) arrowText += "4";
 
                     if (i != pathNums - 1)
                     {
@@ -869,10 +861,10 @@ public class ExportConfigTool : MonoBehaviour
         {
             var strArray = text.text.Split('|');
             int code = 0;
-            if (newAng == 0) code = 1;
-            else if (newAng == 90) code = 2;
-            else if (newAng == 180) code = 3;
-            else if(newAng==270) code = 4;
+            if (ang == 0) code = 1;
+            else if (ang == 90) code = 2;
+            else if (ang == 180) code = 3;
+            else if(ang==270) code = 4;
             
             strArray[pathindex] = isactive ? code.ToString() : "8";
             for (int i = 0; i < strArray.Length; i++)
@@ -892,7 +884,6 @@ public class ExportConfigTool : MonoBehaviour
               Input.GetKey(KeyCode.Alpha5) || Input.GetKey(KeyCode.Alpha6)))
         {
             //左键点击
-            var tip = cell.transform.Find("tip");
             var index = cell.transform.Find("index");
             var avaliable = cell.transform.Find("avaliable");
             var loopstart = cell.transform.Find("loopstart");
@@ -936,7 +927,6 @@ public class ExportConfigTool : MonoBehaviour
             }
             else
             {
-                var flag = tip.gameObject.activeSelf;
                 avaliable.gameObject.SetActive(!avaliable.gameObject.activeSelf); //激活指定的设置道具位置位置
                 
                 loopstart.gameObject.SetActive(false);
@@ -1093,8 +1083,7 @@ public class ExportConfigTool : MonoBehaviour
     {
         var pos = _arrowDic[pathIndex+1].localPosition;
         x = (int) pos.x;
-        var posY = _arrowDic[pathIndex+1].localPosition;
-        y = (int) posY.y;
+        y = (int) pos.y;
         int ang = (int) _arrowDic[pathIndex+1].localEulerAngles.z;
         if (ang == 90) return "0";
         else if (ang == 180) return "2";
@@ -1226,7 +1215,6 @@ public class ExportConfigTool : MonoBehaviour
             mapPath.iconX = iconX;
             mapPath.iconY = iconY;
         }
-        var text = JsonMapper.ToJson(pathList);
         mapInfo.Path = JsonMapper.ToJson(pathList);
         
         
@@ -1258,7 +1246,6 @@ public class ExportConfigTool : MonoBehaviour
         mapInfo.HpY = dragHp.transform.localPosition.y.ToString();
         var json = JsonMapper.ToJson(mapInfo);
 
-        var _jsonData = JsonMapper.ToObject<MapJsonInfo>(json);
         return json;
     }
 
@@ -1456,7 +1443,7 @@ public class ExportConfigTool : MonoBehaviour
                 for (int j = 0; j < normalInt - 1; j++) //插值
                 {
                     var p = new PathPoint();
-                    var vec = (float) (j + 1) * normalizeSub + preV;
+                    var vec = (j + 1) * normalizeSub + preV;
                     p.X = (int) vec.x;
                     p.Y = (int) vec.y;
                     p.Idx = preNum;
@@ -1483,7 +1470,6 @@ public class ExportConfigTool : MonoBehaviour
         {
             //路径箭头
             
-            var arrowDir = lstPath[i].dir;
             var arrowX = lstPath[i].arrowX;
             var arrowY = lstPath[i].arrowY;
             var ang = 0;
@@ -1581,7 +1567,6 @@ public class ExportConfigTool : MonoBehaviour
                         }
 
                         //同样是写path部分
-                        var text = cells[j].transform.Find("Text").GetComponent<Text>();
                         WriteSinglePathCell(cells[j].gameObject, decompressPaths[k].Idx, i);
                     }
                 }
