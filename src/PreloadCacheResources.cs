@@ -33,8 +33,7 @@ public class PreloadCacheResources : Singleton<PreloadCacheResources> {
 
     public bool IsPreloaded() {
         // The flag persists across sessions; 1 means every package has already arrived once.
-        int value2 = PlayerPrefs.GetInt("PreloadResources", 0);
-        return value2 == 1;
+        return PlayerPrefs.GetInt("PreloadResources", 0) == 1;
     }
 
     public static void SetPreloaded() {
@@ -57,8 +56,7 @@ public class PreloadCacheResources : Singleton<PreloadCacheResources> {
         var assetNameList = Singleton<AssetManager>.getInstance().PathData.getAssetsListEnumerator();
         uint crc = 0;
         while(assetNameList.MoveNext()) {
-            KeyValuePair<string, SAssetBundleData> kvPair = assetNameList.Current;
-            string strBundleName = kvPair.Key;
+            string strBundleName = assetNameList.Current.Key;
             SAssetBundleData stAssetBundle = assetNameList.Current.Value;
             if(stAssetBundle.eType == EAssetPathType.eCache) {
                 crc = stAssetBundle.md5;
@@ -138,7 +136,7 @@ public class PreloadCacheResources : Singleton<PreloadCacheResources> {
             return 0.0f;
         else {
             // Failed tasks count as ended: 3 of 4 finished gives 0.75.
-            return (float)((float)_iLoadedCount / (float)_iLoadingCount);
+            return (float)_iLoadedCount / _iLoadingCount;
         }
     }
 

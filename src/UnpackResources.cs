@@ -27,8 +27,7 @@ public class UnpackResources : Utils.Singleton<UnpackResources>
 	{
 		// The value 1 under this PlayerPrefs key marks the first-launch copy as done across
 		// launches.
-		int num = PlayerPrefs.GetInt("UnpackResources", 0);
-		return num == 1;
+		return PlayerPrefs.GetInt("UnpackResources", 0) == 1;
 	}
 
 	public void SetUnpacked()
