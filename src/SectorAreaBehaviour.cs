@@ -166,23 +166,23 @@ public class SectorAreaBehaviour : MonoBehaviour {
             // reaches the target's bearing.
             for(int i = 0; i < _idListTargets.Count; i++)
             {
-                int scIndex = _idListTargets[i];
-                Transform scPlayer = Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(scIndex);
+                int idTarget = _idListTargets[i];
+                Transform tfTarget = Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(idTarget);
                 // Assumes the player manager returns a transform for every stored id; a missing
                 // one would throw here.
-                BattlePlayerController csPlayerCtrl = scPlayer.GetComponent<BattlePlayerController>();
+                BattlePlayerController csPlayerCtrl = tfTarget.GetComponent<BattlePlayerController>();
 
-                if(csPlayerCtrl != null && !csPlayerCtrl.Dead && !_idListHitedTargets.Contains(scIndex) )
+                if(csPlayerCtrl != null && !csPlayerCtrl.Dead && !_idListHitedTargets.Contains(idTarget) )
                 {
                     // To count angle
-                    Vector3 vVectoTarget = scPlayer.position - this.Position ;
+                    Vector3 vVectoTarget = tfTarget.position - this.Position ;
                     Vector3 vVecterForward  = new Vector3(Forward.x, 0, Forward.z);
                     Vector3 vVectorToTargetHorizon = new Vector3(vVectoTarget.x, 0, vVectoTarget.z);
                     // Works in the horizontal plane only, so height differences do not change the
                     // bearing.
                     float fAngle = Vector3.Angle(vVecterForward , vVectorToTargetHorizon);
-                    bool bN = (Vector3.Cross(vVecterForward ,vVectorToTargetHorizon ).y<0);
-                    if(bN)
+                    bool bCounterClockwise = (Vector3.Cross(vVecterForward ,vVectorToTargetHorizon ).y<0);
+                    if(bCounterClockwise)
                     {
                         // Turns the 0 to 180 unsigned angle into a 0 to 360 clockwise bearing: a
                         // target 90 degrees counter-clockwise becomes 270.
@@ -202,12 +202,12 @@ public class SectorAreaBehaviour : MonoBehaviour {
                     {
                         // Removal is sent before the add, so the target's earlier entry is closed
                         // before the sweep hit is reported.
-                        this.removeHittedTarget(scIndex);
-                        this._idListHitedTargets.Add(scIndex);
+                        this.removeHittedTarget(idTarget);
+                        this._idListHitedTargets.Add(idTarget);
 
                         BattleEventArgs csBattleEventArgs = BattleEventArgs.GetOne();
                         csBattleEventArgs.iData1 = DynSkillObj.UUID;
-                        csBattleEventArgs.iData2 = scIndex;
+                        csBattleEventArgs.iData2 = idTarget;
                         csBattleEventArgs.skillStage = eEffectiveStage;
                         BattleEventsManager.CallEvent(BattleEventID.SKILL_ADD_HIT_TARGET_REQUEST, csBattleEventArgs);                        
                     }
