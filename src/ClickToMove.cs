@@ -22,16 +22,16 @@ public class ClickToMove : MonoBehaviour
         // Holding LeftShift suppresses click-to-move so a shift-click can be handled elsewhere.
         if (Input.GetMouseButtonDown(0) && !Input.GetKey(KeyCode.LeftShift))
         {
-            Ray _ray = StartUpScene._sceneCamera.ScreenPointToRay(Input.mousePosition);
+            Ray ray = StartUpScene._sceneCamera.ScreenPointToRay(Input.mousePosition);
             // The ray comes from the scene camera, not Camera.main; clicks hitting no collider
             // leave the destination unchanged.
-            if (Physics.Raycast(_ray.origin,_ray.direction,out m_HitInfo))
+            if (Physics.Raycast(ray.origin,ray.direction,out m_HitInfo))
             {
                 m_Agent.destination = m_HitInfo.point;
-                BattlePlayerController _controller = transform.GetComponent<BattlePlayerController>();
+                BattlePlayerController controller = transform.GetComponent<BattlePlayerController>();
                 // The run animation loops from each accepted click and is not stopped here when
                 // the agent arrives.
-                _controller.ModelData.playAnimation(201, UnityEngine.WrapMode.Loop, 1f, 0.3f);
+                controller.ModelData.playAnimation((int)EActionDefine.Move, UnityEngine.WrapMode.Loop, 1f, 0.3f);
             }
         }
     }
