@@ -63,7 +63,7 @@ public class DragMon : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
     {
         // Only the primary button (0) counts, and only when the gesture was not a valid upward
         // swipe.
-        if (onUp != null && eventData.button == 0 && valid == false)
+        if (onUp != null && eventData.button == PointerEventData.InputButton.Left && valid == false)
         {
             onUp(gameObject);            
         }
@@ -71,11 +71,11 @@ public class DragMon : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
 
     public void OnPointerDown(PointerEventData eventData)
     {
-        if (eventData.button == 0)
+        if (eventData.button == PointerEventData.InputButton.Left)
         {
             valid = false;
         }
-        if (onPress != null && eventData.button == 0)
+        if (onPress != null && eventData.button == PointerEventData.InputButton.Left)
         {
             onPress(gameObject);
         }
