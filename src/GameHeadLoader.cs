@@ -34,10 +34,10 @@ public class GameHeadLoader : MonoBehaviour
         QuanoRia_INIParser iniParser = new QuanoRia_INIParser();
         iniParser.Open(string.Format("{0}/{1}/{2}", iconFolder, "Icon", "IconConfig.ini"));
 
-        Dictionary<string, string> dic = iniParser.GetOneSection("IconList");
-        if (dic != null)
+        Dictionary<string, string> iconList = iniParser.GetOneSection("IconList");
+        if (iconList != null)
         {
-            foreach (KeyValuePair<string, string> kvp in dic)
+            foreach (KeyValuePair<string, string> kvp in iconList)
             {
                 if (System.IO.File.Exists(string.Format("{0}/Icon/{1}.png", iconFolder, kvp.Key)))
                     picUrlList[kvp.Key] = kvp.Value;
@@ -65,22 +65,22 @@ public class GameHeadLoader : MonoBehaviour
 
         string iconFolder = Application.persistentDataPath;
         iconFolder = iconFolder.Replace("\\", "/");
-        string getFileAbsolutePath = string.Format("{0}/{1}/{2}.png", iconFolder, "Icon", playerUUID);
+        string fileAbsolutePath = string.Format("{0}/{1}/{2}.png", iconFolder, "Icon", playerUUID);
         // The cached file counts only if it was downloaded from this exact URL; a changed URL
         // forces a fresh download.
         if (picUrlList.ContainsKey(playerUUID))
         {
             if (picUrlList[playerUUID] != headUrl)
             {
-                LoadHeadAsync(head, headUrl, getFileAbsolutePath, playerUUID);
+                LoadHeadAsync(head, headUrl, fileAbsolutePath, playerUUID);
                 return;
             }
             else
             {
                 if (!savePic.ContainsKey(playerUUID))
                 {
-                    getFileAbsolutePath = string.Format("file://{0}", getFileAbsolutePath);
-                    StartCoroutine(LoadHeadFromLocal(head, headUrl, getFileAbsolutePath, playerUUID));
+                    fileAbsolutePath = string.Format("file://{0}", fileAbsolutePath);
+                    StartCoroutine(LoadHeadFromLocal(head, headUrl, fileAbsolutePath, playerUUID));
                     return;
                 }
             }
@@ -94,7 +94,7 @@ public class GameHeadLoader : MonoBehaviour
         }
         else
         {
-            LoadHeadAsync(head, headUrl, getFileAbsolutePath, playerUUID);
+            LoadHeadAsync(head, headUrl, fileAbsolutePath, playerUUID);
         }
     }
 
@@ -115,7 +115,7 @@ public class GameHeadLoader : MonoBehaviour
         LogSys.Log("LoadHead Start:" + downloadUrl);
         // Passes the local png path so the downloader can write the file that later runs load
         // through LoadHeadFromLocal.
-        Singleton<QuanoRia_AsyncHttpUpDown>.getInstance().DownloadTexture(downloadUrl, (fileAbsolutePath), delegate (int errorCode, Texture2D tex2d)
+        Singleton<QuanoRia_AsyncHttpUpDown>.getInstance().DownloadTexture(downloadUrl, fileAbsolutePath, delegate (int errorCode, Texture2D tex2d)
         {
             LoadHeadComplete(head, tex2d, downloadUrl, playerUUID);
             return;
