@@ -28,16 +28,16 @@ using Config;
         /// <summary>
         /// 获取MD5值
         /// </summary>
-        /// <param name="emailBytes"></param>
+        /// <param name="bytes"></param>
         /// <returns></returns>
-        public static string MD5(byte[] emailBytes)
+        public static string MD5(byte[] bytes)
         {
             // Null or empty input gives an empty string, not the hash of no bytes.
-            if (emailBytes == null || emailBytes.Length <= 0)
+            if (bytes == null || bytes.Length <= 0)
                 return string.Empty;
 
             System.Security.Cryptography.MD5CryptoServiceProvider md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
-            byte[] md5Bytes = md5.ComputeHash(emailBytes);
+            byte[] md5Bytes = md5.ComputeHash(bytes);
             StringBuilder md5String = new StringBuilder();
             foreach (byte md5Byte in md5Bytes)
             {
