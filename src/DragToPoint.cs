@@ -14,12 +14,12 @@ public class DragToPoint : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
     public OnDragDelegate onEndDrag;
 
     void Start() {
-        RectTransform tmp_RectTransform = base.gameObject.GetComponent<RectTransform>();
-        if (tmp_RectTransform != null)
+        RectTransform ownRect = base.gameObject.GetComponent<RectTransform>();
+        if (ownRect != null)
         {
             // Runs once at Start and needs RectTransform assigned. Example: a 400x300 region with
             // a 100x50 object and zero calibration becomes 350x275.
-            RectTransform.sizeDelta = RectTransform.sizeDelta - tmp_RectTransform.sizeDelta/2 + calibration;
+            RectTransform.sizeDelta = RectTransform.sizeDelta - ownRect.sizeDelta/2 + calibration;
         }
     }
 	

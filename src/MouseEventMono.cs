@@ -93,21 +93,21 @@ public class MouseEventMono : MonoBehaviour
     {
         if (nType == 1 && !string.IsNullOrEmpty(_luaCallbackOnHover))
         {
-            LuaState _ls = Utils.Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr.luaState;
-            LuaFunction _func = _ls.getFunction(_luaCallbackOnHover);
-            _func.call(gameObject);
+            LuaState ls = Utils.Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr.luaState;
+            LuaFunction func = ls.getFunction(_luaCallbackOnHover);
+            func.call(gameObject);
         }
         else if (nType == 2 && !string.IsNullOrEmpty(_luaCallbackOnPress))
         {
-            LuaState _ls = Utils.Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr.luaState;
-            LuaFunction _func = _ls.getFunction(_luaCallbackOnPress);
-            _func.call(gameObject);
+            LuaState ls = Utils.Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr.luaState;
+            LuaFunction func = ls.getFunction(_luaCallbackOnPress);
+            func.call(gameObject);
         }
         else if (nType == 3 && !string.IsNullOrEmpty(_luaCallbackOnClick))
         {
-            LuaState _ls = Utils.Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr.luaState;
-            LuaFunction _func = _ls.getFunction(_luaCallbackOnClick);
-            _func.call(gameObject);
+            LuaState ls = Utils.Singleton<sluaAux.luaSvrManager>.getInstance().luaSvr.luaState;
+            LuaFunction func = ls.getFunction(_luaCallbackOnClick);
+            func.call(gameObject);
         }
     }
 

@@ -12,12 +12,12 @@ namespace Utils
         private RenderTexture _renderTex;
         void Start()
         {
-            GameObject GameSceneCamObj = GameSceneManager.sceneCameraObj;
-            if (GameSceneCamObj == null)
+            GameObject sceneCamObj = GameSceneManager.sceneCameraObj;
+            if (sceneCamObj == null)
             {
                 return;
             }
-            Camera cam = GameSceneCamObj.GetComponent<Camera>();
+            Camera cam = sceneCamObj.GetComponent<Camera>();
             if (cam == null) { return; }
             _renderTex = new RenderTexture(1136, 640, 8);
             cam.targetTexture = _renderTex;

@@ -30,10 +30,10 @@ namespace customerPath
         }
         private string GetNameFromPath(string path)
         {
-            string[] temp = path.Split('/');
-            if (temp.Length > 0)
+            string[] parts = path.Split('/');
+            if (parts.Length > 0)
             {
-                return temp[temp.Length - 1];
+                return parts[parts.Length - 1];
             }
             return path;
         }

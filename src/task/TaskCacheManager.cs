@@ -86,10 +86,10 @@ namespace task
 		{
 			taskLoading = null;
 
-			int Count = _listRuningTasks.Count;
+			int count = _listRuningTasks.Count;
 			bool bFound = false;
 
-			for (int i = 0; i < Count; i++)
+			for (int i = 0; i < count; i++)
 			{
 				CacheLoadTask task = _listRuningTasks[i] as CacheLoadTask;
 				if (task != null && task._taskName == assetBundlePath)
