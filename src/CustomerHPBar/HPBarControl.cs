@@ -32,8 +32,7 @@ namespace CustomerHPBar
         public void setValue(float fValue)
         {
             // Out-of-range input is clamped: 1.5 becomes 1 and -0.2 becomes 0.
-            float fTempValue = Mathf.Max(0, fValue);
-            _fValue = Mathf.Min(fTempValue, 1);
+            _fValue = Mathf.Min(Mathf.Max(0, fValue), 1);
         }
         public void refresh() 
         {

@@ -118,8 +118,7 @@ namespace customerPath
             // Only the separators are changed. No base URL is added.
             strFilePath = strFilePath.Replace("\\", "/");
 
-            string strDir = string.Empty;
-            return strDir + strFilePath;
+            return strFilePath;
         }
     }
 }

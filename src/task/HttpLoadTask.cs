@@ -72,7 +72,7 @@ namespace task
 			{
 				if(null != _downloadTask)
 				{
-					return (float)_downloadTask.downloadProgress;
+					return _downloadTask.downloadProgress;
 				}
 			}
 			return 0.0f;
