@@ -1146,7 +1146,7 @@ public class ExportConfigTool : MonoBehaviour
         var pPath = new List<Dictionary<Vector2, int>>(); //点索引坐标
         // Maps cell coordinates to the raw "|"-separated per-path field, before any
         // simplification.
-        var pp = new Dictionary<Vector2, string>(); //这个地方paths是没有进行坐标简化
+        var cellPaths = new Dictionary<Vector2, string>(); //这个地方paths是没有进行坐标简化
         for (int i = 0; i < cells.Count; i++)
         {
             var textinfo = GetCellStrArray(cells[i]);
@@ -1156,24 +1156,24 @@ public class ExportConfigTool : MonoBehaviour
             int.TryParse(textinfo[1], out y);
             if (textinfo[4].Contains("-"))
             {
-                pp.Add(new Vector2(x, y), textinfo[4]);
+                cellPaths.Add(new Vector2(x, y), textinfo[4]);
             }
         }
         //创建相对应路径的索引列表
         for (int i = 0; i < pathNums; i++)
         {
             pPath.Add(new Dictionary<Vector2, int>());
-            foreach (var item in pp)
+            foreach (var item in cellPaths)
             {
-                var pitems = item.Value.Split('|');
+                var pathEntries = item.Value.Split('|');
                 // Every cell field that contains "-" anywhere is visited for each path. Only the
                 // entries for this path in "n-index" form have two parts, and those become points.
-                var pitem = pitems[i].Split('-');
-                var pindex = 0;
-                if (pitem.Length == 2)
+                var entry = pathEntries[i].Split('-');
+                var stepIndex = 0;
+                if (entry.Length == 2)
                 {
-                    int.TryParse(pitem[1],out pindex);
-                    pPath[i].Add(item.Key,pindex);
+                    int.TryParse(entry[1],out stepIndex);
+                    pPath[i].Add(item.Key,stepIndex);
                 }
             }
             //根据索引进行排序
@@ -1420,14 +1420,14 @@ public class ExportConfigTool : MonoBehaviour
     private List<PathPoint> DecompressData(List<PathPoint> compressed)
     {
         var result = new List<PathPoint>();
-        var preNum = 1;
+        var nextIdx = 1;
         for (int i = 0; i < compressed.Count; i++)
         {
             if (i == 0)
             {
-                compressed[i].Idx = preNum;
+                compressed[i].Idx = nextIdx;
                 result.Add(compressed[i]);
-                preNum++;
+                nextIdx++;
             }
             else
             {
@@ -1436,24 +1436,24 @@ public class ExportConfigTool : MonoBehaviour
                 var sub = curV - preV;
                 // The step count is the longer side of the difference, so a diagonal step is one
                 // cell on each axis.
-                var normalInt = (int) Math.Max(Math.Abs(sub.x), Math.Abs(sub.y));
-                var normalizeSub = sub / normalInt;
+                var stepCount = (int) Math.Max(Math.Abs(sub.x), Math.Abs(sub.y));
+                var step = sub / stepCount;
                 // Only length-1 points are inserted here, because the end point itself is appended
                 // after the loop.
-                for (int j = 0; j < normalInt - 1; j++) //插值
+                for (int j = 0; j < stepCount - 1; j++) //插值
                 {
                     var p = new PathPoint();
-                    var vec = (j + 1) * normalizeSub + preV;
+                    var vec = (j + 1) * step + preV;
                     p.X = (int) vec.x;
                     p.Y = (int) vec.y;
-                    p.Idx = preNum;
+                    p.Idx = nextIdx;
                     result.Add(p);
-                    preNum++;
+                    nextIdx++;
                 }
 
-                compressed[i].Idx = preNum;
+                compressed[i].Idx = nextIdx;
                 result.Add(compressed[i]);
-                preNum++;
+                nextIdx++;
             }
         }
 
