@@ -24,12 +24,12 @@ namespace SLua
             // extractFunction runs before the nil test, so it is called even for a nil argument.
             // The checkType further down reads slot -1, the top of the stack, not slot p. That
             // read depends on what this call leaves on top.
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             // A nil at p gives a null delegate, and no LuaDelegate is looked up or wrapped.
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             // A userdata at p is cast straight to the delegate type, with no wrapper built. If the
             // object it holds is not of this exact delegate type, the cast throws
@@ -37,7 +37,7 @@ namespace SLua
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (asset.AssetManager.InitiateHandler) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             // Any value that is neither nil nor userdata is read from the top slot as a
             // LuaDelegate. That LuaDelegate is the object that carries the cached wrapper in d.
@@ -51,7 +51,7 @@ namespace SLua
             if (delegate2.d != null)
             {
                 ua = (asset.AssetManager.InitiateHandler) delegate2.d;
-                return num;
+                return op;
             }
             // The top slot read by checkType is popped only on this path, just before a new
             // wrapper is built.
@@ -81,7 +81,7 @@ namespace SLua
             // Stores the new wrapper on the LuaDelegate. Later conversions of the same LuaDelegate
             // then take the cached branch above and return this exact instance.
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -91,22 +91,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Battle2DManager.HeroCreateCallBack ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Battle2DManager.HeroCreateCallBack) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Battle2DManager.HeroCreateCallBack) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -118,7 +118,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -129,22 +129,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Battle2DManager.MonsterCreateCallBack ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Battle2DManager.MonsterCreateCallBack) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Battle2DManager.MonsterCreateCallBack) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -156,7 +156,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -166,22 +166,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Battle2DManager.MonsterDisappearCallBack ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Battle2DManager.MonsterDisappearCallBack) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Battle2DManager.MonsterDisappearCallBack) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -194,7 +194,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -204,22 +204,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Battle2DManager.OnBulletMoveComplete ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Battle2DManager.OnBulletMoveComplete) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Battle2DManager.OnBulletMoveComplete) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -232,7 +232,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -241,22 +241,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Battle2DManager.OnFireCallBack ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Battle2DManager.OnFireCallBack) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Battle2DManager.OnFireCallBack) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -269,7 +269,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -278,22 +278,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Battle2DManager.OnFireCompleteCallBack ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Battle2DManager.OnFireCompleteCallBack) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Battle2DManager.OnFireCompleteCallBack) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -304,7 +304,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -313,22 +313,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Battle2DMoveMono.onFinishDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Battle2DMoveMono.onFinishDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Battle2DMoveMono.onFinishDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -339,7 +339,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -349,22 +349,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Battle2DMoveMono.OnSkillDamageCallBack ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Battle2DMoveMono.OnSkillDamageCallBack) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Battle2DMoveMono.OnSkillDamageCallBack) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -375,7 +375,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -385,22 +385,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out ButtonEventListener.VoidDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (ButtonEventListener.VoidDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (ButtonEventListener.VoidDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -413,7 +413,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -423,22 +423,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out CooldownUpdate.TimeOverCallback ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (CooldownUpdate.TimeOverCallback) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (CooldownUpdate.TimeOverCallback) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -451,7 +451,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -460,22 +460,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DragEvent.OnDragDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DragEvent.OnDragDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DragEvent.OnDragDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -486,7 +486,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -496,22 +496,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DragEvent.OnDragEndDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DragEvent.OnDragEndDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DragEvent.OnDragEndDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -523,7 +523,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -533,22 +533,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DragMon.OnDragDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DragMon.OnDragDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DragMon.OnDragDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -559,7 +559,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -568,22 +568,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DragonBones.Tools.ActionCallbck ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DragonBones.Tools.ActionCallbck) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DragonBones.Tools.ActionCallbck) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -595,7 +595,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -605,22 +605,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DragToPoint.OnDragDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DragToPoint.OnDragDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DragToPoint.OnDragDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -631,7 +631,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -640,22 +640,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out effect.EffectObject.LoadComplete ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (effect.EffectObject.LoadComplete) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (effect.EffectObject.LoadComplete) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -666,7 +666,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -675,22 +675,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out EventManager.DelegateType.BattleEventCallback ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (EventManager.DelegateType.BattleEventCallback) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (EventManager.DelegateType.BattleEventCallback) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -701,7 +701,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -711,22 +711,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out EventManager.DelegateType.EventCallback ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (EventManager.DelegateType.EventCallback) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (EventManager.DelegateType.EventCallback) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -737,7 +737,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -747,22 +747,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out EventManager.DelegateType.UIEventCallback ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (EventManager.DelegateType.UIEventCallback) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (EventManager.DelegateType.UIEventCallback) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -773,7 +773,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -782,22 +782,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out FastAction.FastMove.OnMoveEvent ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (FastAction.FastMove.OnMoveEvent) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (FastAction.FastMove.OnMoveEvent) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -808,7 +808,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -818,22 +818,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out GoldFishEffect.VoidDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (GoldFishEffect.VoidDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (GoldFishEffect.VoidDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -846,7 +846,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -856,22 +856,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out GridCellMgr.OnShowItemDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (GridCellMgr.OnShowItemDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (GridCellMgr.OnShowItemDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -884,7 +884,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -894,22 +894,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out ITweenAlpha.onLuaFuncDelegateWithParam ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (ITweenAlpha.onLuaFuncDelegateWithParam) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (ITweenAlpha.onLuaFuncDelegateWithParam) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -920,7 +920,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -929,22 +929,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out ITweenPosition.onLuaFuncDelegateWithParam ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (ITweenPosition.onLuaFuncDelegateWithParam) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (ITweenPosition.onLuaFuncDelegateWithParam) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -955,7 +955,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -964,22 +964,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out ITweenScale.onLuaFuncDelegateWithParam ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (ITweenScale.onLuaFuncDelegateWithParam) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (ITweenScale.onLuaFuncDelegateWithParam) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -990,7 +990,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -999,22 +999,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out MouseEventMono.DragDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (MouseEventMono.DragDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (MouseEventMono.DragDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1026,7 +1026,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1035,22 +1035,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out MouseEventMono.VoidDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (MouseEventMono.VoidDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (MouseEventMono.VoidDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1061,7 +1061,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1070,22 +1070,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out player.ModelDelegate.onModelEvent ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (player.ModelDelegate.onModelEvent) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (player.ModelDelegate.onModelEvent) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1096,7 +1096,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1106,22 +1106,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out player.ModelObjectBehaviour.animationEventDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (player.ModelObjectBehaviour.animationEventDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (player.ModelObjectBehaviour.animationEventDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1134,7 +1134,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1143,22 +1143,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out PListMono.onFinishDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (PListMono.onFinishDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (PListMono.onFinishDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1169,7 +1169,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1178,22 +1178,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Scene.StartUpScene.FileCheckCallback ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Scene.StartUpScene.FileCheckCallback) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Scene.StartUpScene.FileCheckCallback) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1205,7 +1205,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1214,22 +1214,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out sdk.SDKManager.delegateLoadComplete ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (sdk.SDKManager.delegateLoadComplete) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (sdk.SDKManager.delegateLoadComplete) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1241,7 +1241,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1251,22 +1251,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out SkillCooldownUpdate.TimeOverCallback ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (SkillCooldownUpdate.TimeOverCallback) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (SkillCooldownUpdate.TimeOverCallback) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1279,7 +1279,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1288,22 +1288,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Action ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Action) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Action) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1314,7 +1314,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1323,22 +1323,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out task.TaskBase.FinishedHandler ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (task.TaskBase.FinishedHandler) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (task.TaskBase.FinishedHandler) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1350,7 +1350,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1359,22 +1359,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UI.Controller.UIManager.onLuaFuncEventHandle ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UI.Controller.UIManager.onLuaFuncEventHandle) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UI.Controller.UIManager.onLuaFuncEventHandle) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1385,7 +1385,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1394,22 +1394,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UIEventListener.InputOnEndEdit ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UIEventListener.InputOnEndEdit) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UIEventListener.InputOnEndEdit) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1420,7 +1420,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1429,22 +1429,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UIEventListener.InputOnEndEditWithData ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UIEventListener.InputOnEndEditWithData) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UIEventListener.InputOnEndEditWithData) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1456,7 +1456,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1466,22 +1466,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UIEventListener.InputOnEndEditWithObj ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UIEventListener.InputOnEndEditWithObj) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UIEventListener.InputOnEndEditWithObj) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1493,7 +1493,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1502,22 +1502,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UIEventListener.SliderValueChanged ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UIEventListener.SliderValueChanged) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UIEventListener.SliderValueChanged) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1528,7 +1528,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1538,22 +1538,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UIEventListener.VoidDelegate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UIEventListener.VoidDelegate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UIEventListener.VoidDelegate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1564,7 +1564,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1573,22 +1573,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UtilTools.onPlayVideoComplete ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UtilTools.onPlayVideoComplete) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UtilTools.onPlayVideoComplete) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1598,7 +1598,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1607,22 +1607,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Action<int> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Action<int>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Action<int>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1633,7 +1633,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1643,22 +1643,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Action<int, System.Collections.Generic.Dictionary<int, object>> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Action<int, System.Collections.Generic.Dictionary<int, object>>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Action<int, System.Collections.Generic.Dictionary<int, object>>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1670,7 +1670,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1679,22 +1679,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Action<int, string> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Action<int, string>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Action<int, string>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1706,7 +1706,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1718,22 +1718,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Comparison<int> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Comparison<int>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Comparison<int>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1752,7 +1752,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1761,22 +1761,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Func<int> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Func<int>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Func<int>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1790,7 +1790,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1799,22 +1799,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Predicate<int> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Predicate<int>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Predicate<int>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1828,7 +1828,7 @@ namespace SLua
                 return flag;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1838,22 +1838,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.DOTweenTools.DOTweenCallbck ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.DOTweenTools.DOTweenCallbck) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.DOTweenTools.DOTweenCallbck) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1866,7 +1866,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1878,22 +1878,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.EaseFunction ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.EaseFunction) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.EaseFunction) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1910,7 +1910,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1919,22 +1919,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.TweenCallback ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.TweenCallback) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.TweenCallback) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1944,7 +1944,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1954,22 +1954,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<double> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<double>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<double>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -1981,7 +1981,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -1990,22 +1990,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<float> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<float>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<float>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2017,7 +2017,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2026,22 +2026,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<int> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<int>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<int>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2053,7 +2053,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2062,22 +2062,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<string> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<string>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<string>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2089,7 +2089,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2098,22 +2098,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<long> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<long>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<long>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2125,7 +2125,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2134,22 +2134,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<uint> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<uint>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<uint>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2161,7 +2161,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2170,22 +2170,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<ulong> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<ulong>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<ulong>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2197,7 +2197,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2206,22 +2206,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<UnityEngine.Color> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Color>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Color>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2236,7 +2236,7 @@ namespace SLua
                 return color;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2245,22 +2245,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<UnityEngine.Quaternion> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Quaternion>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Quaternion>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2274,7 +2274,7 @@ namespace SLua
                 return quaternion;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2283,22 +2283,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<UnityEngine.Rect> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Rect>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Rect>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2312,7 +2312,7 @@ namespace SLua
                 return rect;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2322,22 +2322,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<UnityEngine.RectOffset> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.RectOffset>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.RectOffset>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2349,7 +2349,7 @@ namespace SLua
                 return offset;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2358,22 +2358,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<UnityEngine.Vector2> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Vector2>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Vector2>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2387,7 +2387,7 @@ namespace SLua
                 return vector;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2396,22 +2396,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<UnityEngine.Vector3> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Vector3>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Vector3>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2425,7 +2425,7 @@ namespace SLua
                 return vector;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2434,22 +2434,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOGetter<UnityEngine.Vector4> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Vector4>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOGetter<UnityEngine.Vector4>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2463,7 +2463,7 @@ namespace SLua
                 return vector;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2473,22 +2473,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<double> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<double>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<double>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2499,7 +2499,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2508,22 +2508,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<float> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<float>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<float>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2534,7 +2534,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2543,22 +2543,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<int> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<int>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<int>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2569,7 +2569,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2578,22 +2578,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<string> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<string>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<string>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2604,7 +2604,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2613,22 +2613,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<long> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<long>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<long>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2639,7 +2639,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2648,22 +2648,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<uint> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<uint>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<uint>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2674,7 +2674,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2683,22 +2683,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<ulong> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<ulong>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<ulong>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2709,7 +2709,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2718,22 +2718,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<UnityEngine.Color> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Color>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Color>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2744,7 +2744,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2753,22 +2753,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<UnityEngine.Quaternion> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Quaternion>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Quaternion>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2779,7 +2779,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2788,22 +2788,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<UnityEngine.Rect> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Rect>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Rect>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2814,7 +2814,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2823,22 +2823,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<UnityEngine.RectOffset> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.RectOffset>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.RectOffset>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2849,7 +2849,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2858,22 +2858,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<UnityEngine.Vector2> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Vector2>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Vector2>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2884,7 +2884,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2893,22 +2893,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<UnityEngine.Vector3> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Vector3>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Vector3>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2919,7 +2919,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2928,22 +2928,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.Core.DOSetter<UnityEngine.Vector4> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Vector4>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.Core.DOSetter<UnityEngine.Vector4>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2954,7 +2954,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2963,22 +2963,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.TweenCallback<float> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.TweenCallback<float>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.TweenCallback<float>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -2989,7 +2989,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -2998,22 +2998,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out DG.Tweening.TweenCallback<int> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (DG.Tweening.TweenCallback<int>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (DG.Tweening.TweenCallback<int>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3024,7 +3024,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3033,22 +3033,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.AI.NavMesh.OnNavMeshPreUpdate ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.AI.NavMesh.OnNavMeshPreUpdate) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.AI.NavMesh.OnNavMeshPreUpdate) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3058,7 +3058,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3068,22 +3068,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.Application.AdvertisingIdentifierCallback ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.Application.AdvertisingIdentifierCallback) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.Application.AdvertisingIdentifierCallback) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3096,7 +3096,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3106,22 +3106,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.AudioClip.PCMReaderCallback ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.AudioClip.PCMReaderCallback) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.AudioClip.PCMReaderCallback) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3132,7 +3132,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3141,22 +3141,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.AudioClip.PCMSetPositionCallback ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.AudioClip.PCMSetPositionCallback) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.AudioClip.PCMSetPositionCallback) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3167,7 +3167,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3176,22 +3176,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.AudioSettings.AudioConfigurationChangeHandler ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.AudioSettings.AudioConfigurationChangeHandler) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.AudioSettings.AudioConfigurationChangeHandler) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3202,7 +3202,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3211,22 +3211,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.Camera.CameraCallback ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.Camera.CameraCallback) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.Camera.CameraCallback) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3237,7 +3237,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3246,22 +3246,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.Events.UnityAction ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.Events.UnityAction) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.Events.UnityAction) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3271,7 +3271,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3281,22 +3281,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.Experimental.Audio.AudioSampleProvider.ConsumeSampleFramesNativeFunction ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.Experimental.Audio.AudioSampleProvider.ConsumeSampleFramesNativeFunction) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.Experimental.Audio.AudioSampleProvider.ConsumeSampleFramesNativeFunction) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3312,7 +3312,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3321,22 +3321,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.Experimental.Audio.AudioSampleProvider.SampleFramesEventNativeFunction ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.Experimental.Audio.AudioSampleProvider.SampleFramesEventNativeFunction) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.Experimental.Audio.AudioSampleProvider.SampleFramesEventNativeFunction) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3349,7 +3349,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3358,22 +3358,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.Experimental.Audio.AudioSampleProvider.SampleFramesHandler ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.Experimental.Audio.AudioSampleProvider.SampleFramesHandler) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.Experimental.Audio.AudioSampleProvider.SampleFramesHandler) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3385,7 +3385,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3395,22 +3395,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.UI.InputField.OnValidateInput ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.UI.InputField.OnValidateInput) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.UI.InputField.OnValidateInput) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3426,7 +3426,7 @@ namespace SLua
                 return ch;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3436,22 +3436,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out Func<UnityEngine.UI.ILayoutElement, float> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (Func<UnityEngine.UI.ILayoutElement, float>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (Func<UnityEngine.UI.ILayoutElement, float>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3465,7 +3465,7 @@ namespace SLua
                 return num2;
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3475,22 +3475,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IBeginDragHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IBeginDragHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IBeginDragHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3502,7 +3502,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3511,22 +3511,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.ICancelHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.ICancelHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.ICancelHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3538,7 +3538,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3547,22 +3547,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IDeselectHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IDeselectHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IDeselectHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3574,7 +3574,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3583,22 +3583,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IDragHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IDragHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IDragHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3610,7 +3610,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3619,22 +3619,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IDropHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IDropHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IDropHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3646,7 +3646,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3655,22 +3655,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IEndDragHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IEndDragHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IEndDragHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3682,7 +3682,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3691,22 +3691,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IInitializePotentialDragHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IInitializePotentialDragHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IInitializePotentialDragHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3718,7 +3718,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3727,22 +3727,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IMoveHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IMoveHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IMoveHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3754,7 +3754,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3763,22 +3763,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerClickHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerClickHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerClickHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3790,7 +3790,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3799,22 +3799,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerDownHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerDownHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerDownHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3826,7 +3826,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3835,22 +3835,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerEnterHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerEnterHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerEnterHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3862,7 +3862,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3871,22 +3871,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerExitHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerExitHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerExitHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3898,7 +3898,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3907,22 +3907,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerUpHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerUpHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IPointerUpHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3934,7 +3934,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3943,22 +3943,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IScrollHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IScrollHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IScrollHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -3970,7 +3970,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -3979,22 +3979,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.ISelectHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.ISelectHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.ISelectHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -4006,7 +4006,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -4015,22 +4015,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.ISubmitHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.ISubmitHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.ISubmitHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -4042,7 +4042,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
 
         /// <summary>
@@ -4053,22 +4053,22 @@ namespace SLua
         internal static int checkDelegate(IntPtr l, int p, out UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IUpdateSelectedHandler> ua)
         {
             LuaDelegate delegate2;
-            int num = LuaObject.extractFunction(l, p);
+            int op = LuaObject.extractFunction(l, p);
             if (LuaDLL.lua_isnil(l, p))
             {
                 ua = null;
-                return num;
+                return op;
             }
             if (LuaDLL.lua_isuserdata(l, p) == 1)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IUpdateSelectedHandler>) LuaObject.checkObj(l, p);
-                return num;
+                return op;
             }
             LuaObject.checkType(l, -1, out delegate2);
             if (delegate2.d != null)
             {
                 ua = (UnityEngine.EventSystems.ExecuteEvents.EventFunction<UnityEngine.EventSystems.IUpdateSelectedHandler>) delegate2.d;
-                return num;
+                return op;
             }
             LuaDLL.lua_pop(l, 1);
             l = LuaState.get(l).L;
@@ -4080,7 +4080,7 @@ namespace SLua
                 LuaDLL.lua_settop(l, error - 1);
             };
             delegate2.d = ua;
-            return num;
+            return op;
         }
     }
 }
