@@ -22,8 +22,7 @@ public class GradientText : BaseMeshEffect
         var vertexList = new List<UIVertex>();
         vh.GetUIVertexStream(vertexList);
 
-        int count = vertexList.Count;
-        this.ApplyGradient(vertexList, 0, count);
+        this.ApplyGradient(vertexList, 0, vertexList.Count);
 
         // The stream is a flat triangle list, so the mesh is rebuilt from it rather than edited in
         // place.
