@@ -29,11 +29,11 @@ namespace optimization
             // renderer at the same index.
             MeshFilter[] filters = GetComponentsInChildren<MeshFilter>();
             CombineInstance[] combine = new CombineInstance[filters.Length];
-            MeshRenderer[] render = GetComponentsInChildren<MeshRenderer>();
+            MeshRenderer[] renderers = GetComponentsInChildren<MeshRenderer>();
             Material[] materials = new Material[1];
             for (int i = 0; i < filters.Length; i++)
             {
-                materials[0] = render[i].sharedMaterial;
+                materials[0] = renderers[i].sharedMaterial;
                 combine[i].mesh = filters[i].sharedMesh;
                 // Moves each child's vertices into this object's local space before merging.
                 combine[i].transform = transform.worldToLocalMatrix * filters[i].transform.localToWorldMatrix;
