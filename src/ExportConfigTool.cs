@@ -470,13 +470,13 @@ public class ExportConfigTool : MonoBehaviour
         {
             Text tx = t.transform.Find("Text").GetComponent<Text>();
             var fields = tx.text.Split(',');
-            int tempX;
-            int.TryParse(fields[0], out tempX);
-            int tempY;
-            int.TryParse(fields[1], out tempY);
+            int x;
+            int.TryParse(fields[0], out x);
+            int y;
+            int.TryParse(fields[1], out y);
             // Index runs row-major from 1: x + 1 + y*X. With X=4, cell (1,2) gets 1+1+8 = 10. It
             // replaces the creation-order index set in InitCell.
-            fields[2] = (tempX + 1 + tempY * X).ToString();
+            fields[2] = (x + 1 + y * X).ToString();
             tx.text = fields[0] + "," + fields[1] + "," + fields[2] + "," + fields[3] + "," + fields[4];
         }
     }
