@@ -84,7 +84,7 @@ class BulletSystem : BaseSystem
                             // Skill bullets land at an offset of randomX/randomY from the target.
                             // The end point is fixed when the bullet fires, so the arc does not
                             // follow a moving target.
-                            Vector3 endPos = new Vector3(back.x + (float)randomX, toObj.transform.localPosition.y + (float)randomY, 0);
+                            Vector3 endPos = new Vector3(back.x + randomX, toObj.transform.localPosition.y + randomY, 0);
                             // The control point is stored relative to startPos: x lies halfway to
                             // the target and y at the higher of the two ends. For example, start
                             // (0,0) and end (100,-40) give (50,0).

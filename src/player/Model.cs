@@ -95,7 +95,7 @@ namespace player
             if (_objRoot != null)
                 return;
             GameObject prefab = (GameObject)Resources.Load("Models/" + _idModel + "/" + _idModel, typeof(GameObject));
-            _objRoot = prefab != null ? (GameObject)Object.Instantiate(prefab) : new GameObject(_idModel);
+            _objRoot = prefab != null ? Object.Instantiate(prefab) : new GameObject(_idModel);
             _objRoot.name = _idModel;
             _behaviour = _objRoot.GetComponent<ModelObjectBehaviour>();
             if (_behaviour == null)

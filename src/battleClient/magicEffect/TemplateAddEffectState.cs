@@ -28,7 +28,7 @@ namespace battleClient.magicEffect
                     if (ctrl == null || ctrl.ModelData == null)
                         continue;
                     Transform bp = ctrl.ModelData.getBp(_bindPoint) ?? ctrl.transform;
-                    GameObject effect = prefab != null ? (GameObject)Object.Instantiate(prefab, bp) : new GameObject(_effectName);
+                    GameObject effect = prefab != null ? Object.Instantiate(prefab, bp) : new GameObject(_effectName);
                     effect.transform.SetParent(bp);
                     effect.transform.localPosition = Vector3.zero;
                     _effects.Add(effect);

@@ -146,7 +146,7 @@ namespace battleClient.skillBehaviour
 
             if (_objEffectCast != null)
             {
-                GameObject o = (GameObject)GameObject.Instantiate(_objEffectCast, target.position, _csPlayerCtrl.transform.rotation);
+                GameObject o = GameObject.Instantiate(_objEffectCast, target.position, _csPlayerCtrl.transform.rotation);
                 if (o != null)
                 {
                     // The effect follows the bind point only when one is named; otherwise it stays

@@ -228,7 +228,7 @@ namespace battleClient.skillBehaviour
             // when empty.
             if (_animationList.Count > 0 && _objEffectCast != null)
             {
-                _objEffect = (GameObject)GameObject.Instantiate(_objEffectCast, target.position, _csPlayerCtrl.transform.rotation);
+                _objEffect = GameObject.Instantiate(_objEffectCast, target.position, _csPlayerCtrl.transform.rotation);
 
                 if (_objEffect != null)
                 {

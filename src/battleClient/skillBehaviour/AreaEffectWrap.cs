@@ -49,7 +49,7 @@ namespace battleClient.skillBehaviour
                 // forward to Forward.
                 if (this.WrapMode == EWrapMode.eClamp)
                 {
-                    GameObject effect = (GameObject)GameObject.Instantiate(this.EffectObject);
+                    GameObject effect = GameObject.Instantiate(this.EffectObject);
 
                     effect.transform.parent = this.transform;
                     effect.transform.localPosition = new Vector3(0, 0, 0);
@@ -93,7 +93,7 @@ namespace battleClient.skillBehaviour
                         {
                             Vector3 position = new Vector3(v3Start.x + i * fHorizontal, v3Start.y, v3Start.z + j * fVertical);
 
-                            GameObject effect = (GameObject)GameObject.Instantiate(this.EffectObject);
+                            GameObject effect = GameObject.Instantiate(this.EffectObject);
 
                             effect.transform.parent = this.transform;
                             effect.transform.localPosition = position;

@@ -176,7 +176,7 @@ namespace battleClient.skillBehaviour
             if(_objEffectCast != null)
             {
                 Transform trbp = _csPlayerCtrl.ModelData.getBp(_bindPoint);
-                GameObject objEffect = GameObject.Instantiate(_objEffectCast, trbp.position, _csPlayerCtrl.transform.rotation) as GameObject;
+                GameObject objEffect = GameObject.Instantiate(_objEffectCast, trbp.position, _csPlayerCtrl.transform.rotation);
                 // An empty bind point leaves the effect unparented at the spawn position instead
                 // of following the model.
                 if(_bindPoint != string.Empty)
@@ -214,7 +214,7 @@ namespace battleClient.skillBehaviour
         {
 
             //设置碰撞器
-            _boxCollider = _csPlayerCtrl.gameObject.AddComponent<BoxCollider>() as BoxCollider;
+            _boxCollider = _csPlayerCtrl.gameObject.AddComponent<BoxCollider>();
             // Box width comes from the skill range width; height 2 centred at 1 spans from the
             // feet up.
             _boxCollider.size = new Vector3(_objSkillDyna.CfgData.objRange.Width, 2, 1);
@@ -256,7 +256,7 @@ namespace battleClient.skillBehaviour
             for (int i = 0; i < _footprintsNum; i++)
             {
                 Vector3 v3PosFootTmp = (fHfootprint + i) * _csPlayerCtrl.transform.right + v3FootPrintPos;
-                GameObject ObjFootprintTmp = GameObject.Instantiate(_objFootprintEffect, v3PosFootTmp, _csPlayerCtrl.transform.rotation) as GameObject;
+                GameObject ObjFootprintTmp = GameObject.Instantiate(_objFootprintEffect, v3PosFootTmp, _csPlayerCtrl.transform.rotation);
                 AutoDestroy dest = ObjFootprintTmp.AddComponent<AutoDestroy>();
                 // Each footprint removes itself after 4 seconds.
                 dest.Duration = 4;

@@ -146,7 +146,7 @@ namespace battleClient.skillBehaviour
             if (_objEffectCast != null)
             {
                 Transform trbp = _csPlayerCtrl.ModelData.getBp(_bindPoint);
-                GameObject objEffect = GameObject.Instantiate(_objEffectCast, trbp.position, _csPlayerCtrl.transform.rotation) as GameObject;
+                GameObject objEffect = GameObject.Instantiate(_objEffectCast, trbp.position, _csPlayerCtrl.transform.rotation);
                 if(objEffect != null)
                 {
                     AutoDestroy dest = objEffect.AddComponent<AutoDestroy>();
@@ -162,7 +162,7 @@ namespace battleClient.skillBehaviour
             if (objEffectCast1 != null)
             {
                 Transform trbp = _csPlayerCtrl.ModelData.getBp(bindPoint1);
-                GameObject objEffect = GameObject.Instantiate(objEffectCast1, trbp.position, _csPlayerCtrl.transform.rotation) as GameObject;
+                GameObject objEffect = GameObject.Instantiate(objEffectCast1, trbp.position, _csPlayerCtrl.transform.rotation);
                 if (objEffect != null)
                 {
                     AutoDestroy dest = objEffect.AddComponent<AutoDestroy>();

@@ -159,7 +159,7 @@ namespace battleClient.skillBehaviour
             Transform tf = _csPlayerCtrl.ModelData.getBp(_castEffectBindPoint);
             if (_objEffectCast != null)
             {
-                GameObject effect = GameObject.Instantiate(_objEffectCast, tf.position, _csPlayerCtrl.transform.rotation) as GameObject;
+                GameObject effect = GameObject.Instantiate(_objEffectCast, tf.position, _csPlayerCtrl.transform.rotation);
                 if (effect != null)
                 {
                     AutoDestroy ad = effect.AddComponent<AutoDestroy>();

@@ -172,7 +172,7 @@ namespace battleClient.skillBehaviour
                 if (_castEffectObjList.Count > _nActionIdx && _castEffectObjList[_nActionIdx] != null)
                 {
                     Transform tf = _csPlayerCtrl.ModelData.getBp(string.Empty);
-                    GameObject effect = GameObject.Instantiate(_castEffectObjList[_nActionIdx], tf.position, _csPlayerCtrl.transform.rotation) as GameObject;
+                    GameObject effect = GameObject.Instantiate(_castEffectObjList[_nActionIdx], tf.position, _csPlayerCtrl.transform.rotation);
                     if (effect != null)
                     {
                         AutoDestroy ad = effect.AddComponent<AutoDestroy>();
@@ -254,7 +254,7 @@ namespace battleClient.skillBehaviour
                     v = tfStart.position;//弹道开始位置
                 }
                 //非第一次 在被击中的目标位置
-                GameObject effect = GameObject.Instantiate(_trajectoryEffectObj, v, this.transform.rotation) as GameObject;
+                GameObject effect = GameObject.Instantiate(_trajectoryEffectObj, v, this.transform.rotation);
 
                 if (effect != null)
                 {

@@ -90,7 +90,7 @@ namespace battleClient.skillBehaviour
                 }
                 if (pObj != null)
                 {
-                    GameObject pChain = GameObject.Instantiate(pObj, Vector3.zero, Quaternion.identity) as GameObject;
+                    GameObject pChain = GameObject.Instantiate(pObj, Vector3.zero, Quaternion.identity);
                     _objChainList.Add(pChain);
                     pChain.SetActive(false);
                     pChain.transform.parent = pGroup.transform;
@@ -272,7 +272,7 @@ namespace battleClient.skillBehaviour
             if (_objEffectCast != null)
             {
                 Transform pBindTf = _csPlayerCtrl.ModelData.getBp(_castEffectBindPoint);
-                GameObject pEffect = GameObject.Instantiate(_objEffectCast, pBindTf.position, _csPlayerCtrl.transform.rotation) as GameObject;
+                GameObject pEffect = GameObject.Instantiate(_objEffectCast, pBindTf.position, _csPlayerCtrl.transform.rotation);
                 if (pEffect != null)
                 {
                     AutoDestroy pDes = pEffect.AddComponent<AutoDestroy>();
@@ -310,7 +310,7 @@ namespace battleClient.skillBehaviour
                 GameObject pObj = Utils.Singleton<AssetManager>.getInstance().loadPrefab(_strHookBindEffect, true);
                 if (pObj != null)
                 {
-                    GameObject pObj2 = GameObject.Instantiate(pObj) as GameObject;
+                    GameObject pObj2 = GameObject.Instantiate(pObj);
                     if (pObj2 != null)
                     {
                         pObj2.transform.parent = pGou.transform;

@@ -117,7 +117,7 @@ namespace battleClient.skillBehaviour
             if (_objEffectCast != null)
             {
                 Transform pBindTf = _csPlayerCtrl.ModelData.getBp(_bindPoint);
-                GameObject pEffect = GameObject.Instantiate(_objEffectCast, pBindTf.position, _csPlayerCtrl.transform.rotation) as GameObject;
+                GameObject pEffect = GameObject.Instantiate(_objEffectCast, pBindTf.position, _csPlayerCtrl.transform.rotation);
                 // With an empty bind point the effect stays at world position and does not follow
                 // the model.
                 if (_bindPoint != string.Empty)

@@ -71,7 +71,7 @@ namespace battleClient.skillBehaviour
                     GameObject pObj = getPreLoadEffect(_areaEffectName);
                     if (pObj != null)
                     {
-                        GameObject pEffect = GameObject.Instantiate(pObj) as GameObject;
+                        GameObject pEffect = GameObject.Instantiate(pObj);
                         AutoDestroy pDestroy = pEffect.AddComponent<AutoDestroy>();
                         pDestroy.Duration = 4;
                         pEffect.transform.position = center;

@@ -65,7 +65,7 @@ namespace battleClient.skillBehaviour
                     if (!string.IsNullOrEmpty(effectPath))
                     {
                         GameObject go = Singleton<Battle3DManager>.getInstance().preloadMgr.getPreloadedEffect(effectPath);
-                        GameObject newGo = GameObject.Instantiate(go) as GameObject;
+                        GameObject newGo = GameObject.Instantiate(go);
                         UtilTools.SetLayerRecursive(newGo, LayerMask.NameToLayer("Bullets"));
                         // Created hidden and reused on every cast; ReplayEffect reactivates it and
                         // AutoHideOrDestroyEffect hides it again rather than destroying it.

@@ -81,7 +81,7 @@ namespace battleClient.skillBehaviour
             Transform trasnCastEffectStartBP = _csPlayerCtrl.ModelData.getBp(_castEffectBindPoint);
             if (_objEffectCast != null)
             {
-                GameObject objCastEffect = GameObject.Instantiate(_objEffectCast, trasnCastEffectStartBP.position, _csPlayerCtrl.transform.rotation) as GameObject;
+                GameObject objCastEffect = GameObject.Instantiate(_objEffectCast, trasnCastEffectStartBP.position, _csPlayerCtrl.transform.rotation);
                 if (objCastEffect != null)
                 {
                     Utils.AutoDestroy autoDestroy = objCastEffect.AddComponent<AutoDestroy>();
@@ -126,7 +126,7 @@ namespace battleClient.skillBehaviour
         private void createTrajEffect(Transform tfInit, ref Vector3 eulerAngles)
         {
             //弹道特效
-            GameObject objTrajEffect = GameObject.Instantiate(_objEffectTraj, tfInit.position, this.transform.rotation) as GameObject;
+            GameObject objTrajEffect = GameObject.Instantiate(_objEffectTraj, tfInit.position, this.transform.rotation);
             if (objTrajEffect == null)
             {
                 return;

@@ -144,7 +144,7 @@ namespace battleClient.skillBehaviour {
 
             Transform trfmBind = _csPlayerCtrl.ModelData.getBp(_castEffectBindPoint);
             if (_objEffectCast != null) {
-                GameObject objEffect = (GameObject)GameObject.Instantiate(_objEffectCast, trfmBind.position, _csPlayerCtrl.transform.rotation);
+                GameObject objEffect = GameObject.Instantiate(_objEffectCast, trfmBind.position, _csPlayerCtrl.transform.rotation);
                 _objCastEffect = objEffect;
                 if (objEffect != null) {
                     float fDuration = 2f;
@@ -243,7 +243,7 @@ namespace battleClient.skillBehaviour {
             Transform trfmBind = this._csPlayerCtrl.ModelData.getBp(strBPName);
             // Spawned with the caster's rotation; the collider centre offsets below are in that
             // local space.
-            GameObject objEffect = (GameObject)GameObject.Instantiate(_objEffectTraj, trfmBind.position, base.transform.rotation);
+            GameObject objEffect = GameObject.Instantiate(_objEffectTraj, trfmBind.position, base.transform.rotation);
             if (objEffect != null) {
                 Rigidbody rigidbody = objEffect.AddComponent<Rigidbody>();
                 rigidbody.useGravity = false;

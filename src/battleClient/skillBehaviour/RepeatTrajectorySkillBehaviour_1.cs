@@ -155,7 +155,7 @@ namespace battleClient.skillBehaviour {
 			 
 			Transform trfmBind = _csPlayerCtrl.ModelData.getBp(_castEffectBindPoint);
             if (_objEffectCast != null) {
-                GameObject objEffect = (GameObject)GameObject.Instantiate(_objEffectCast, trfmBind.position, _csPlayerCtrl.transform.rotation);
+                GameObject objEffect = GameObject.Instantiate(_objEffectCast, trfmBind.position, _csPlayerCtrl.transform.rotation);
                 _objCastEffect = objEffect;
                 if (objEffect != null) {
                     float fDuration = 4f;
@@ -270,7 +270,7 @@ namespace battleClient.skillBehaviour {
                 strBPName = _trajEffectStartBindPointList[_nActionIdx];
             }
             Transform trfmBind = this._csPlayerCtrl.ModelData.getBp(strBPName);
-            GameObject objEffect = (GameObject)GameObject.Instantiate(_objEffectTraj, trfmBind.position, base.transform.rotation);
+            GameObject objEffect = GameObject.Instantiate(_objEffectTraj, trfmBind.position, base.transform.rotation);
             if (objEffect != null) {
                 Rigidbody rigidbody = objEffect.AddComponent<Rigidbody>();
                 rigidbody.useGravity = false;

@@ -208,7 +208,7 @@ namespace battleClient.skillBehaviour
                 trans = _csPlayerCtrl.transform;
             }
 
-            GameObject effectCast = (GameObject)GameObject.Instantiate(objEffectCast, trans.position, _csPlayerCtrl.transform.rotation);
+            GameObject effectCast = GameObject.Instantiate(objEffectCast, trans.position, _csPlayerCtrl.transform.rotation);
             if (null != effectCast)
             {
                 // Only effects on a bind point follow the model; unbound ones stay where they were
@@ -269,7 +269,7 @@ namespace battleClient.skillBehaviour
                 {
                     path = "Prefabs/RectangeCollider";
                     Object obj = Singleton<AssetManager>.getInstance().loadPrefab(path, true);
-                    GameObject collider = (GameObject)GameObject.Instantiate(obj, _v3Position, Quaternion.identity) as GameObject;
+                    GameObject collider = (GameObject)GameObject.Instantiate(obj, _v3Position, Quaternion.identity);
                     RectangleAreaBehaviour area = collider.AddComponent<RectangleAreaBehaviour>();
                     area.eEffectiveStage = _eEffectiveStage;
                     area.DynSkillObj = _objSkillDyna;
@@ -294,7 +294,7 @@ namespace battleClient.skillBehaviour
                 {
                     path = "Prefabs/CircleCollider";
                     Object prefab = Singleton<AssetManager>.getInstance().loadPrefab(path, true);
-                    GameObject collider = (GameObject)GameObject.Instantiate(prefab, _v3Position, Quaternion.identity) as GameObject;
+                    GameObject collider = (GameObject)GameObject.Instantiate(prefab, _v3Position, Quaternion.identity);
                     SectorAreaBehaviour area = collider.AddComponent<SectorAreaBehaviour>();
                     area.eEffectiveStage = _eEffectiveStage;
                     area.DynSkillObj = _objSkillDyna;

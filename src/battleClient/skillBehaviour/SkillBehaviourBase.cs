@@ -177,7 +177,7 @@ namespace battleClient.skillBehaviour
 
             // The instance takes the skill owner's rotation, not the target's, so the effect faces
             // the caster's direction.
-            GameObject objInstantTargetEffect = GameObject.Instantiate(objNextInstance, tfBindPoint.position, effectQuaterntion) as GameObject;
+            GameObject objInstantTargetEffect = GameObject.Instantiate(objNextInstance, tfBindPoint.position, effectQuaterntion);
             if (objInstantTargetEffect != null)
             {
                 if (bindPoint.Equals(string.Empty) == false)

@@ -107,7 +107,7 @@ namespace battleClient.skillBehaviour
             if (null != _objEffectCast)
             {
                 Transform tran = _csPlayerCtrl.ModelData.getBp(_castEffectBindPoint);
-                GameObject effectCast = (GameObject)GameObject.Instantiate(_objEffectCast, tran.position, _csPlayerCtrl.transform.rotation);
+                GameObject effectCast = GameObject.Instantiate(_objEffectCast, tran.position, _csPlayerCtrl.transform.rotation);
                 if (null != effectCast)
                 {
                     AutoDestroy ad = effectCast.AddComponent<AutoDestroy>();
@@ -156,7 +156,7 @@ namespace battleClient.skillBehaviour
             GameObject effectArea = null;
             if (null != _objEffectArea)
             {
-                effectArea = (GameObject)GameObject.Instantiate(_objEffectArea);
+                effectArea = GameObject.Instantiate(_objEffectArea);
             }
             else
             {
@@ -206,7 +206,7 @@ namespace battleClient.skillBehaviour
                 {
                     path = "Prefabs/RectangeCollider";
                     Object obj = Singleton<AssetManager>.getInstance().loadPrefab(path, true);
-                    GameObject collider = (GameObject)GameObject.Instantiate(obj, _v3Position, Quaternion.identity) as GameObject;
+                    GameObject collider = (GameObject)GameObject.Instantiate(obj, _v3Position, Quaternion.identity);
                     RectangleAreaBehaviour area = collider.AddComponent<RectangleAreaBehaviour>();
                     area.eEffectiveStage = _eEffectiveStage;
                     area.DynSkillObj = _objSkillDyna;
@@ -236,7 +236,7 @@ namespace battleClient.skillBehaviour
                 {
                     path = "Prefabs/CircleCollider";
                     Object prefab = Singleton<AssetManager>.getInstance().loadPrefab(path, true);
-                    GameObject collider = (GameObject)GameObject.Instantiate(prefab, _v3Position, Quaternion.identity) as GameObject;
+                    GameObject collider = (GameObject)GameObject.Instantiate(prefab, _v3Position, Quaternion.identity);
                     SectorAreaBehaviour area = collider.AddComponent<SectorAreaBehaviour>();
                     area.eEffectiveStage = _eEffectiveStage;
                     area.DynSkillObj = _objSkillDyna;

@@ -111,7 +111,7 @@ namespace battleClient.skillBehaviour
             // code removes it.
             if (_animationList.Count > 0 && null!= _objEffectCast)
             {
-                _objEffect = (GameObject)GameObject.Instantiate(_objEffectCast, trans.position, _csPlayerCtrl.transform.rotation);
+                _objEffect = GameObject.Instantiate(_objEffectCast, trans.position, _csPlayerCtrl.transform.rotation);
 				if (null != _objEffect && !string.IsNullOrEmpty(_bindPoint))
 				{
 					_objEffect.transform.parent = trans;

@@ -213,7 +213,7 @@ namespace battleClient.skillBehaviour
                 Transform trfmBindPoint = _csPlayerCtrl.ModelData.getBp(bindPoint);
                 // getBp must return a transform even for an empty bind point, since its position
                 // is read before the bind point check.
-                GameObject objSkillEffect = (GameObject)Instantiate(objEffectCast, trfmBindPoint.position, _csPlayerCtrl.transform.rotation);
+                GameObject objSkillEffect = Instantiate(objEffectCast, trfmBindPoint.position, _csPlayerCtrl.transform.rotation);
 
                 if (null != objSkillEffect)
                 {

@@ -156,7 +156,7 @@ namespace battleClient.skillBehaviour
                 {
                     // trfmBindPoint is read whenever a cast effect exists, so getBp must return a
                     // transform for _castEffectBindPoint.
-                    GameObject objSkillEffect = (GameObject)Instantiate(objEffectCast, trfmBindPoint.position, _csPlayerCtrl.transform.rotation);
+                    GameObject objSkillEffect = Instantiate(objEffectCast, trfmBindPoint.position, _csPlayerCtrl.transform.rotation);
 
                     if (null != objSkillEffect)
                     {
@@ -411,7 +411,7 @@ namespace battleClient.skillBehaviour
                 GameObject objEffectTraj = Singleton<Battle3DManager>.getInstance().preloadMgr.getPreloadedEffect(_trajEffectName);
                 // Instantiate throws if the prefab is null, so _trajEffectName must be preloaded
                 // whenever the preload manager exists.
-                _objEffectTraj = (GameObject)Instantiate(objEffectTraj);
+                _objEffectTraj = Instantiate(objEffectTraj);
                 UtilTools.SetLayerRecursive(_objEffectTraj, LayerMask.NameToLayer("Bullets"));
                 _objEffectTraj.SetActive(false);
             }

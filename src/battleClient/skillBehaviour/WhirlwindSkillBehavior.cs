@@ -96,7 +96,7 @@ namespace battleClient.skillBehaviour
             _objSkillEffect = null;
             if (null != _objEffectCast)
             {
-                _objSkillEffect = (GameObject)Instantiate(_objEffectCast, trfmCastBindPoint.position, _csPlayerCtrl.transform.rotation);
+                _objSkillEffect = Instantiate(_objEffectCast, trfmCastBindPoint.position, _csPlayerCtrl.transform.rotation);
             }
             else
             {
@@ -116,7 +116,7 @@ namespace battleClient.skillBehaviour
             Transform trfmWeaponBindPoint = _csPlayerCtrl.ModelData.getBp(_weaponEffectBindPoint);
             if (null != _objEffectWeapon)
             {
-                _objWeaponEffect = (GameObject)Instantiate(_objEffectWeapon, trfmWeaponBindPoint.position, _csPlayerCtrl.transform.rotation);
+                _objWeaponEffect = Instantiate(_objEffectWeapon, trfmWeaponBindPoint.position, _csPlayerCtrl.transform.rotation);
                 if (null != _objWeaponEffect)
                 {
                     _objWeaponEffect.transform.parent = trfmWeaponBindPoint;
