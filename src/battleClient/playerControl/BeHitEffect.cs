@@ -64,7 +64,7 @@ namespace battleClient.playerControl
             if (idAnim / 100 == 5 && strEventName == "end" && _modelData != null)
             {
                 _bHittedAnimating = false;
-                _modelData.playAnimation(101, WrapMode.Loop, 1.0f, 0.3f);
+                _modelData.playAnimation(Model.IDLE_ANIM, WrapMode.Loop, 1.0f, 0.3f);
             }
         }
 

@@ -100,7 +100,7 @@ namespace battleClient.skillBehaviour
         {
             // 401 is the animation used when no list is set or the list is empty; a non-empty list
             // replaces it with a random entry.
-            _idAnim = 401;
+            _idAnim = (int)EHeroState.eSkillCast5;
 
             if (_animationList != null && _animationList.Count > 0)
             {
@@ -126,7 +126,7 @@ namespace battleClient.skillBehaviour
             // so the hit still fires.
             if (lstEvents.Count == 0)
             {
-                lstEvents = pModel.getAnimEvents(301);
+                lstEvents = pModel.getAnimEvents((int)EActionDefine.Attack);
             }
 
             // Started by name, so the coroutine can be stopped by the same string.

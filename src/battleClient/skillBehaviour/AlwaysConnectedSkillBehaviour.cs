@@ -172,7 +172,7 @@ namespace battleClient.skillBehaviour
 
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
-            _idAnim = 401;
+            _idAnim = (int)EHeroState.eSkillCast5;
             if (_animationList != null && _animationList.Count > 0)
             {
                 // One random index picks matching entries from the animation, bind point and

@@ -254,7 +254,7 @@ namespace battleClient.skillBehaviour
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
             // 401 is the fallback animation, used when _animationList is missing or empty.
-            _idAnim = 401;
+            _idAnim = (int)EHeroState.eSkillCast5;
             if(_animationList != null && _animationList.Count > 0)
             {
                 int index = Random.Range(0, _animationList.Count);

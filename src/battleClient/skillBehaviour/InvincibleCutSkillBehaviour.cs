@@ -76,7 +76,7 @@ namespace battleClient.skillBehaviour
 
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
-            _idAnim = 401;
+            _idAnim = (int)EHeroState.eSkillCast5;
             _objEffectCast = null;
             if (_animationList != null && _animationList.Count > 0)
             {
@@ -110,7 +110,7 @@ namespace battleClient.skillBehaviour
             // Event set 301 is used when the chosen animation has no events of its own.
             if (animationEventList.Count == 0)
             {
-                animationEventList = charModel.getAnimEvents(301);
+                animationEventList = charModel.getAnimEvents((int)EActionDefine.Attack);
             }
             StartCoroutine("animationEventHandle", animationEventList);
             playerSoundEffect(gameObject, _strActionSoundList, skillInfo.UUID, _fActionSoundDelay);

@@ -137,7 +137,7 @@ namespace battleClient.skillBehaviour
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
             // Fallback animation when no list is configured.
-            _idAnim = 301;
+            _idAnim = (int)EActionDefine.Attack;
             if (_animationList != null && _animationList.Count > 0)
             {
                 _randomIndex = UnityEngine.Random.Range(0, _animationList.Count);
@@ -178,7 +178,7 @@ namespace battleClient.skillBehaviour
             // events still fire.
             if (acts.Count == 0)
             {
-                acts = pModel.getAnimEvents(301);
+                acts = pModel.getAnimEvents((int)EActionDefine.Attack);
             }
             StartCoroutine("animationEventHandle", acts);
 

@@ -51,7 +51,7 @@ namespace battleClient.skillBehaviour
 
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
-            _idAnim = 401;
+            _idAnim = (int)EHeroState.eSkillCast5;
             _nActionIdx = 0;
 
             if (_animationList != null && _animationList.Count > 0)
@@ -70,7 +70,7 @@ namespace battleClient.skillBehaviour
             List<ModelAnimationEventData> acts = pModel.getAnimEvents(_idAnim);
             if (acts.Count == 0)
             {
-                acts = pModel.getAnimEvents(301);
+                acts = pModel.getAnimEvents((int)EActionDefine.Attack);
             }
             StartCoroutine("animationEventHandle", acts);
 
@@ -139,8 +139,7 @@ namespace battleClient.skillBehaviour
 
             TrajectoryAreaBehaviour trajAreaBehaviour = objTrajEffect.AddComponent<TrajectoryAreaBehaviour>();
             trajAreaBehaviour.TfPlayer = this.transform;
-            // Layer 18 is assigned by number rather than by name.
-            UtilTools.SetLayerRecursive(trajAreaBehaviour.gameObject, 18);
+            UtilTools.SetLayerRecursive(trajAreaBehaviour.gameObject, (int)ELayerDefine.eSkillMeetObj);
 
             trajAreaBehaviour.TfStart = tfInit;
             trajAreaBehaviour.DynSkillObj = _objSkillDyna;

@@ -107,7 +107,7 @@ namespace battleClient.skillBehaviour {
         }
 
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo) {
-            _idAnim = 401;
+            _idAnim = (int)EHeroState.eSkillCast5;
             _nActionIdx = 0;
 
             if (_animationList != null && _animationList.Count > 0) {
@@ -135,7 +135,7 @@ namespace battleClient.skillBehaviour {
                 if (events.Count == 0) {
                     // Animation 301's events are the fallback, so an animation without events
                     // still advances the skill.
-                    events = ModelData.getAnimEvents(301);
+                    events = ModelData.getAnimEvents((int)EActionDefine.Attack);
                 }
                 StartCoroutine("animationEventHandle", events);
             }

@@ -145,7 +145,7 @@ namespace battleClient.skillBehaviour {
             //动画事件
             List<ModelAnimationEventData> events = ModelData.getAnimEvents(_idAnim);
             if (events.Count == 0) {
-                events = ModelData.getAnimEvents(301);
+                events = ModelData.getAnimEvents((int)EActionDefine.Attack);
             }
             // The start animation's "end" event moves the skill to the cast stage.
             StartCoroutine("animationEventHandle", events);

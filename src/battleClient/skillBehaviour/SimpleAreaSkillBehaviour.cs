@@ -158,7 +158,7 @@ namespace battleClient.skillBehaviour
         {
             // 401 is the animation used when no _animationList is set; _nIdx then keeps its
             // previous value.
-            _idAnim = 401;
+            _idAnim = (int)EHeroState.eSkillCast5;
 			_objEffectCast = null;
             if (null != _animationList && _animationList.Count > 0)
             {
@@ -180,7 +180,7 @@ namespace battleClient.skillBehaviour
             // events still fire.
             if (0 == events.Count)
             {
-                events = model.getAnimEvents(301);
+                events = model.getAnimEvents((int)EActionDefine.Attack);
             }
             // Started by name so it can be stopped by name; the method is virtual for subclasses.
             StartCoroutine("animationEventHandle", events);

@@ -85,7 +85,7 @@ namespace battleClient.skillBehaviour
 
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
-            _idAnim = 401;
+            _idAnim = (int)EHeroState.eSkillCast5;
             int nIdx = 0;
             if (null != _animationList && _animationList.Count > 0)
             {
@@ -98,7 +98,7 @@ namespace battleClient.skillBehaviour
             List<ModelAnimationEventData> events = model.getAnimEvents(_idAnim);
             if (0 == events.Count)
             {
-                events = model.getAnimEvents(301);
+                events = model.getAnimEvents((int)EActionDefine.Attack);
             }
             StartCoroutine("animationEventHandle", events);
             SkillBehaviourBase.playerSoundEffect(this.gameObject, _strActionSoundList, skillInfo.UUID, _fActionSoundDelay);

@@ -192,7 +192,7 @@ namespace battleClient.skillBehaviour
             {
                 // When the chosen animation has no frame events, the events of animation 301 are
                 // used so the stage still advances on "10000".
-                eventsList = playerModel.getAnimEvents(301);
+                eventsList = playerModel.getAnimEvents((int)EActionDefine.Attack);
             }
 
             // Started by name, so the coroutine method name must stay animationEventHandle.

@@ -108,7 +108,7 @@ namespace battleClient.skillBehaviour
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
             // 401 is the animation used when no animation list is set.
-            _idAnim = 401;
+            _idAnim = (int)EHeroState.eSkillCast5;
             _nActionIdx = 0;
             if (_animationList != null && _animationList.Count > 0)
             {
@@ -132,7 +132,7 @@ namespace battleClient.skillBehaviour
             List<ModelAnimationEventData> eventsList = playerModel.getAnimEvents(_idAnim);
             if (eventsList.Count == 0)
             {
-                eventsList = playerModel.getAnimEvents(301);
+                eventsList = playerModel.getAnimEvents((int)EActionDefine.Attack);
             }
 
             StartCoroutine("animationEventHandle", eventsList);

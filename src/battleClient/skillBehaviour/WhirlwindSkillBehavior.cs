@@ -36,7 +36,7 @@ namespace battleClient.skillBehaviour
         protected GameObject _objEffectCast = null;
         protected GameObject _objEffectWeapon = null;
         // 动作ID
-        protected int _idAnim = 401;
+        protected int _idAnim = (int)EHeroState.eSkillCast5;
         protected GameObject _objSkillEffect = null;
         protected GameObject _objWeaponEffect = null;
         public WhirlwindSkillBehavior()
@@ -56,7 +56,7 @@ namespace battleClient.skillBehaviour
 
         public override void onSkillCastStartEventHandle(SkillDynamicObject skillInfo)
         {
-            _idAnim = 401;
+            _idAnim = (int)EHeroState.eSkillCast5;
             if (_animationList != null && _animationList.Count > 0)
             {
                 int nAnimIndex = Random.Range(0, _animationList.Count);
