@@ -183,7 +183,7 @@ public class Battle2DManager : MonoBehaviour
 		bulletSystem.CreateBullet (heroId, bulletType, bulletId, param1, parent, count, speed, bSkillBullet);
 	}
 
-	public void FireBullet(int heroId, int bulletType, GameObject fromObj, GameObject toObj, int targetId, float args = 0, int status = 4, bool bSkillBullet = false, int randomX = 0, int randomY = 0)
+	public void FireBullet(int heroId, int bulletType, GameObject fromObj, GameObject toObj, int targetId, float args = 0, int status = BulletComponent.BulletStatus.InAttackAction, bool bSkillBullet = false, int randomX = 0, int randomY = 0)
 	{
 		bulletSystem.FireBullet (heroId, bulletType, fromObj, toObj, targetId, args, status, bSkillBullet, randomX, randomY);
 	}
@@ -274,11 +274,11 @@ public class Battle2DManager : MonoBehaviour
 						zAngle = 90 + angle;
 					}
 					parent = hc.GetFirePosByIndex (fireIndex);
-					FireBullet (hc.heroId, hc.bulletType, parent, _dicMonsterObject [monsterId].monsterObj, monsterId, zAngle, 1, bSkillBullet, randomX, randomY);
+					FireBullet (hc.heroId, hc.bulletType, parent, _dicMonsterObject [monsterId].monsterObj, monsterId, zAngle, BulletComponent.BulletStatus.Flying, bSkillBullet, randomX, randomY);
 				}
 				else
 				{
-					FireBullet (hc.heroId, hc.bulletType, hc.FirePos, _dicMonsterObject [monsterId].monsterObj, monsterId, 0, 1, bSkillBullet, randomX, randomY);
+					FireBullet (hc.heroId, hc.bulletType, hc.FirePos, _dicMonsterObject [monsterId].monsterObj, monsterId, 0, BulletComponent.BulletStatus.Flying, bSkillBullet, randomX, randomY);
 				}
 			}
 		}

@@ -63,7 +63,7 @@ class BulletSystem : BaseSystem
                     // Flying, and any other value keeps the bullet hidden until Update or the fire
                     // event changes it.
                     manager._dicBulletObject[heroId][i].status = status;
-                    if (status == 1)
+                    if (status == BulletComponent.BulletStatus.Flying)
                     {
                         manager._dicBulletObject[heroId][i].status = BulletComponent.BulletStatus.Flying;
                     }
