@@ -80,16 +80,16 @@ class BulletSystem : BaseSystem
                     {
                         if (bSkillBullet)
                         {
-                            Vector3 back = toObj.transform.localPosition;
+                            Vector3 targetPos = toObj.transform.localPosition;
                             // Skill bullets land at an offset of randomX/randomY from the target.
                             // The end point is fixed when the bullet fires, so the arc does not
                             // follow a moving target.
-                            Vector3 endPos = new Vector3(back.x + randomX, toObj.transform.localPosition.y + randomY, 0);
+                            Vector3 endPos = new Vector3(targetPos.x + randomX, toObj.transform.localPosition.y + randomY, 0);
                             // The control point is stored relative to startPos: x lies halfway to
                             // the target and y at the higher of the two ends. For example, start
                             // (0,0) and end (100,-40) give (50,0).
-                            Vector3 parActionPos = new Vector3((startPos.x + endPos.x) / 2 - startPos.x, Mathf.Max(startPos.y, endPos.y) - startPos.y, 0);
-                            manager._dicBulletObject[heroId][i].pathBezier = new PathBezier(startPos, parActionPos, Vector3.zero, endPos);
+                            Vector3 startControl = new Vector3((startPos.x + endPos.x) / 2 - startPos.x, Mathf.Max(startPos.y, endPos.y) - startPos.y, 0);
+                            manager._dicBulletObject[heroId][i].pathBezier = new PathBezier(startPos, startControl, Vector3.zero, endPos);
                             // The arc length is estimated from 20 samples. Update divides it by
                             // speed to get the flight time, so a length of 0 makes that time 0 and
                             // the bullet finishes on its first moving frame.
@@ -97,8 +97,8 @@ class BulletSystem : BaseSystem
                         }
                         else
                         {
-                            Vector3 parActionPos = new Vector3((startPos.x + toObj.transform.localPosition.x) / 2 - startPos.x, Mathf.Max(startPos.y, toObj.transform.localPosition.y) - startPos.y, 0);
-                            manager._dicBulletObject[heroId][i].pathBezier = new PathBezier(startPos, parActionPos, Vector3.zero, toObj.transform.localPosition);
+                            Vector3 startControl = new Vector3((startPos.x + toObj.transform.localPosition.x) / 2 - startPos.x, Mathf.Max(startPos.y, toObj.transform.localPosition.y) - startPos.y, 0);
+                            manager._dicBulletObject[heroId][i].pathBezier = new PathBezier(startPos, startControl, Vector3.zero, toObj.transform.localPosition);
                             manager._dicBulletObject[heroId][i].distance = manager._dicBulletObject[heroId][i].pathBezier.GetLength(20);
                         }
                     }
