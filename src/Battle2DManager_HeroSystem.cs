@@ -113,12 +113,12 @@ public class HeroComponent  //英雄组件
 /// </summary>
 class HeroSystem : BaseSystem
 {
-    float range;
+    float distance;
     HeroComponent tempHero;
     MonsterComponent tempMc;
     GameObject tempFirePos;
-    float tempAngel;
-    float fireAngel;
+    float bulletAngle;
+    float fireAngle;
     int firePosIndex;
     int forward;
     MonsterComponent attackTarget;
@@ -136,12 +136,12 @@ class HeroSystem : BaseSystem
     /// </summary>
     public void InitHero()
     {
-        var e = manager._dicHeroObject.GetEnumerator();
+        var heroEnumerator = manager._dicHeroObject.GetEnumerator();
         for (int i = 0; i < manager._dicHeroObject.Count; i++)
         {
-            if (e.MoveNext())
+            if (heroEnumerator.MoveNext())
             {
-                tempHero = e.Current.Value;
+                tempHero = heroEnumerator.Current.Value;
                 tempHero.bUseSkill = false;
                 tempHero.canAttack = true;
                 tempHero.bInAttackAction = false;
@@ -157,12 +157,12 @@ class HeroSystem : BaseSystem
     public void ClearHero()
     {
         List<int> keys = new List<int>();
-        var e = manager._dicHeroObject.GetEnumerator();
+        var heroEnumerator = manager._dicHeroObject.GetEnumerator();
         for (int i = 0; i < manager._dicHeroObject.Count; i++)
         {
-            if (e.MoveNext())
+            if (heroEnumerator.MoveNext())
             {
-                tempHero = e.Current.Value;
+                tempHero = heroEnumerator.Current.Value;
                 keys.Add(tempHero.heroId);
             }
         }
@@ -357,20 +357,20 @@ class HeroSystem : BaseSystem
             // This is the unsigned angle between the direction toward pos1 and the direction
             // toward the target, both measured from FirePos. The bands at 35, 85, 135 and 170
             // degrees select pos1 through pos5.
-            fireAngel = Vector3.Angle(tempFirePos.transform.position - tempHero.FirePos.transform.position, monsterObj.transform.position - tempHero.FirePos.transform.position);
-            if (fireAngel <= 35)
+            fireAngle = Vector3.Angle(tempFirePos.transform.position - tempHero.FirePos.transform.position, monsterObj.transform.position - tempHero.FirePos.transform.position);
+            if (fireAngle <= 35)
             {
                 firePosIndex = 0;
             }
-            else if (fireAngel <= 85)
+            else if (fireAngle <= 85)
             {
                 firePosIndex = 1;
             }
-            else if (fireAngel <= 135)
+            else if (fireAngle <= 135)
             {
                 firePosIndex = 2;
             }
-            else if (fireAngel <= 170)
+            else if (fireAngle <= 170)
             {
                 firePosIndex = 3;
             }
@@ -382,11 +382,11 @@ class HeroSystem : BaseSystem
             {
                 // The angle is converted to a screen angle that is mirrored for left-facing shots.
                 // For example, 30 degrees gives 60 when facing right and 120 when facing left.
-                tempAngel = 90 - fireAngel;
+                bulletAngle = 90 - fireAngle;
             }
             else
             {
-                tempAngel = 90 + fireAngel;
+                bulletAngle = 90 + fireAngle;
             }
 
             if (manager.onFireCallBack != null)
@@ -396,7 +396,7 @@ class HeroSystem : BaseSystem
             tempFirePos = tempHero.GetFirePosByIndex(firePosIndex);
             tempHero.bInAttackAction = true;
             manager.FireBullet(tempHero.heroId, tempHero.bulletType, tempFirePos, monsterObj, targetId,
-                tempAngel, BulletComponent.BulletStatus.InAttackAction, false);
+                bulletAngle, BulletComponent.BulletStatus.InAttackAction, false);
         }
         else
         {
@@ -415,12 +415,12 @@ class HeroSystem : BaseSystem
     /// </summary>
     public void Update(float deltaTime)
     {
-        var e = manager._dicHeroObject.GetEnumerator();
+        var heroEnumerator = manager._dicHeroObject.GetEnumerator();
         for (int j = 0; j < manager._dicHeroObject.Count; j++)
         {
-            if (e.MoveNext())
+            if (heroEnumerator.MoveNext())
             {
-                tempHero = e.Current.Value;
+                tempHero = heroEnumerator.Current.Value;
                 //2D方向之分攻击
                 if (!tempHero.canAttack)
                 {
@@ -449,28 +449,28 @@ class HeroSystem : BaseSystem
                         if (manager._dicMonsterObject.ContainsKey(manager.targetMonsterId))
                         {
                             attackTarget = manager._dicMonsterObject[manager.targetMonsterId];
-                            range = Vector3.Distance(attackTarget.monsterObj.transform.localPosition, tempHero.centerPos);
-                            if (range <= tempHero.range)
+                            distance = Vector3.Distance(attackTarget.monsterObj.transform.localPosition, tempHero.centerPos);
+                            if (distance <= tempHero.range)
                             {
                                 GetFireForward(attackTarget.MonsterId, attackTarget.monsterObj);
                                 continue;
                             }
                         }
                         attackTarget = null;
-                        var em = manager._dicMonsterObject.GetEnumerator();
+                        var monsterEnumerator = manager._dicMonsterObject.GetEnumerator();
                         for (int i = 0; i < manager._dicMonsterObject.Count; i++)
                         {
-                            if (em.MoveNext())
+                            if (monsterEnumerator.MoveNext())
                             {
-                                tempMc = em.Current.Value;
+                                tempMc = monsterEnumerator.Current.Value;
                                 // Only monsters whose status lies between Start and Idle inclusive
                                 // can be targeted.
                                 if (tempMc.status < MonsterComponent.MonsterStatus.Start || tempMc.status > MonsterComponent.MonsterStatus.Idle)
                                 {
                                     continue;
                                 }
-                                range = Vector3.Distance(tempMc.monsterObj.transform.localPosition, tempHero.centerPos);
-                                if (range <= tempHero.range)
+                                distance = Vector3.Distance(tempMc.monsterObj.transform.localPosition, tempHero.centerPos);
+                                if (distance <= tempHero.range)
                                 {
                                     if (attackTarget == null)
                                     {
@@ -499,8 +499,8 @@ class HeroSystem : BaseSystem
                         // In manual mode this indexes the dictionary directly without checking for
                         // the key, so targetMonsterId must refer to a monster that is still alive.
                         attackTarget = manager._dicMonsterObject[manager.targetMonsterId];
-                        range = Vector3.Distance(attackTarget.monsterObj.transform.localPosition, tempHero.centerPos);
-                        if (range <= tempHero.range)
+                        distance = Vector3.Distance(attackTarget.monsterObj.transform.localPosition, tempHero.centerPos);
+                        if (distance <= tempHero.range)
                         {
                             GetFireForward(attackTarget.MonsterId, attackTarget.monsterObj);
                         }
