@@ -209,15 +209,15 @@ class MonsterSystem : BaseSystem
     /// </summary>
     public void ClearMonster()
     {
-        Dictionary<int, MonsterComponent>.Enumerator monster = manager._dicMonsterObject.GetEnumerator();
+        Dictionary<int, MonsterComponent>.Enumerator monsterEnumerator = manager._dicMonsterObject.GetEnumerator();
         tempCount = manager._dicMonsterObject.Count;
         // The loop is bounded by the count taken beforehand and stops advancing once MoveNext
         // returns false.
         for (int i = 0; i < tempCount; i++)
         {
-            if (monster.MoveNext())
+            if (monsterEnumerator.MoveNext())
             {
-                tempMc = monster.Current.Value;
+                tempMc = monsterEnumerator.Current.Value;
                 DestroyMoster(tempMc.MonsterId);
             }
         }
@@ -770,15 +770,15 @@ class MonsterSystem : BaseSystem
             manager._dicMonsterObject.Remove(toDestroyMonster[i]);
         }
         toDestroyMonster.Clear();
-        Dictionary<int, MonsterComponent>.Enumerator monster = manager._dicMonsterObject.GetEnumerator();
+        Dictionary<int, MonsterComponent>.Enumerator monsterEnumerator = manager._dicMonsterObject.GetEnumerator();
         tempList.Clear();
         // The loop runs over Count, but each entry is added to tempList only when MoveNext
         // succeeds.
         for (int i = 0; i < manager._dicMonsterObject.Count; i++)
         {
-            if (monster.MoveNext())
+            if (monsterEnumerator.MoveNext())
             {
-                tempMc = monster.Current.Value;
+                tempMc = monsterEnumerator.Current.Value;
                 if (tempMc.createDelayTime >= 0)
                 {
                     tempMc.createDelayTime -= deltaTime;
@@ -873,7 +873,7 @@ class MonsterSystem : BaseSystem
                         }
                     }
                 }
-                tempList.Add(monster.Current.Value);
+                tempList.Add(monsterEnumerator.Current.Value);
             }
         }
 
