@@ -76,9 +76,9 @@ public class Battle3DHPManager : Singleton<Battle3DHPManager>
             _hpRoot.transform.localPosition = Vector3.zero;
             _hpRoot.layer = LayerMask.NameToLayer("HP");
 
-            Canvas cvs = _hpRoot.AddComponent<Canvas>();
-            cvs.renderMode = RenderMode.WorldSpace;
-            cvs.worldCamera = Scene.StartUpScene._sceneCamera;
+            Canvas canvas = _hpRoot.AddComponent<Canvas>();
+            canvas.renderMode = RenderMode.WorldSpace;
+            canvas.worldCamera = Scene.StartUpScene._sceneCamera;
             GameObject sceneCameraScale = GameObject.Find("UIRoot/SceneCameraScale");
 
             // The root copies the camera's rotation, scale and position so that bars render
@@ -160,36 +160,36 @@ public class Battle3DHPManager : Singleton<Battle3DHPManager>
     }
 
     //激活使用角色的头顶血条
-    public void RoleWantHP(int _roleid)
+    public void RoleWantHP(int roleId)
     {
         PlayerDataManager playerDataManager = Singleton<Battle3DManager>.getInstance().PlayerDataMgr;
-        PlayerDataBase data = playerDataManager.getPlayerData(_roleid);
+        PlayerDataBase data = playerDataManager.getPlayerData(roleId);
 
         HPData hpdata;
-        List<HPData> _listUnUseHP;
-        Dictionary<int, HPData> _dicUsedHP;
+        List<HPData> listUnUseHP;
+        Dictionary<int, HPData> dicUsedHP;
 
         // Only eCamp1 counts as teammate; every other camp draws from the enemy pool.
         if (data.UserCamp == EUserCamp.eCamp1)
         {
-            _listUnUseHP = _listTeammateUnUseHP;
-            _dicUsedHP = _dicTeammateUsedHP;
+            listUnUseHP = _listTeammateUnUseHP;
+            dicUsedHP = _dicTeammateUsedHP;
         }
         else
         {
-            _listUnUseHP = _listEnemyUnUseHP;
-            _dicUsedHP = _dicEnemyUsedHP;
+            listUnUseHP = _listEnemyUnUseHP;
+            dicUsedHP = _dicEnemyUsedHP;
         }
 
         // Takes the first free bar. When the pool is empty a new bar is cloned and, once released,
         // it joins the pool.
-        if (_listUnUseHP.Count > 0)
+        if (listUnUseHP.Count > 0)
         {
-            hpdata = _listUnUseHP[0];
+            hpdata = listUnUseHP[0];
             // Dictionary.Add throws if this role already holds a bar, so each role must be
             // released before it claims again.
-            _dicUsedHP.Add(_roleid, hpdata);
-            _listUnUseHP.RemoveAt(0);
+            dicUsedHP.Add(roleId, hpdata);
+            listUnUseHP.RemoveAt(0);
         }
         else
         {
@@ -206,57 +206,57 @@ public class Battle3DHPManager : Singleton<Battle3DHPManager>
             hpdata = new HPData();
             hpdata.hpprogress = GameObject.Instantiate(hpPrefab, _hpRoot.transform).GetComponent<Slider>();
             hpdata.hpprogress.gameObject.layer = LayerMask.NameToLayer("HP");
-            _dicUsedHP.Add(_roleid, hpdata);
+            dicUsedHP.Add(roleId, hpdata);
         }
 
         hpdata.hpprogress.gameObject.SetActive(true);
 
-        PlayerDataBase battlePlayerData = Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(_roleid);
+        PlayerDataBase battlePlayerData = Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(roleId);
         float maxHP = battlePlayerData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_HP_MAX);     
         float HP = battlePlayerData.getAttribute<float>((int)HeroData.HeroAttrType.HERO_ATTR_CURRENT_HP);
         hpdata.hpprogress.value = HP / maxHP;
-        hpdata.roleid = _roleid;
+        hpdata.roleid = roleId;
         battleClient.playerControl.BattlePlayerController tmpCtrl = Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerCtrl(hpdata.roleid);
         // Without a controller the bar keeps its old position until Update finds one.
         if (tmpCtrl != null)
         {
-            Transform hpbaroint = tmpCtrl.HPBarPoint;//该挂血条的地方
-            hpdata.hpprogress.transform.position = HPPositionToReal(hpbaroint.position);
+            Transform hpBarPoint = tmpCtrl.HPBarPoint;//该挂血条的地方
+            hpdata.hpprogress.transform.position = HPPositionToReal(hpBarPoint.position);
         }
     }
 
     //释放使用角色的头顶血条
-    public void RemoveRoleHP(int _roleid)
+    public void RemoveRoleHP(int roleId)
     {
         PlayerDataManager playerDataManager = Singleton<Battle3DManager>.getInstance().PlayerDataMgr;
-        PlayerDataBase data = playerDataManager.getPlayerData(_roleid);
+        PlayerDataBase data = playerDataManager.getPlayerData(roleId);
 
-        List<HPData> _listUnUseHP;
-        Dictionary<int, HPData> _dicUsedHP;
+        List<HPData> listUnUseHP;
+        Dictionary<int, HPData> dicUsedHP;
 
         if (data.UserCamp == EUserCamp.eCamp1)
         {
-            _listUnUseHP = _listTeammateUnUseHP;
-            _dicUsedHP = _dicTeammateUsedHP;
+            listUnUseHP = _listTeammateUnUseHP;
+            dicUsedHP = _dicTeammateUsedHP;
         }
         else
         {
-            _listUnUseHP = _listEnemyUnUseHP;
-            _dicUsedHP = _dicEnemyUsedHP;
+            listUnUseHP = _listEnemyUnUseHP;
+            dicUsedHP = _dicEnemyUsedHP;
         }
 
         // Releasing a role that holds no bar does nothing. Camp must match the one used when the
         // bar was claimed.
-        if (_dicUsedHP.ContainsKey(_roleid))
+        if (dicUsedHP.ContainsKey(roleId))
         {
-            HPData hpdata = _dicUsedHP[_roleid];
+            HPData hpdata = dicUsedHP[roleId];
             // The bar is moved far off-screen and hidden before it goes back to the pool.
             hpdata.hpprogress.transform.position = new UnityEngine.Vector3(99999f, 0, 0);
-            _dicUsedHP[_roleid].hpprogress.gameObject.SetActive(false);
+            dicUsedHP[roleId].hpprogress.gameObject.SetActive(false);
 
-            _listUnUseHP.Add(_dicUsedHP[_roleid]);
+            listUnUseHP.Add(dicUsedHP[roleId]);
 
-            _dicUsedHP.Remove(_roleid);
+            dicUsedHP.Remove(roleId);
         }
     }
 
@@ -272,15 +272,15 @@ public class Battle3DHPManager : Singleton<Battle3DHPManager>
         {
             if (enumerator.MoveNext())
             {
-                var k = enumerator.Current;
-                int roleid = k.Key;
+                var entry = enumerator.Current;
+                int roleid = entry.Key;
                 HPData hpdata = _dicEnemyUsedHP[roleid];
 
                 battleClient.playerControl.BattlePlayerController tmpCtrl = Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerCtrl(roleid);
                 if (tmpCtrl != null)
                 {
-                    Transform hpbaroint = tmpCtrl.HPBarPoint;//该挂血条的地方
-                    hpdata.hpprogress.transform.position = HPPositionToReal(hpbaroint.position);
+                    Transform hpBarPoint = tmpCtrl.HPBarPoint;//该挂血条的地方
+                    hpdata.hpprogress.transform.position = HPPositionToReal(hpBarPoint.position);
                 }
             }
         }
@@ -291,15 +291,15 @@ public class Battle3DHPManager : Singleton<Battle3DHPManager>
         {
             if (enumerator_teammate.MoveNext())
             {
-                var k = enumerator_teammate.Current;
-                int roleid = k.Key;
+                var entry = enumerator_teammate.Current;
+                int roleid = entry.Key;
                 HPData hpdata = _dicTeammateUsedHP[roleid];
 
                 battleClient.playerControl.BattlePlayerController tmpCtrl = Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerCtrl(roleid);
                 if (tmpCtrl != null)
                 {
-                    Transform hpbaroint = tmpCtrl.HPBarPoint;//该挂血条的地方
-                    hpdata.hpprogress.transform.position = HPPositionToReal(hpbaroint.position);
+                    Transform hpBarPoint = tmpCtrl.HPBarPoint;//该挂血条的地方
+                    hpdata.hpprogress.transform.position = HPPositionToReal(hpBarPoint.position);
                 }
             }
         }
@@ -314,9 +314,9 @@ public class Battle3DHPManager : Singleton<Battle3DHPManager>
         Vector3 curpos = pos;//是摄像机或HPRoot需要调整的Y和Z
 
         float fRot = _hpRoot.transform.localEulerAngles.x * Mathf.PI / 180.0f;
-        float OtQ = 100.0f * Mathf.Sin(fRot);
-        float PtQ = 100.0f * Mathf.Cos(fRot);
-        curpos = new Vector3(0, OtQ, -PtQ) + pos;
+        float yOffset = 100.0f * Mathf.Sin(fRot);
+        float zOffset = 100.0f * Mathf.Cos(fRot);
+        curpos = new Vector3(0, yOffset, -zOffset) + pos;
 
         return curpos;
     }
