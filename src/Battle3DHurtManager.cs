@@ -52,7 +52,7 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
     /// </summary>
     private bool bGameStart = false;
 
-    private int iTmpID = 0;
+    private int idRoleToRemove = 0;
 
     /// <summary>
     /// The order matters. The pool clones the prefabs under the root, so the prefabs and the root
@@ -332,7 +332,7 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
     /// cloned, and it returns to the pool on completion, so the pool grows to the peak number of
     /// numbers showing at once.
     /// </summary>
-    public void CreateHurt(int _roleid, ENumberType _type, int hurtValue)
+    public void CreateHurt(int roleId, ENumberType type, int hurtValue)
     {
         HurtProperty hurtProperty;
 
@@ -340,7 +340,7 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
         // without playing it.
         Vector3 startPos = new Vector3(10000, 10000, 0);
 
-        BattlePlayerController playerCtrl = Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerCtrl(_roleid);
+        BattlePlayerController playerCtrl = Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerCtrl(roleId);
         if (null != playerCtrl)
         {
             Transform hurtPointInfo = playerCtrl.DynNumberPoint;
@@ -350,7 +350,7 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
 
         // Attack, hurt, crit and any unlisted kind, eImmunity included, all share the plain damage
         // pool.
-        switch (_type)
+        switch (type)
         {
             case ENumberType.eAtk:
             case ENumberType.eHurt:
@@ -468,7 +468,7 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
 
         // The shown value is the negation of hurtValue. A damage event is therefore expected to
         // pass a negative value; for example, -120 is shown as "120".
-        switch (_type)
+        switch (type)
         {
             case ENumberType.eAtk:
             case ENumberType.eHurt:
@@ -517,10 +517,10 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
 
         hurtProperty.startTime = UtilTools.GetCurrentTime();
         hurtProperty.startPos = startPos;
-        hurtProperty.roleId = _roleid;
+        hurtProperty.roleId = roleId;
         hurtProperty.bMiss = tmpMiss;
         hurtProperty.bShake = tmpShake;
-        hurtProperty.type = _type;
+        hurtProperty.type = type;
 
         // A queue is made per role id on first use. Role id 0 is also the value a finished object
         // is reset to.
@@ -544,7 +544,7 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
         // Records one fighter whose controller is gone, so its queue can be dropped after the
         // loop. The dictionary cannot change while it is being enumerated. Only the last such id
         // found in a frame is removed; the others are removed on later frames.
-        iTmpID = 0;
+        idRoleToRemove = 0;
 
         Dictionary<int, List<HurtProperty>>.Enumerator enumerator = _dicRoleHurt.GetEnumerator();
         // The loop is bounded by Count, and MoveNext is checked too. Each fighter is visited at
@@ -579,7 +579,7 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
                         {
                             // The fighter is gone. Every queued number goes straight back to its
                             // pool unplayed.
-                            iTmpID = enumerator.Current.Key;
+                            idRoleToRemove = enumerator.Current.Key;
 
                             for (int k = 0; k < tmpListHurt.Count; k++)
                             {
@@ -593,9 +593,9 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
             }
         }
 
-        if (0 != iTmpID)
+        if (0 != idRoleToRemove)
         {
-            _dicRoleHurt.Remove(iTmpID);
+            _dicRoleHurt.Remove(idRoleToRemove);
         }
     }
 
@@ -733,10 +733,10 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
     private Vector3 HurtPositionToReal(Vector3 pos)
     {
         Vector3 vec3 = pos;
-        float angle_x = _hurtRoot.transform.localEulerAngles.x * Mathf.PI / 180f;
-        float z = 110 * Mathf.Sin(angle_x);
-        float y = 110 * Mathf.Cos(angle_x);
-        vec3 = new Vector3(0, z, -y) + pos;
+        float angleX = _hurtRoot.transform.localEulerAngles.x * Mathf.PI / 180f;
+        float yOffset = 110 * Mathf.Sin(angleX);
+        float zOffset = 110 * Mathf.Cos(angleX);
+        vec3 = new Vector3(0, yOffset, -zOffset) + pos;
 
         return vec3;
     }
@@ -755,11 +755,11 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
         int skillId = args.iData4;
         bool isMagicHurt = args.bData2;
 
-        bool tmpIsNoramlAtk = false;
+        bool isNormalAtk = false;
         battleServer.skill.SkillDynamicObject targetSkillObj = Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.getSkillDynObj(skillId);
         if (null != targetSkillObj && targetSkillObj.isNormalAtkSkill())
         {
-            tmpIsNoramlAtk = true;
+            isNormalAtk = true;
         }
 
         // This is kept when the attacker's data cannot be found.
@@ -771,7 +771,7 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
             {
                 if (ownerPlayer.UserCamp == battleBaseDefine.EUserCamp.eCamp1)
                 {
-                    if (tmpIsNoramlAtk)
+                    if (isNormalAtk)
                     {
                         numberType = ENumberType.eHurt;
                     }
@@ -783,7 +783,7 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
 
                 if (ownerPlayer.UserCamp == battleBaseDefine.EUserCamp.eCamp2)
                 {
-                    if (tmpIsNoramlAtk)
+                    if (isNormalAtk)
                     {
                         numberType = ENumberType.eAtk;
                     }
@@ -822,15 +822,15 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
         int skillId = args.iData4;
         bool isMagicHurt = args.bData2;    //是否法术伤害
 
-        bool tmpIsNoramlAtk = false;
+        bool isNormalAtk = false;
         battleServer.skill.SkillDynamicObject targetSkillObj = Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.getSkillDynObj(skillId);
         if (null != targetSkillObj && targetSkillObj.isNormalAtkSkill())
         {
-            tmpIsNoramlAtk = true;
+            isNormalAtk = true;
         }
 
         ENumberType numberType = ENumberType.eAtk;
-        if (tmpIsNoramlAtk)
+        if (isNormalAtk)
         {
             numberType = ENumberType.eAtk;
         }
