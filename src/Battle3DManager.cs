@@ -99,10 +99,10 @@ public class Battle3DManager : Singleton< Battle3DManager >
 		// skill data.
 		_skillBehaviourMgr2.GetSkillLuaTable("30000", "300000");//预加载技能脚本
 
-        foreach (var item1 in _waitingCreateList)
+        foreach (var entry in _waitingCreateList)
         {
-            PlayerSpawnInfo info = item1.Value;
-            int idEntity = item1.Key;
+            PlayerSpawnInfo info = entry.Value;
+            int idEntity = entry.Key;
 
             preloadMgr.addPreloadModelTask(idEntity, info.idModel);
 
@@ -162,8 +162,6 @@ public class Battle3DManager : Singleton< Battle3DManager >
 	}
 	void onLastHitEventHandle(BattleEventArgs args)
 	{
-		int nLastHitPlayerID = args.iData1;
-
 		_eBattleState = EBattleState.eEnd;
 	}
 	/// <summary>
@@ -291,9 +289,9 @@ public class Battle3DManager : Singleton< Battle3DManager >
 		{
 			GameObject.Destroy(_teammatesRoot);
 		}
-		if(_warkArea != null)
+		if(_walkArea != null)
 		{
-			GameObject.Destroy(_warkArea);
+			GameObject.Destroy(_walkArea);
 		}
 	}
 
@@ -643,14 +641,14 @@ public class Battle3DManager : Singleton< Battle3DManager >
 
 	void InitBattleWalk( string walkPath )
 	{
-		// Loading is asynchronous, so _warkArea stays null until the callback runs. A clear before
+		// Loading is asynchronous, so _walkArea stays null until the callback runs. A clear before
 		// that point leaves the area to be created afterwards.
 		Singleton<AssetManager>.getInstance().loadAssetAsync ( walkPath , ( bool manual , TaskBase currentTask )=>
 		{
 			Singleton<AssetManager>.getInstance().minusAssetbundleRefCount( walkPath , 1 );
-			_warkArea = (GameObject)GameObject.Instantiate( Singleton<AssetManager>.getInstance().getAsset( walkPath ,true));
-			_warkArea.transform.parent = GameObject.Find("Scene/World").transform;
-			_warkArea.transform.position = Vector3.zero;
+			_walkArea = (GameObject)GameObject.Instantiate( Singleton<AssetManager>.getInstance().getAsset( walkPath ,true));
+			_walkArea.transform.parent = GameObject.Find("Scene/World").transform;
+			_walkArea.transform.position = Vector3.zero;
 		} );
 	}
 
@@ -673,10 +671,10 @@ public class Battle3DManager : Singleton< Battle3DManager >
 		// Places the UI panel 250 units in front of the camera along its pitch. For example, at
 		// 30° the offset is y=-125 and z≈216.5.
 		float fRadian = _worldCamera.transform.localEulerAngles.x * Mathf.PI / 180;
-		float bian1 = 250 * Mathf.Sin(fRadian);
-		float bian2 = 250 * Mathf.Cos(fRadian);
+		float yOffset = 250 * Mathf.Sin(fRadian);
+		float zOffset = 250 * Mathf.Cos(fRadian);
 
-		uiRectTran.transform.localPosition = new Vector3(0, -bian1, bian2) + _worldCamera.transform.localPosition;
+		uiRectTran.transform.localPosition = new Vector3(0, -yOffset, zOffset) + _worldCamera.transform.localPosition;
 	}
 
 	/// <summary>
@@ -765,5 +763,5 @@ public class Battle3DManager : Singleton< Battle3DManager >
     private GameObject _enemysRoot = null;
     private GameObject _teammatesRoot = null;
 
-    private GameObject _warkArea;
+    private GameObject _walkArea;
 }
