@@ -465,7 +465,7 @@ public class Battle3DManager : Singleton< Battle3DManager >
 			_battlePlayerMgr.createPlayerObject( info ,pd );
 
             // The last camp-1 unit spawned becomes the target for testSkill.
-            if(info.camp == 1)
+            if(info.camp == (int)EUserCamp.eCamp1)
             {
                 __testPlayer = pd;
             }
@@ -557,7 +557,7 @@ public class Battle3DManager : Singleton< Battle3DManager >
 			return 4;
 		}
 		// 检查有没有目标
-		if( skillDyn.CfgData.iGoalNeed == 1 ) // 需要目标
+		if( skillDyn.CfgData.iGoalNeed == (int)ETargetNeed.NEED ) // 需要目标
 		{
 			float fDist = skillDyn.CfgData.objRange.getFireDistance();
 			BattlePlayerController bpc = _battlePlayerMgr.getBattlePlayerController( idPlayer );

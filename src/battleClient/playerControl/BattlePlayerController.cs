@@ -131,11 +131,11 @@ namespace battleClient.playerControl
                 return _eActionState;
             }
 
-            // Entering idle (value 0 is assumed to be eIdle) or running ends any cast, so the last
-            // cast skill id is cleared. Interrupt and backswing lookups then find no skill.
+            // Entering idle or running ends any cast, so the last cast skill id is cleared.
+            // Interrupt and backswing lookups then find no skill.
             set
             {
-                if (0 == value || EBattlePlayerActionState.eRunning == value)
+                if (EBattlePlayerActionState.eIdle == value || EBattlePlayerActionState.eRunning == value)
                 {
                     _idSkillLastCast = 0;
                 }

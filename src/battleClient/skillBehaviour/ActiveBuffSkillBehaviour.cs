@@ -34,7 +34,7 @@ namespace battleClient.skillBehaviour
 
             // Only iGoalNeed == 1 makes the skill need a target; any other value lets it cast
             // without one.
-            if (cfgData.iGoalNeed == 1)
+            if (cfgData.iGoalNeed == (int)ETargetNeed.NEED)
             {
                 _bNeedTarget = true;
             }

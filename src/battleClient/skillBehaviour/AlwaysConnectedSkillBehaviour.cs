@@ -155,7 +155,7 @@ namespace battleClient.skillBehaviour
 
             // With no target the skill aborts only if the config requires one; otherwise it starts
             // without a target.
-            if (_idTarget == 0 && skillInfo.CfgData.iGoalNeed != 0)
+            if (_idTarget == 0 && skillInfo.CfgData.iGoalNeed != (int)ETargetNeed.NOT_NEED)
             {
                 _objSkillDyna.reset();
                 return;

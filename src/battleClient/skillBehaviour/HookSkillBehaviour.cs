@@ -222,7 +222,7 @@ namespace battleClient.skillBehaviour
             _objSkillDyna = skillInfo;
             SkillDataItem cfgData = skillInfo.CfgData;
 
-            _bNeedTarget = cfgData.iGoalNeed == 1 ? true : false;
+            _bNeedTarget = cfgData.iGoalNeed == (int)ETargetNeed.NEED ? true : false;
             float fireDis = cfgData.objRange.getFireDistance();
             // With no target needed, the aim point is straight ahead at fire distance.
             _v3Position = _csPlayerCtrl.transform.forward * fireDis + _csPlayerCtrl.transform.position;

@@ -47,7 +47,7 @@ namespace battleClient.skillBehaviour
             // to an enemy near the last target, up to _times strikes.
             SkillDataItem cfgData = skillInfo.CfgData;
 
-            if (cfgData.iGoalNeed != 1)
+            if (cfgData.iGoalNeed != (int)ETargetNeed.NEED)
             {
                 LogSys.LogWarning("iGoadNeed not 1  " + _idSkillType);
             }

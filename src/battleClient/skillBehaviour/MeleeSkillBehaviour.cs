@@ -125,7 +125,7 @@ namespace battleClient.skillBehaviour
 
                 // Only skills that require a target abort here; the skill object is reset and the
                 // start stage is never requested, so no cast follows.
-                if (_idTarget == 0 && skillInfo.CfgData.iGoalNeed != 0)
+                if (_idTarget == 0 && skillInfo.CfgData.iGoalNeed != (int)ETargetNeed.NOT_NEED)
                 {
                     _objSkillDyna.reset();
                     return;
