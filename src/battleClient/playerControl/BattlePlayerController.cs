@@ -326,11 +326,11 @@ namespace battleClient.playerControl
 
                 // A kinematic rigidbody without gravity lets the collider raise trigger and
                 // contact events while the agent alone moves the player.
-                Rigidbody rigibody = _objCollider.AddComponent<Rigidbody>();
-                if (rigibody)
+                Rigidbody rigidBody = _objCollider.AddComponent<Rigidbody>();
+                if (rigidBody)
                 {
-                    rigibody.useGravity = false;
-                    rigibody.isKinematic = true;
+                    rigidBody.useGravity = false;
+                    rigidBody.isKinematic = true;
                 }
             }
         }
@@ -790,12 +790,12 @@ namespace battleClient.playerControl
             if (pPlayerData != null)
             {
                 // 不能用_idSkillLastCast，里面没有动态的中断专门记录的机制，会导致【千里驰轆】技能冷却中的bug
-                int[] list = pPlayerData.SkillList.ToArray();
+                int[] skillIds = pPlayerData.SkillList.ToArray();
 
                 int nSkillId = 0;
-                for (int i=0;i< list.Length;i++)
+                for (int i=0;i< skillIds.Length;i++)
                 {
-                    nSkillId = list[i];
+                    nSkillId = skillIds[i];
                     skillBehaviour.SkillBehaviourBase pSkillBehaviour = pBattle3DMgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(nSkillId);
                     // 1.第一步，停止所有协程，每个技能有不少持续动作的协程，使用中断协程后续动作，会导致关键行为call back的丢失
                     if (pSkillBehaviour != null)
@@ -1163,8 +1163,6 @@ namespace battleClient.playerControl
 
         private void onLastHitEventHandle(BattleEventArgs args)
         {
-            int idPlayer = args.iData1;
-
             // A dead player ignores last hit, so it does not touch an agent that has already been
             // disabled.
             if (_bDead)
