@@ -27,22 +27,22 @@ namespace battleAI
         /// <summary>
         /// Built once in the constructor. Skills learned later are not picked up.
         /// </summary>
-        private List<int> _listQuikTraversalAux = new List<int>();
+        private List<int> _listActiveSkillIds = new List<int>();
 
         public AIPlayerData(PlayerDataBase data)
         {
             _data = data;
             SkillDynamicObject skillDynObj;
-            var en = _data.EnumeratorSkill;
-            while (en.MoveNext())
+            var skillEnumerator = _data.EnumeratorSkill;
+            while (skillEnumerator.MoveNext())
             {
-                int skillId = (int)en.Current;
+                int skillId = (int)skillEnumerator.Current;
                 skillDynObj = Battle3DManager.getInstance().SkillDynDataMgr.getSkillDynObj(skillId);
                 // Passive skills and ids with no dynamic data are left out, so they are never
                 // chosen to cast.
                 if (null != skillDynObj && !skillDynObj.isPassiveSkill())
                 {
-                    _listQuikTraversalAux.Add(skillId);
+                    _listActiveSkillIds.Add(skillId);
                 }
             }
         }
@@ -165,9 +165,9 @@ namespace battleAI
                 bAutoFireSkillFlag = Battle3DManager.getInstance().AutoFireSkill;
             }
 
-            for (int i = 0; i < _listQuikTraversalAux.Count; ++i)
+            for (int i = 0; i < _listActiveSkillIds.Count; ++i)
             {
-                idSkill = _listQuikTraversalAux[i];
+                idSkill = _listActiveSkillIds[i];
                 SkillDynamicObject skillDynObj = dynData.getSkillDynObj(idSkill);
                 if (null != skillDynObj)
                 {
