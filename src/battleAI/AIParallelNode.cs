@@ -16,7 +16,7 @@ namespace battleAI
         /// Holds the child indexes that ended in the current AND round, so finished children are
         /// not run again until every child is done.
         /// </summary>
-        private List<int> _listEndNodeIdexs = new List<int>();
+        private List<int> _listEndNodeIndexes = new List<int>();
 
         public AIParallelNode(AIDataObject aiData, EAIParallelLogicType eLogicType, AIConditionNode condition = null)
             : base(EAINodeType.ePriority, aiData, condition)
@@ -46,12 +46,12 @@ namespace battleAI
             {
                 if (EAIParallelLogicType.eAnd == _eLogicType)
                 {
-                    if (!_listEndNodeIdexs.Contains(i))
+                    if (!_listEndNodeIndexes.Contains(i))
                     {
                         EAINodeStatus status = _listChildren[i].update();
                         if (EAINodeStatus.eEnd == status)
                         {
-                            _listEndNodeIdexs.Add(i);
+                            _listEndNodeIndexes.Add(i);
                         }
                     }
                 }
@@ -69,9 +69,9 @@ namespace battleAI
 
             // With OR the index list stays empty, so a parallel node with no children reports eEnd
             // straight away.
-            if (_listChildren.Count == _listEndNodeIdexs.Count)
+            if (_listChildren.Count == _listEndNodeIndexes.Count)
             {
-                _listEndNodeIdexs.Clear();
+                _listEndNodeIndexes.Clear();
                 return EAINodeStatus.eEnd;
             }
 
@@ -85,9 +85,9 @@ namespace battleAI
                 // IndexOf is taken before removal. Stored indexes above the removed child are not
                 // shifted.
                 int idx = _listChildren.IndexOf(node);
-                if (_listEndNodeIdexs.Contains(idx))
+                if (_listEndNodeIndexes.Contains(idx))
                 {
-                    _listEndNodeIdexs.Remove(idx);
+                    _listEndNodeIndexes.Remove(idx);
                 }
             }
             base.removeNode(node);
@@ -97,7 +97,7 @@ namespace battleAI
         {
             if (EAIParallelLogicType.eAnd == _eLogicType)
             {
-                _listEndNodeIdexs.Clear();
+                _listEndNodeIndexes.Clear();
             }
             foreach (var child in _listChildren)
             {
