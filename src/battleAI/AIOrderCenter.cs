@@ -85,42 +85,42 @@ namespace battleAI
 
             // One AIPlayerData is shared by all nodes in this tree, so setNextAvailableSkill
             // writes the skill id that the move and cast nodes read.
-            AIPlayerData _AIData = new AIPlayerData(data);
+            AIPlayerData aiData = new AIPlayerData(data);
 
             //决策树的根节点
-            AIBaseNode rootNode = new AIPriorityNode(_AIData);
+            AIBaseNode rootNode = new AIPriorityNode(aiData);
 
             //条件节点
-            CheckEnemyInSight chkTargetInSightIsTrue = new CheckEnemyInSight(_AIData, EConditionCheckType.eTrue);
+            CheckEnemyInSight chkTargetInSightIsTrue = new CheckEnemyInSight(aiData, EConditionCheckType.eTrue);
             // Never added to the tree.
-            CheckEnemyInSight chkTargetInSightIsFalse = new CheckEnemyInSight(_AIData, EConditionCheckType.eFalse);
-            CheckVictory chkWhetherVictory = new CheckVictory(_AIData);
+            CheckEnemyInSight chkTargetInSightIsFalse = new CheckEnemyInSight(aiData, EConditionCheckType.eFalse);
+            CheckVictory chkWhetherVictory = new CheckVictory(aiData);
 
             //判断胜利后，停止行动
-            AISequenceNode winSequenceNode = new AISequenceNode(_AIData, chkWhetherVictory);
+            AISequenceNode winSequenceNode = new AISequenceNode(aiData, chkWhetherVictory);
             // This standby sequence has only a precondition and no exit of its own, so after a win
             // the fighter stays here.
-            winSequenceNode.addNode(new Standby(_AIData, null));
+            winSequenceNode.addNode(new Standby(aiData, null));
             rootNode.addNode(winSequenceNode);
 
             //攻击技能-优先-节点
-            AISequenceNode atkSkillNode = new AISequenceNode(_AIData, new CheckAttemptSkill(_AIData));
-            atkSkillNode.addNode(new Standby(_AIData, null));
-            atkSkillNode.addNode(new UseSpecificAttemptSkill(_AIData));
+            AISequenceNode atkSkillNode = new AISequenceNode(aiData, new CheckAttemptSkill(aiData));
+            atkSkillNode.addNode(new Standby(aiData, null));
+            atkSkillNode.addNode(new UseSpecificAttemptSkill(aiData));
             rootNode.addNode(atkSkillNode);
 
-            AIPriorityNode priorityNodeLv3 = new AIPriorityNode(_AIData);
+            AIPriorityNode priorityNodeLv3 = new AIPriorityNode(aiData);
             // The precondition is checked only when the sequence starts. A target that dies
             // partway through does not stop the sequence.
-            AISequenceNode sequenceNodeLv4 = new AISequenceNode(_AIData, chkTargetInSightIsTrue);
-            sequenceNodeLv4.addNode(new CustomerActionFunc(_AIData, _AIData.setNextAvailableSkill));
-            sequenceNodeLv4.addNode(new MoveToNextAvailableSkillTarget(_AIData));
-            sequenceNodeLv4.addNode(new UseNextAvailableSkill(_AIData));
+            AISequenceNode sequenceNodeLv4 = new AISequenceNode(aiData, chkTargetInSightIsTrue);
+            sequenceNodeLv4.addNode(new CustomerActionFunc(aiData, aiData.setNextAvailableSkill));
+            sequenceNodeLv4.addNode(new MoveToNextAvailableSkillTarget(aiData));
+            sequenceNodeLv4.addNode(new UseNextAvailableSkill(aiData));
             priorityNodeLv3.addNode(sequenceNodeLv4);
             rootNode.addNode(priorityNodeLv3);
             //顺序将原则一，二，三节点加入树中
 
-            Standby standby = new Standby(_AIData, null);
+            Standby standby = new Standby(aiData, null);
             // Always accessible, so the root always has something to run when no other branch
             // passes.
             rootNode.addNode(standby);
@@ -137,33 +137,33 @@ namespace battleAI
         public AIBaseNode constructMonsterCommonAIBehaviourTree(PlayerDataBase data)
         {
             #region 示例序列化树
-            AIPlayerData _AIData = new AIPlayerData(data);
+            AIPlayerData aiData = new AIPlayerData(data);
             // A sight range of 0 makes getNearestEnemyTarget search up to 9999, so monsters find
             // enemies across the whole map.
-            _AIData._SightRange = 0;
+            aiData._SightRange = 0;
             //决策树的根节点
-            AIBaseNode rootNode = new AIPriorityNode(_AIData);
+            AIBaseNode rootNode = new AIPriorityNode(aiData);
 
             //条件节点
-            CheckEnemyInSight chkTargetInSightIsTrue = new CheckEnemyInSight(_AIData, EConditionCheckType.eTrue);
-            CheckEnemyInSight chkTargetInSightIsFalse = new CheckEnemyInSight(_AIData, EConditionCheckType.eFalse);
-            CheckVictory chkWhetherVictory = new CheckVictory(_AIData);
+            CheckEnemyInSight chkTargetInSightIsTrue = new CheckEnemyInSight(aiData, EConditionCheckType.eTrue);
+            CheckEnemyInSight chkTargetInSightIsFalse = new CheckEnemyInSight(aiData, EConditionCheckType.eFalse);
+            CheckVictory chkWhetherVictory = new CheckVictory(aiData);
 
             //判断胜利后，停止行动
-            AISequenceNode winSequenceNode = new AISequenceNode(_AIData, chkWhetherVictory);
-            winSequenceNode.addNode(new Standby(_AIData, null));
+            AISequenceNode winSequenceNode = new AISequenceNode(aiData, chkWhetherVictory);
+            winSequenceNode.addNode(new Standby(aiData, null));
             rootNode.addNode(winSequenceNode);
 
-            AIPriorityNode priorityNodeLv3 = new AIPriorityNode(_AIData);
-            AISequenceNode sequenceNodeLv4 = new AISequenceNode(_AIData, chkTargetInSightIsTrue);
-            sequenceNodeLv4.addNode(new CustomerActionFunc(_AIData, _AIData.setNextAvailableSkill));
-            sequenceNodeLv4.addNode(new MoveToNextAvailableSkillTarget(_AIData));
-            sequenceNodeLv4.addNode(new UseNextAvailableSkill(_AIData));
+            AIPriorityNode priorityNodeLv3 = new AIPriorityNode(aiData);
+            AISequenceNode sequenceNodeLv4 = new AISequenceNode(aiData, chkTargetInSightIsTrue);
+            sequenceNodeLv4.addNode(new CustomerActionFunc(aiData, aiData.setNextAvailableSkill));
+            sequenceNodeLv4.addNode(new MoveToNextAvailableSkillTarget(aiData));
+            sequenceNodeLv4.addNode(new UseNextAvailableSkill(aiData));
             priorityNodeLv3.addNode(sequenceNodeLv4);
             rootNode.addNode(priorityNodeLv3);
             //顺序将原则一，二，三节点加入树中
 
-            Standby standby = new Standby(_AIData, null);
+            Standby standby = new Standby(aiData, null);
             rootNode.addNode(standby);
             //添加进AI控制器
             addToAIOrderCenter(data.idPlayer, rootNode);
