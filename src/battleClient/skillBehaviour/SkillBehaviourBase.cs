@@ -225,28 +225,28 @@ namespace battleClient.skillBehaviour
             // eHaveComplete names the stage just finished, and nextStage decides which request
             // follows it.
             ESkillStage eNextStage = skillInfo.nextStage(eHaveComplete);
-            BattleEventArgs oe = BattleEventArgs.GetOne();
+            BattleEventArgs evtArgs = BattleEventArgs.GetOne();
             switch (eNextStage)
             {
                 case ESkillStage.eStart:
-                    oe.iData1 = uuidSkill;
-                    BattleEventsManager.CallEvent(BattleEventID.SKILL_START_REQUEST, oe);
+                    evtArgs.iData1 = uuidSkill;
+                    BattleEventsManager.CallEvent(BattleEventID.SKILL_START_REQUEST, evtArgs);
                     break;
                 case ESkillStage.eSinging:
-                    oe.iData1 = uuidSkill;
-                    BattleEventsManager.CallEvent(BattleEventID.SKILL_SING_REQUEST, oe);
+                    evtArgs.iData1 = uuidSkill;
+                    BattleEventsManager.CallEvent(BattleEventID.SKILL_SING_REQUEST, evtArgs);
                     break;
                 case ESkillStage.eCast:
-                    oe.iData1 = uuidSkill;
-                    BattleEventsManager.CallEvent(BattleEventID.SKILL_CAST_REQUEST, oe);
+                    evtArgs.iData1 = uuidSkill;
+                    BattleEventsManager.CallEvent(BattleEventID.SKILL_CAST_REQUEST, evtArgs);
                     break;
                 case ESkillStage.eTrajectory:
-                    oe.iData1 = uuidSkill;
-                    BattleEventsManager.CallEvent(BattleEventID.SKILL_TRAJECT_REQUEST, oe);
+                    evtArgs.iData1 = uuidSkill;
+                    BattleEventsManager.CallEvent(BattleEventID.SKILL_TRAJECT_REQUEST, evtArgs);
                     break;
                 case ESkillStage.eEnd:
-                    oe.iData1 = uuidSkill;
-                    BattleEventsManager.CallEvent(BattleEventID.SKILL_END_REQUEST, oe);
+                    evtArgs.iData1 = uuidSkill;
+                    BattleEventsManager.CallEvent(BattleEventID.SKILL_END_REQUEST, evtArgs);
                     break;
             }
 
@@ -263,12 +263,12 @@ namespace battleClient.skillBehaviour
             {
                 int uuidSkill = skillInfo.UUID;
                 ESkillStage eNextStage = skillInfo.nextStage(eHaveComplete);
-                BattleEventArgs oe = BattleEventArgs.GetOne();
+                BattleEventArgs evtArgs = BattleEventArgs.GetOne();
                 switch (eNextStage)
                 {
                     case ESkillStage.eStart:
-                        oe.iData1 = uuidSkill;
-                        BattleEventsManager.CallEvent(BattleEventID.SKILL_START_REQUEST, oe);
+                        evtArgs.iData1 = uuidSkill;
+                        BattleEventsManager.CallEvent(BattleEventID.SKILL_START_REQUEST, evtArgs);
 						Debug.Log("skill bug 22222 BattleEventID.SKILL_START_REQUEST "  + skillInfo.idSkillType);
                         break;
                     case ESkillStage.eSinging:
@@ -293,33 +293,33 @@ namespace battleClient.skillBehaviour
         IEnumerator ______singStageRequest(int uuidSkill)
         {
             yield return new WaitForEndOfFrame();
-            BattleEventArgs oe = BattleEventArgs.GetOne();
-            oe.iData1 = uuidSkill;
-            BattleEventsManager.CallEvent(BattleEventID.SKILL_SING_REQUEST, oe);
+            BattleEventArgs evtArgs = BattleEventArgs.GetOne();
+            evtArgs.iData1 = uuidSkill;
+            BattleEventsManager.CallEvent(BattleEventID.SKILL_SING_REQUEST, evtArgs);
         }
 
         IEnumerator ______CastStageRequest(int uuidSkill)
         {
             yield return new WaitForEndOfFrame();
-            BattleEventArgs oe = BattleEventArgs.GetOne();
-            oe.iData1 = uuidSkill;
-            BattleEventsManager.CallEvent(BattleEventID.SKILL_CAST_REQUEST, oe);
+            BattleEventArgs evtArgs = BattleEventArgs.GetOne();
+            evtArgs.iData1 = uuidSkill;
+            BattleEventsManager.CallEvent(BattleEventID.SKILL_CAST_REQUEST, evtArgs);
         }
         
         IEnumerator ______TrajectStageRequest(int uuidSkill)
         {
             yield return new WaitForEndOfFrame();
-            BattleEventArgs oe = BattleEventArgs.GetOne();
-            oe.iData1 = uuidSkill;
-            BattleEventsManager.CallEvent(BattleEventID.SKILL_TRAJECT_REQUEST, oe);
+            BattleEventArgs evtArgs = BattleEventArgs.GetOne();
+            evtArgs.iData1 = uuidSkill;
+            BattleEventsManager.CallEvent(BattleEventID.SKILL_TRAJECT_REQUEST, evtArgs);
         }
 
         IEnumerator ______EndStageRequest(int uuidSkill)
         {
             yield return new WaitForEndOfFrame();
-            BattleEventArgs oe = BattleEventArgs.GetOne();
-            oe.iData1 = uuidSkill;
-            BattleEventsManager.CallEvent(BattleEventID.SKILL_END_REQUEST, oe);
+            BattleEventArgs evtArgs = BattleEventArgs.GetOne();
+            evtArgs.iData1 = uuidSkill;
+            BattleEventsManager.CallEvent(BattleEventID.SKILL_END_REQUEST, evtArgs);
         }
         // 多个地方反复调用
         public static void sendSkillNextStageReqStatic(int uuidSkill, ESkillStage eHaveComplete = ESkillStage.eNone)
