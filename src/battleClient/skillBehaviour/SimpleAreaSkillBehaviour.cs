@@ -82,19 +82,19 @@ namespace battleClient.skillBehaviour
             }
             else
             {
-                int nTargerId = 0;
-                ETargetSelectType targetSelctType = skillCfgData.eStartTargetType;
+                int nTargetId = 0;
+                ETargetSelectType targetSelectType = skillCfgData.eStartTargetType;
                 // A skill configured with no start target type aims at enemies.
-                if (targetSelctType == ETargetSelectType.eNull)
+                if (targetSelectType == ETargetSelectType.eNull)
                 {
-                    targetSelctType = ETargetSelectType.eEnemy;
+                    targetSelectType = ETargetSelectType.eEnemy;
                 }
-                nTargerId = _csPlayerCtrl.getNearestTargetPlayer(targetSelctType, EBattlePlayerType.eNone, skillCfgData.objRange.getFireDistance());
+                nTargetId = _csPlayerCtrl.getNearestTargetPlayer(targetSelectType, EBattlePlayerType.eNone, skillCfgData.objRange.getFireDistance());
                 // Fallback kept if the target id is found but its transform is not.
                 _v3Position = _csPlayerCtrl.transform.position;
-                if (0 != nTargerId)
+                if (0 != nTargetId)
                 {
-                    Transform targetTrans = Utils.Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(nTargerId);
+                    Transform targetTrans = Utils.Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(nTargetId);
                     if (null!=targetTrans)
                     {
                         _v3Position = targetTrans.position;
@@ -105,10 +105,10 @@ namespace battleClient.skillBehaviour
                     // No target in range: turn toward the nearest target at any distance (9999
                     // acts as unlimited) so the forward point below lies in its direction. With no
                     // target at all, the current facing is used.
-                    int nTargerId2 = _csPlayerCtrl.getNearestTargetPlayer(targetSelctType, EBattlePlayerType.eNone, 9999);
-                    if (0 != nTargerId2)
+                    int nAnyRangeTargetId = _csPlayerCtrl.getNearestTargetPlayer(targetSelectType, EBattlePlayerType.eNone, 9999);
+                    if (0 != nAnyRangeTargetId)
                     {
-						Transform targetTrans = Utils.Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(nTargerId2);
+						Transform targetTrans = Utils.Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(nAnyRangeTargetId);
 						_csPlayerCtrl.transform.LookAt(targetTrans);
                     }
                     // Example: facing +Z from (0,0,0) with fire distance 5 gives (0,0,5).

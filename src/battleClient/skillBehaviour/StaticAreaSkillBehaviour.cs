@@ -46,30 +46,30 @@ namespace battleClient.skillBehaviour
             }
             else
             {
-                int nTargerId = 0;
-                ETargetSelectType targetSelctType = skillCfgData.eStartTargetType;
-                if (targetSelctType == ETargetSelectType.eNull)
+                int nTargetId = 0;
+                ETargetSelectType targetSelectType = skillCfgData.eStartTargetType;
+                if (targetSelectType == ETargetSelectType.eNull)
                 {
-                    targetSelctType = ETargetSelectType.eEnemy;
+                    targetSelectType = ETargetSelectType.eEnemy;
                 }
-                nTargerId = _csPlayerCtrl.getNearestTargetPlayer(targetSelctType, EBattlePlayerType.eNone, skillCfgData.objRange.getFireDistance());
+                nTargetId = _csPlayerCtrl.getNearestTargetPlayer(targetSelectType, EBattlePlayerType.eNone, skillCfgData.objRange.getFireDistance());
                 _v3Position = _csPlayerCtrl.transform.position;
-                if (0 != nTargerId)
+                if (0 != nTargetId)
                 {
-                    Transform targetTrans = Utils.Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(nTargerId);
+                    Transform targetTrans = Utils.Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(nTargetId);
                     if (null != targetTrans)
                     {
                         // _idTarget is set only when the target's transform resolves.
-                        _idTarget = nTargerId;
+                        _idTarget = nTargetId;
                         _v3Position = targetTrans.position;
                     }
                 }
                 else
                 {
-                    int nTargerId2 = _csPlayerCtrl.getNearestTargetPlayer(targetSelctType, EBattlePlayerType.eNone, 9999);
-                    if (0 != nTargerId2)
+                    int nAnyRangeTargetId = _csPlayerCtrl.getNearestTargetPlayer(targetSelectType, EBattlePlayerType.eNone, 9999);
+                    if (0 != nAnyRangeTargetId)
                     {
-                        Transform targetTrans = Utils.Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(nTargerId2);
+                        Transform targetTrans = Utils.Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(nAnyRangeTargetId);
                         _csPlayerCtrl.transform.LookAt(targetTrans);
                     }
                     _v3Position = _csPlayerCtrl.transform.forward * skillCfgData.objRange.getFireDistance() + _csPlayerCtrl.transform.position;
