@@ -359,9 +359,9 @@ namespace battleClient.skillBehaviour
                         {
                             int nTargetId = arrTarget[i];
 
-                            Transform tf1 = Battle3DManager.getInstance().BattlePlayerMgr.getPlayerTrfm(_idTarget);
-                            Transform tf2 = Battle3DManager.getInstance().BattlePlayerMgr.getPlayerTrfm(nTargetId);
-                            float fCurDis = Vector3.Distance(tf1.position, tf2.position);     //找到距离被击目标 最近目标,不为自己。
+                            Transform tfHitTarget = Battle3DManager.getInstance().BattlePlayerMgr.getPlayerTrfm(_idTarget);
+                            Transform tfCandidate = Battle3DManager.getInstance().BattlePlayerMgr.getPlayerTrfm(nTargetId);
+                            float fCurDis = Vector3.Distance(tfHitTarget.position, tfCandidate.position);     //找到距离被击目标 最近目标,不为自己。
                             // The nearest candidate to the current target wins, and ties go to the
                             // later one. The previous target is accepted only as a first pick, and
                             // any later candidate then replaces it, even a farther one, so the

@@ -291,30 +291,30 @@ namespace battleClient.skillBehaviour
             _objEffectTraj = new GameObject("gouzi");
             _objEffectTraj.transform.position = _tfBindPoint.position;
             
-            GameObject pGou = GameObject.Instantiate(_preEffectTraj, _tfBindPoint.position, transform.rotation);
+            GameObject pHook = GameObject.Instantiate(_preEffectTraj, _tfBindPoint.position, transform.rotation);
 			// The only exit before the hook is set up; _objEffectTraj then exists without a
 			// trajectory, so only Update and StopSkill see it.
-			if (pGou == null) {
+			if (pHook == null) {
 				return;
 			}
-            pGou.transform.parent = _objEffectTraj.transform;
-            pGou.transform.localPosition = Vector3.zero;
-            pGou.transform.rotation = Quaternion.identity;
-            Vector3 angles = pGou.transform.rotation.eulerAngles;
+            pHook.transform.parent = _objEffectTraj.transform;
+            pHook.transform.localPosition = Vector3.zero;
+            pHook.transform.rotation = Quaternion.identity;
+            Vector3 angles = pHook.transform.rotation.eulerAngles;
             // The mesh is turned 90 degrees around Y, relative to its parent, to match the root's
             // forward axis.
-            pGou.transform.rotation = Quaternion.Euler(new Vector3(angles.x, angles.y + 90, angles.z));
+            pHook.transform.rotation = Quaternion.Euler(new Vector3(angles.x, angles.y + 90, angles.z));
             
             if (!_strHookBindEffect.Equals(string.Empty))
             {
-                GameObject pObj = Utils.Singleton<AssetManager>.getInstance().loadPrefab(_strHookBindEffect, true);
-                if (pObj != null)
+                GameObject pBindEffectPrefab = Utils.Singleton<AssetManager>.getInstance().loadPrefab(_strHookBindEffect, true);
+                if (pBindEffectPrefab != null)
                 {
-                    GameObject pObj2 = GameObject.Instantiate(pObj);
-                    if (pObj2 != null)
+                    GameObject pBindEffect = GameObject.Instantiate(pBindEffectPrefab);
+                    if (pBindEffect != null)
                     {
-                        pObj2.transform.parent = pGou.transform;
-                        pObj2.transform.localPosition = Vector3.zero;
+                        pBindEffect.transform.parent = pHook.transform;
+                        pBindEffect.transform.localPosition = Vector3.zero;
                     }
                 }
             }

@@ -78,10 +78,10 @@ namespace battleClient.skillBehaviour
             SkillBehaviourBase.playerSoundEffect(this.gameObject, _strActionSoundList, skillInfo.UUID, _fActionSoundDelay);
 
             // 施法特效
-            Transform trasnCastEffectStartBP = _csPlayerCtrl.ModelData.getBp(_castEffectBindPoint);
+            Transform trfmCastEffectStartBP = _csPlayerCtrl.ModelData.getBp(_castEffectBindPoint);
             if (_objEffectCast != null)
             {
-                GameObject objCastEffect = GameObject.Instantiate(_objEffectCast, trasnCastEffectStartBP.position, _csPlayerCtrl.transform.rotation);
+                GameObject objCastEffect = GameObject.Instantiate(_objEffectCast, trfmCastEffectStartBP.position, _csPlayerCtrl.transform.rotation);
                 if (objCastEffect != null)
                 {
                     Utils.AutoDestroy autoDestroy = objCastEffect.AddComponent<AutoDestroy>();

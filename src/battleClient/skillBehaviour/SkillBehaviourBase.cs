@@ -173,11 +173,11 @@ namespace battleClient.skillBehaviour
                 tfBindPoint = tfTarget.transform;
             }
 
-            Quaternion effectQuaterntion = _csPlayerCtrl.transform.rotation;
+            Quaternion effectRotation = _csPlayerCtrl.transform.rotation;
 
             // The instance takes the skill owner's rotation, not the target's, so the effect faces
             // the caster's direction.
-            GameObject objInstantTargetEffect = GameObject.Instantiate(objNextInstance, tfBindPoint.position, effectQuaterntion);
+            GameObject objInstantTargetEffect = GameObject.Instantiate(objNextInstance, tfBindPoint.position, effectRotation);
             if (objInstantTargetEffect != null)
             {
                 if (bindPoint.Equals(string.Empty) == false)

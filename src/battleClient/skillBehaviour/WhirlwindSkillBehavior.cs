@@ -176,17 +176,17 @@ namespace battleClient.skillBehaviour
         /// </summary>
         protected void AddHitBox()
         {
-            string srtPath = string.Empty;
+            string strPath = string.Empty;
 
             // 从技能中拿到碰撞机关的游戏对象 
             SkillAreaRule.EAreaType eType = _objSkillDyna.CfgData.objRange._eType;
             if (eType == SkillAreaRule.EAreaType.eSector)
             {
                 // 扇形区域
-                srtPath = "Prefabs/CircleCollider";
+                strPath = "Prefabs/CircleCollider";
                 // Loads "Prefabs/CircleCollider" and makes the spawned area a child of the caster,
                 // so it moves with them.
-                Object objEntity = Singleton<asset.AssetManager>.getInstance().loadPrefab(srtPath, true);
+                Object objEntity = Singleton<asset.AssetManager>.getInstance().loadPrefab(strPath, true);
                 Transform trfmTarget = _csPlayerCtrl.ModelData.getBp(_castEffectBindPoint);
                 GameObject objInstance = Instantiate(objEntity) as GameObject;
                 objInstance.transform.parent = _csPlayerCtrl.transform;
