@@ -25,12 +25,7 @@ namespace battleClient.magicEffect
             // Assumes the state is a SkillShapeShiftState; any other state makes the cast null and
             // throws on newShape.
             SkillShapeShiftState state = data.State as SkillShapeShiftState;
-            int UUID= data.UUID;
-            int UUIDRefSkll= data.UUIDRefSkll;
-            int idMagicEffectType= data.idMagicEffectType;
-            int idPlayer= data.idPlayer;
             int[] Targets = data.Targets;
-            float Duration= data.Duration;
             int shape = state.newShape();
             for (int i = 0; i < Targets.Length; i++)
             {
@@ -56,12 +51,7 @@ namespace battleClient.magicEffect
         public override void onDelMagicEffect(SkillDynamicMagicEffectObject data)
         {
             SkillShapeShiftState state = data.State as SkillShapeShiftState;
-            int UUID = data.UUID;
-            int UUIDRefSkll = data.UUIDRefSkll;
-            int idMagicEffectType = data.idMagicEffectType;
-            int idPlayer = data.idPlayer;
             int[] Targets = data.Targets;
-            float Duration = data.Duration;
 
             int shape = state.newShape();
             for (int i = 0; i < Targets.Length; i++)

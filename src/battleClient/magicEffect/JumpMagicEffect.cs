@@ -27,12 +27,8 @@ namespace battleClient.magicEffect
         }
         public override void onAddCallback(SkillDynamicMagicEffectObject data)
         { 
-            int UUID= data.UUID;
             int UUIDRefSkll= data.UUIDRefSkll;
-            int idMagicEffectType= data.idMagicEffectType;
-            int idPlayer= data.idPlayer;
             int[] Targets= data.Targets;
-            float Duration= data.Duration;
 
             // Positions from a previous use are dropped, so Add below does not throw on a reused
             // target.
