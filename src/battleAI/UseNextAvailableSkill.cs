@@ -68,7 +68,6 @@ namespace battleAI
             // Sets the avoidance radius on every cast. The lookup result is used without a null
             // check.
             _battlerPlayerController.NavAgent.radius = 0.8f;
-            PlayerDataManager playerDataMgr = Battle3DManager.getInstance().PlayerDataMgr;
             SkillBehaviourManager_2 skillBehaviourMgr2 = Battle3DManager.getInstance().SkillBehaviourMgr2;
             SkillDynamicDataManager dynDataMgr = Battle3DManager.getInstance().SkillDynDataMgr;
             // The cast is sent only from eNone or eRunning. Otherwise the action waits until the

@@ -54,7 +54,6 @@ namespace battleClient.skillBehaviour
                     effect.transform.parent = this.transform;
                     effect.transform.localPosition = new Vector3(0, 0, 0);
 
-                    float angle = Vector3.Angle(this.transform.forward, this.Forward);
                     Quaternion quat = Quaternion.FromToRotation(this.transform.forward, this.Forward);
 
                     effect.transform.localRotation = quat;
