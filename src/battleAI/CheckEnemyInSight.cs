@@ -27,7 +27,7 @@ namespace battleAI
             // The nearest enemy comes from the sight range, so a target can leave sight and give 0
             // here.
             int targetId = ((AIPlayerData)oe).getNearestEnemyTarget();
-            int nId = ((AIPlayerData)oe).PlayerData.idPlayer;
+            int idSelf = ((AIPlayerData)oe).PlayerData.idPlayer;
             // A 0 id means no enemy is in range, so the threat data's first target for this player
             // is used instead.
             if (0 == targetId)
@@ -36,7 +36,7 @@ namespace battleAI
                 //否则在玩家出生和第一次检索能选定目标之间无法确定目标id而造成问题；
                 //这里强制获取到第一个目标并赋值，不会影响到战斗其他玩法，因为本身
                 //玩家出生取得的第一个目标就是1
-                targetId = Battle3DManager.getInstance().ThreatDataMgr.getFirstTarget(nId);
+                targetId = Battle3DManager.getInstance().ThreatDataMgr.getFirstTarget(idSelf);
             }
             // eTrue passes only when the target id maps to player data that is not dead. An
             // unknown id fails.

@@ -564,9 +564,9 @@ namespace battleClient.playerControl
                 return;
             }
             // v3TargetPosition 变为移动位置，优化后位置
-            Vector3 v3 = v3TargetPosition - this.transform.position;
-            Vector3 v3D = fDis * Vector3.Normalize(v3);
-            v3TargetPosition -= v3D;
+            Vector3 v3ToTarget = v3TargetPosition - this.transform.position;
+            Vector3 v3StopOffset = fDis * Vector3.Normalize(v3ToTarget);
+            v3TargetPosition -= v3StopOffset;
 
             _vecCurTargetPosition = v3TargetPosition;
 
@@ -662,9 +662,9 @@ namespace battleClient.playerControl
             {
                 return;
             }
-            Vector3 v3 = v3TargetPosition - this.transform.position;
-            Vector3 v3D = fDis * Vector3.Normalize(v3);
-            _vecCurTargetPosition = v3TargetPosition - v3D;
+            Vector3 v3ToTarget = v3TargetPosition - this.transform.position;
+            Vector3 v3StopOffset = fDis * Vector3.Normalize(v3ToTarget);
+            _vecCurTargetPosition = v3TargetPosition - v3StopOffset;
 
             _pNavMeshAgent.speed = MoveSpeed;
 

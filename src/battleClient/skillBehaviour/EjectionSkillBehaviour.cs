@@ -242,7 +242,7 @@ namespace battleClient.skillBehaviour
                 }
 
                 Transform tfStart = null;
-                Vector3 v = _lastPos;
+                Vector3 v3Start = _lastPos;
 
                 // The first hop starts at the caster's bind point for the chosen animation. Later
                 // hops start at _lastPos, the previous target's hit bind point, and then tfStart
@@ -251,10 +251,10 @@ namespace battleClient.skillBehaviour
                 {
                     string strTrajBind = _trajectoryBindList[_nActionIdx];
                     tfStart = _csPlayerCtrl.ModelData.getBp(strTrajBind);
-                    v = tfStart.position;//弹道开始位置
+                    v3Start = tfStart.position;//弹道开始位置
                 }
                 //非第一次 在被击中的目标位置
-                GameObject effect = GameObject.Instantiate(_trajectoryEffectObj, v, this.transform.rotation);
+                GameObject effect = GameObject.Instantiate(_trajectoryEffectObj, v3Start, this.transform.rotation);
 
                 if (effect != null)
                 {
