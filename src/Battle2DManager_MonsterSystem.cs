@@ -258,88 +258,88 @@ class MonsterSystem : BaseSystem
     {
         if (manager._dicMonsterObject.ContainsKey(monsterId))
         {
-            MonsterComponent tempMc = manager._dicMonsterObject[monsterId];
-            if (tempMc.forward == Vector3.left || tempMc.forward == Vector3.right)
+            MonsterComponent mc = manager._dicMonsterObject[monsterId];
+            if (mc.forward == Vector3.left || mc.forward == Vector3.right)
             {
-                if (tempMc.pList == null)
+                if (mc.pList == null)
                 {
-                    if (tempMc.model_c == null)
+                    if (mc.model_c == null)
                     {
                         // The side armature is built on first use, parented at layer 5 and scaled
                         // by 100 to match the prefab models, and the front model is hidden so only
                         // one shows.
-                        tempMc.model_c = UnityFactory.factory.BuildArmatureComponent("cemian", tempMc.modelId.ToString(), string.Empty, string.Empty, null, true);
-                        tempMc.model_c.name = "cemian";
-                        UtilTools.SetLayerRecursive(tempMc.model_c.gameObject, 5);
-                        tempMc.model_c.transform.SetParent(tempMc.monsterObj.transform);
-                        tempMc.model_c.transform.localScale = new Vector3(100, 100, 100);
-                        tempMc.model_c.transform.localPosition = new Vector3(0, 0, 0);
-                        if (tempMc.model_z != null)
+                        mc.model_c = UnityFactory.factory.BuildArmatureComponent("cemian", mc.modelId.ToString(), string.Empty, string.Empty, null, true);
+                        mc.model_c.name = "cemian";
+                        UtilTools.SetLayerRecursive(mc.model_c.gameObject, 5);
+                        mc.model_c.transform.SetParent(mc.monsterObj.transform);
+                        mc.model_c.transform.localScale = new Vector3(100, 100, 100);
+                        mc.model_c.transform.localPosition = new Vector3(0, 0, 0);
+                        if (mc.model_z != null)
                         {
-                            tempMc.model_z.gameObject.SetActive(false);
+                            mc.model_z.gameObject.SetActive(false);
                         }
                     }
                     else
                     {
-                        tempMc.model_c.gameObject.SetActive(true);
-                        if (tempMc.model_z != null)
+                        mc.model_c.gameObject.SetActive(true);
+                        if (mc.model_z != null)
                         {
-                            tempMc.model_z.gameObject.SetActive(false);
+                            mc.model_z.gameObject.SetActive(false);
                         }
                     }
-                    tempMc.registerDBEventListener();
-                    PlayMosterAnimation(tempMc, "chongzu", tempMc.model_c, tempMc.type, 1);
+                    mc.registerDBEventListener();
+                    PlayMosterAnimation(mc, "chongzu", mc.model_c, mc.type, 1);
                     // A nonzero type is incremented after each play, so the next animation uses
                     // the following numbered variant, e.g. type 2 plays "chongzu2" then becomes 3.
-                    if (tempMc.type != 0)
+                    if (mc.type != 0)
                     {
-                        tempMc.type++;
+                        mc.type++;
                     }
                 }
                 else
                 {
                     // PList monsters switch to a non-looping frame set instead of a DragonBones
                     // animation.
-                    tempMc.pList.bLoop = false;
-                    tempMc.pList.ChangepListName("cemian_chongzu_");
+                    mc.pList.bLoop = false;
+                    mc.pList.ChangepListName("cemian_chongzu_");
                 }
             }
-            else if (tempMc.forward == Vector3.down)
+            else if (mc.forward == Vector3.down)
             {
-                if (tempMc.pList == null)
+                if (mc.pList == null)
                 {
-                    if (tempMc.model_z == null)
+                    if (mc.model_z == null)
                     {
-                        tempMc.model_z = UnityFactory.factory.BuildArmatureComponent("zhengmian", tempMc.modelId.ToString(), string.Empty, string.Empty, null, true);
-                        tempMc.model_z.name = "zhengmian";
-                        UtilTools.SetLayerRecursive(tempMc.model_z.gameObject, 5);
-                        tempMc.model_z.transform.SetParent(tempMc.monsterObj.transform);
-                        tempMc.model_z.transform.localScale = new Vector3(100, 100, 100);
-                        tempMc.model_z.transform.localPosition = new Vector3(0, 0, 0);
-                        if (tempMc.model_c != null)
+                        mc.model_z = UnityFactory.factory.BuildArmatureComponent("zhengmian", mc.modelId.ToString(), string.Empty, string.Empty, null, true);
+                        mc.model_z.name = "zhengmian";
+                        UtilTools.SetLayerRecursive(mc.model_z.gameObject, 5);
+                        mc.model_z.transform.SetParent(mc.monsterObj.transform);
+                        mc.model_z.transform.localScale = new Vector3(100, 100, 100);
+                        mc.model_z.transform.localPosition = new Vector3(0, 0, 0);
+                        if (mc.model_c != null)
                         {
-                            tempMc.model_c.gameObject.SetActive(false);
+                            mc.model_c.gameObject.SetActive(false);
                         }
                     }
                     else
                     {
-                        tempMc.model_z.gameObject.SetActive(true);
-                        if (tempMc.model_c != null)
+                        mc.model_z.gameObject.SetActive(true);
+                        if (mc.model_c != null)
                         {
-                            tempMc.model_c.gameObject.SetActive(false);
+                            mc.model_c.gameObject.SetActive(false);
                         }
                     }
-                    tempMc.registerDBEventListener();
-                    PlayMosterAnimation(tempMc, "chongzu", tempMc.model_z, tempMc.type, 1);
-                    if (tempMc.type != 0)
+                    mc.registerDBEventListener();
+                    PlayMosterAnimation(mc, "chongzu", mc.model_z, mc.type, 1);
+                    if (mc.type != 0)
                     {
-                        tempMc.type++;
+                        mc.type++;
                     }
                 }
                 else
                 {
-                    tempMc.pList.bLoop = false;
-                    tempMc.pList.ChangepListName("zhengmian_chongzu_");
+                    mc.pList.bLoop = false;
+                    mc.pList.ChangepListName("zhengmian_chongzu_");
                 }
             }
         }
@@ -353,83 +353,83 @@ class MonsterSystem : BaseSystem
     {
         if (manager._dicMonsterObject.ContainsKey(monsterId))
         {
-            MonsterComponent tempMc = manager._dicMonsterObject[monsterId];
-            if (tempMc.forward == Vector3.left || tempMc.forward == Vector3.right)
+            MonsterComponent mc = manager._dicMonsterObject[monsterId];
+            if (mc.forward == Vector3.left || mc.forward == Vector3.right)
             {
-                if (tempMc.pList == null)
+                if (mc.pList == null)
                 {
-                    if (tempMc.model_c == null)
+                    if (mc.model_c == null)
                     {
-                        tempMc.model_c = UnityFactory.factory.BuildArmatureComponent("cemian", tempMc.modelId.ToString(), string.Empty, string.Empty, null, true);
-                        tempMc.model_c.name = "cemian";
-                        UtilTools.SetLayerRecursive(tempMc.model_c.gameObject, 5);
-                        tempMc.model_c.transform.SetParent(tempMc.monsterObj.transform);
-                        tempMc.model_c.transform.localScale = new Vector3(100, 100, 100);
-                        tempMc.model_c.transform.localPosition = new Vector3(0, 0, 0);
-                        if (tempMc.model_z != null)
+                        mc.model_c = UnityFactory.factory.BuildArmatureComponent("cemian", mc.modelId.ToString(), string.Empty, string.Empty, null, true);
+                        mc.model_c.name = "cemian";
+                        UtilTools.SetLayerRecursive(mc.model_c.gameObject, 5);
+                        mc.model_c.transform.SetParent(mc.monsterObj.transform);
+                        mc.model_c.transform.localScale = new Vector3(100, 100, 100);
+                        mc.model_c.transform.localPosition = new Vector3(0, 0, 0);
+                        if (mc.model_z != null)
                         {
-                            tempMc.model_z.gameObject.SetActive(false);
+                            mc.model_z.gameObject.SetActive(false);
                         }
                     }
                     else
                     {
-                        tempMc.model_c.gameObject.SetActive(true);
-                        if (tempMc.model_z != null)
+                        mc.model_c.gameObject.SetActive(true);
+                        if (mc.model_z != null)
                         {
-                            tempMc.model_z.gameObject.SetActive(false);
+                            mc.model_z.gameObject.SetActive(false);
                         }
                     }
-                    tempMc.registerDBEventListener();
-                    PlayMosterAnimation(tempMc, "dead", tempMc.model_c, tempMc.type, 1);
-                    if (tempMc.type != 0)
+                    mc.registerDBEventListener();
+                    PlayMosterAnimation(mc, "dead", mc.model_c, mc.type, 1);
+                    if (mc.type != 0)
                     {
-                        tempMc.type++;
+                        mc.type++;
                     }
                 }
                 else
                 {
-                    tempMc.pList.bLoop = false;
-                    tempMc.registerDBEventListener();
-                    tempMc.pList.ChangepListName("cemian_die_");
+                    mc.pList.bLoop = false;
+                    mc.registerDBEventListener();
+                    mc.pList.ChangepListName("cemian_die_");
                 }
             }
-            else if (tempMc.forward == Vector3.down)
+            else if (mc.forward == Vector3.down)
             {
-                if (tempMc.pList == null)
+                if (mc.pList == null)
                 {
-                    if (tempMc.model_z == null)
+                    if (mc.model_z == null)
                     {
-                        tempMc.model_z = UnityFactory.factory.BuildArmatureComponent("zhengmian", tempMc.modelId.ToString(), string.Empty, string.Empty, null, true);
-                        tempMc.model_z.name = "zhengmian";
-                        UtilTools.SetLayerRecursive(tempMc.model_z.gameObject, 5);
-                        tempMc.model_z.transform.SetParent(tempMc.monsterObj.transform);
-                        tempMc.model_z.transform.localScale = new Vector3(100, 100, 100);
-                        tempMc.model_z.transform.localPosition = new Vector3(0, 0, 0);
-                        if (tempMc.model_c != null)
+                        mc.model_z = UnityFactory.factory.BuildArmatureComponent("zhengmian", mc.modelId.ToString(), string.Empty, string.Empty, null, true);
+                        mc.model_z.name = "zhengmian";
+                        UtilTools.SetLayerRecursive(mc.model_z.gameObject, 5);
+                        mc.model_z.transform.SetParent(mc.monsterObj.transform);
+                        mc.model_z.transform.localScale = new Vector3(100, 100, 100);
+                        mc.model_z.transform.localPosition = new Vector3(0, 0, 0);
+                        if (mc.model_c != null)
                         {
-                            tempMc.model_c.gameObject.SetActive(false);
+                            mc.model_c.gameObject.SetActive(false);
                         }
                     }
                     else
                     {
-                        tempMc.model_z.gameObject.SetActive(true);
-                        if (tempMc.model_c != null)
+                        mc.model_z.gameObject.SetActive(true);
+                        if (mc.model_c != null)
                         {
-                            tempMc.model_c.gameObject.SetActive(false);
+                            mc.model_c.gameObject.SetActive(false);
                         }
                     }
-                    tempMc.registerDBEventListener();
-                    PlayMosterAnimation(tempMc, "dead", tempMc.model_z, tempMc.type, 1);
-                    if (tempMc.type != 0)
+                    mc.registerDBEventListener();
+                    PlayMosterAnimation(mc, "dead", mc.model_z, mc.type, 1);
+                    if (mc.type != 0)
                     {
-                        tempMc.type++;
+                        mc.type++;
                     }
                 }
                 else
                 {
-                    tempMc.pList.bLoop = false;
-                    tempMc.registerDBEventListener();
-                    tempMc.pList.ChangepListName("zhengmian_die_");
+                    mc.pList.bLoop = false;
+                    mc.registerDBEventListener();
+                    mc.pList.ChangepListName("zhengmian_die_");
                 }
             }
         }
