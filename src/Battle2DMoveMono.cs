@@ -136,11 +136,11 @@ public class Battle2DMoveMono : MonoBehaviour {
 	public void GetMonsterInRange()
 	{
 		monsterList.Clear ();
-		Dictionary<int, MonsterComponent>.Enumerator enm = manager._dicMonsterObject.GetEnumerator ();
+		Dictionary<int, MonsterComponent>.Enumerator monsterEnumerator = manager._dicMonsterObject.GetEnumerator ();
 		// Monsters already hit are skipped, so each one is reported at most once per move.
 		for (int i = 0; i < manager._dicMonsterObject.Count; i++) {
-			if (enm.MoveNext () == true) {
-				tempmc = enm.Current.Value;
+			if (monsterEnumerator.MoveNext () == true) {
+				tempmc = monsterEnumerator.Current.Value;
 				// Only monsters with status 1 to 3 can be hit.
 				if (tempmc.status > 0 && tempmc.status <= 3)
 				{
