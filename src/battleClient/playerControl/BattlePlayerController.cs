@@ -673,7 +673,7 @@ namespace battleClient.playerControl
 
         /// <summary>
         /// 设置目标移动位置，根据NavMeshAgent算法计算出最佳落足点
-        /// beta1.4，预计算，主要用于多段冲刺时，找出真正的最后的落足点
+        /// 预计算，主要用于多段冲刺时，找出真正的最后的落足点
         /// </summary>
         /// <param name="v3ExpectPosition"></param>
         /// <returns></returns>
