@@ -858,7 +858,7 @@ public class Battle3DHurtManager : Singleton<Battle3DHurtManager>
     {
         int playerID = args.iData1;
 
-        // Immunity has no branch of its own, so it uses the plain damage pool.
+        // Immunity takes its object from the plain damage pool and shows its own marker.
         CreateHurt(playerID, ENumberType.eImmunity, 0);
     }
 
