@@ -1112,9 +1112,9 @@ namespace battleClient.playerControl
             
                 _objModelData.playAnimation((int)EBattlePlayerActionState.eDead, WrapMode.Once, 1f, 0.3f);
                 Singleton<Battle3DHPManager>.getInstance().RemoveRoleHP(_idPlayer);
-                // When pPlayerData is missing, the default camp is reported so the removal still
+                // When pPlayerData is missing, eNone is reported as the camp so the removal still
                 // runs.
-                StartCoroutine(DestroyModel(_idPlayer,(int)(pPlayerData?.UserCamp ?? default(EUserCamp))));
+                StartCoroutine(DestroyModel(_idPlayer,(int)(pPlayerData != null ? pPlayerData.UserCamp : EUserCamp.eNone)));
             }
         }
 
