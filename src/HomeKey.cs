@@ -129,7 +129,7 @@ public class HomeKey : MonoBehaviour {
         // The bake copy is what SetAlwaysReloginRevert restores after temporary changes.
         _isAlwaysReloginBake = flag;
 
-        _lostTime = 300;
+        _lostTime = nTime;
     }
 
     //设置临时值

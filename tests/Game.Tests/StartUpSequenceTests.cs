@@ -132,7 +132,7 @@ Scene.GameSceneManager.SceneMono:SendHttpMessage('" + _url + "gone')", _url));
 
     /// <summary>
     /// The input file pauses the app after a scene switch and resumes it: HomeKey stops the heartbeat and restarts it (a tick
-    /// at once); away past its time (300 s), it relogs in (a new connection, with the heartbeat left stopped) and tells Lua.
+    /// at once); away past its time (300 s, or the time Lua sets), it relogs in (a new connection, with the heartbeat left stopped) and tells Lua.
     /// </summary>
     [Fact]
     public void PauseAndResumeFromTheInputFileStopAndRestartTheHeartbeatOrRelogInWhenAwayTooLong()
@@ -158,6 +158,11 @@ function OnApplicationFocusOffline() offline = Scene.GameSceneManager.sCurSenceN
             byte[] tick = { 0, 0, 0, 4, 0, 0, 0x2E, 0xEA };   // length 4, CS_CTickRequest (12010), no body
             Assert.Equal(tick.Concat(tick), ticks.Take(16));
             Assert.False(second.Client.Poll(200000, SelectMode.SelectRead));
+
+            Lua().doString("UtilTools.SetHomeKeyAlwaysRelogin(false, 10)");
+            Program.Run(700, new[] { "10 pause", "610 resume" });   // 20 s away, past the 10 s Lua set
+            HomeKey.SetAlwaysRelogin(false, 300);
+            Assert.True(game.Pending());   // relogged in once more
         }
         network.protobuf.ClientNetwork.Instance.Init();
         game.Stop();
