@@ -368,8 +368,8 @@ public class ExportConfigTool : MonoBehaviour
     private void OnClickCreateTableBtn()
     {
         curPath.Clear();
-        pathBtns.Clear();
         ResetArrow();
+        _loopDic.Clear();
         //读取数据，且路径大于0
         int.TryParse(pathNum.GetComponent<InputField>().text, out pathNums);
         if (pathNums <= 0) return;
@@ -525,7 +525,7 @@ public class ExportConfigTool : MonoBehaviour
                 curPath.Add(u.gameObject);
             }
 
-            if (_loopDic.ContainsKey(curPathIndex)&&_loopDic[curPathIndex].X>0&&_loopDic[curPathIndex].Y>0)
+            if (_loopDic.ContainsKey(curPathIndex)&&_loopDic[curPathIndex].X>=0&&_loopDic[curPathIndex].Y>=0)
             {
                 var textinfo = GetCellStrArray(u.transform);
                 if (_loopDic[curPathIndex].X.ToString().Equals(textinfo[0])
@@ -1367,11 +1367,9 @@ public class ExportConfigTool : MonoBehaviour
 
         curBgName = maps.BgName;
 
-        // Only a ".png" background is matched here, so a saved ".jpg" background leaves the
-        // dropdown where it was.
         for (int i = 0; i < dBgDrop.options.Count; i++)
         {
-            if (dBgDrop.options[i].text == curBgName + ".png")
+            if (dBgDrop.options[i].text == curBgName + ".png" || dBgDrop.options[i].text == curBgName + ".jpg")
             {
                 dBgDrop.value = i;
             }
