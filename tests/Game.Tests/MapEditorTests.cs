@@ -48,7 +48,7 @@ public class MapEditorTests
         int item = editor.Find("openDropdown").GetComponent<Dropdown>().options.FindIndex(o => o.text == "7.json");
         Feed(Click(900, 440 - 30 * (item + 1)).Concat(Click(1040, 480)).ToArray());
         Assert.Equal(marked, CellTexts(table));
-        Assert.True(table.Cast<Transform>().First(c => c.gameObject.activeSelf).Find("loopstart").gameObject.activeSelf);
+        Assert.True(table.Cast<Transform>().First(c => c.gameObject.activeSelf).Find("loopstart").gameObject.activeSelf);   // the teleport point at (0,0) read back
         Assert.Equal(0, editor.Find("dBgDrop").GetComponent<Dropdown>().value);   // the saved .jpg background
 
         string json = File.ReadAllText(Path.Combine(data, "MapJson/7.json"));
