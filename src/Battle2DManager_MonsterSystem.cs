@@ -577,7 +577,12 @@ class MonsterSystem : BaseSystem
         {
             // PathId is 1-based while _pathList is 0-based; the index is not range-checked here.
             int pathId = manager._dicMonsterObject[monsterId].PathId - 1;
+            Vector3 oldPos = manager._dicMonsterObject[monsterId].monsterObj.transform.localPosition;
             manager._dicMonsterObject[monsterId].monsterObj.transform.localPosition = new Vector3(manager._pathList[pathId]._pointList[index].x, manager._pathList[pathId]._pointList[index].y);
+            if (manager._dicMonsterObject[monsterId].hpObj != null)
+            {
+                manager._dicMonsterObject[monsterId].hpObj.transform.localPosition += manager._dicMonsterObject[monsterId].monsterObj.transform.localPosition - oldPos;
+            }
         }
     }
 
@@ -811,10 +816,10 @@ class MonsterSystem : BaseSystem
                             manager.talkObj.transform.localPosition = new Vector3(manager.talkObj.transform.localPosition.x, manager.talkObj.transform.localPosition.y + 30, 0);
                         }
                     }
-                    // Frozen monsters skip all movement and also the tempList add, so they are
-                    // left out of this frame's sort.
+                    // Frozen monsters skip all movement but still take part in this frame's sort.
                     if (tempMc.bFreeze)
                     {
+                        tempList.Add(tempMc);
                         continue;
                     }
                     if (tempMc.status == 7)

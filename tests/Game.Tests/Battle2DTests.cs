@@ -1,5 +1,6 @@
 using System.IO;
 using System.Collections.Generic;
+using System.Linq;
 using SLua;
 using UnityEngine;
 using Xunit;
@@ -179,6 +180,28 @@ end";
         lua.doString("battle:DeleteHero(1)");
         Engine.RunFrames(10);
         Assert.False(Logged("hit 1 11"));
+    }
+
+    [Fact]
+    public void AMonsterFrozenOrPlacedFromLuaKeepsItsDrawOrderAndItsHpBar()
+    {
+        lua = Boot.StartLua(Script);
+        Assert.True(Engine.RunUntil(() => Battle != null && Battle._dicMonsterObject.TryGetValue(12, out var m) && m.passDis > 0, 300));
+        Transform first = Battle._dicMonsterObject[11].monsterObj.transform, second = Battle._dicMonsterObject[12].monsterObj.transform;
+
+        // Frozen, the second monster stops but still draws below the first, further along.
+        lua.doString("battle._dicMonsterObject[12].bFreeze = true");
+        Engine.RunFrames(5);
+        List<Transform> order = first.parent.Cast<Transform>().ToList();
+        Assert.True(order.IndexOf(second) < order.IndexOf(first));
+
+        // Put back on its path's start, the first monster takes its HP bar along.
+        var bar = new GameObject("HpBar");
+        bar.transform.SetParent(first.parent, false);
+        bar.transform.localPosition = first.localPosition + new Vector3(0, 40, 0);
+        Battle._dicMonsterObject[11].hpObj = bar;
+        lua.doString("battle:SetMonsterPositionByIndex(11, 0)");
+        Assert.Equal(first.localPosition + new Vector3(0, 40, 0), bar.transform.localPosition);
     }
 
     [Fact]
