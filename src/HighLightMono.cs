@@ -164,9 +164,10 @@ public class HighLightMono : MonoBehaviour {
         {
             return;
         }
-        // Zero or negative speed applies the value at once with no fade.
+        // Zero or negative speed applies the value at once and stops any fade.
         if (speed <= 0)
         {
+            fStep = 0;
             SetHightLight(val);
         }
         else
@@ -188,6 +189,7 @@ public class HighLightMono : MonoBehaviour {
         }
         if (speed <= 0)
         {
+            fStep = 0;
             SetHightLight(1.0f);
         }
         else
@@ -208,6 +210,7 @@ public class HighLightMono : MonoBehaviour {
         }
         if (speed <= 0)
         {
+            fStep = 0;
             SetHightLight(toVal);
         }
         else

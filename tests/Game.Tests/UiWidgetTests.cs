@@ -183,6 +183,21 @@ View: RectTransform localPosition=(400,300,0) sizeDelta=(300,500), UnityEngine.U
         HighLightMono.ToHighLight(go, 0.4f, 0.2f);
         Engine.RunFrames(2);
         Assert.Equal(0.8f, image.material.color.r, 3);
+
+        // A value applied at once (speed 0) during a fade stays: the fade stops.
+        HighLightMono.ToReverse(go, 0f);
+        Engine.RunFrames(10);
+        Assert.Same(original, image.material);
+        HighLightMono.ToHighLight(go, 0.4f, 0.2f);
+        Engine.RunFrames(2);
+        HighLightMono.ToHighLight(go, 0.6f, 0f);
+        Engine.RunFrames(10);
+        Assert.Equal(0.6f, image.material.color.r, 3);
+        HighLightMono.ToReverse(go, 0.2f);
+        Engine.RunFrames(2);
+        HighLightMono.FromTo(go, 1f, 0.5f, 0f);
+        Engine.RunFrames(10);
+        Assert.Equal(0.5f, image.material.color.r, 3);
     }
 
     [Fact]
