@@ -40,7 +40,8 @@ public class UiWidgetTests
         var drag = handle.GetComponent<DragToPoint>();
         drag.Target = target;
         drag.RectTransform = region.GetComponent<RectTransform>();
-        int drags = 0, ends = 0;
+        int begins = 0, drags = 0, ends = 0;
+        drag.onBeginDrag = go => begins++;
         drag.onDrag = go => drags++;
         drag.onEndDrag = go => ends++;
         Engine.Step();
@@ -52,10 +53,12 @@ public class UiWidgetTests
         Boot.Mouse(390, 240, false);
         Assert.Equal(new Vector3(260, 240, 0), target.transform.position);
         Assert.Equal((1, 1), (drags, ends));
+        Assert.Equal(1, begins);
 
         Boot.Mouse(200, 200, true);
         Boot.Mouse(200, 200, false);
         Assert.Equal((1, 1), (drags, ends));
+        Assert.Equal(1, begins);
     }
 
     [Fact]
