@@ -52,9 +52,8 @@ public class DragMon : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
     public void OnEndDrag(PointerEventData eventData)
     {
         mEndDrag_Position = eventData.position;
-        // Fires only when onUp is also assigned and the final drag position was past the
-        // threshold.
-        if (onEndDrag != null && onUp != null && valid)
+        // Fires only when the final drag position was past the threshold.
+        if (onEndDrag != null && valid)
         {
             onEndDrag(gameObject);
         }

@@ -236,5 +236,13 @@ end";
         Boot.Mouse(100, 100, true);
         Boot.Mouse(100, 100, false);
         Assert.True(Logged("swipe") && Logged("tap"));
+
+        // With no onUp handler, a swipe is still heard.
+        lua.doString("card.onUp = nil events = {}");
+        Boot.Mouse(100, 100, true);
+        Boot.Mouse(100, 130, true);
+        Boot.Mouse(100, 200, true);
+        Boot.Mouse(100, 200, false);
+        Assert.True(Logged("swipe"));
     }
 }
