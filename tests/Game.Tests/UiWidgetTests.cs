@@ -40,7 +40,8 @@ public class UiWidgetTests
         var drag = handle.GetComponent<DragToPoint>();
         drag.Target = target;
         drag.RectTransform = region.GetComponent<RectTransform>();
-        int drags = 0, ends = 0;
+        int begins = 0, drags = 0, ends = 0;
+        drag.onBeginDrag = go => begins++;
         drag.onDrag = go => drags++;
         drag.onEndDrag = go => ends++;
         Engine.Step();
@@ -52,10 +53,12 @@ public class UiWidgetTests
         Boot.Mouse(390, 240, false);
         Assert.Equal(new Vector3(260, 240, 0), target.transform.position);
         Assert.Equal((1, 1), (drags, ends));
+        Assert.Equal(1, begins);
 
         Boot.Mouse(200, 200, true);
         Boot.Mouse(200, 200, false);
         Assert.Equal((1, 1), (drags, ends));
+        Assert.Equal(1, begins);
     }
 
     [Fact]
@@ -183,6 +186,21 @@ View: RectTransform localPosition=(400,300,0) sizeDelta=(300,500), UnityEngine.U
         HighLightMono.ToHighLight(go, 0.4f, 0.2f);
         Engine.RunFrames(2);
         Assert.Equal(0.8f, image.material.color.r, 3);
+
+        // A value applied at once (speed 0) during a fade stays: the fade stops.
+        HighLightMono.ToReverse(go, 0f);
+        Engine.RunFrames(10);
+        Assert.Same(original, image.material);
+        HighLightMono.ToHighLight(go, 0.4f, 0.2f);
+        Engine.RunFrames(2);
+        HighLightMono.ToHighLight(go, 0.6f, 0f);
+        Engine.RunFrames(10);
+        Assert.Equal(0.6f, image.material.color.r, 3);
+        HighLightMono.ToReverse(go, 0.2f);
+        Engine.RunFrames(2);
+        HighLightMono.FromTo(go, 1f, 0.5f, 0f);
+        Engine.RunFrames(10);
+        Assert.Equal(0.5f, image.material.color.r, 3);
     }
 
     [Fact]
