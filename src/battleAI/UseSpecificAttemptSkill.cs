@@ -33,6 +33,9 @@ namespace battleAI
             if (idSelfSkill != 0)
             {
                 SkillBehaviourBase.sendSkillNextStageReqStatic(idSelfSkill, battleBaseDefine.ESkillStage.eNone);
+                // The queued attempt is used up once its request is sent, so the same skill does not
+                // fire again when this branch is entered next.
+                _battlePlayerData.PlayerData.idSkillAttempt = 0;
 
                 // The controller is assumed to exist for this player id; it is used without a null
                 // check.
@@ -52,9 +55,6 @@ namespace battleAI
                 return;
             }
 
-            // Clearing the queued id on exit stops the same skill from firing again on the next
-            // entry.
-            _battlePlayerData.PlayerData.idSkillAttempt = 0;
             _battlePlayerData.standby();
         }
 
