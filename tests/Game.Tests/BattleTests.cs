@@ -1,5 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
 using battleBaseDefine;
 using battleServer.database;
 using battleServer.player;
@@ -364,17 +366,27 @@ end
     public void LuaStartsABattleAtTheProgramsStartHearsTheWinnerAndFightsAgainAfterLeavingTheScene()
     {
         // The entry script switches to the battle scene and, once it is loaded, starts a 2 v 2 on the shipped heroes, 8 apart.
+        // On each hurt it fires fighter 1's sweep (3100101, cooling 3 s in this copy) and logs the answers and the casts.
+        string assets = Boot.CopyAssets(), skillBase = Path.Combine(assets, "Resources", "export_xml", "skill_base.bytes");
+        File.WriteAllText(skillBase, Regex.Replace(File.ReadAllText(skillBase), "(key=\"3100101\"[^>]*cooling=)\"8000\"", "$1\"3000\""));
         SLua.LuaState lua = BattleSetup.Entry(Units + @"
+log = {}
+battleBaseDefine.BattleEventsManager.RegisterEvent(12, function(args)
+  local answer = Battle3DManager:FireSkill(1)
+  if answer ~= lastAnswer then log[#log + 1] = answer lastAnswer = answer end
+end)
+local enterCD = Battle3DWin.SkillEnterCD
+function Battle3DWin:SkillEnterCD(text, uuidSkill) log[#log + 1] = 'cast' .. uuidSkill enterCD(self, text, uuidSkill) end
 function fight()
   Battle3DManager:Init3DBattle(0, 'Prefabs/BattleWalkArea')
   Battle3DManager:addPlayer(unit(1, 1, 31001, 0, 0, 3000, 300))
   Battle3DManager:addPlayer(unit(2, 1, 31010, 2, 0, 3000, 300))
-  Battle3DManager:addPlayer(unit(3, 2, 32005, 0, 8, 500, 50))
-  Battle3DManager:addPlayer(unit(4, 2, 32001, 2, 8, 500, 50))
+  Battle3DManager:addPlayer(unit(3, 2, 32005, 0, 8, 2000, 50))
+  Battle3DManager:addPlayer(unit(4, 2, 32001, 2, 8, 2000, 50))
   Battle3DManager:Step1_StartPreload()
 end
 GameSceneManager = { OnSceneLoaded = function(self, name) if name == 'Battle3DScene' then fight() end end }
-Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
+Scene.GameSceneManager:ChangeToScene('Battle3DScene')", assets);
         for (int battle = 0; battle < 2; battle++)
         {
             Assert.True(Engine.RunUntil(() => lua.doString("return Battle3DWin.result") != null, 3000));
@@ -383,6 +395,14 @@ Scene.GameSceneManager:ChangeToScene('Battle3DScene')");
             Battle3DManager mgr = Battle3DManager.getInstance();
             Assert.Equal(EUserCamp.eCamp1, mgr.PlayerDataMgr.getVictoryCamp());
             Assert.True(Vector3.Distance(Vector3.zero, mgr.BattlePlayerMgr.getPlayerCtrl(1).transform.position) > 1f);
+            if (battle == 0)
+            {
+                // Fighter 1's sweep, among its casts: armed (0), waiting (4), cast once, then cooling (3) while fighter 1 attacks,
+                // until it is armed or chosen again.
+                string sweep = "cast" + BattleSetup.Skill(mgr, 1, 1), attack = "cast" + BattleSetup.Skill(mgr, 1, 0);
+                string[] log = System.Array.FindAll(((string)lua.doString("return table.concat(log, ' ')")).Split(' '), e => !e.StartsWith("cast") || e == sweep || e == attack);
+                Assert.Matches($" 0 4 {sweep} 3 ({attack} )+(0|{sweep}) ", " " + string.Join(" ", log) + " ");
+            }
             // The player goes back to the main scene, then into the battle scene again.
             lua.doString("Battle3DManager:QuitBattle() Battle3DWin.result = nil Battle3DWin.dead = {} Scene.GameSceneManager:ChangeToScene('MainScene')");
             Assert.True(Engine.RunUntil(() => Scene.GameSceneManager.sCurSenceName == "MainScene"));
