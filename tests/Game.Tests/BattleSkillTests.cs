@@ -116,4 +116,21 @@ public class BattleSkillTests
         Cast(mgr, 1, 0);
         Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 90));
     }
+
+    [Fact]
+    public void AreaVolleyFiresAllItsShotsThoughItsTargetIsDeadAndGone()
+    {
+        // 1's sweep (an area skill) starts its volley of 3 at 2, dead and removed; 3 stands in its path.
+        Battle3DManager mgr = StartWithSkills(
+            "[3100101] = { TemplateClass = 'RepeatTrajectorySkillBehaviour_1', " + NoEffects.Replace("PreloadEffectList = {}", "PreloadEffectList = {'Effects/3D_Effects/Bullet/bullet'}") +
+            ", _trajEffectName = 'Effects/3D_Effects/Bullet/bullet', _trajEffectStartBindPointList = {'bp_body'}, _startAction = 401, _repeatAction = 301, _endAction = 402, _trajectoryTimes = 3 },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 2, 32001, new Vector3(0, 0, 3)));
+        mgr.PlayerDataMgr.manualKillPlayer(2);
+        Assert.True(Engine.RunUntil(() => mgr.BattlePlayerMgr.getPlayerTrfm(2) == null, 90));
+        List<int> hits = Hits(mgr, 1, 1);
+        mgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(BattleSetup.Skill(mgr, 1, 1)).setTarget(2);
+        Cast(mgr, 1, 1);
+        Engine.RunFrames(240);
+        Assert.Equal(new[] { 3, 3, 3 }, hits);
+    }
 }

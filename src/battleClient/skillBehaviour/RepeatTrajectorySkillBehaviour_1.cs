@@ -237,9 +237,9 @@ namespace battleClient.skillBehaviour {
         protected void dealTrajectory() {
             PlayerDataBase data = Singleton<Battle3DManager>.getInstance().PlayerDataMgr.getPlayerData(_idTarget);
             bool isTargetDead = (data == null || data.isDead());
-            // Early finish on death or when all shots are out; the pending finish invoke is
-            // cancelled so the finish animation plays only once.
-            if (_curTrajectoryStartTimes >= _trajectoryTimes || isTargetDead) {
+            // Early finish on a single target's death or when all shots are out; the pending
+            // finish invoke is cancelled so the finish animation plays only once.
+            if (_curTrajectoryStartTimes >= _trajectoryTimes || isTargetDead && _objSkillDyna.CfgData.eTargetScopeType == ESKillTargetScopeType.eSingle) {
                 CancelInvoke("trajectoryRepeadActionEnd");
                 CancelInvoke("dealTrajectory");
                 trajectoryRepeadActionEnd();
