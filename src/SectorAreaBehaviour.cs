@@ -164,7 +164,7 @@ public class SectorAreaBehaviour : MonoBehaviour {
         {
             // In rotation mode, enter only collects targets; hits happen here when the beam
             // reaches the target's bearing.
-            for(int i = 0; i < _idListTargets.Count; i++)
+            for(int i = _idListTargets.Count - 1; i >= 0; i--)
             {
                 int idTarget = _idListTargets[i];
                 Transform tfTarget = Singleton<Battle3DManager>.getInstance().BattlePlayerMgr.getPlayerTrfm(idTarget);
@@ -293,8 +293,6 @@ public class SectorAreaBehaviour : MonoBehaviour {
         {            
             int idPlayer = csPlayerCtrl.idPlayer;
 
-            // Targets that drift outside the cone are dropped from the list silently, so no remove
-            // event is sent for them on exit or destroy.
             if (BehaviourType == EBehaviourType.eTime && Angle < 360)
             {
                 // 有效角度逻辑 并且
@@ -303,7 +301,7 @@ public class SectorAreaBehaviour : MonoBehaviour {
                 if (angle > Angle / 2)
                 {
                     // 移出目标队列
-                    _idListTargets.Remove(csPlayerCtrl.idPlayer);
+                    removeHittedTarget(idPlayer);
                 }
             }
             else if (BehaviourType == EBehaviourType.eDynRotationWithTime)

@@ -133,4 +133,34 @@ public class BattleSkillTests
         Engine.RunFrames(240);
         Assert.Equal(new[] { 3, 3, 3 }, hits);
     }
+
+    [Fact]
+    public void SweepingSectorHitsEveryTargetItsBeamPasses()
+    {
+        // 1's sweep turns its beam once in 0.99 s from 5 degrees right of its facing, round to the line ahead, where 2, 3 and 4 stand.
+        Battle3DManager mgr = StartWithSkills("[3100101] = { TemplateClass = 'SimpleAreaSkillBehaviour', " + NoEffects + ", _animationList = {401}, _castEffectNames = {}, _effectsTime = {1}, _castEffectBindPoints = {'bp_body'}, _bRotateArea = true, _fStartAngle = 5, _fRotateAreaTime = 0.99 },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 2, 32001, new Vector3(0, 0, 3)), BattleSetup.Info(4, 2, 32001, new Vector3(0, 0, 4.5f)));
+        List<int> hits = Hits(mgr, 1, 1);
+        Cast(mgr, 1, 1);
+        Engine.RunFrames(90);
+        hits.Sort();
+        Assert.Equal(new[] { 2, 3, 4 }, hits);
+    }
+
+    [Fact]
+    public void SectorAreaReleasesATargetThatLeavesItsCone()
+    {
+        // 1's sweep, its area lasting 2 s here, opens forward from 2; 3 stands in it, then steps aside out of the cone but not out of the area's box.
+        string assets = Boot.CopyAssets(), table = Path.Combine(assets, "Resources", "export_xml", "skill_base.bytes");
+        File.WriteAllText(table, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(table), "(key=\"3100101\".*?area_action_time=)\"0\"", "$1\"2000\""));
+        Battle3DManager mgr = BattleSetup.Start(assets);
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 2, 32001, new Vector3(0, 0, 4)));
+        List<int> hits = Hits(mgr, 1, 1), released = new List<int>();
+        BattleEventsManager.RegisterEvent(BattleEventID.SKILL_REMOVE_HIT_TARGET_REQUEST, a => { if (a.iData1 == BattleSetup.Skill(mgr, 1, 1)) released.Add(a.iData2); });
+        Cast(mgr, 1, 1);
+        Assert.True(Engine.RunUntil(() => hits.Contains(3), 90));
+        mgr.BattlePlayerMgr.getPlayerCtrl(3).transform.position = new Vector3(2.5f, 0, 2.5f);
+        Engine.RunFrames(5);
+        Assert.Equal(new[] { 3 }, released);
+    }
 }
