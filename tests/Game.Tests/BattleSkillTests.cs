@@ -163,4 +163,19 @@ public class BattleSkillTests
         Engine.RunFrames(5);
         Assert.Equal(new[] { 3 }, released);
     }
+
+    [Fact]
+    public void LargeFighterIsHitWhereItsBodyReachesIntoTheSweep()
+    {
+        // 3's model is of collider type 2 (a box 3 x 4 x 3); it stands in the cone of 1's sweep (radius 4 from 2), its centre beyond the area's edge, its body over it.
+        string assets = Boot.CopyAssets(), anim = Path.Combine(assets, "Resources", "Models", "32001", "32001_anim.txt");
+        File.WriteAllText(anim, File.ReadAllText(anim).Replace("collider 0", "collider 2"));
+        Battle3DManager mgr = BattleSetup.Start(assets);
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 2, 32001, new Vector3(4.6f, 0, 6.8f)));
+        List<int> hits = Hits(mgr, 1, 1);
+        Cast(mgr, 1, 1);
+        Engine.RunFrames(90);
+        hits.Sort();
+        Assert.Equal(new[] { 2, 3 }, hits);
+    }
 }

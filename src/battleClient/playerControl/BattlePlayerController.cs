@@ -317,10 +317,8 @@ namespace battleClient.playerControl
                 #region 碰撞体大小
                 if (boxCollider)
                 {
-                    // The computed size and center are not applied. The box is always 1×2×1,
-                    // centered 1 unit up.
-                    boxCollider.center = new Vector3(0f, 1f, 0f);
-                    boxCollider.size = new Vector3(1f, 2f, 1f);
+                    boxCollider.center = center;
+                    boxCollider.size = size;
                 }
                 #endregion
 
