@@ -99,6 +99,7 @@ public class BattleClientTests
         var players = mgr.BattlePlayerMgr;
         Assert.Equal(3, players.getNearestTargetPlayer(1, ETargetSelectType.eEnemy));
         Assert.Equal(4, players.getNearestTargetInSector(1, ETargetSelectType.eEnemy, EBattlePlayerType.eNone, 9999f, 90f));
+        Assert.Equal(4, players.getNearestTargetInSector(1, ETargetSelectType.eEnemyFire, EBattlePlayerType.eNone, 9999f, 90f));
         players.getPlayerCtrl(4).transform.position = new Vector3(0, 0, 2);
         Assert.Equal(3, players.getNearestTargetPlayer(1, ETargetSelectType.eEnemy));
         mgr.PlayerDataMgr.manualKillPlayer(3);

@@ -312,7 +312,7 @@ namespace battleClient.playerControl
                     continue;
                 }
                 EUserCamp camp = p.UserCamp;
-                if (eTargetSelect == ETargetSelectType.eEnemy)
+                if (isSelectEnemyTarget(eTargetSelect))
                 {
                     if (camp == eCamp)
                     {
