@@ -120,7 +120,7 @@ public class BattleSkillTests
     [Fact]
     public void AreaVolleyFiresAllItsShotsThoughItsTargetIsDeadAndGone()
     {
-        // 1's sweep (an area skill) starts its volley of 3 at 2, dead and removed; 3 stands in its path.
+        // 1's area skill fires a volley of 3 here, its target 2 dead and removed; 3 stands in the shots' path.
         Battle3DManager mgr = StartWithSkills(
             "[3100101] = { TemplateClass = 'RepeatTrajectorySkillBehaviour_1', " + NoEffects.Replace("PreloadEffectList = {}", "PreloadEffectList = {'Effects/3D_Effects/Bullet/bullet'}") +
             ", _trajEffectName = 'Effects/3D_Effects/Bullet/bullet', _trajEffectStartBindPointList = {'bp_body'}, _startAction = 401, _repeatAction = 301, _endAction = 402, _trajectoryTimes = 3 },");
