@@ -116,4 +116,15 @@ public class BattleSkillTests
         Cast(mgr, 1, 0);
         Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 90));
     }
+
+    [Fact]
+    public void WhirlwindTimedByKeyFramesHitsThoughItsAnimationHasNoEvents()
+    {
+        // 1's sweep spins with animation 403, which has no events: the attack animation's key frame brings its hit area.
+        Battle3DManager mgr = StartWithSkills("[3100101] = { TemplateClass = 'WhirlwindSkillBehavior', " + NoEffects + ", _animationList = {403}, _castEffectBindPoint = 'bp_body', _bKeyFrameToHurt = true },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        List<int> hits = Hits(mgr, 1, 1);
+        Cast(mgr, 1, 1);
+        Assert.True(Engine.RunUntil(() => hits.Count > 0, 90));
+    }
 }

@@ -70,11 +70,11 @@ namespace battleClient.skillBehaviour
             if (_bKeyFrameToHurt)
             {
                 List<ModelAnimationEventData> eventsList = playerModel.getAnimEvents(_idAnim);
-                // This retry asks for the same animation again, so it has no effect; an animation
-                // with no events spawns no hit box.
+                // An animation with no events falls back to the events of animation 301, so the
+                // hit box still comes on "10000".
                 if (eventsList.Count == 0)
                 {
-                    eventsList = playerModel.getAnimEvents(_idAnim);
+                    eventsList = playerModel.getAnimEvents((int)EActionDefine.Attack);
                 }
 
                 StartCoroutine("animationEventHandle", eventsList);
