@@ -127,4 +127,24 @@ public class BattleSkillTests
         Cast(mgr, 1, 1);
         Assert.True(Engine.RunUntil(() => hits.Count > 0, 90));
     }
+
+    [Fact]
+    public void PassiveOnDamageFiresWhenItsOwnerIsHurtNotWhenItHits()
+    {
+        // 1's war cry is a passive cast when 1 is hurt; 1 and 2 strike each other with their plain attacks.
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'MeleeSkillBehaviour', " + NoEffects + ", _animationList = {301}, _castEffectNameList = {}, _castEffectBindPoints = {'bp_body'} },\n" +
+            "[3100102] = { TemplateClass = 'PassiveSkillBehaviour', " + NoEffects + ", _eCastType = 'eDamaged' },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        int passive = BattleSetup.Skill(mgr, 1, 2), starts = 0;
+        BattleEventsManager.RegisterEvent(BattleEventID.SKILL_START, a => { if (a.skillDyn != null && a.skillDyn.UUID == passive) starts++; });
+        Cast(mgr, 1, 0);
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 90));
+        Engine.RunFrames(10);
+        Assert.Equal(0, starts);
+        Cast(mgr, 2, 0);
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 1) < 1000f, 90));
+        Engine.RunFrames(10);
+        Assert.Equal(1, starts);
+    }
 }

@@ -161,8 +161,8 @@ namespace battleClient.skillBehaviour
 
         private void onPlayerHurtEventHandle(BattleEventArgs args)
         {
-            int idPlayer = args.iData1;
-            int idAttacker = args.iData2;
+            int idAttacker = args.iData1;
+            int idPlayer = args.iData2;
             int iCurHP = args.iData3;
             int iHurtValue = args.iData4;
             bool bCritical = args.bData1;
