@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using battleBaseDefine;
 using UnityEngine;
 using Xunit;
@@ -12,9 +13,9 @@ public class BattleSkillTests
     const string NoEffects = "PreloadEffectList = {}, _hitEffectNameList = {}, _hitEffectBindPoints = {}, _hitEffectsTime = {}, _strActionSoundList = {}, _strSingSoundList = {}, _strHitTargetSoundList = {}";
 
     /// <summary>A battle on a copy of Assets/ whose skill file for hero 31001 holds the given entries.</summary>
-    static Battle3DManager StartWithSkills(string entries)
+    static Battle3DManager StartWithSkills(string entries, string assets = null)
     {
-        string assets = Boot.CopyAssets();
+        assets = assets ?? Boot.CopyAssets();
         File.WriteAllText(Path.Combine(assets, "luaScripts", "mono", "Battle3DSkill", "hero3d_31001.lua"), "return {\n" + entries + "\n}\n");
         return BattleSetup.Start(assets);
     }
@@ -146,5 +147,19 @@ public class BattleSkillTests
         Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 1) < 1000f, 90));
         Engine.RunFrames(10);
         Assert.Equal(1, starts);
+    }
+
+    [Fact]
+    public void HookHitsThoughItsSkillLeavesItsTargetTypeUnset()
+    {
+        // 1's attack, its target type left unset, throws a hook at 2.
+        string assets = Boot.CopyAssets(), table = Path.Combine(assets, "Resources", "export_xml", "skill_base.bytes");
+        File.WriteAllText(table, Regex.Replace(File.ReadAllText(table), "(key=\"3100100\"[^>]*) goal=\"1\"", "$1 goal=\"5\""));
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'HookSkillBehaviour', " + NoEffects + ", _trajEffectName = 'Effects/3D_Effects/Bullet/bullet', _trajEffectStartBindPoint = 'bp_body', _animationList = {401}, _animationBack = 101 },", assets);
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2.5f)));
+        List<int> hooked = Hits(mgr, 1, 0);
+        Cast(mgr, 1, 0);
+        Assert.True(Engine.RunUntil(() => hooked.Count > 0, 90));
     }
 }

@@ -206,8 +206,7 @@ namespace battleClient.skillBehaviour {
 					}
 
 					ETargetSelectType eTargetSelectType = DynSkillObj.CfgData.eStartTargetType;
-					// An unset target type falls back to enemies for eDyn. eOneDyn has no such
-					// fallback, so eNull never hits there.
+					// An unset target type falls back to enemies.
 					if (eTargetSelectType == ETargetSelectType.eNull) {
 						eTargetSelectType = ETargetSelectType.eEnemy;
 					}
@@ -268,6 +267,10 @@ namespace battleClient.skillBehaviour {
 					}
 
 					ETargetSelectType eTargetSelectType = DynSkillObj.CfgData.eStartTargetType;
+					if (eTargetSelectType == ETargetSelectType.eNull) {
+						eTargetSelectType = ETargetSelectType.eEnemy;
+					}
+
 					if (eTargetSelectType == ETargetSelectType.eEnemy) {
 						if (dataHitTarget.UserCamp != dataCaster.UserCamp) {
 							// Unlike eDyn, the first allowed player ends the flight.
