@@ -150,16 +150,27 @@ public class BattleSkillTests
     }
 
     [Fact]
-    public void HookHitsThoughItsSkillLeavesItsTargetTypeUnset()
+    public void ProjectilesHitThoughTheirTargetTypeIsUnsetAndFlyWhereTheCasterFaces()
     {
-        // 1's attack, its target type left unset, throws a hook at 2.
+        // 1's attack, its target type left unset, throws a hook at 2; its sweep shoots a bolt straight ahead, the same object every cast.
         string assets = Boot.CopyAssets(), table = Path.Combine(assets, "Resources", "export_xml", "skill_base.bytes");
         File.WriteAllText(table, Regex.Replace(File.ReadAllText(table), "(key=\"3100100\"[^>]*) goal=\"1\"", "$1 goal=\"5\""));
         Battle3DManager mgr = StartWithSkills(
-            "[3100100] = { TemplateClass = 'HookSkillBehaviour', " + NoEffects + ", _trajEffectName = 'Effects/3D_Effects/Bullet/bullet', _trajEffectStartBindPoint = 'bp_body', _animationList = {401}, _animationBack = 101 },", assets);
+            "[3100100] = { TemplateClass = 'HookSkillBehaviour', " + NoEffects + ", _trajEffectName = 'Effects/3D_Effects/Bullet/bullet', _trajEffectStartBindPoint = 'bp_body', _animationList = {401}, _animationBack = 101 },\n" +
+            "[3100101] = { TemplateClass = 'TrajectorySkillBehaviour', " + NoEffects + ", _animationList = {401}, _trajEffectName = 'Effects/zhongdu', _trajEffectStartBindPointList = {'bp_body'} },", assets);
         BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2.5f)));
         List<int> hooked = Hits(mgr, 1, 0);
         Cast(mgr, 1, 0);
         Assert.True(Engine.RunUntil(() => hooked.Count > 0, 90));
+        Engine.RunFrames(60);
+        Transform caster = mgr.BattlePlayerMgr.getPlayerCtrl(1).transform;
+        GameObject bolt = null;
+        foreach (Vector3 facing in new[] { Vector3.forward, Vector3.right })
+        {
+            caster.rotation = Quaternion.LookRotation(facing);
+            Cast(mgr, 1, 1);
+            Assert.True(Engine.RunUntil(() => (bolt = bolt ?? GameObject.Find("zhongdu(Clone)")) != null && Vector3.Dot(bolt.transform.position - caster.position, facing) > 3, 60));
+            Engine.RunFrames(30);
+        }
     }
 }

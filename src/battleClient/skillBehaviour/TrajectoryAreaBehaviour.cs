@@ -56,16 +56,17 @@ namespace battleClient.skillBehaviour {
 		public void ReStart() {
 			if (!_bInit) {
 				if (eTargetType == ETrajTargetType.eDyn || eTargetType == ETrajTargetType.eOneDyn) {
-					// A zero angle means no direction was set, so the player's facing is used. The
-					// value is kept for later restarts once set.
-					if (_v3FlyEulerAngle.Equals(Vector3.zero)) {
-						_v3FlyEulerAngle = TfPlayer.forward;
+					// A zero angle means no direction was set, so the player's facing at this launch
+					// is used.
+					Vector3 vFlyDirection = _v3FlyEulerAngle;
+					if (vFlyDirection.Equals(Vector3.zero)) {
+						vFlyDirection = TfPlayer.forward;
 					}
 
 					// End point is fFlightDis along the direction from TfStart; e.g. distance 10,
 					// direction (0,0,1), start (2,0,0) gives (2,0,10). The direction is not
 					// normalized, so its length scales the distance.
-					Vector3 vEndPosition = fFlightDis * _v3FlyEulerAngle + TfStart.position;
+					Vector3 vEndPosition = fFlightDis * vFlyDirection + TfStart.position;
 					TfTarget = new GameObject("DynTarget").transform;
 					// The collider lets OnTriggerEnter see the projectile reaching the end point.
 					TfTarget.gameObject.AddComponent<BoxCollider>();
@@ -83,11 +84,12 @@ namespace battleClient.skillBehaviour {
 						Destroy(TfTarget.gameObject);
 					}
 
-					if (_v3FlyEulerAngle.Equals(Vector3.zero)) {
-						_v3FlyEulerAngle = TfPlayer.forward;
+					Vector3 vFlyDirection = _v3FlyEulerAngle;
+					if (vFlyDirection.Equals(Vector3.zero)) {
+						vFlyDirection = TfPlayer.forward;
 					}
 
-					Vector3 vEndPosition = fFlightDis * _v3FlyEulerAngle + TfStart.position;
+					Vector3 vEndPosition = fFlightDis * vFlyDirection + TfStart.position;
 					TfTarget = new GameObject("DynTarget").transform;
 					TfTarget.gameObject.AddComponent<BoxCollider>();
 					TfTarget.position = vEndPosition;
