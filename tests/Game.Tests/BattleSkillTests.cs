@@ -173,4 +173,18 @@ public class BattleSkillTests
             Engine.RunFrames(30);
         }
     }
+
+    [Fact]
+    public void FighterWhoseAttackFoundNoTargetAttacksAgain()
+    {
+        // 1's plain attack (range 3) is cast with 2 standing 6 ahead; then 1's AI walks it up to 2.
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 6)));
+        Cast(mgr, 1, 0);
+        Engine.RunFrames(10);
+        Assert.Equal(1000f, BattleSetup.Hp(mgr, 2));
+        mgr.AICenter.setPlayerAIActive(2, false);
+        mgr.AICenter.EnableAI = true;
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 150));
+    }
 }

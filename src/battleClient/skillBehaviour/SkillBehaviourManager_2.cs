@@ -64,10 +64,15 @@ namespace battleClient.skillBehaviour
             {
                 // The action state is set before the behaviour runs, so the behaviour's own start
                 // logic already sees the player as skilling and a second SKILL_START in the same
-                // frame is rejected.
+                // frame is rejected. A behaviour that finds no target resets the skill, and the
+                // player is idle again.
                 playerCtrl.ActionState = EBattlePlayerActionState.eSkilling;
 
                 skillBehaviour.onSkillStartEventHandle(skillDynamic);
+                if (skillDynamic.Status == ESkillStatus.eNone)
+                {
+                    playerCtrl.ActionState = EBattlePlayerActionState.eIdle;
+                }
 
                 // A target id of 0 means no target; a range area is shown only for a targeted
                 // skill. iData1 carries the skill UUID, iData2 the caster and iData3 the target,
