@@ -187,4 +187,36 @@ public class BattleSkillTests
         mgr.AICenter.EnableAI = true;
         Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 150));
     }
+
+    [Fact]
+    public void CastEffectsKeepTheirPlaceBehindAnEmptyName()
+    {
+        // Each of 1's skills names no effect for its one animation, then an effect for a second; the fourth plays all its effects.
+        const string Effects = "{'', 'Effects/bingdong'}";
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'InvincibleCutSkillBehaviour', " + NoEffects + ", _animationList = {401}, _castEffectNames = " + Effects + ", _castEffectBindPoints = {''}, _effectsTime = {10}, _times = 1, _interval = 0.1 },\n" +
+            "[3100101] = { TemplateClass = 'BlinkSkillBehaviour', " + NoEffects + ", _animationList = {401}, _castEffectNames = {}, _castEffectBindPoints = {''}, _castEffectNames1 = " + Effects + ", _castEffectBindPoints1 = {''}, _effectsTime = {10}, _bNeedGoBack = false },\n" +
+            "[3100102] = { TemplateClass = 'SwitchSkillBehaviour', " + NoEffects + ", _animationList = {402}, _castEffectNameList = " + Effects + ", _castEffectBindPoints = {''} },\n" +
+            "[3101000] = { TemplateClass = 'SimpleAreaSkillBehaviour', " + NoEffects + ", _animationList = {301}, _castEffectNames = {'', 'Effects/zhongdu'}, _castEffectBindPoints = {'', ''}, _effectsTime = {10, 10}, _bPlayAllEffects = true },");
+        var errors = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Exception) errors.Add(text); };
+        Application.logMessageReceived += onLog;
+        try
+        {
+            PlayerSpawnInfo caster = BattleSetup.Info(1, 1, 31001, Vector3.zero);
+            caster.hashSkills["skill3"] = 3101000;
+            BattleSetup.Ready(mgr, caster, BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+            foreach (int slot in new[] { 2, 1, 0 })
+            {
+                Cast(mgr, 1, slot);
+                Engine.RunFrames(60);
+                Assert.Null(GameObject.Find("bingdong(Clone)"));
+            }
+            Cast(mgr, 1, 3);
+            Engine.RunFrames(60);
+            Assert.NotNull(GameObject.Find("zhongdu(Clone)"));
+        }
+        finally { Application.logMessageReceived -= onLog; }
+        Assert.Empty(errors);
+    }
 }

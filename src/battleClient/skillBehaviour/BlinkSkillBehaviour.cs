@@ -64,12 +64,16 @@ namespace battleClient.skillBehaviour
                 }
                 for (int i = 0; i < _castEffectNames1.Count; i++)    //施放时特效的预加载
                 {
-                    // Empty names are skipped, so in the second set an effect index can drift from
-                    // its bind point index.
+                    // Empty names add a null slot, so in the second set an effect index matches its
+                    // bind point index.
                     if (!string.IsNullOrEmpty(_castEffectNames1[i]))
                     {
                         GameObject objEffect = Singleton<Battle3DManager>.getInstance().preloadMgr.getPreloadedEffect(_castEffectNames1[i]);
                         _preLoadEffects1.Add(objEffect);
+                    }
+                    else
+                    {
+                        _preLoadEffects1.Add(null);
                     }
                 }
             }

@@ -84,9 +84,8 @@ namespace battleClient.skillBehaviour
                 _idAnim = _animationList[index];
                 _bindPoint = _castEffectBindPoints[index];
                 _destroyEffectTime = _effectsTime[index];
-                // Empty effect names are skipped when preloading, so the effect indexes can lag
-                // behind the animation indexes; an out-of-range index falls back to the last
-                // effect.
+                // Empty effect names hold a null slot, so the effect indexes match the animation
+                // indexes; an out-of-range index falls back to the last effect.
                 if (_preLoadEffects.Count > 0 && index < _preLoadEffects.Count)
                 {
                     _objEffectCast = _preLoadEffects[index];
@@ -332,6 +331,10 @@ namespace battleClient.skillBehaviour
                     {
                         GameObject pEffect = Utils.Singleton<Battle3DManager>.getInstance().preloadMgr.getPreloadedEffect(effectName);
                         _preLoadEffects.Add(pEffect);
+                    }
+                    else
+                    {
+                        _preLoadEffects.Add(null);
                     }
                 }
             }

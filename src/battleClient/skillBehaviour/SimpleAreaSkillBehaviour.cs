@@ -44,9 +44,9 @@ namespace battleClient.skillBehaviour
         }
 
         /// <summary>
-        /// Builds _preLoadEffects from _castEffectNames, skipping null or empty names, so list
-        /// indices can drift from _castEffectNames once a name is skipped. Nothing is loaded when
-        /// the preload manager is absent.
+        /// Builds _preLoadEffects from _castEffectNames, a null slot for a null or empty name, so
+        /// list indices match _castEffectNames. Nothing is loaded when the preload manager is
+        /// absent.
         /// </summary>
         public override void initSkillEffectObjects()
         {
@@ -62,6 +62,10 @@ namespace battleClient.skillBehaviour
                         GameObject effectObj = Utils.Singleton<Battle3DManager>.getInstance().preloadMgr.getPreloadedEffect(effectName);
 
                         _preLoadEffects.Add(effectObj);
+                    }
+                    else
+                    {
+                        _preLoadEffects.Add(null);
                     }
                 }
             }

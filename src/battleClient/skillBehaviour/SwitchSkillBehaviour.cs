@@ -52,6 +52,10 @@ namespace battleClient.skillBehaviour
 
                         _preLoadEffects.Add(effectObj);
                     }
+                    else
+                    {
+                        _preLoadEffects.Add(null);
+                    }
                 }
             }
         }
