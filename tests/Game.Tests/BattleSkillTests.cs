@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using battleBaseDefine;
 using UnityEngine;
 using Xunit;
@@ -12,9 +13,9 @@ public class BattleSkillTests
     const string NoEffects = "PreloadEffectList = {}, _hitEffectNameList = {}, _hitEffectBindPoints = {}, _hitEffectsTime = {}, _strActionSoundList = {}, _strSingSoundList = {}, _strHitTargetSoundList = {}";
 
     /// <summary>A battle on a copy of Assets/ whose skill file for hero 31001 holds the given entries.</summary>
-    static Battle3DManager StartWithSkills(string entries)
+    static Battle3DManager StartWithSkills(string entries, string assets = null)
     {
-        string assets = Boot.CopyAssets();
+        assets = assets ?? Boot.CopyAssets();
         File.WriteAllText(Path.Combine(assets, "luaScripts", "mono", "Battle3DSkill", "hero3d_31001.lua"), "return {\n" + entries + "\n}\n");
         return BattleSetup.Start(assets);
     }
@@ -177,5 +178,107 @@ public class BattleSkillTests
         Engine.RunFrames(90);
         hits.Sort();
         Assert.Equal(new[] { 2, 3 }, hits);
+    }
+
+    [Fact]
+    public void WhirlwindTimedByKeyFramesHitsThoughItsAnimationHasNoEvents()
+    {
+        // 1's sweep spins with animation 403, which has no events: the attack animation's key frame brings its hit area.
+        Battle3DManager mgr = StartWithSkills("[3100101] = { TemplateClass = 'WhirlwindSkillBehavior', " + NoEffects + ", _animationList = {403}, _castEffectBindPoint = 'bp_body', _bKeyFrameToHurt = true },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        List<int> hits = Hits(mgr, 1, 1);
+        Cast(mgr, 1, 1);
+        Assert.True(Engine.RunUntil(() => hits.Count > 0, 90));
+    }
+
+    [Fact]
+    public void PassiveOnDamageFiresWhenItsOwnerIsHurtNotWhenItHits()
+    {
+        // 1's war cry is a passive cast when 1 is hurt; 1 and 2 strike each other with their plain attacks.
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'MeleeSkillBehaviour', " + NoEffects + ", _animationList = {301}, _castEffectNameList = {}, _castEffectBindPoints = {'bp_body'} },\n" +
+            "[3100102] = { TemplateClass = 'PassiveSkillBehaviour', " + NoEffects + ", _eCastType = 'eDamaged' },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        int passive = BattleSetup.Skill(mgr, 1, 2), starts = 0;
+        BattleEventsManager.RegisterEvent(BattleEventID.SKILL_START, a => { if (a.skillDyn != null && a.skillDyn.UUID == passive) starts++; });
+        Cast(mgr, 1, 0);
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 90));
+        Engine.RunFrames(10);
+        Assert.Equal(0, starts);
+        Cast(mgr, 2, 0);
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 1) < 1000f, 90));
+        Engine.RunFrames(10);
+        Assert.Equal(1, starts);
+    }
+
+    [Fact]
+    public void ProjectilesHitThoughTheirTargetTypeIsUnsetAndFlyWhereTheCasterFaces()
+    {
+        // 1's attack, its target type left unset, throws a hook at 2; its sweep shoots a bolt straight ahead, the same object every cast.
+        string assets = Boot.CopyAssets(), table = Path.Combine(assets, "Resources", "export_xml", "skill_base.bytes");
+        File.WriteAllText(table, Regex.Replace(File.ReadAllText(table), "(key=\"3100100\"[^>]*) goal=\"1\"", "$1 goal=\"5\""));
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'HookSkillBehaviour', " + NoEffects + ", _trajEffectName = 'Effects/3D_Effects/Bullet/bullet', _trajEffectStartBindPoint = 'bp_body', _animationList = {401}, _animationBack = 101 },\n" +
+            "[3100101] = { TemplateClass = 'TrajectorySkillBehaviour', " + NoEffects + ", _animationList = {401}, _trajEffectName = 'Effects/zhongdu', _trajEffectStartBindPointList = {'bp_body'} },", assets);
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2.5f)));
+        List<int> hooked = Hits(mgr, 1, 0);
+        Cast(mgr, 1, 0);
+        Assert.True(Engine.RunUntil(() => hooked.Count > 0, 90));
+        Engine.RunFrames(60);
+        Transform caster = mgr.BattlePlayerMgr.getPlayerCtrl(1).transform;
+        GameObject bolt = null;
+        foreach (Vector3 facing in new[] { Vector3.forward, Vector3.right })
+        {
+            caster.rotation = Quaternion.LookRotation(facing);
+            Cast(mgr, 1, 1);
+            Assert.True(Engine.RunUntil(() => (bolt = bolt ?? GameObject.Find("zhongdu(Clone)")) != null && Vector3.Dot(bolt.transform.position - caster.position, facing) > 3, 60));
+            Engine.RunFrames(30);
+        }
+    }
+
+    [Fact]
+    public void FighterWhoseAttackFoundNoTargetAttacksAgain()
+    {
+        // 1's plain attack (range 3) is cast with 2 standing 6 ahead; then 1's AI walks it up to 2.
+        Battle3DManager mgr = BattleSetup.Start();
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 6)));
+        Cast(mgr, 1, 0);
+        Engine.RunFrames(10);
+        Assert.Equal(1000f, BattleSetup.Hp(mgr, 2));
+        mgr.AICenter.setPlayerAIActive(2, false);
+        mgr.AICenter.EnableAI = true;
+        Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 150));
+    }
+
+    [Fact]
+    public void CastEffectsKeepTheirPlaceBehindAnEmptyName()
+    {
+        // Each of 1's skills names no effect for its one animation, then an effect for a second; the fourth plays all its effects.
+        const string Effects = "{'', 'Effects/bingdong'}";
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'InvincibleCutSkillBehaviour', " + NoEffects + ", _animationList = {401}, _castEffectNames = " + Effects + ", _castEffectBindPoints = {''}, _effectsTime = {10}, _times = 1, _interval = 0.1 },\n" +
+            "[3100101] = { TemplateClass = 'BlinkSkillBehaviour', " + NoEffects + ", _animationList = {401}, _castEffectNames = {}, _castEffectBindPoints = {''}, _castEffectNames1 = " + Effects + ", _castEffectBindPoints1 = {''}, _effectsTime = {10}, _bNeedGoBack = false },\n" +
+            "[3100102] = { TemplateClass = 'SwitchSkillBehaviour', " + NoEffects + ", _animationList = {402}, _castEffectNameList = " + Effects + ", _castEffectBindPoints = {''} },\n" +
+            "[3101000] = { TemplateClass = 'SimpleAreaSkillBehaviour', " + NoEffects + ", _animationList = {301}, _castEffectNames = {'', 'Effects/zhongdu'}, _castEffectBindPoints = {'', ''}, _effectsTime = {10, 10}, _bPlayAllEffects = true },");
+        var errors = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Exception) errors.Add(text); };
+        Application.logMessageReceived += onLog;
+        try
+        {
+            PlayerSpawnInfo caster = BattleSetup.Info(1, 1, 31001, Vector3.zero);
+            caster.hashSkills["skill3"] = 3101000;
+            BattleSetup.Ready(mgr, caster, BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+            foreach (int slot in new[] { 2, 1, 0 })
+            {
+                Cast(mgr, 1, slot);
+                Engine.RunFrames(60);
+                Assert.Null(GameObject.Find("bingdong(Clone)"));
+            }
+            Cast(mgr, 1, 3);
+            Engine.RunFrames(60);
+            Assert.NotNull(GameObject.Find("zhongdu(Clone)"));
+        }
+        finally { Application.logMessageReceived -= onLog; }
+        Assert.Empty(errors);
     }
 }
