@@ -116,4 +116,17 @@ public class BattleSkillTests
         Cast(mgr, 1, 0);
         Assert.True(Engine.RunUntil(() => BattleSetup.Hp(mgr, 2) < 1000f, 90));
     }
+
+    [Fact]
+    public void DynamicAreaRepeatsStandAtOneHeight()
+    {
+        // 1's attack lays three areas (0.1 s apart) at 2, whose colliders never finish growing.
+        Battle3DManager mgr = StartWithSkills("[3100100] = { TemplateClass = 'DynamicAreaSkillBehaviour', " + NoEffects + ", _animationList = {301}, _times = 3, _fInterval = 0.1, _fSpeed = 0 },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        Cast(mgr, 1, 0);
+        Assert.True(Engine.RunUntil(() => Object.FindObjectsOfType<RectangleAreaBehaviour>().Length == 3, 90));
+        Engine.RunFrames(1);
+        foreach (var area in Object.FindObjectsOfType<battleClient.skillBehaviour.AreaEffectWrap>()) Assert.Equal(0.05f, area.transform.position.y, 3);
+        foreach (var area in Object.FindObjectsOfType<RectangleAreaBehaviour>()) Assert.Equal(0.05f, area.transform.position.y, 3);
+    }
 }

@@ -119,6 +119,8 @@ namespace battleClient.skillBehaviour
                 }
             }
 
+            // Raised 0.05 once per cast, as the static area does.
+            _v3Position.y += 0.05f;
             // The repeat counter is reset before the stage request, so the count for this cast
             // starts at zero.
             _curTimes = 0;
@@ -252,9 +254,10 @@ namespace battleClient.skillBehaviour
                     }
                 }
 
-                // The center is raised by 0.05 before it is stored. When the center is not
-                // re-read, the offset adds up across repeats: three repeats give +0.15.
-                _v3Position.y += 0.05f;
+                // A center re-read from the caster is raised by 0.05 before it is stored; the one
+                // chosen at skill start was raised then.
+                if (fireDis == 0 || _bSelfAsCenter)
+                    _v3Position.y += 0.05f;
                 _objSkillDyna.EffectAreaCenter = _v3Position;
 
                 AreaEffectWrap areaEffectWrap = effectArea.AddComponent<AreaEffectWrap>();
