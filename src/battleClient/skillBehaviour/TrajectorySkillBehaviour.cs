@@ -409,15 +409,16 @@ namespace battleClient.skillBehaviour
                 }
 
                 GameObject objEffectTraj = Singleton<Battle3DManager>.getInstance().preloadMgr.getPreloadedEffect(_trajEffectName);
-                // Instantiate throws if the prefab is null, so _trajEffectName must be preloaded
-                // whenever the preload manager exists.
-                _objEffectTraj = Instantiate(objEffectTraj);
-                UtilTools.SetLayerRecursive(_objEffectTraj, LayerMask.NameToLayer("Bullets"));
-                _objEffectTraj.SetActive(false);
+                if (null != objEffectTraj)
+                {
+                    _objEffectTraj = Instantiate(objEffectTraj);
+                    UtilTools.SetLayerRecursive(_objEffectTraj, LayerMask.NameToLayer("Bullets"));
+                    _objEffectTraj.SetActive(false);
+                }
             }
 
-            // With no preload manager, an empty placeholder object keeps later code from handling
-            // a null projectile.
+            // With no preload manager or no loaded prefab, an empty placeholder object keeps later
+            // code from handling a null projectile.
             if(null == _objEffectTraj)
             {
                 _objEffectTraj = new GameObject(_trajEffectName + ", " + _idSkillType.ToString());
