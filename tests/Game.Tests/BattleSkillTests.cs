@@ -129,4 +129,23 @@ public class BattleSkillTests
         foreach (var area in Object.FindObjectsOfType<battleClient.skillBehaviour.AreaEffectWrap>()) Assert.Equal(0.05f, area.transform.position.y, 3);
         foreach (var area in Object.FindObjectsOfType<RectangleAreaBehaviour>()) Assert.Equal(0.05f, area.transform.position.y, 3);
     }
+
+    [Fact]
+    public void EjectionWithoutActionsAndTrajectoryWithAnUnloadedProjectileHit()
+    {
+        // 1's attack bounces with no action list; its sweep fires a projectile whose prefab is not there.
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'EjectionSkillBehaviour', " + NoEffects + ", _actionList = {}, _castEffectList = {''}, _trajectoryEffect = '', _trajectoryBindList = {'bp_body'}, _trajectoryHitBind = 'bp_body', _nEjectionTimes = 1, _eEjectionType = 'eNotReapt', _fDelayHurt = 0.1, _fHurtInterval = 0.1 },\n" +
+            "[3100101] = { TemplateClass = 'TrajectorySkillBehaviour', " + NoEffects + ", _animationList = {401}, _trajEffectName = 'Effects/none', _trajEffectStartBindPointList = {'bp_body'}, _hitEffectBindPoint = 'bp_body' },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        List<int> bounced = Hits(mgr, 1, 0), shot = Hits(mgr, 1, 1);
+        Cast(mgr, 1, 0);
+        Assert.True(Engine.RunUntil(() => bounced.Count > 0, 90));
+        Engine.RunFrames(60);
+        Cast(mgr, 1, 1);
+        Assert.True(Engine.RunUntil(() => shot.Count > 0, 90));
+        Engine.RunFrames(30);
+        Assert.Equal(new[] { 2 }, bounced);
+        Assert.Equal(new[] { 2 }, shot);
+    }
 }

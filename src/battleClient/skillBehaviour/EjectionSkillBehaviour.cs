@@ -141,10 +141,10 @@ namespace battleClient.skillBehaviour
         {
             _idAnim = (int)EHeroState.eSkillCast5;
             _nActionIdx = 0;
-            if (_actionList != null)
+            if (_actionList != null && _actionList.Count > 0)
             {
                 // _nActionIdx also indexes _castEffectList and _trajectoryBindList, so both must
-                // be at least as long as _actionList.
+                // be at least as long as _actionList. An empty list keeps the default animation.
                 _nActionIdx = Random.Range(0, _actionList.Count);
                 _idAnim = _actionList[_nActionIdx];
             }
