@@ -64,15 +64,23 @@ public class BattleSkillTests
     [Fact]
     public void EjectionBouncesToTheNextEnemyNotBackToOneItHit()
     {
-        // 1's attack bounces up to 3 times among enemies in range of the one just hit; 3 stands 2 behind 2.
+        // 1's attack bounces up to 3 times among enemies in range of the one just hit; 3 stands 2 behind 2, 4 far off.
         Battle3DManager mgr = StartWithSkills(
             "[3100100] = { TemplateClass = 'EjectionSkillBehaviour', " + NoEffects + ", _actionList = {301}, _castEffectList = {''}, _trajectoryBindList = {'bp_body'}, _trajectoryHitBind = 'bp_body', _nEjectionTimes = 3, _eEjectionType = 'eNotReapt', _fDelayHurt = 0.1, _fHurtInterval = 0.1 },");
-        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 2, 32001, new Vector3(0, 0, 4)));
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 2, 32001, new Vector3(0, 0, 4)),
+            BattleSetup.Info(4, 2, 32005, new Vector3(0, 0, 20)));
         List<int> hits = Hits(mgr, 1, 0);
         mgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(BattleSetup.Skill(mgr, 1, 0)).setTarget(2);
         Cast(mgr, 1, 0);
         Engine.RunFrames(120);
         Assert.Equal(new[] { 2, 3 }, hits);
+        // 4 comes up beside 2 and 3: two candidates after 2, the nearer one first.
+        mgr.BattlePlayerMgr.getPlayerCtrl(4).transform.position = new Vector3(1, 0, 3);
+        hits.Clear();
+        mgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(BattleSetup.Skill(mgr, 1, 0)).setTarget(2);
+        Cast(mgr, 1, 0);
+        Engine.RunFrames(120);
+        Assert.Equal(new[] { 2, 4, 3 }, hits);
     }
 
     [Fact]

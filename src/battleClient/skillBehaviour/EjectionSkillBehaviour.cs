@@ -348,11 +348,10 @@ namespace battleClient.skillBehaviour
             {
                 // Candidates are filtered by targetCondition relative to the target just hit.
                 int[] arrTarget = bc.getTargetWithCustomerCondition(targetCondition);
-                // With two or more candidates, only eToOther picks a next target. In other modes
-                // nNextTargetId stays 0 and the chain ends.
+                // With two or more candidates, the one nearest the target just hit is picked, in
+                // every mode.
                 if (arrTarget.Length >= 2)
                 {
-                    if (_eEjectionType == EjectionType.eToOther)
                     {
                         float fMinDis = 9999;
                         for (int i = 0; i < arrTarget.Length; ++i)
