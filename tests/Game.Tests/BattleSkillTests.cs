@@ -156,4 +156,19 @@ public class BattleSkillTests
         Assert.Equal(new[] { 2 }, bounced);
         Assert.Equal(new[] { 2 }, shot);
     }
+
+    [Fact]
+    public void StaticAreaOnTheCasterStandsThereAndEnds()
+    {
+        // 1's sweep lays its area on itself, though 2 stands in range.
+        Battle3DManager mgr = StartWithSkills("[3100101] = { TemplateClass = 'StaticAreaSkillBehaviour', " + NoEffects + ", _animationList = {401}, _bAddToSelf = true },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        int uuid = BattleSetup.Skill(mgr, 1, 1);
+        bool ended = false;
+        BattleEventsManager.RegisterEvent(BattleEventID.SKILL_END, a => { if (a.skillDyn != null && a.skillDyn.UUID == uuid) ended = true; });
+        Cast(mgr, 1, 1);
+        Assert.True(Engine.RunUntil(() => GameObject.Find("staticEffect") != null, 90));
+        Assert.Equal(mgr.BattlePlayerMgr.getPlayerTrfm(1).position, GameObject.Find("staticEffect").transform.position);
+        Assert.True(Engine.RunUntil(() => ended, 90));
+    }
 }

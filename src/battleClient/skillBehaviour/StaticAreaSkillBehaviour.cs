@@ -174,6 +174,10 @@ namespace battleClient.skillBehaviour
                 {
                     ad.Duration = _objSkillDyna.CfgData.fColliderAreaActionTime;
                 }
+                // Set before parenting, so with _bAddToSelf the effect stands on the caster, as its
+                // hit area does.
+                effectArea.transform.position = _v3Position;
+                effectArea.transform.rotation = Quaternion.Euler(_v3Rotation);
                 if (_bAddToSelf)
                 {
                     effectArea.transform.parent = _csPlayerCtrl.transform;
@@ -182,10 +186,6 @@ namespace battleClient.skillBehaviour
                 // The timer must fire before AutoDestroy removes the object, so
                 // _fColliderAreaDelay should stay below the duration.
                 ad.registerTimeEvent(_fColliderAreaDelay, onStaticAreaEffectTimerEvent);
-                // Set after parenting, so with _bAddToSelf the effect still ends up at the target
-                // point rather than at the caster.
-                effectArea.transform.position = _v3Position;
-                effectArea.transform.rotation = Quaternion.Euler(_v3Rotation);
             }
         }
 
@@ -268,6 +268,7 @@ namespace battleClient.skillBehaviour
                     e.fData1 = _fShakeTime;
                     BattleEventsManager.CallEvent(BattleEventID.CAMERA_SHAKE, e, false);
                 }
+                sendSkillNextStageReq(_objSkillDyna, ESkillStage.eTrajectory);
             }
         }
         private void areaCallBack(SkillDynamicObject skillInfo)
