@@ -65,15 +65,23 @@ public class BattleSkillTests
     [Fact]
     public void EjectionBouncesToTheNextEnemyNotBackToOneItHit()
     {
-        // 1's attack bounces up to 3 times among enemies in range of the one just hit; 3 stands 2 behind 2.
+        // 1's attack bounces up to 3 times among enemies in range of the one just hit; 3 stands 2 behind 2, 4 far off.
         Battle3DManager mgr = StartWithSkills(
             "[3100100] = { TemplateClass = 'EjectionSkillBehaviour', " + NoEffects + ", _actionList = {301}, _castEffectList = {''}, _trajectoryBindList = {'bp_body'}, _trajectoryHitBind = 'bp_body', _nEjectionTimes = 3, _eEjectionType = 'eNotReapt', _fDelayHurt = 0.1, _fHurtInterval = 0.1 },");
-        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 2, 32001, new Vector3(0, 0, 4)));
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 2, 32001, new Vector3(0, 0, 4)),
+            BattleSetup.Info(4, 2, 32005, new Vector3(0, 0, 20)));
         List<int> hits = Hits(mgr, 1, 0);
         mgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(BattleSetup.Skill(mgr, 1, 0)).setTarget(2);
         Cast(mgr, 1, 0);
         Engine.RunFrames(120);
         Assert.Equal(new[] { 2, 3 }, hits);
+        // 4 comes up beside 2 and 3: two candidates after 2, the nearer one first.
+        mgr.BattlePlayerMgr.getPlayerCtrl(4).transform.position = new Vector3(1, 0, 3);
+        hits.Clear();
+        mgr.SkillBehaviourMgr2.getSkillBehaviourObjectByUUID(BattleSetup.Skill(mgr, 1, 0)).setTarget(2);
+        Cast(mgr, 1, 0);
+        Engine.RunFrames(120);
+        Assert.Equal(new[] { 2, 4, 3 }, hits);
     }
 
     [Fact]
@@ -280,5 +288,52 @@ public class BattleSkillTests
         }
         finally { Application.logMessageReceived -= onLog; }
         Assert.Empty(errors);
+    }
+
+    [Fact]
+    public void DynamicAreaRepeatsStandAtOneHeight()
+    {
+        // 1's attack lays three areas (0.1 s apart) at 2, whose colliders never finish growing.
+        Battle3DManager mgr = StartWithSkills("[3100100] = { TemplateClass = 'DynamicAreaSkillBehaviour', " + NoEffects + ", _animationList = {301}, _times = 3, _fInterval = 0.1, _fSpeed = 0 },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        Cast(mgr, 1, 0);
+        Assert.True(Engine.RunUntil(() => Object.FindObjectsOfType<RectangleAreaBehaviour>().Length == 3, 90));
+        Engine.RunFrames(1);
+        foreach (var area in Object.FindObjectsOfType<battleClient.skillBehaviour.AreaEffectWrap>()) Assert.Equal(0.05f, area.transform.position.y, 3);
+        foreach (var area in Object.FindObjectsOfType<RectangleAreaBehaviour>()) Assert.Equal(0.05f, area.transform.position.y, 3);
+    }
+
+    [Fact]
+    public void EjectionWithoutActionsAndTrajectoryWithAnUnloadedProjectileHit()
+    {
+        // 1's attack bounces with no action list; its sweep fires a projectile whose prefab is not there.
+        Battle3DManager mgr = StartWithSkills(
+            "[3100100] = { TemplateClass = 'EjectionSkillBehaviour', " + NoEffects + ", _actionList = {}, _castEffectList = {''}, _trajectoryEffect = '', _trajectoryBindList = {'bp_body'}, _trajectoryHitBind = 'bp_body', _nEjectionTimes = 1, _eEjectionType = 'eNotReapt', _fDelayHurt = 0.1, _fHurtInterval = 0.1 },\n" +
+            "[3100101] = { TemplateClass = 'TrajectorySkillBehaviour', " + NoEffects + ", _animationList = {401}, _trajEffectName = 'Effects/none', _trajEffectStartBindPointList = {'bp_body'}, _hitEffectBindPoint = 'bp_body' },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        List<int> bounced = Hits(mgr, 1, 0), shot = Hits(mgr, 1, 1);
+        Cast(mgr, 1, 0);
+        Assert.True(Engine.RunUntil(() => bounced.Count > 0, 90));
+        Engine.RunFrames(60);
+        Cast(mgr, 1, 1);
+        Assert.True(Engine.RunUntil(() => shot.Count > 0, 90));
+        Engine.RunFrames(30);
+        Assert.Equal(new[] { 2 }, bounced);
+        Assert.Equal(new[] { 2 }, shot);
+    }
+
+    [Fact]
+    public void StaticAreaOnTheCasterStandsThereAndEnds()
+    {
+        // 1's sweep lays its area on itself, though 2 stands in range.
+        Battle3DManager mgr = StartWithSkills("[3100101] = { TemplateClass = 'StaticAreaSkillBehaviour', " + NoEffects + ", _animationList = {401}, _bAddToSelf = true },");
+        BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)));
+        int uuid = BattleSetup.Skill(mgr, 1, 1);
+        bool ended = false;
+        BattleEventsManager.RegisterEvent(BattleEventID.SKILL_END, a => { if (a.skillDyn != null && a.skillDyn.UUID == uuid) ended = true; });
+        Cast(mgr, 1, 1);
+        Assert.True(Engine.RunUntil(() => GameObject.Find("staticEffect") != null, 90));
+        Assert.Equal(mgr.BattlePlayerMgr.getPlayerTrfm(1).position, GameObject.Find("staticEffect").transform.position);
+        Assert.True(Engine.RunUntil(() => ended, 90));
     }
 }

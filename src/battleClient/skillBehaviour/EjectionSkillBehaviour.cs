@@ -141,10 +141,10 @@ namespace battleClient.skillBehaviour
         {
             _idAnim = (int)EHeroState.eSkillCast5;
             _nActionIdx = 0;
-            if (_actionList != null)
+            if (_actionList != null && _actionList.Count > 0)
             {
                 // _nActionIdx also indexes _castEffectList and _trajectoryBindList, so both must
-                // be at least as long as _actionList.
+                // be at least as long as _actionList. An empty list keeps the default animation.
                 _nActionIdx = Random.Range(0, _actionList.Count);
                 _idAnim = _actionList[_nActionIdx];
             }
@@ -348,11 +348,10 @@ namespace battleClient.skillBehaviour
             {
                 // Candidates are filtered by targetCondition relative to the target just hit.
                 int[] arrTarget = bc.getTargetWithCustomerCondition(targetCondition);
-                // With two or more candidates, only eToOther picks a next target. In other modes
-                // nNextTargetId stays 0 and the chain ends.
+                // With two or more candidates, the one nearest the target just hit is picked, in
+                // every mode.
                 if (arrTarget.Length >= 2)
                 {
-                    if (_eEjectionType == EjectionType.eToOther)
                     {
                         float fMinDis = 9999;
                         for (int i = 0; i < arrTarget.Length; ++i)
