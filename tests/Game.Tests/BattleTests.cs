@@ -315,6 +315,9 @@ public class BattleStatusTests
     {
         Battle3DManager mgr = BattleSetup.Start();
         BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 1, 31010, new Vector3(1, 0, 0)));
+        // 3 heals 1 for 80: the healer draws its enemy 2's threat (40), which 1's hit (100) then tops.
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 3, 2), 1);
+        Assert.Equal(3, mgr.ThreatDataMgr.getFirstTarget(2));
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
         Assert.Equal(1, mgr.ThreatDataMgr.getFirstTarget(2));
         // 3's sweep taunts for 5 s (state 116) where it stunned.

@@ -269,7 +269,7 @@ namespace battleServer.threat
                 if (owner != null && owner.UserCamp != playerData.UserCamp)
                 {
 
-                    fThreatValue = nHurtValue * ThreatDefine.THREAT_VALUE_OF_HEAL;
+                    fThreatValue = -nHurtValue * ThreatDefine.THREAT_VALUE_OF_HEAL;
                 }
 
             }
