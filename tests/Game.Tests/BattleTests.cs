@@ -260,6 +260,21 @@ public class BattleStatusTests
     }
 
     [Fact]
+    public void AttributeChangeOnAZeroAttributeAddsItsAmountAndTakesItAway()
+    {
+        Battle3DManager mgr = BattleSetup.Duel();
+        // 2's war cry gave it +5 crit and, related, +3 dodge for 1 s (state 112), both from 0.
+        var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
+        cfg.data1 = "1000"; cfg.data2 = "4"; cfg.data3 = "1"; cfg.data4 = "500"; cfg.data5 = "0"; cfg.data6 = "7,300";
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        PlayerDataBase data = mgr.PlayerDataMgr.getPlayerData(2);
+        (float, float) critAndDodge() => (data.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CRIT), data.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_DODGE));
+        Assert.Equal((5f, 3f), critAndDodge());
+        Engine.RunFrames(60);
+        Assert.Equal((0f, 0f), critAndDodge());
+    }
+
+    [Fact]
     public void DamageOverTimeTicksItsCountAfterTheHit()
     {
         Battle3DManager mgr = BattleSetup.Duel();

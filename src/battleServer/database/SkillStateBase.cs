@@ -988,12 +988,12 @@ namespace battleServer.database
             }
 
             float fCurAttributeVal = target.getAttribute<float>(_idAttribute);
-            // A zero current value is replaced by 1. This avoids dividing by zero in the speed
-            // ratio below, but the new value is then written as 1 plus the change, not 0 plus the
-            // change.
+            // A zero current value divides as 1 in the speed ratio below, so it never divides by
+            // zero; the new value is still 0 plus the change.
+            float fDivisor = fCurAttributeVal;
             if (Mathf.Approximately(fCurAttributeVal, 0f))
             {
-                fCurAttributeVal = 1f;
+                fDivisor = 1f;
             }
             ESkillStateValueRepresentationType eValRepresentType = getValueRepresentType();
             if (eValRepresentType == ESkillStateValueRepresentationType.eNumeric)
@@ -1023,7 +1023,7 @@ namespace battleServer.database
 
             // This is the ratio of the new value to the old one, sent to listeners for speed
             // changes. Going from 100 to 120 sends 1.2.
-            float fDelta = (fCurAttributeVal + _fChangeValue) / fCurAttributeVal;
+            float fDelta = (fCurAttributeVal + _fChangeValue) / fDivisor;
             onAtkOrMoveSpeedChange(targetID, _idAttribute, fDelta);
 
             if (_idAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_CRIT || _idAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_DODGE)
@@ -1036,13 +1036,14 @@ namespace battleServer.database
             if (target.checkAttribute(_idRelevantAttribute))
             {
                 float fCurRelevantAttrVal = target.getAttribute<float>(_idRelevantAttribute);
+                float fRelevantDivisor = fCurRelevantAttrVal;
                 if (Mathf.Approximately(fCurRelevantAttrVal, 0f))
                 {
-                    fCurRelevantAttrVal = 1f;
+                    fRelevantDivisor = 1f;
                 }
                 target.setAttribute<float>(_idRelevantAttribute, fCurRelevantAttrVal + _fRelevantChangeValue);
 
-                fDelta = (fCurRelevantAttrVal + _fRelevantChangeValue) / fCurRelevantAttrVal;
+                fDelta = (fCurRelevantAttrVal + _fRelevantChangeValue) / fRelevantDivisor;
                 onAtkOrMoveSpeedChange(targetID, _idRelevantAttribute, fDelta);
 
                 if (_idRelevantAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_CRIT || _idRelevantAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_DODGE)
