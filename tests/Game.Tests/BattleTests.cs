@@ -286,6 +286,13 @@ public class BattleStatusTests
         float afterHit = BattleSetup.Hp(mgr, 2);
         Engine.RunFrames(90);
         Assert.Equal(afterHit - 60f, BattleSetup.Hp(mgr, 2));
+        // 2's war cry healed it a fifth of its attack (20) every 1 s, three times (state 124): a tick needs more than 1 s.
+        cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
+        cfg.idStateType = 124; cfg.data1 = "1"; cfg.data2 = "3"; cfg.data3 = "20"; cfg.data4 = "0"; cfg.data5 = "3"; cfg.data6 = "1000";
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        afterHit = BattleSetup.Hp(mgr, 2);
+        Engine.RunFrames(150);
+        Assert.Equal(afterHit + 60f, BattleSetup.Hp(mgr, 2));
     }
 
     [Fact]

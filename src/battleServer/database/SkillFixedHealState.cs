@@ -7,6 +7,8 @@ namespace battleServer.database
     /// </summary>
     public class SkillFixedHealState : SkillStateBase
     {
+        private int _nHealDone = 0;
+
         public SkillFixedHealState(int uuidDynMagicEffect, int idStateType, int nLev) :
             base(uuidDynMagicEffect, idStateType, ESkillStateCode.eHeal, nLev)
         { }
@@ -92,8 +94,9 @@ namespace battleServer.database
 
         public override float effectiveTime()
         {
-            // Total duration is tick count times interval: 5 ticks of 1000 ms run 5 seconds.
-            return _fData5 * healTimeInterval();
+            // One interval longer than the ticks, as a tick needs more than one interval: 5 ticks
+            // of 1000 ms run 6 seconds.
+            return (_fData5 + 1) * healTimeInterval();
         }
 
         public float healTimeInterval()
@@ -112,9 +115,9 @@ namespace battleServer.database
                 return true;
             }
 
-            // A tick heals only when this frame's delta exceeds the interval, and the return value
-            // tells the caller whether it did.
-            bool bHealFlag = fDelta > healTimeInterval();
+            // A tick heals only when this frame's delta exceeds the interval, at most dotCount()
+            // times, and the return value tells the caller whether it did.
+            bool bHealFlag = fDelta > healTimeInterval() && _nHealDone++ < dotCount();
             if (bHealFlag && (_Targets != null))
             {
                 foreach (var idTarget in _Targets)
