@@ -231,14 +231,16 @@ public class BattleStatusTests
     public void ShieldAbsorbsDamageUntilItBreaks()
     {
         Battle3DManager mgr = BattleSetup.Duel();
-        // 2's war cry (self) made a 150-point shield against plain damage for 5 s (state 107).
+        // 2's war cry (self) made a 150-point shield against plain damage for 5 s (state 107), hiding 2 from selection while it holds.
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
-        cfg.idStateType = 107; cfg.data1 = "150"; cfg.data2 = "0"; cfg.data3 = "0"; cfg.data4 = "0"; cfg.data6 = "5000";
+        cfg.idStateType = 107; cfg.data1 = "150"; cfg.data2 = "0"; cfg.data3 = "0"; cfg.data4 = "1"; cfg.data6 = "5000";
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        Assert.Equal(0, mgr.BattlePlayerMgr.getNearestTargetPlayer(1, ETargetSelectType.eEnemy));
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
         Assert.Equal(1000f, BattleSetup.Hp(mgr, 2));
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
         Assert.Equal(950f, BattleSetup.Hp(mgr, 2));
+        Assert.Equal(2, mgr.BattlePlayerMgr.getNearestTargetPlayer(1, ETargetSelectType.eEnemy));
     }
 
     [Fact]

@@ -418,11 +418,16 @@ namespace battleServer.database
         {
             base.setData(nDataIdx, Value);
 
-            // A state-type shield (type 2) also adds the eCallHp flag. Because of this, index 3
-            // must be set through this override.
+            // A state-type shield (type 2) also adds the eCallHp flag, and one that cannot be
+            // selected the eBeSelected flag. Because of this, indexes 3 and 4 must be set through
+            // this override, before setTarget registers the filter.
             if(nDataIdx == 3 &&  Mathf.FloorToInt(Value) == 2)
             {
                 _commanderFilter |= (int)ESkillStateCommanderFilter.eCallHp;
+            }
+            if(nDataIdx == 4 && !canBeSelected())
+            {
+                _commanderFilter |= (int)ESkillStateCommanderFilter.eBeSelected;
             }
         }
 
@@ -470,10 +475,6 @@ namespace battleServer.database
             }
             _TotalImmunity = iTotalImmunity + (_nLevel - 1) * (int)_fData2;
             _LeftImmunity = _TotalImmunity;
-            if(!canBeSelected())
-            {
-                _commanderFilter |= (int)ESkillStateCommanderFilter.eBeSelected;
-            }
         }
 
         public override void clear()
