@@ -317,6 +317,12 @@ public class BattleStatusTests
         Assert.True(Vector3.Distance(mgr.BattlePlayerMgr.getPlayerCtrl(2).transform.position, mgr.BattlePlayerMgr.getPlayerCtrl(summon.idPlayer).transform.position) < 2f);
         // Expiry is checked every 2 s, so it comes up to 5 s (150 frames) after the summoning.
         Assert.True(Engine.RunUntil(() => summon.isDead(), 160));
+        // Summoned again, it dies with its master and leaves the field after the death's 1.5 s.
+        mgr.AICenter.EnableAI = false;
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        PlayerDataBase second = mgr.PlayerDataMgr.PlayerDatas.Find(p => p.PlayerType == EBattlePlayerType.eSummoned && !p.isDead());
+        mgr.PlayerDataMgr.manualKillPlayer(2);
+        Assert.True(Engine.RunUntil(() => mgr.BattlePlayerMgr.getPlayerCtrl(second.idPlayer) == null, 60));
     }
 
     [Fact]

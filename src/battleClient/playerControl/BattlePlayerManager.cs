@@ -65,6 +65,10 @@ namespace battleClient.playerControl
             BattlePlayerController ctrl = go.AddComponent<BattlePlayerController>();
             ctrl.idPlayer = data.idPlayer;
             ctrl.PlayerType = data.PlayerType;
+            if (data.PlayerType == EBattlePlayerType.eSummoned)
+            {
+                ctrl.idMaster = ((BattleSummonedUnitData)data).idMaster;
+            }
             // Fetches the same preloaded model again, so the controller and the local model refer
             // to one cache entry.
             ctrl.ModelData = battle3DMgr.preloadMgr.getPreloadModel(data.idPlayer);
