@@ -234,7 +234,8 @@ public class Battle3DHPManager : Singleton<Battle3DHPManager>
         List<HPData> listUnUseHP;
         Dictionary<int, HPData> dicUsedHP;
 
-        if (data.UserCamp == EUserCamp.eCamp1)
+        // A role whose data is gone is released from the pool that holds its bar.
+        if (data != null ? data.UserCamp == EUserCamp.eCamp1 : _dicTeammateUsedHP.ContainsKey(roleId))
         {
             listUnUseHP = _listTeammateUnUseHP;
             dicUsedHP = _dicTeammateUsedHP;

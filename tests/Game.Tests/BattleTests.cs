@@ -135,6 +135,20 @@ public class BattleClientTests
     }
 
     [Fact]
+    public void DeadFighterWhoseDataIsGoneStillLeavesTheFieldWithItsHpBar()
+    {
+        // 1's data is removed (as Battle3DManager.removePlayer does first), then its death is told.
+        Battle3DManager mgr = BattleSetup.Duel();
+        int bars = Object.FindObjectsOfType<UnityEngine.UI.Slider>().Length;
+        mgr.PlayerDataMgr.removePlayerData(1);
+        BattleEventArgs args = BattleEventArgs.GetOne();
+        args.iData1 = 1;
+        BattleEventsManager.CallEvent(BattleEventID.PLAYER_DEAD, args);
+        Assert.True(Engine.RunUntil(() => mgr.BattlePlayerMgr.getPlayerCtrl(1) == null, 60));
+        Assert.Equal(bars - 1, Object.FindObjectsOfType<UnityEngine.UI.Slider>().Length);
+    }
+
+    [Fact]
     public void SweepHitsWhatStandsInsideItsSectorOnly()
     {
         // The 90 degree sector of radius 4 opens forward from the nearest enemy (2), at its apex: 3 stands in it, 4 behind it, 5 beyond it.
