@@ -494,12 +494,11 @@ public class Battle3DManager : Singleton< Battle3DManager >
 	{
 		int idEntity = info.idEntity;
 
-		// Unknown models are replaced with model 36010. The log line prints the id after the
-		// replacement has been made.
+		// Unknown models are logged, then replaced with model 36010.
 		if( !player.Model.IsExist( info.idModel.ToString() ) )
 		{
-			info.idModel = 36010;
 			LogSys.LogError("要创建的模型不存在，用小马替代  modelType="+info.idModel.ToString());			
+			info.idModel = 36010;
 		}
 
 		_waitingCreateList.Enqueue( new KeyValuePair<int,PlayerSpawnInfo>( idEntity , info ) );

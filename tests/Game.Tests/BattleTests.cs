@@ -171,7 +171,16 @@ public class BattleRulesTests
     public void FighterIsMadeFromItsSpawnInfo()
     {
         Battle3DManager mgr = BattleSetup.Start();
-        BattleSetup.Spawn(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero, hp: 800, atk: 120));
+        // 2's model 39999 is not shipped: the log names it, and model 36010 stands in.
+        PlayerSpawnInfo stranger = BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2));
+        stranger.idModel = 39999;
+        var errors = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Error) errors.Add(text); };
+        Application.logMessageReceived += onLog;
+        try { BattleSetup.Spawn(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero, hp: 800, atk: 120), stranger); }
+        finally { Application.logMessageReceived -= onLog; }
+        Assert.Contains(errors, e => e.EndsWith("modelType=39999"));
+        Assert.NotNull(mgr.BattlePlayerMgr.getPlayerCtrl(2));
         PlayerDataBase data = mgr.PlayerDataMgr.getPlayerData(1);
         Assert.Equal(800f, data.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX));
         Assert.Equal(120f, data.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ATK));
