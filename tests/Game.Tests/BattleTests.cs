@@ -138,6 +138,20 @@ public class BattleClientTests
     }
 
     [Fact]
+    public void DeadFighterWhoseDataIsGoneStillLeavesTheFieldWithItsHpBar()
+    {
+        // 1's data is removed (as Battle3DManager.removePlayer does first), then its death is told.
+        Battle3DManager mgr = BattleSetup.Duel();
+        int bars = Object.FindObjectsOfType<UnityEngine.UI.Slider>().Length;
+        mgr.PlayerDataMgr.removePlayerData(1);
+        BattleEventArgs args = BattleEventArgs.GetOne();
+        args.iData1 = 1;
+        BattleEventsManager.CallEvent(BattleEventID.PLAYER_DEAD, args);
+        Assert.True(Engine.RunUntil(() => mgr.BattlePlayerMgr.getPlayerCtrl(1) == null, 60));
+        Assert.Equal(bars - 1, Object.FindObjectsOfType<UnityEngine.UI.Slider>().Length);
+    }
+
+    [Fact]
     public void SweepHitsWhatStandsInsideItsSectorOnly()
     {
         // The 90 degree sector of radius 4 opens forward from the nearest enemy (2), at its apex: 3 stands in it, 4 behind it, 5 beyond it.
@@ -160,7 +174,16 @@ public class BattleRulesTests
     public void FighterIsMadeFromItsSpawnInfo()
     {
         Battle3DManager mgr = BattleSetup.Start();
-        BattleSetup.Spawn(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero, hp: 800, atk: 120));
+        // 2's model 39999 is not shipped: the log names it, and model 36010 stands in.
+        PlayerSpawnInfo stranger = BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2));
+        stranger.idModel = 39999;
+        var errors = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Error) errors.Add(text); };
+        Application.logMessageReceived += onLog;
+        try { BattleSetup.Spawn(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero, hp: 800, atk: 120), stranger); }
+        finally { Application.logMessageReceived -= onLog; }
+        Assert.Contains(errors, e => e.EndsWith("modelType=39999"));
+        Assert.NotNull(mgr.BattlePlayerMgr.getPlayerCtrl(2));
         PlayerDataBase data = mgr.PlayerDataMgr.getPlayerData(1);
         Assert.Equal(800f, data.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_HP_MAX));
         Assert.Equal(120f, data.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_ATK));
@@ -234,14 +257,16 @@ public class BattleStatusTests
     public void ShieldAbsorbsDamageUntilItBreaks()
     {
         Battle3DManager mgr = BattleSetup.Duel();
-        // 2's war cry (self) made a 150-point shield against plain damage for 5 s (state 107).
+        // 2's war cry (self) made a 150-point shield against plain damage for 5 s (state 107), hiding 2 from selection while it holds.
         var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
-        cfg.idStateType = 107; cfg.data1 = "150"; cfg.data2 = "0"; cfg.data3 = "0"; cfg.data4 = "0"; cfg.data6 = "5000";
+        cfg.idStateType = 107; cfg.data1 = "150"; cfg.data2 = "0"; cfg.data3 = "0"; cfg.data4 = "1"; cfg.data6 = "5000";
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        Assert.Equal(0, mgr.BattlePlayerMgr.getNearestTargetPlayer(1, ETargetSelectType.eEnemy));
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
         Assert.Equal(1000f, BattleSetup.Hp(mgr, 2));
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
         Assert.Equal(950f, BattleSetup.Hp(mgr, 2));
+        Assert.Equal(2, mgr.BattlePlayerMgr.getNearestTargetPlayer(1, ETargetSelectType.eEnemy));
     }
 
     [Fact]
@@ -263,6 +288,21 @@ public class BattleStatusTests
     }
 
     [Fact]
+    public void AttributeChangeOnAZeroAttributeAddsItsAmountAndTakesItAway()
+    {
+        Battle3DManager mgr = BattleSetup.Duel();
+        // 2's war cry gave it +5 crit and, related, +3 dodge for 1 s (state 112), both from 0.
+        var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
+        cfg.data1 = "1000"; cfg.data2 = "4"; cfg.data3 = "1"; cfg.data4 = "500"; cfg.data5 = "0"; cfg.data6 = "7,300";
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        PlayerDataBase data = mgr.PlayerDataMgr.getPlayerData(2);
+        (float, float) critAndDodge() => (data.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_CRIT), data.getAttribute<float>(HeroData.HeroAttrType.HERO_ATTR_DODGE));
+        Assert.Equal((5f, 3f), critAndDodge());
+        Engine.RunFrames(60);
+        Assert.Equal((0f, 0f), critAndDodge());
+    }
+
+    [Fact]
     public void DamageOverTimeTicksItsCountAfterTheHit()
     {
         Battle3DManager mgr = BattleSetup.Duel();
@@ -274,6 +314,13 @@ public class BattleStatusTests
         float afterHit = BattleSetup.Hp(mgr, 2);
         Engine.RunFrames(90);
         Assert.Equal(afterHit - 60f, BattleSetup.Hp(mgr, 2));
+        // 2's war cry healed it a fifth of its attack (20) every 1 s, three times (state 124): a tick needs more than 1 s.
+        cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
+        cfg.idStateType = 124; cfg.data1 = "1"; cfg.data2 = "3"; cfg.data3 = "20"; cfg.data4 = "0"; cfg.data5 = "3"; cfg.data6 = "1000";
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        afterHit = BattleSetup.Hp(mgr, 2);
+        Engine.RunFrames(150);
+        Assert.Equal(afterHit + 60f, BattleSetup.Hp(mgr, 2));
     }
 
     [Fact]
@@ -296,6 +343,12 @@ public class BattleStatusTests
         Assert.True(Vector3.Distance(mgr.BattlePlayerMgr.getPlayerCtrl(2).transform.position, mgr.BattlePlayerMgr.getPlayerCtrl(summon.idPlayer).transform.position) < 2f);
         // Expiry is checked every 2 s, so it comes up to 5 s (150 frames) after the summoning.
         Assert.True(Engine.RunUntil(() => summon.isDead(), 160));
+        // Summoned again, it dies with its master and leaves the field after the death's 1.5 s.
+        mgr.AICenter.EnableAI = false;
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        PlayerDataBase second = mgr.PlayerDataMgr.PlayerDatas.Find(p => p.PlayerType == EBattlePlayerType.eSummoned && !p.isDead());
+        mgr.PlayerDataMgr.manualKillPlayer(2);
+        Assert.True(Engine.RunUntil(() => mgr.BattlePlayerMgr.getPlayerCtrl(second.idPlayer) == null, 60));
     }
 
     [Fact]
@@ -318,6 +371,9 @@ public class BattleStatusTests
     {
         Battle3DManager mgr = BattleSetup.Start();
         BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 1, 31010, new Vector3(1, 0, 0)));
+        // 3 heals 1 for 80: the healer draws its enemy 2's threat (40), which 1's hit (100) then tops.
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 3, 2), 1);
+        Assert.Equal(3, mgr.ThreatDataMgr.getFirstTarget(2));
         BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 1, 0), 2);
         Assert.Equal(1, mgr.ThreatDataMgr.getFirstTarget(2));
         // 3's sweep taunts for 5 s (state 116) where it stunned.

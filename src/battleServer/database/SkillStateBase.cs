@@ -418,11 +418,16 @@ namespace battleServer.database
         {
             base.setData(nDataIdx, Value);
 
-            // A state-type shield (type 2) also adds the eCallHp flag. Because of this, index 3
-            // must be set through this override.
+            // A state-type shield (type 2) also adds the eCallHp flag, and one that cannot be
+            // selected the eBeSelected flag. Because of this, indexes 3 and 4 must be set through
+            // this override, before setTarget registers the filter.
             if(nDataIdx == 3 &&  Mathf.FloorToInt(Value) == 2)
             {
                 _commanderFilter |= (int)ESkillStateCommanderFilter.eCallHp;
+            }
+            if(nDataIdx == 4 && !canBeSelected())
+            {
+                _commanderFilter |= (int)ESkillStateCommanderFilter.eBeSelected;
             }
         }
 
@@ -470,10 +475,6 @@ namespace battleServer.database
             }
             _TotalImmunity = iTotalImmunity + (_nLevel - 1) * (int)_fData2;
             _LeftImmunity = _TotalImmunity;
-            if(!canBeSelected())
-            {
-                _commanderFilter |= (int)ESkillStateCommanderFilter.eBeSelected;
-            }
         }
 
         public override void clear()
@@ -988,12 +989,12 @@ namespace battleServer.database
             }
 
             float fCurAttributeVal = target.getAttribute<float>(_idAttribute);
-            // A zero current value is replaced by 1. This avoids dividing by zero in the speed
-            // ratio below, but the new value is then written as 1 plus the change, not 0 plus the
-            // change.
+            // A zero current value divides as 1 in the speed ratio below, so it never divides by
+            // zero; the new value is still 0 plus the change.
+            float fDivisor = fCurAttributeVal;
             if (Mathf.Approximately(fCurAttributeVal, 0f))
             {
-                fCurAttributeVal = 1f;
+                fDivisor = 1f;
             }
             ESkillStateValueRepresentationType eValRepresentType = getValueRepresentType();
             if (eValRepresentType == ESkillStateValueRepresentationType.eNumeric)
@@ -1023,7 +1024,7 @@ namespace battleServer.database
 
             // This is the ratio of the new value to the old one, sent to listeners for speed
             // changes. Going from 100 to 120 sends 1.2.
-            float fDelta = (fCurAttributeVal + _fChangeValue) / fCurAttributeVal;
+            float fDelta = (fCurAttributeVal + _fChangeValue) / fDivisor;
             onAtkOrMoveSpeedChange(targetID, _idAttribute, fDelta);
 
             if (_idAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_CRIT || _idAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_DODGE)
@@ -1036,13 +1037,14 @@ namespace battleServer.database
             if (target.checkAttribute(_idRelevantAttribute))
             {
                 float fCurRelevantAttrVal = target.getAttribute<float>(_idRelevantAttribute);
+                float fRelevantDivisor = fCurRelevantAttrVal;
                 if (Mathf.Approximately(fCurRelevantAttrVal, 0f))
                 {
-                    fCurRelevantAttrVal = 1f;
+                    fRelevantDivisor = 1f;
                 }
                 target.setAttribute<float>(_idRelevantAttribute, fCurRelevantAttrVal + _fRelevantChangeValue);
 
-                fDelta = (fCurRelevantAttrVal + _fRelevantChangeValue) / fCurRelevantAttrVal;
+                fDelta = (fCurRelevantAttrVal + _fRelevantChangeValue) / fRelevantDivisor;
                 onAtkOrMoveSpeedChange(targetID, _idRelevantAttribute, fDelta);
 
                 if (_idRelevantAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_CRIT || _idRelevantAttribute == (int)HeroData.HeroAttrType.HERO_ATTR_DODGE)
