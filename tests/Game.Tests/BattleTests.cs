@@ -392,6 +392,8 @@ Scene.GameSceneManager:ChangeToScene('Battle3DScene')", assets);
         {
             Assert.True(Engine.RunUntil(() => lua.doString("return Battle3DWin.result") != null, 3000));
             Assert.Equal(1.0, lua.doString("return Battle3DWin.result"));
+            // The win check reads the fighters' state; the last death's report waits in the event queue (10 a frame), a frame or so.
+            Engine.RunUntil(() => Equals(2.0, lua.doString("return #Battle3DWin.dead")), 10);
             Assert.Equal(2.0, lua.doString("return #Battle3DWin.dead"));
             Battle3DManager mgr = Battle3DManager.getInstance();
             Assert.Equal(EUserCamp.eCamp1, mgr.PlayerDataMgr.getVictoryCamp());
