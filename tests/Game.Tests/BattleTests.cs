@@ -438,8 +438,8 @@ function fight()
   Battle3DManager:Init3DBattle(0, 'Prefabs/BattleWalkArea')
   Battle3DManager:addPlayer(unit(1, 1, 31001, 0, 0, 3000, 300))
   Battle3DManager:addPlayer(unit(2, 1, 31010, 2, 0, 3000, 300))
-  Battle3DManager:addPlayer(unit(3, 2, 32005, 0, 8, 2000, 50))
-  Battle3DManager:addPlayer(unit(4, 2, 32001, 2, 8, 2000, 50))
+  Battle3DManager:addPlayer(unit(3, 2, 32005, 0, 8, 3000, 50))
+  Battle3DManager:addPlayer(unit(4, 2, 32001, 2, 8, 3000, 50))
   Battle3DManager:Step1_StartPreload()
 end
 GameSceneManager = { OnSceneLoaded = function(self, name) if name == 'Battle3DScene' then fight() end end }
