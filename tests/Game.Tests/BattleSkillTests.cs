@@ -161,7 +161,7 @@ public class BattleSkillTests
     {
         // 1's sweep, its area lasting 2 s here, opens forward from 2; 3 stands in it, then steps aside out of the cone but not out of the area's box.
         string assets = Boot.CopyAssets(), table = Path.Combine(assets, "Resources", "export_xml", "skill_base.bytes");
-        File.WriteAllText(table, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(table), "(key=\"3100101\".*?area_action_time=)\"0\"", "$1\"2000\""));
+        File.WriteAllText(table, Regex.Replace(File.ReadAllText(table), "(key=\"3100101\".*?area_action_time=)\"0\"", "$1\"2000\""));
         Battle3DManager mgr = BattleSetup.Start(assets);
         BattleSetup.Ready(mgr, BattleSetup.Info(1, 1, 31001, Vector3.zero), BattleSetup.Info(2, 2, 32005, new Vector3(0, 0, 2)), BattleSetup.Info(3, 2, 32001, new Vector3(0, 0, 4)));
         List<int> hits = Hits(mgr, 1, 1), released = new List<int>();
