@@ -199,8 +199,7 @@ end";
         var bar = new GameObject("HpBar");
         bar.transform.SetParent(first.parent, false);
         bar.transform.localPosition = first.localPosition + new Vector3(0, 40, 0);
-        Battle._dicMonsterObject[11].hpObj = bar;
-        lua.doString("battle:SetMonsterPositionByIndex(11, 0)");
+        ((LuaFunction)lua.doString("return function(bar) battle._dicMonsterObject[11].hpObj = bar battle:SetMonsterPositionByIndex(11, 0) end")).call(bar);
         Assert.Equal(first.localPosition + new Vector3(0, 40, 0), bar.transform.localPosition);
     }
 
