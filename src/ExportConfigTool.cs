@@ -963,30 +963,31 @@ public class ExportConfigTool : MonoBehaviour
             if (Input.GetKey(KeyCode.Alpha6)) //箭头
             {
                 var arrow = cell.transform.Find("arrow");
-                // Each click turns the arrow a further 90 degrees. After 270 the next read z is
-                // 360, which matches none of the cases, so the arrow goes back to 0 and is hidden.
-                // Example: 0→90→180→270→hidden.
+                // Each click turns the arrow a further 90 degrees; the angle read back is rounded,
+                // as it comes out of the rotation a little off. After 270 the arrow goes back to 0
+                // and is hidden. Example: 0→90→180→270→hidden.
+                var z = Mathf.RoundToInt(arrow.localEulerAngles.z);
                 if (arrow.gameObject.activeSelf)
                 {
-                    if (arrow.localEulerAngles.z == 0)
+                    if (z == 0)
                     {
                         arrow.localEulerAngles = new Vector3(arrow.localEulerAngles.x, arrow.localEulerAngles.y,
                             arrow.localEulerAngles.z + 90);
                     }
-                    else if (arrow.localEulerAngles.z == 90)
+                    else if (z == 90)
                     {
                         arrow.localEulerAngles = new Vector3(arrow.localEulerAngles.x, arrow.localEulerAngles.y,
                             arrow.localEulerAngles.z + 90);
                     }
-                    else if (arrow.localEulerAngles.z == 180)
+                    else if (z == 180)
                     {
                         arrow.localEulerAngles = new Vector3(arrow.localEulerAngles.x, arrow.localEulerAngles.y,
                             arrow.localEulerAngles.z + 90);
                     }
-                    else if (arrow.localEulerAngles.z == 270)
+                    else if (z == 270)
                     {
-                        arrow.localEulerAngles = new Vector3(arrow.localEulerAngles.x, arrow.localEulerAngles.y,
-                            arrow.localEulerAngles.z + 90);
+                        arrow.localEulerAngles = new Vector3(arrow.localEulerAngles.x, arrow.localEulerAngles.y, 0);
+                        arrow.gameObject.SetActive(false);
                     }
                     else
                     {
@@ -1001,7 +1002,7 @@ public class ExportConfigTool : MonoBehaviour
 
                 // The angle is read after rotation or hiding, so the stored code matches what is
                 // shown.
-                var ang = (int)arrow.transform.localEulerAngles.z;
+                var ang = Mathf.RoundToInt(arrow.transform.localEulerAngles.z);
                 
                 WriteSingleArrowData(arrow, ang, arrow.gameObject.activeSelf, curPathIndex);
             }

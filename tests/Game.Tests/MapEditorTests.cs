@@ -34,6 +34,15 @@ public class MapEditorTests
         Feed(Click(900, 600).Append("type 4").Concat(Click(1040, 600)).Append("type 4").Concat(Click(900, 560)).Append("type 1").Concat(Click(1040, 560)).ToArray());
         Feed("down Alpha3", "move 59 601", "move 78 582", "move 97 563", "move 116 563", "up Alpha3");
         Feed(Click(59, 601));   // (0,0) the path's teleport point
+        // An arrow on (1,1), clicked with 6 held: it shows turned to 0, 90, 180 and 270 (codes 1-4), then hides (8).
+        Transform arrow = editor.Find("TableImg").Cast<Transform>().Where(c => c.gameObject.activeSelf).ElementAt(5).Find("arrow");
+        Feed("down Alpha6");
+        foreach (string code in new[] { "1", "2", "3", "4", "8" })
+        {
+            Feed(Click(78, 582));
+            Assert.Equal((code, code != "8"), (arrow.Find("Text").GetComponent<Text>().text, arrow.gameObject.activeSelf));
+        }
+        Feed("up Alpha6");
         Feed(Click(900, 480));
         Assert.False(File.Exists(Path.Combine(data, "MapJson", ".json")));   // no level name: nothing written
         Feed(Click(900, 520).Append("type 7").Concat(Click(900, 480)).ToArray());
