@@ -244,6 +244,13 @@ public class BattleRulesTests
         Engine.RunFrames(10);
         Assert.Equal(new Vector3(0, 0, 2), ctrl.transform.position);
         Assert.NotNull(ctrl.ModelData.getBp("bp_overhead").Find("bp_overhead_xuanyun(Clone)"));
+        // 2's war cry silenced it for 0.3 s (state 103): when that ends, its plain attack is still silenced by the stun.
+        var cfg = mgr.MagicEffectDataMgr.getMagicEffectDataByTypeID(320050201);
+        cfg.idStateType = 103; cfg.data1 = "300"; cfg.data2 = "0";
+        BattleSetup.Hit(mgr, BattleSetup.Skill(mgr, 2, 2), 0);
+        Engine.RunFrames(15);
+        Assert.False(target.canMove());
+        Assert.True(mgr.SkillDynDataMgr.getSkillDynObj(BattleSetup.Skill(mgr, 2, 0)).Silence);
         Assert.True(Engine.RunUntil(() => target.canMove(), 60));
         Engine.RunFrames(1);
         Assert.Null(ctrl.ModelData.getBp("bp_overhead").Find("bp_overhead_xuanyun(Clone)"));

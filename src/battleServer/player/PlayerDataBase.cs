@@ -395,6 +395,11 @@ namespace battleServer.player
                     count = 0;
                 }
             }
+            else if (_dictInvalidOrdersRefCount.ContainsKey(nOrder))
+            {
+                // A bit not named in order keeps its count, so a block still held stays.
+                count = _dictInvalidOrdersRefCount[nOrder];
+            }
             return count;
         }
 
@@ -484,7 +489,7 @@ namespace battleServer.player
             {
                 _nInvalidOrder &= ~(order & (int)battleBaseDefine.EBattlePlayerOrder.eNormalAtk);
                 // The unsilence event fires whenever the count is 0, even if order did not include
-                // this bit.
+                // this bit; a bit still blocked keeps its count above 0.
                 foreach (int idSkill in _listSkills)
                 {
                     SkillDynamicObject objSkillDyn = Utils.Singleton<Battle3DManager>.getInstance().SkillDynDataMgr.getSkillDynObj(idSkill);
