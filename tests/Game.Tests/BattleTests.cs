@@ -292,6 +292,9 @@ public class BattleStatusTests
         Assert.True(Engine.RunUntil(() => ctrl.objPlayerModel.GetComponent<battleClient.playerControl.DebuffEffect>() == null, 90));
         Assert.False(ctrl.objPlayerModel.GetComponent<player.ModelObjectBehaviour>().paused);
         Assert.True(mgr.PlayerDataMgr.getPlayerData(2).canMove());
+        // A debuff put on its model as the frozen status does wears off by itself after its duration.
+        battleClient.playerControl.DebuffEffect.AddDebuff(ctrl.objPlayerModel, battleClient.playerControl.EDebuffType.eFrozen, 0.5f).idTarget = 2;
+        Assert.True(Engine.RunUntil(() => ctrl.objPlayerModel.GetComponent<battleClient.playerControl.DebuffEffect>() == null, 30));
     }
 
     [Fact]

@@ -212,10 +212,15 @@ namespace battleClient.playerControl
             }
             // Set the duration time of debuf
             {
-                // Invoke calls the method with default arguments, restoring and destroying this
+                // Invoke calls only a method without parameters, which restores and destroys this
                 // component after the duration.
-                Invoke("recoverNormalRender", _fDurationTime);
+                Invoke("recoverNormalRenderOnTimeout", _fDurationTime);
             }
+        }
+
+        private void recoverNormalRenderOnTimeout()
+        {
+            recoverNormalRender();
         }
 
         void OnDestroy()
