@@ -278,6 +278,7 @@ public class Battle3DManager : Singleton< Battle3DManager >
 
 		_fCombatTime = 0.0f;
 		_fLatestBattleTimeUpdate = 0.0f;
+		BattleEventsDefine.clearTimeUpdateEvent();
 
 		preloadMgr.Clear();
 

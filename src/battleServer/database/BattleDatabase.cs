@@ -418,14 +418,13 @@ namespace battleServer.database
 			if(this._eType == SkillAreaRule.EAreaType.eSector)
 			{
 				// The sector apex is pushed Distance ahead of the reference. The range check uses
-				// twice the Radius, and the angle limit is half of SectorAngle on each side of
-				// forward.
+				// the Radius, and the angle limit is half of SectorAngle on each side of forward.
 				Vector3 apex = this._tfReference.position + this.Distance * this._tfReference.forward;
 				float fDistance = Vector3.Distance(apex, tfTarget.position);
 				Vector3 from = Vector3.Normalize(tfTarget.position - apex);
 				Vector3 forward = this._tfReference.forward;
 				float fAngle = Vector3.Angle(forward, from);
-				if(fDistance <= this.Radius * 2f && fAngle < this.SectorAngle / 2f)
+				if(fDistance <= this.Radius && fAngle < this.SectorAngle / 2f)
 				{
 					return true;
 				}

@@ -50,14 +50,14 @@ namespace battleServer.player
         public int TriggerIdx { get; set; }
 
         /// <summary>
-        /// Both arrays are held by reference and read on every battle time update. Each call adds
-        /// another handler to the static event and none is ever removed, so calling it twice scales
-        /// attack twice per stage change.
+        /// Both arrays are held by reference and read on every battle time update. A second call
+        /// replaces the handler rather than adding another; the battle's clear drops it.
         /// </summary>
         public void setWorldBossStage(int[] stageTimes, int[] stageParams)
         {
             _WorldBossStageTimes = stageTimes;
             _WorldBossStageParams = stageParams;
+            BattleEventsDefine.onBattleTimeUpdateEvent -= onBattleTimeUpdateEvent;
             BattleEventsDefine.onBattleTimeUpdateEvent += onBattleTimeUpdateEvent;
         }
 
